@@ -1,0 +1,117 @@
+using BarcodeExtractor;
+using Bibliotheca;
+using Bibliotheca_WebAPI;
+using ChilkatX;
+using TelraNix.Utility;
+using FFT_Web_API;
+using log4net;
+using log4net.Config;
+using MailBee;
+using MailBee.Mime;
+using MailBee.SmtpMail;
+using Microsoft.Win32;
+using ParseEmailOutlook;
+using PdfDocumentProcessor;
+using System.Data.OleDb;
+using System.Media;
+using System.Timers;
+using System.Windows.Forms;
+
+namespace TelraNix
+{
+	public partial class MainWindow : Form
+	{
+		private void SelectModeTexts(ref string firstText, ref string secondText, ref string thirdText, ref string fourthText, ref string fifthText, ref string sixthText, ref string seventhText)
+		{
+			bool flag = this.cdc1bde1c8cad0b27ef0ccef0f5ba0ad6 == 0;
+			if (flag) 
+			{
+				firstText = EncodedStrings.Decode(29989);
+				secondText = EncodedStrings.Decode(30024);
+				thirdText = EncodedStrings.Decode(30045);
+				fourthText = EncodedStrings.Decode(30068);
+				fifthText = EncodedStrings.Decode(30087);
+				sixthText = EncodedStrings.Decode(30118);
+				seventhText = EncodedStrings.Decode(30131);
+			}
+			else
+			{
+				flag = this.cdc1bde1c8cad0b27ef0ccef0f5ba0ad6 == 1;
+				if (flag) 
+				{
+					firstText = EncodedStrings.Decode(30162);
+					secondText = EncodedStrings.Decode(30199);
+					thirdText = EncodedStrings.Decode(30236);
+					fourthText = EncodedStrings.Decode(30263);
+					sixthText = EncodedStrings.Decode(30284);
+					seventhText = EncodedStrings.Decode(30305);
+				}
+				else
+				{
+					flag = this.cdc1bde1c8cad0b27ef0ccef0f5ba0ad6 == 2;
+					if (flag) 
+					{
+						firstText = EncodedStrings.Decode(30322);
+						secondText = EncodedStrings.Decode(30357);
+						thirdText = EncodedStrings.Decode(30380);
+						fourthText = EncodedStrings.Decode(30403);
+						sixthText = EncodedStrings.Decode(30420);
+						seventhText = EncodedStrings.Decode(30437);
+					}
+					else
+					{
+						flag = this.cdc1bde1c8cad0b27ef0ccef0f5ba0ad6 == 3;
+						if (flag) 
+						{
+							firstText = EncodedStrings.Decode(30454);
+							secondText = EncodedStrings.Decode(30495);
+							thirdText = EncodedStrings.Decode(30532);
+							fourthText = EncodedStrings.Decode(30567);
+							sixthText = EncodedStrings.Decode(30584);
+							seventhText = EncodedStrings.Decode(30605);
+						}
+						else
+						{
+							flag = this.cdc1bde1c8cad0b27ef0ccef0f5ba0ad6 == 4;
+							if (flag) 
+							{
+								firstText = EncodedStrings.Decode(30624);
+								secondText = EncodedStrings.Decode(30647);
+								thirdText = EncodedStrings.Decode(30660);
+								fourthText = EncodedStrings.Decode(30673);
+								sixthText = EncodedStrings.Decode(30420);
+								seventhText = EncodedStrings.Decode(30686);
+							}
+							else
+							{
+								flag = this.cdc1bde1c8cad0b27ef0ccef0f5ba0ad6 == 5;
+								if (flag) 
+								{
+									firstText = EncodedStrings.Decode(30705);
+									secondText = EncodedStrings.Decode(30742);
+									thirdText = EncodedStrings.Decode(30757);
+									fourthText = EncodedStrings.Decode(30770);
+									sixthText = EncodedStrings.Decode(30420);
+									seventhText = EncodedStrings.Decode(30686);
+								}
+								else
+								{
+									flag = this.cdc1bde1c8cad0b27ef0ccef0f5ba0ad6 == 6;
+									if (flag) 
+									{
+										firstText = EncodedStrings.Decode(30781);
+										secondText = EncodedStrings.Decode(30796);
+										thirdText = EncodedStrings.Decode(30827);
+										fourthText = EncodedStrings.Decode(30858);
+										sixthText = EncodedStrings.Decode(30584);
+										seventhText = EncodedStrings.Decode(30869);
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,332 @@
+/*
+ * Converts each mailbox file in srcMboxFiles into the output data file named by
+ * caef3fc98599cdb3c0803b2792a0c612d, and copies files with leading and trailing bytes added. When
+ * cd49de54587fc8d67abcc6fb22c87ddf9 is unchecked, actionStart creates one combined output and
+ * gives each source its own subfolder. When it is checked, each source gets a new output with a
+ * free numbered name. The output storage c0777ef5a4c9f06f0b03e4499f3e2a258 and its path
+ * cdfd4b14dd60ebd43231e70698d2f41f6 are form fields shared across the loop, the cleanup and the
+ * restart. The restart runs when ca7a4ae8b7c827e628abe0e66351cfed3 is raised during a copy. FMove
+ * stands apart and consumes its source file.
+ */
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using System.Text;
+using Aspose.Email.Storage.Pst;
+using Aspose.Email.Storage;
+
+namespace TelraNix
+{
+    public partial class MainWindow : Form
+    {
+        /// <summary>
+        /// Runs one conversion pass. An exception from the pass ends in a message box and a
+        /// temporary-folder cleanup rather than reaching the caller.
+        /// </summary>
+        private void actionStart()
+        {
+            try
+            {
+                // In combined mode the single output is created once, before the loop, from the
+                // text box path. Its path is kept in cdfd4b14dd60ebd43231e70698d2f41f6 so that a
+                // restart can delete it.
+                if (!cd49de54587fc8d67abcc6fb22c87ddf9.Checked)
+                {
+                    cdfd4b14dd60ebd43231e70698d2f41f6 = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    c4ef78a660e1cf006e76a83614cb90534 = cdfd4b14dd60ebd43231e70698d2f41f6;
+                    c3197ff09122e4414c710ea266c0532f5 = cf6364d580e047234bcdf2cded2263b62.FileName;
+                    c0777ef5a4c9f06f0b03e4499f3e2a258 = PersonalStorage.Create(caef3fc98599cdb3c0803b2792a0c612d.Text.Trim(), FileFormatVersion.Unicode);
+                    c0777ef5a4c9f06f0b03e4499f3e2a258.Store.ChangeDisplayName(c3197ff09122e4414c710ea266c0532f5);
+                }
+
+                // Each source has its own try block. An exception skips that source silently, and
+                // the loop moves on to the next one.
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    try
+                    {
+                        this.InsertEmlStreamInPstFile(JESTUtilities._totalItemsPath + srcMboxFiles[i]);
+
+                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                        {
+                            break;
+                        }
+
+                        PersonalStorage srcMboxPst = null;
+
+                        string mailboxName = string.Empty;
+
+                        //Get the mailbox name from the file name
+                        int nextSlashIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+
+                        // The mailbox name is the text after the last backslash minus its last
+                        // four characters: "C:\mail\Inbox.mbx" gives "Inbox". With no backslash
+                        // the name stays empty. A name shorter than four characters throws, and
+                        // that source is skipped.
+                        if (nextSlashIndex != -1)
+                        {
+                            mailboxName = srcMboxFiles[i].ToString().Substring(nextSlashIndex + 1);
+                            mailboxName = mailboxName.Substring(0, mailboxName.Length - 4);
+                        }
+
+                        FolderInfo dstPstFolder = null;
+
+                        if (cd49de54587fc8d67abcc6fb22c87ddf9.Checked)
+                        {
+                            // The previous per-mailbox output is disposed before the next one is
+                            // created, so only one output is open at a time.
+                            if (c0777ef5a4c9f06f0b03e4499f3e2a258 != null)
+                            {
+                                c0777ef5a4c9f06f0b03e4499f3e2a258.Dispose();
+                            }
+
+                            string otherPath = caef3fc98599cdb3c0803b2792a0c612d.Text.Substring(0, caef3fc98599cdb3c0803b2792a0c612d.Text.Length - 4);
+                            otherPath += Resources._splitReferenceCharacter + mailboxName + Resources._pstExtension;
+                            //Max number of separate pst files = 100
+                            for (int loopcount = 0; loopcount < 100; loopcount++)
+                            {
+                                otherPath = caef3fc98599cdb3c0803b2792a0c612d.Text.Substring(0, caef3fc98599cdb3c0803b2792a0c612d.Text.Length - 4);
+                                // The suffix is appended to the previous mailboxName rather than
+                                // replacing it. With separator S, "Inbox" becomes "InboxS0", then
+                                // "InboxS0S1", until no file with that path exists or 100 tries
+                                // pass.
+                                mailboxName = mailboxName + Resources._splitReferenceCharacter + loopcount.ToString();
+                                otherPath = otherPath + Resources._splitReferenceCharacter + mailboxName + Resources._pstExtension;
+                                if (!(File.Exists(otherPath)))
+                                {
+                                    break;
+                                }
+                            }
+
+                            // The display name joins the dialog file name with the final, suffixed
+                            // mailbox name.
+                            string pdn = cf6364d580e047234bcdf2cded2263b62.FileName + Resources._splitReferenceCharacter + mailboxName;
+
+                            cdfd4b14dd60ebd43231e70698d2f41f6 = otherPath;
+
+                            c4ef78a660e1cf006e76a83614cb90534 = cdfd4b14dd60ebd43231e70698d2f41f6;
+
+                            c3197ff09122e4414c710ea266c0532f5 = pdn;
+
+                            c0777ef5a4c9f06f0b03e4499f3e2a258 = PersonalStorage.Create(otherPath.Trim(), FileFormatVersion.Unicode);
+
+                            c0777ef5a4c9f06f0b03e4499f3e2a258.Store.ChangeDisplayName(pdn);
+
+                            dstPstFolder = c0777ef5a4c9f06f0b03e4499f3e2a258.RootFolder;
+                        }
+                        else
+                        {
+                            try
+                            {
+                                // If adding the subfolder fails, the index is appended and the add
+                                // is tried once more. A second "Inbox" at i = 3 becomes "InboxS3".
+                                // A second failure skips the source.
+                                dstPstFolder = c0777ef5a4c9f06f0b03e4499f3e2a258.RootFolder.AddSubFolder(mailboxName);
+                            }
+                            catch //probably dupe key.. attempt to find a unique key
+                            {
+                                mailboxName = mailboxName + Resources._splitReferenceCharacter + i.ToString();
+                                dstPstFolder = c0777ef5a4c9f06f0b03e4499f3e2a258.RootFolder.AddSubFolder(mailboxName);
+                            }
+                        }
+
+                        c22a7e301512360f38007e7c9863c6889 = srcMboxFiles[i].ToString();
+                        srcMboxPst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+
+                        // Copies the source tree from depth 0, starting at its root, into
+                        // dstPstFolder. Each entry must be a file that PersonalStorage.FromFile
+                        // can open.
+                        ReadFolderStructure(0, srcMboxPst.RootFolder, srcMboxPst, c0777ef5a4c9f06f0b03e4499f3e2a258 == null ? dstPstFolder : dstPstFolder, "", srcMboxFiles[i].ToString(), "", null, null, null, null);
+
+                        srcMboxPst.Dispose();
+
+                        // A flag raised during the copy stops the remaining sources. The code
+                        // after the loop then deletes the output and restarts the pass.
+                        if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                        {
+                            //error must have occurred.. break the loop
+                            break;
+                        }
+                    }
+                    catch
+                    {
+                    }
+                }
+
+                // Disposes the last open output so the file is closed before it is deleted on
+                // restart.
+                if (c0777ef5a4c9f06f0b03e4499f3e2a258 != null)
+                {
+                    c0777ef5a4c9f06f0b03e4499f3e2a258.Dispose();
+                }
+
+                // Clears the error flag, sets c4f6b24ec3824c0e5e96f2a49ac14604e, deletes the file
+                // at cdfd4b14dd60ebd43231e70698d2f41f6 and runs a whole new pass. In split mode
+                // that path holds only the last per-mailbox file. The pass repeats each time the
+                // flag is raised again. Errors here are swallowed, so no final message appears.
+                if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                {
+                    try
+                    {
+                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
+                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+
+                        File.Delete(cdfd4b14dd60ebd43231e70698d2f41f6);
+
+                        actionStart();
+                    }
+                    catch
+                    {
+                    }
+                }
+                //post processing
+                else
+                {
+                    string endMessage;
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    {
+                        endMessage = Resources._outputH_TXT;
+                    }
+                    else
+                    {
+                        endMessage = Resources._folderOut_TXT;
+                    }
+
+                    //get the dst path
+                    string dstLocationName = caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+                   
+                    // In split mode, or when c58b3f17aa7895f20d8743c8ca0402cd3 is checked, the
+                    // reported location drops the last four characters and adds
+                    // Resources._slashChar. "D:\out\mail.pst" becomes "D:\out\mail" plus that
+                    // resource.
+                    if (cd49de54587fc8d67abcc6fb22c87ddf9.Checked || c58b3f17aa7895f20d8743c8ca0402cd3.Checked)
+                    {                        
+                        dstLocationName = dstLocationName.Substring(0, dstLocationName.Length - 4);
+                        dstLocationName += Resources._slashChar;
+                    }
+
+                    endMessage += Resources._legededZecomteYo_TXT + dstLocationName;
+
+                   
+                    // Failures of these calls are ignored so that the final message is still
+                    // shown.
+                    try
+                    {
+                        string urnasd4 = Resources._slash_costel + dstLocationName;
+                        InsertEmlStreamInPstFile(urnasd4);
+                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                        {
+                            InsertEmlStreamInPstFile(Resources.__);
+                        }
+                        else
+                        {
+                            InsertEmlStreamInPstFile(Resources._zecComiterYo_);
+                        }
+                    }
+                    catch
+                    {
+                        //just go along
+                    }
+
+                    string directoryLost = string.Empty;
+                    int backslashPlace = caef3fc98599cdb3c0803b2792a0c612d.Text.LastIndexOf('\\');
+
+                    // Keeps the text up to and including the last backslash: "D:\out\mail.pst"
+                    // gives "D:\out\". Without a backslash the value stays empty, Directory.Exists
+                    // returns false, and no window opens.
+                    if (backslashPlace != -1)
+                    {
+                        directoryLost = caef3fc98599cdb3c0803b2792a0c612d.Text.Substring(0);
+                        directoryLost = directoryLost.Remove(backslashPlace + 1);
+                    }
+
+                    // Temporary files are removed before the blocking message box appears.
+                    DeleteTemporaryFolder();
+                   
+                    //show the final message
+                    
+                    TelraNix.MainWindow.TopMostMessageBox.Show(endMessage, ce47e7baa2be70da5f2542222153791f1);
+                    
+                    // An extra message follows the first only when
+                    // cbe69d7d0b961c04648363dcf653a110c is set.
+                    if (cbe69d7d0b961c04648363dcf653a110c)
+                    {
+                        endMessage = Resources._errSuspect_TXT;
+                        DialogResult drs = TelraNix.MainWindow.TopMostMessageBox.Show(endMessage, ce47e7baa2be70da5f2542222153791f1);
+                    }
+
+                    // Explorer opens on this path only if it exists as a file. The output's parent
+                    // folder is opened separately below.
+                    string bunveg = c6492e39bf7aaa64307ad46e30ffbfda6 + Resources._theLighthousesDaughter;
+
+                    if (File.Exists(bunveg))
+                    {
+                        Process p = System.Diagnostics.Process.Start(Resources._explorer_, bunveg);
+                    }
+
+                    if (Directory.Exists(directoryLost))
+                    {
+                        Process p = System.Diagnostics.Process.Start(Resources._explorer_, directoryLost);
+                    }
+                }
+            }
+            catch (System.Exception err)
+            {
+                // Any exception outside the per-source try ends the pass here, showing its message
+                // and then cleaning up the temporary folder.
+                DialogResult rez = MessageBox.Show(err.Message);
+                //clean up temp files if they still exist
+                DeleteTemporaryFolder();
+            }
+        }
+
+        /// <summary>
+        /// Writes to destination a UTF-8 prefix built from Resources._bcc,
+        /// cd4e6fc7bdbcdda047cffd81e9c05012d and two Resources._onCSV_CHAR, then the whole source,
+        /// then Resources._realSmall. FileMode.Create overwrites an existing destination. The
+        /// source is deleted only if every step succeeds.
+        /// </summary>
+        public void FMove(string source,string destination)
+        {
+            // 2^19 = 524288 bytes, used both as the read chunk size and as the FileStream buffer
+            // size.
+            int BufferSize = (int)Math.Pow(2, 19);
+            byte[] Buffer = new byte[BufferSize];
+
+            // FileShare.None on both streams makes the open fail if another handle holds either
+            // file. The same path for both arguments fails because the source is already locked.
+            using (FileStream FS = new FileStream(source, FileMode.Open, FileAccess.Read, FileShare.None, BufferSize))
+            {
+                using (BinaryReader Reader = new BinaryReader(FS))
+                {
+                    using (FileStream FD = new FileStream(destination, FileMode.Create, FileAccess.Write, FileShare.None, BufferSize))
+                    {
+                        using (BinaryWriter Writer = new BinaryWriter(FD))
+                        {
+                            string footerString = Resources._bcc + cd4e6fc7bdbcdda047cffd81e9c05012d + Resources._onCSV_CHAR + Resources._onCSV_CHAR;
+                            Writer.Write(Encoding.UTF8.GetBytes(footerString));
+                            while (true)
+                            {
+                                // A read may return fewer bytes than requested, so only bytesRead
+                                // bytes are written. A return of 0 marks the end of the source.
+                                int bytesRead = (int)Reader.Read(Buffer, 0, BufferSize);
+
+                                if (0 == bytesRead)
+                                    break;
+
+                                Writer.Write(Buffer, 0, bytesRead);
+                            }
+                            string endOfInput=Resources._realSmall;
+                            Writer.Write(Encoding.UTF8.GetBytes(endOfInput));
+                        }
+                    }
+                }
+            }
+
+            // Runs after every stream is closed. An exception earlier leaves the source in place.
+            File.Delete(source);
+        }
+    }
+}

@@ -1,0 +1,800 @@
+/*
+ * Runs batch exports that open each selected mailbox storage file with Aspose.Email's
+ * PersonalStorage and hand its root folder to ReadFolderStructure with an integer mode: 1, 5, 18,
+ * 19 or 23. Every exporter walks srcMboxFiles in order, writes either into the target folder or
+ * into a subfolder per file depending on cfe04840ba638b015a17f38ac169c9dc4, and disposes the
+ * storage before opening the next file. Two shared flags steer control:
+ * cfc5d0d269fe89d1e4ee3b0b4ca213321 ends the loop before a file and picks the final message, while
+ * ca7a4ae8b7c827e628abe0e66351cfed3 ends the loop after a file and sends control to a retry branch
+ * instead of the completion steps. On completion each exporter hands log lines to
+ * c9c361b30de9e0be31987134be32bdb1a, calls ca3117364052e0e5ac1b86d32016a557f, shows messages and
+ * starts a process on the log file and on the target folder; the mode-23 exporter first moves,
+ * archives and deletes folders.
+ */
+using System;
+using System.Windows.Forms;
+using System.Data.OleDb;
+using System.IO;
+
+using MailBee.Pop3Mail;
+using Chilkat;
+using Aspose.Email.Storage.Pst;
+using System.Diagnostics;
+using Aspose.Email.Storage;
+using Aspose.Email;
+using Aspose.Email.Mapi;
+using Aspose.Email.Mime;
+using NReco.PdfGenerator;
+using MailBee.Global;
+using MailBee.ImapMail;
+
+using SautinSoft;
+
+using System.Net.Mail;
+using System.Net.Security;
+using System.Security.Cryptography.X509Certificates;
+
+
+namespace TelraNix
+{
+    public partial class MainWindow : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// Exports every file in srcMboxFiles with mode 18. The method can re-enter itself through
+        /// its retry branch: when ca7a4ae8b7c827e628abe0e66351cfed3 is set after a file, it clears
+        /// that flag and calls itself, so the whole list is processed again from index 0 rather
+        /// than from the file that set the flag.
+        /// </summary>
+        private void ExportFilesAsType18()
+        {
+            try
+            {
+                // With an empty srcMboxFiles the body never runs, and control falls to the check
+                // of ca7a4ae8b7c827e628abe0e66351cfed3 below with whatever value that field
+                // already holds.
+                for (int fileIndex = 0; fileIndex < srcMboxFiles.Count; fileIndex++)
+                {
+                    // The line for each file is handed to c9c361b30de9e0be31987134be32bdb1a before
+                    // the stop check, so the file at which the loop stops still gets its line.
+                    c9c361b30de9e0be31987134be32bdb1a(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
+                    // Checked before the file is opened: once cfc5d0d269fe89d1e4ee3b0b4ca213321 is
+                    // true no later file is touched, and the same flag later chooses between the
+                    // two completion messages.
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    {
+                        break;
+                    }
+
+                    string sourcePath = srcMboxFiles[fileIndex].ToString();
+                    string fileName = string.Empty;
+                    // The file name is the text after the last backslash. For C:\Mail\archive.pst,
+                    // LastIndexOf gives 7 and Substring(8) gives archive.pst. A path with no
+                    // backslash leaves fileName empty, so the per-file folder becomes the target
+                    // text plus the separator text only.
+                    int slashIndex = sourcePath.LastIndexOf('\\');
+                    if (slashIndex != -1)
+                    {
+                        fileName = sourcePath.Substring(slashIndex + 1);
+                    }
+
+                    string outputFolder = string.Empty;
+                    // When the box is checked, every file writes straight into the target folder
+                    // and nothing is created here, so the outputs of different source files share
+                    // one folder.
+                    if (cfe04840ba638b015a17f38ac169c9dc4.Checked)
+                    {
+                        outputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    }
+                    else
+                    {
+                        outputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + fileName;
+                        // CreateDirectory returns without error if the folder already exists and
+                        // creates any missing parents, so a rerun over the same files reuses the
+                        // folder. The subfolder keeps the full file name, extension included.
+                        System.IO.Directory.CreateDirectory(outputFolder);
+                    }
+
+                    // In this exporter, a file that cannot be opened throws here, and the outer
+                    // catch ends the whole batch rather than moving on to the next file.
+                    Aspose.Email.Storage.Pst.PersonalStorage storage = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(sourcePath);
+                    ReadFolderStructure(18, storage.RootFolder, storage, null, outputFolder, sourcePath, "", null, null, null, null);
+                    // Dispose follows ReadFolderStructure, so the storage stays open for the whole
+                    // call and is closed before the next file is opened.
+                    storage.Dispose();
+
+                    // Checked only after a file has been fully handed to ReadFolderStructure. A
+                    // true value skips the remaining files and selects the retry branch instead of
+                    // the completion steps.
+                    if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                    {
+                        break;
+                    }
+                }
+
+                // The completion path, taken when the loop ran to the end or was stopped by
+                // cfc5d0d269fe89d1e4ee3b0b4ca213321.
+                if (!ca7a4ae8b7c827e628abe0e66351cfed3)
+                {
+                    string message;
+                    // One of two texts is chosen by whether cfc5d0d269fe89d1e4ee3b0b4ca213321
+                    // stopped the loop. Either way, the text for 26457 and the trimmed target
+                    // folder are appended next.
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26349);
+                    else
+                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26388);
+                    message += string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26457), caef3fc98599cdb3c0803b2792a0c612d.Text.Trim());
+
+                    // Logging sits in an empty catch, so a failure here cannot keep the completion
+                    // message from being shown.
+                    try
+                    {
+                        string logLine = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26524) + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+                        c9c361b30de9e0be31987134be32bdb1a(logLine);
+                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                            c9c361b30de9e0be31987134be32bdb1a(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26563));
+                        else
+                            c9c361b30de9e0be31987134be32bdb1a(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26618));
+                    }
+                    catch
+                    {
+                    }
+
+                    // The target text is read once here, untrimmed, and reused for the Exists
+                    // check at the end, while the message and the log line use the trimmed text.
+                    string targetFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    // ca3117364052e0e5ac1b86d32016a557f is also called from the retry branch's
+                    // catch, so it runs whether a run completes or a retry fails.
+                    ca3117364052e0e5ac1b86d32016a557f();
+                    MainWindow.TopMostMessageBox.Show(message, ce47e7baa2be70da5f2542222153791f1);
+                    // A second message is shown, after the first one, only when
+                    // cbe69d7d0b961c04648363dcf653a110c is true.
+                    if (cbe69d7d0b961c04648363dcf653a110c)
+                    {
+                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26703);
+                        MainWindow.TopMostMessageBox.Show(message, ce47e7baa2be70da5f2542222153791f1);
+                    }
+
+                    // The log path is c6492e39bf7aaa64307ad46e30ffbfda6 followed by the text for
+                    // 4705. Each Process.Start below passes the path as the argument of the
+                    // program named by entry 26929, and an Exists check means a missing log or
+                    // folder is simply skipped.
+                    string logFile = c6492e39bf7aaa64307ad46e30ffbfda6 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4705);
+                    if (System.IO.File.Exists(logFile))
+                    {
+                        System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), logFile);
+                    }
+                    if (System.IO.Directory.Exists(targetFolder))
+                    {
+                        System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), targetFolder);
+                    }
+                }
+                else
+                {
+                    // Retry branch. The flag must be cleared before the method is called again;
+                    // otherwise the new run would break after its first file and recurse again.
+                    try
+                    {
+                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
+                        // c4f6b24ec3824c0e5e96f2a49ac14604e is set and not cleared here, so it
+                        // stays true for the rerun and afterwards.
+                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        try
+                        {
+                            // Directory.Delete without the recursive flag removes only an empty
+                            // folder. If the folder holds anything, the exception is swallowed and
+                            // the rerun starts with the folder as it is.
+                            System.IO.Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
+                        }
+                        catch
+                        {
+                        }
+                        // The rerun starts again at the first entry of srcMboxFiles. Each retry
+                        // adds a stack frame, and an exception inside it is handled by that call's
+                        // own outer catch.
+                        ExportFilesAsType18();
+                    }
+                    catch
+                    {
+                        // Reached only when the flag reset or the recursive call itself throws;
+                        // the completion steps are then skipped.
+                        ca3117364052e0e5ac1b86d32016a557f();
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                // Any other exception, such as from FromFile, CreateDirectory or
+                // ReadFolderStructure, ends the batch with only its message shown, and the
+                // remaining files are not processed.
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Same flow as ExportFilesAsType18, but with mode 19 passed to ReadFolderStructure. Its
+        /// retry branch calls ExportFilesAsType19, so the mode stays the same across retries.
+        /// </summary>
+        private void ExportFilesAsType19()
+        {
+            try
+            {
+                for (int fileIndex = 0; fileIndex < srcMboxFiles.Count; fileIndex++)
+                {
+                    c9c361b30de9e0be31987134be32bdb1a(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
+                    // As in the other exporters, a stop request is honoured only between files,
+                    // never in the middle of one.
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    {
+                        break;
+                    }
+
+                    string sourcePath = srcMboxFiles[fileIndex].ToString();
+                    string fileName = string.Empty;
+                    int slashIndex = sourcePath.LastIndexOf('\\');
+                    if (slashIndex != -1)
+                    {
+                        fileName = sourcePath.Substring(slashIndex + 1);
+                    }
+
+                    string outputFolder = string.Empty;
+                    // With the box unchecked, the per-file folder is created on every pass,
+                    // including passes that follow a retry.
+                    if (cfe04840ba638b015a17f38ac169c9dc4.Checked)
+                    {
+                        outputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    }
+                    else
+                    {
+                        outputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + fileName;
+                        System.IO.Directory.CreateDirectory(outputFolder);
+                    }
+
+                    // An exception from opening or exporting leaves this method through its outer
+                    // catch and skips the completion steps.
+                    Aspose.Email.Storage.Pst.PersonalStorage storage = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(sourcePath);
+                    ReadFolderStructure(19, storage.RootFolder, storage, null, outputFolder, sourcePath, "", null, null, null, null);
+                    storage.Dispose();
+
+                    if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                    {
+                        break;
+                    }
+                }
+
+                // The completion steps below are the same as in ExportFilesAsType18, so a change
+                // to the messages, log lines or opened paths has to be made in every exporter.
+                if (!ca7a4ae8b7c827e628abe0e66351cfed3)
+                {
+                    string message;
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26349);
+                    else
+                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26388);
+                    message += string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26457), caef3fc98599cdb3c0803b2792a0c612d.Text.Trim());
+
+                    try
+                    {
+                        string logLine = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26524) + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+                        c9c361b30de9e0be31987134be32bdb1a(logLine);
+                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                            c9c361b30de9e0be31987134be32bdb1a(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26563));
+                        else
+                            c9c361b30de9e0be31987134be32bdb1a(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26618));
+                    }
+                    catch
+                    {
+                    }
+
+                    string targetFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    ca3117364052e0e5ac1b86d32016a557f();
+                    MainWindow.TopMostMessageBox.Show(message, ce47e7baa2be70da5f2542222153791f1);
+                    if (cbe69d7d0b961c04648363dcf653a110c)
+                    {
+                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26703);
+                        MainWindow.TopMostMessageBox.Show(message, ce47e7baa2be70da5f2542222153791f1);
+                    }
+
+                    string logFile = c6492e39bf7aaa64307ad46e30ffbfda6 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4705);
+                    if (System.IO.File.Exists(logFile))
+                    {
+                        System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), logFile);
+                    }
+                    if (System.IO.Directory.Exists(targetFolder))
+                    {
+                        System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), targetFolder);
+                    }
+                }
+                else
+                {
+                    try
+                    {
+                        // The flag is cleared first; the recursive call below would otherwise stop
+                        // after its first file again.
+                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
+                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        try
+                        {
+                            System.IO.Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
+                        }
+                        catch
+                        {
+                        }
+                        // Retries with the same mode by re-entering this method.
+                        ExportFilesAsType19();
+                    }
+                    catch
+                    {
+                        ca3117364052e0e5ac1b86d32016a557f();
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                // Shows only the exception message; no log line is handed to
+                // c9c361b30de9e0be31987134be32bdb1a for this failure.
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Exports with mode 23 into subfolders named from string-table entries, then moves one
+        /// folder, archives the target folder and deletes a work folder before the usual completion
+        /// steps. Unlike the other exporters, each file is processed inside its own try, so a
+        /// failing file is skipped and the loop continues. Its retry branch calls
+        /// ca802de8fc32149c700b44939307d81cf rather than itself.
+        /// </summary>
+        private void ExportFilesAsType23()
+        {
+            try
+            {
+                for (int fileIndex = 0; fileIndex < srcMboxFiles.Count; fileIndex++)
+                {
+                    c9c361b30de9e0be31987134be32bdb1a(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
+                    // A break inside this try still leaves the for loop. Any exception is
+                    // swallowed by the empty catch below, and the loop moves on to the next file.
+                    try
+                    {
+                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                        {
+                            break;
+                        }
+
+                        string sourcePath = srcMboxFiles[fileIndex].ToString();
+                        string fileName = string.Empty;
+                        int slashIndex = sourcePath.LastIndexOf('\\');
+                        if (slashIndex != -1)
+                        {
+                            fileName = sourcePath.Substring(slashIndex + 1);
+                        }
+
+                        string outputFolder = string.Empty;
+                        // Both choices add a subfolder. With the box checked, every file shares
+                        // the subfolder named by entry 46501. Otherwise the subfolder is the text
+                        // for 46562 followed by the file name, for example that text plus
+                        // archive.pst.
+                        if (cfe04840ba638b015a17f38ac169c9dc4.Checked)
+                        {
+                            outputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + '\\' + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46501);
+                            // The folder is created only when it is missing, so files from several
+                            // sources can add to the shared subfolder.
+                            if (!System.IO.Directory.Exists(outputFolder))
+                            {
+                                System.IO.Directory.CreateDirectory(outputFolder);
+                            }
+                        }
+                        else
+                        {
+                            outputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + '\\' + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46562) + fileName;
+                            if (!System.IO.Directory.Exists(outputFolder))
+                            {
+                                System.IO.Directory.CreateDirectory(outputFolder);
+                            }
+                        }
+
+                        // Because of the surrounding try, a file that cannot be opened gets no
+                        // line beyond the one already handed to c9c361b30de9e0be31987134be32bdb1a.
+                        Aspose.Email.Storage.Pst.PersonalStorage storage = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(sourcePath);
+                        ReadFolderStructure(23, storage.RootFolder, storage, null, outputFolder, sourcePath, "", null, null, null, null);
+                        storage.Dispose();
+
+                        // Unlike the stop flag, this check runs inside the per-file try, but its
+                        // break still ends the loop.
+                        if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                        {
+                            break;
+                        }
+                    }
+                    catch
+                    {
+                    }
+                }
+
+                // The folder steps run only when no retry is pending, and each has its own empty
+                // catch, so a failed move does not block the archive step and a failed archive
+                // does not block the deletion.
+                if (!ca7a4ae8b7c827e628abe0e66351cfed3)
+                {
+                    try
+                    {
+                        // c4b37481612d606a9ccc77c0627443bd1 is called with -3 before the move and
+                        // with -2 before the deletion.
+                        c4b37481612d606a9ccc77c0627443bd1(-3);
+                        // Both paths are the target text, a backslash and a string-table entry.
+                        // FMove receives the path built from 46625 first and the one from 46694
+                        // second.
+                        string movedFrom = caef3fc98599cdb3c0803b2792a0c612d.Text + '\\' + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46625);
+                        string movedTo = caef3fc98599cdb3c0803b2792a0c612d.Text + '\\' + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46694);
+                        FMove(movedFrom, movedTo);
+                    }
+                    catch
+                    {
+                    }
+
+                    try
+                    {
+                        // The archive name is entry 46757, then the current local time formatted
+                        // with entry 4734, then entry 46806.
+                        string timeStamp = System.DateTime.Now.ToString(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4734));
+                        string archiveName = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46757) + timeStamp + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46806);
+                        // The archive path lies inside the same folder that is passed as the first
+                        // argument to c8095a463ec29f3a4b7b12e136476b49a.
+                        string archivePath = caef3fc98599cdb3c0803b2792a0c612d.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + archiveName;
+                        c8095a463ec29f3a4b7b12e136476b49a(caef3fc98599cdb3c0803b2792a0c612d.Text, archivePath);
+                    }
+                    catch
+                    {
+                    }
+
+                    try
+                    {
+                        string workFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46815);
+                        c4b37481612d606a9ccc77c0627443bd1(-2);
+                        // With recursive set to true, the folder and everything in it are removed.
+                        // A missing or locked folder throws, and the exception is swallowed.
+                        System.IO.Directory.Delete(workFolder, true);
+                    }
+                    catch
+                    {
+                    }
+
+                    // The steps from here on match the other exporters: choose the message, log,
+                    // call ca3117364052e0e5ac1b86d32016a557f, show the message, then open the log
+                    // and the target folder.
+                    string message;
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26349);
+                    else
+                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26388);
+                    message += string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26457), caef3fc98599cdb3c0803b2792a0c612d.Text.Trim());
+
+                    try
+                    {
+                        string logLine = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26524) + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+                        c9c361b30de9e0be31987134be32bdb1a(logLine);
+                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                            c9c361b30de9e0be31987134be32bdb1a(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26563));
+                        else
+                            c9c361b30de9e0be31987134be32bdb1a(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26618));
+                    }
+                    catch
+                    {
+                    }
+
+                    string targetFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    ca3117364052e0e5ac1b86d32016a557f();
+                    MainWindow.TopMostMessageBox.Show(message, ce47e7baa2be70da5f2542222153791f1);
+                    if (cbe69d7d0b961c04648363dcf653a110c)
+                    {
+                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26703);
+                        MainWindow.TopMostMessageBox.Show(message, ce47e7baa2be70da5f2542222153791f1);
+                    }
+
+                    string logFile = c6492e39bf7aaa64307ad46e30ffbfda6 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4705);
+                    if (System.IO.File.Exists(logFile))
+                    {
+                        System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), logFile);
+                    }
+                    if (System.IO.Directory.Exists(targetFolder))
+                    {
+                        System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), targetFolder);
+                    }
+                }
+                else
+                {
+                    try
+                    {
+                        // The flag is cleared and c4f6b24ec3824c0e5e96f2a49ac14604e is set, as in
+                        // the other retry branches.
+                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
+                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        try
+                        {
+                            System.IO.Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
+                        }
+                        catch
+                        {
+                        }
+                        // Unlike the other exporters, the retry goes to
+                        // ca802de8fc32149c700b44939307d81cf rather than back into this method.
+                        ca802de8fc32149c700b44939307d81cf();
+                    }
+                    catch
+                    {
+                        ca3117364052e0e5ac1b86d32016a557f();
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                // Per-file errors never reach this catch; only failures in the completion or retry
+                // steps outside their own empty catches do.
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Same flow as ExportFilesAsType18, with mode 1 passed to ReadFolderStructure and a retry
+        /// that re-enters this method.
+        /// </summary>
+        private void ExportFilesAsType1()
+        {
+            try
+            {
+                for (int fileIndex = 0; fileIndex < srcMboxFiles.Count; fileIndex++)
+                {
+                    c9c361b30de9e0be31987134be32bdb1a(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    {
+                        break;
+                    }
+
+                    string sourcePath = srcMboxFiles[fileIndex].ToString();
+                    string fileName = string.Empty;
+                    int slashIndex = sourcePath.LastIndexOf('\\');
+                    if (slashIndex != -1)
+                    {
+                        fileName = sourcePath.Substring(slashIndex + 1);
+                    }
+
+                    string outputFolder = string.Empty;
+                    // Checked once per file, so toggling the box during a run changes where later
+                    // files go.
+                    if (cfe04840ba638b015a17f38ac169c9dc4.Checked)
+                    {
+                        outputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    }
+                    else
+                    {
+                        outputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + fileName;
+                        System.IO.Directory.CreateDirectory(outputFolder);
+                    }
+
+                    // The storage is opened from the full path stored in srcMboxFiles, not from
+                    // the trimmed name.
+                    Aspose.Email.Storage.Pst.PersonalStorage storage = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(sourcePath);
+                    ReadFolderStructure(1, storage.RootFolder, storage, null, outputFolder, sourcePath, "", null, null, null, null);
+                    storage.Dispose();
+
+                    if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                    {
+                        break;
+                    }
+                }
+
+                // Reached with the flag false, either after the last file or after a break caused
+                // by cfc5d0d269fe89d1e4ee3b0b4ca213321.
+                if (!ca7a4ae8b7c827e628abe0e66351cfed3)
+                {
+                    string message;
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26349);
+                    else
+                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26388);
+                    message += string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26457), caef3fc98599cdb3c0803b2792a0c612d.Text.Trim());
+
+                    try
+                    {
+                        string logLine = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26524) + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+                        c9c361b30de9e0be31987134be32bdb1a(logLine);
+                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                            c9c361b30de9e0be31987134be32bdb1a(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26563));
+                        else
+                            c9c361b30de9e0be31987134be32bdb1a(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26618));
+                    }
+                    catch
+                    {
+                    }
+
+                    string targetFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    ca3117364052e0e5ac1b86d32016a557f();
+                    MainWindow.TopMostMessageBox.Show(message, ce47e7baa2be70da5f2542222153791f1);
+                    if (cbe69d7d0b961c04648363dcf653a110c)
+                    {
+                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26703);
+                        MainWindow.TopMostMessageBox.Show(message, ce47e7baa2be70da5f2542222153791f1);
+                    }
+
+                    string logFile = c6492e39bf7aaa64307ad46e30ffbfda6 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4705);
+                    if (System.IO.File.Exists(logFile))
+                    {
+                        System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), logFile);
+                    }
+                    if (System.IO.Directory.Exists(targetFolder))
+                    {
+                        System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), targetFolder);
+                    }
+                }
+                else
+                {
+                    try
+                    {
+                        // Clearing the flag before the recursive call keeps the rerun from taking
+                        // this branch again straight after its first file.
+                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
+                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        try
+                        {
+                            System.IO.Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
+                        }
+                        catch
+                        {
+                        }
+                        // Each retry starts again from index 0 with the mode kept at 1.
+                        ExportFilesAsType1();
+                    }
+                    catch
+                    {
+                        ca3117364052e0e5ac1b86d32016a557f();
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                // Shows only the exception message; files after the failing one are not processed.
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Creates a SautinSoft PdfVision instance, then runs the common per-file loop with mode 5.
+        /// The instance is kept in ca16b0754c35f08cf3d674eba095482d5, and every call, retries
+        /// included, replaces it with a new one.
+        /// </summary>
+        private void ExportFilesAsPdf()
+        {
+            try
+            {
+                // Setup failures are swallowed so the export still runs. If the constructor
+                // throws, the field keeps whatever it held before.
+                try
+                {
+                    ca16b0754c35f08cf3d674eba095482d5 = new SautinSoft.PdfVision();
+                    // The Serial value comes from entry 46826, and PageSize.Auto is set on the
+                    // same instance before any file is opened.
+                    ca16b0754c35f08cf3d674eba095482d5.Serial = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46826);
+                    ca16b0754c35f08cf3d674eba095482d5.PageStyle.PageSize.Auto();
+                }
+                catch
+                {
+                }
+
+                for (int fileIndex = 0; fileIndex < srcMboxFiles.Count; fileIndex++)
+                {
+                    c9c361b30de9e0be31987134be32bdb1a(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
+                    // A stop request is honoured here only between files, as in the other
+                    // exporters.
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    {
+                        break;
+                    }
+
+                    string sourcePath = srcMboxFiles[fileIndex].ToString();
+                    string fileName = string.Empty;
+                    int slashIndex = sourcePath.LastIndexOf('\\');
+                    if (slashIndex != -1)
+                    {
+                        fileName = sourcePath.Substring(slashIndex + 1);
+                    }
+
+                    string outputFolder = string.Empty;
+                    if (cfe04840ba638b015a17f38ac169c9dc4.Checked)
+                    {
+                        outputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    }
+                    else
+                    {
+                        outputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + fileName;
+                        System.IO.Directory.CreateDirectory(outputFolder);
+                    }
+
+                    // Mode 5 is passed on to ReadFolderStructure; the PdfVision setup above is
+                    // already done before any storage is opened.
+                    Aspose.Email.Storage.Pst.PersonalStorage storage = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(sourcePath);
+                    ReadFolderStructure(5, storage.RootFolder, storage, null, outputFolder, sourcePath, "", null, null, null, null);
+                    storage.Dispose();
+
+                    // When set, the remaining files are skipped, and the retry below builds a
+                    // fresh PdfVision instance on re-entry.
+                    if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                    {
+                        break;
+                    }
+                }
+
+                // The completion steps are the same as in the other exporters.
+                if (!ca7a4ae8b7c827e628abe0e66351cfed3)
+                {
+                    string message;
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26349);
+                    else
+                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26388);
+                    message += string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26457), caef3fc98599cdb3c0803b2792a0c612d.Text.Trim());
+
+                    try
+                    {
+                        string logLine = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26524) + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+                        c9c361b30de9e0be31987134be32bdb1a(logLine);
+                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                            c9c361b30de9e0be31987134be32bdb1a(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26563));
+                        else
+                            c9c361b30de9e0be31987134be32bdb1a(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26618));
+                    }
+                    catch
+                    {
+                    }
+
+                    string targetFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    ca3117364052e0e5ac1b86d32016a557f();
+                    MainWindow.TopMostMessageBox.Show(message, ce47e7baa2be70da5f2542222153791f1);
+                    if (cbe69d7d0b961c04648363dcf653a110c)
+                    {
+                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26703);
+                        MainWindow.TopMostMessageBox.Show(message, ce47e7baa2be70da5f2542222153791f1);
+                    }
+
+                    string logFile = c6492e39bf7aaa64307ad46e30ffbfda6 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4705);
+                    if (System.IO.File.Exists(logFile))
+                    {
+                        System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), logFile);
+                    }
+                    if (System.IO.Directory.Exists(targetFolder))
+                    {
+                        System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), targetFolder);
+                    }
+                }
+                else
+                {
+                    // The retry branch resets the flag, marks c4f6b24ec3824c0e5e96f2a49ac14604e,
+                    // and tries to remove the target folder if it is empty.
+                    try
+                    {
+                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
+                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        try
+                        {
+                            System.IO.Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
+                        }
+                        catch
+                        {
+                        }
+                        // Re-entering repeats the PdfVision setup and then processes the list
+                        // again from the first file.
+                        ExportFilesAsPdf();
+                    }
+                    catch
+                    {
+                        ca3117364052e0e5ac1b86d32016a557f();
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                // Exceptions from FromFile, CreateDirectory or ReadFolderStructure end the batch
+                // here, with only the message shown.
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
+        }
+    }
+}

@@ -1,0 +1,736 @@
+using Aspose.Email.Storage.Pst;
+using Chilkat;
+using Microsoft.Office.Interop.Word;
+using Microsoft.Win32;
+using MsgReader.Outlook;
+using MsgReader.Outlook.Internals;
+using MsgReader.Rtf;
+using NReco.PdfGenerator;
+using PdfLibraryNET;
+using SautinSoft;
+using SautinSoft.Document;
+using SautinSoft.PdfVision;
+using Spire.Doc;
+using Spire.Doc.Fields;
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Security.AccessControl;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using ExceptionHandling;
+using Winnovative;
+using MailMessage = Aspose.Email.MailMessage;
+
+namespace TelraNix
+{
+    public partial class MainWindow : System.Windows.Forms.Form
+    {
+        #region Method6
+        void StartProcessingMethod6()
+        {
+            try
+            {
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    WriteErrorLog("Method 4 - Source: " + srcMboxFiles[i]);
+
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    {
+                        break;
+                    }
+                    string folderName = string.Empty;
+                    int i1 = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                    if (i1 != -1)
+                    {
+                        folderName = srcMboxFiles[i].ToString().Substring(i1 + 1);
+                    }
+
+                    string strDestFolder = string.Empty;
+                    if (cfe04840ba638b015a17f38ac169c9dc4.Checked == true)
+                    {
+                        strDestFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    }
+                    else
+                    {
+                        strDestFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + @"\" + folderName; //destination folder is same as source folder name
+                        DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
+                    }
+                    PersonalStorage sourcePst = null;
+                    sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                    ReadFolderStructure(6, sourcePst.RootFolder, sourcePst, null, strDestFolder, srcMboxFiles[i].ToString(), string.Empty, null, null, null, null);
+                    sourcePst.Dispose();
+                    if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                    {
+                        break;
+                    }
+                }
+                if (ca7a4ae8b7c827e628abe0e66351cfed3 == false)
+                {
+                    string strText;
+
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                    {
+                        strText = "Processing Complete - Note: selected 'set output folder' had no impact and source folder path" + Environment.NewLine + Environment.NewLine;
+                    }
+                    else
+                    {
+                        strText = "Processing Complete" + Environment.NewLine + Environment.NewLine;
+                    }
+                    strText = strText + "Results can be found in:  " + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+
+                    try
+                    {
+                        string sLogText = "Output folder: " + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+                        WriteErrorLog(sLogText);
+                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                        {
+                            WriteErrorLog("Processing stopped");
+                        }
+                        else
+                        {
+                            WriteErrorLog("Processing finished");
+                        }
+                    }
+                    catch { }
+
+                    string sOutputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    EnableControls();
+                    MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+
+                    if (cbe69d7d0b961c04648363dcf653a110c == true)
+                    {
+                        strText = "Error Messages - Note: if you do not know what these are ignore them." + Environment.NewLine + Environment.NewLine;
+                        MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+                    }
+
+                    string sFilePath = c6492e39bf7aaa64307ad46e30ffbfda6 + @"\" + "emailProcErrors.log";
+                    if (File.Exists(sFilePath))
+                    {
+                        System.Diagnostics.Process.Start("Explorer", sFilePath);
+                    }
+                    if (Directory.Exists(sOutputFolder))
+                    {
+                        System.Diagnostics.Process.Start("Explorer", sOutputFolder);
+                    }
+                }
+                else
+                {
+                    try
+                    {
+                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
+                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        try
+                        {
+                            Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
+
+                        }
+                        catch { }
+                        StartProcessingMethod6();
+                    }
+                    catch
+                    {
+                        EnableControls();
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+
+        }
+        #endregion
+
+        #region Method7
+        void StartProcessingMethod7()
+        {
+            try
+            {
+                try
+                {
+                    ca4a67a86cca3965f6f8ce017937fad14 = new UseOffice();
+                    ca4a67a86cca3965f6f8ce017937fad14.Serial = "YOUR-USEOFFICE-SERIAL";
+                }
+                catch { }
+                int returnCode;
+
+                try
+                {
+                    returnCode = ca4a67a86cca3965f6f8ce017937fad14.InitWord();
+                    if (returnCode == 4)
+                    {
+                        String strText = "Failed setting up out 'Convert MSG to PDF' process. Please check to ensure you have a valid MS word setup and it is activated." + Environment.NewLine + Environment.NewLine;
+                        System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+                        return;
+                    }
+                }
+                catch { }
+
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    WriteErrorLog("Method 7 - Source: " + srcMboxFiles[i]);
+
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    {
+                        break;
+                    }
+                    string folderName = string.Empty;
+                    int i1 = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                    if (i1 != -1)
+                    {
+                        folderName = srcMboxFiles[i].ToString().Substring(i1 + 1);
+                    }
+
+                    string strDestFolder = string.Empty;
+                    if (cfe04840ba638b015a17f38ac169c9dc4.Checked == true)
+                    {
+                        strDestFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    }
+                    else
+                    {
+                        strDestFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + @"\" + folderName; //destination folder is same as source folder name
+                        DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
+                    }
+
+                    PersonalStorage sourcePst = null;
+                    sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                    ReadFolderStructure(7, sourcePst.RootFolder, sourcePst, null, strDestFolder, srcMboxFiles[i].ToString(), string.Empty, null, null, null, null);
+                    sourcePst.Dispose();
+
+                    if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                    {
+                        break;
+                    }
+                }
+
+                try
+                {
+                    ca4a67a86cca3965f6f8ce017937fad14.CloseWord();
+                }
+                catch
+                {
+                }
+
+                if (ca7a4ae8b7c827e628abe0e66351cfed3 == false)
+                {
+                    string strText;
+
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    {
+                        strText = "Processing Complete - Note: selected 'set output folder' had no impact and source folder path" + Environment.NewLine + Environment.NewLine;
+                    }
+                    else
+                    {
+                        strText = "Processing Complete" + Environment.NewLine + Environment.NewLine;
+                    }
+                    strText = strText + "Results can be found in:  " + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+
+                    try
+                    {
+                        string sLogText = "Output folder: " + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+                        WriteErrorLog(sLogText);
+                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                        {
+                            WriteErrorLog("Processing stopped");
+                        }
+                        else
+                        {
+                            WriteErrorLog("Processing finished");
+                        }
+                    }
+                    catch { }
+
+                    string sOutputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    EnableControls();
+                    System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+
+                    if (cbe69d7d0b961c04648363dcf653a110c == true)
+                    {
+                        strText = "Error Messages - Note: if you do not know what these are ignore them." + Environment.NewLine + Environment.NewLine;
+                        MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+                    }
+
+                    string sFilePath = c6492e39bf7aaa64307ad46e30ffbfda6 + @"\" + "emailProcErrors.log";
+                    if (File.Exists(sFilePath))
+                    {
+                        System.Diagnostics.Process.Start("Explorer", sFilePath);
+                    }
+                    if (Directory.Exists(sOutputFolder))
+                    {
+                        System.Diagnostics.Process.Start("Explorer", sOutputFolder);
+                    }
+                }
+                else
+                {
+                    try
+                    {
+                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
+                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        try
+                        {
+                            Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
+
+                        }
+                        catch { }
+                        StartProcessingMethod7();
+                    }
+                    catch
+                    {
+                        EnableControls();
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+        #endregion 
+
+        #region Method8
+        void StartProcessingMethod8()
+        {
+            try
+            {
+                try
+                {
+                    ca4a67a86cca3965f6f8ce017937fad14 = new UseOffice();
+                    ca4a67a86cca3965f6f8ce017937fad14.Serial = "YOUR-USEOFFICE-SERIAL";
+                }
+                catch { }
+                int returnCode;
+
+                try
+                {
+                    returnCode = ca4a67a86cca3965f6f8ce017937fad14.InitWord();
+                    if (returnCode == 4)
+                    {
+                        String strText = "Failed setting up out 'Convert MSG to PDF' process. Please check to ensure you have a valid MS word setup and it is activated." + Environment.NewLine + Environment.NewLine;
+                        System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+
+                        return;
+                    }
+                }
+                catch { }
+
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    WriteErrorLog("Method 8 - Source: " + srcMboxFiles[i]);
+
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    {
+                        break;
+                    }
+                    string folderName = string.Empty;
+                    int i1 = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                    if (i1 != -1)
+                    {
+                        folderName = srcMboxFiles[i].ToString().Substring(i1 + 1);
+                    }
+
+                    string strDestFolder = string.Empty;
+                    if (cfe04840ba638b015a17f38ac169c9dc4.Checked == true)
+                    {
+                        strDestFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    }
+                    else
+                    {
+                        strDestFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + @"\" + folderName; //destination folder is same as source folder name
+                        DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
+                    }
+
+                    Aspose.Email.Storage.Pst.PersonalStorage sourcePst = null;
+                    sourcePst = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                    ReadFolderStructure(8, sourcePst.RootFolder, sourcePst, null, strDestFolder, srcMboxFiles[i].ToString(), string.Empty, null, null, null, null);
+                    sourcePst.Dispose();
+
+                    if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                    {
+                        break;
+                    }
+                }
+
+                try
+                {
+                    ca4a67a86cca3965f6f8ce017937fad14.CloseWord();
+                }
+                catch
+                {
+                }
+
+                if (ca7a4ae8b7c827e628abe0e66351cfed3 == false)
+                {
+                    string strText;
+
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                    {
+                        strText = "Processing Complete - Note: selected 'set output folder' had no impact and source folder path" + Environment.NewLine + Environment.NewLine;
+                    }
+                    else
+                    {
+                        strText = "Processing Complete" + Environment.NewLine + Environment.NewLine;
+                    }
+                    strText = strText + "Results can be found in:  " + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+
+                    try
+                    {
+                        string sLogText = "Output folder: " + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+                        WriteErrorLog(sLogText);
+                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                        {
+                            WriteErrorLog("Processing stopped");
+                        }
+                        else
+                        {
+                            WriteErrorLog("Processing finished");
+                        }
+                    }
+                    catch { }
+
+                    string sOutputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    EnableControls();
+                    System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+
+                    if (cbe69d7d0b961c04648363dcf653a110c == true)
+                    {
+                        strText = "Error Messages - Note: if you do not know what these are ignore them." + Environment.NewLine + Environment.NewLine;
+                        MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+                    }
+
+                    string sFilePath = c6492e39bf7aaa64307ad46e30ffbfda6 + @"\" + "emailProcErrors.log";
+                    if (File.Exists(sFilePath))
+                    {
+                        System.Diagnostics.Process.Start("Explorer", sFilePath);
+                    }
+                    if (Directory.Exists(sOutputFolder))
+                    {
+                        System.Diagnostics.Process.Start("Explorer", sOutputFolder);
+                    }
+                }
+                else
+                {
+                    try
+                    {
+                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
+                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text, true);
+
+                        StartProcessingMethod8();
+                    }
+                    catch
+                    {
+
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+        #endregion 
+
+        #region Method20
+        void StartProcessingMethod20()
+        {
+            try
+            {
+                try
+                {
+                    ca4a67a86cca3965f6f8ce017937fad14 = new UseOffice();
+                    ca4a67a86cca3965f6f8ce017937fad14.Serial = "YOUR-USEOFFICE-SERIAL";
+                }
+                catch { }
+                int returnCode;
+
+                try
+                {
+                    returnCode = ca4a67a86cca3965f6f8ce017937fad14.InitWord();
+                    if (returnCode == 4)
+                    {
+                        String strText = "Failed setting up out 'Convert MSG to PDF' process. Please check to ensure you have a valid MS word setup and it is activated." + Environment.NewLine + Environment.NewLine;
+                        System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+                        return;
+                    }
+                }
+                catch { }
+
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    WriteErrorLog("Method 20 - Source: " + srcMboxFiles[i]);
+
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    {
+                        break;
+                    }
+                    string folderName = string.Empty;
+                    int i1 = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                    if (i1 != -1)
+                    {
+                        folderName = srcMboxFiles[i].ToString().Substring(i1 + 1);
+                    }
+
+                    string strDestFolder = string.Empty;
+                    if (cfe04840ba638b015a17f38ac169c9dc4.Checked == true)
+                    {
+                        strDestFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    }
+                    else
+                    {
+                        strDestFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + @"\" + folderName; //destination folder is same as source folder name
+                        DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
+                    }
+
+                    PersonalStorage sourcePst = null;
+                    sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                    ReadFolderStructure(20, sourcePst.RootFolder, sourcePst, null, strDestFolder, srcMboxFiles[i].ToString(), string.Empty, null, null, null, null);
+                    sourcePst.Dispose();
+
+                    if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                    {
+                        break;
+                    }
+                }
+
+                try
+                {
+                    ca4a67a86cca3965f6f8ce017937fad14.CloseWord();
+                }
+                catch
+                {
+                }
+
+                if (ca7a4ae8b7c827e628abe0e66351cfed3 == false)
+                {
+                    string strText;
+
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                    {
+                        strText = "Processing Complete - Note: selected 'set output folder' had no impact and source folder path" + Environment.NewLine + Environment.NewLine;
+                    }
+                    else
+                    {
+                        strText = "Processing Complete" + Environment.NewLine + Environment.NewLine;
+                    }
+                    strText = strText + "Results can be found in:  " + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+
+                    try
+                    {
+                        string sLogText = "Output folder: " + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+                        WriteErrorLog(sLogText);
+                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                        {
+                            WriteErrorLog("Processing stopped");
+                        }
+                        else
+                        {
+                            WriteErrorLog("Processing finished");
+                        }
+                    }
+                    catch { }
+
+                    string sOutputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    EnableControls();
+                    System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+
+                    if (cbe69d7d0b961c04648363dcf653a110c == true)
+                    {
+                        strText = "Error Messages - Note: if you do not know what these are ignore them." + Environment.NewLine + Environment.NewLine;
+                       MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+                    }
+
+                    string sFilePath = c6492e39bf7aaa64307ad46e30ffbfda6 + @"\" + "emailProcErrors.log";
+                    if (File.Exists(sFilePath))
+                    {
+                        System.Diagnostics.Process.Start("Explorer", sFilePath);
+                    }
+                    if (Directory.Exists(sOutputFolder))
+                    {
+                        System.Diagnostics.Process.Start("Explorer", sOutputFolder);
+                    }
+                }
+                else
+                {
+                    try
+                    {
+                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
+                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text, true);
+
+                        StartProcessingMethod20();
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+        #endregion 
+
+        #region Method12
+        void StartProcessingMethod12()
+        {
+            try
+            {
+                int nLength = strSourceDirectory.Length;
+                string strSource = string.Empty;
+
+                for (int n1 = 0; n1 < srcMboxFiles.Count; ++n1)
+                {
+                    WriteErrorLog("Method 12 - Source: " + srcMboxFiles[n1]);
+
+                    try
+                    {
+                        strSourceDirectory = srcMboxSourceDirPath[n1].ToString();
+                        nLength = strSourceDirectory.Length;
+
+                        if (strSourceDirectory.Length == 0)
+                        {
+                            int idx = srcMboxFiles[n1].ToString().IndexOf(@"\", 3);
+                            if (idx != -1)
+                            {
+                                strSource = srcMboxFiles[n1].ToString().Substring(0, idx);
+                                strSourceDirectory = strSource;
+                                nLength = strSourceDirectory.Length;
+                            }
+                            else
+                            {
+                                strSourceDirectory = srcMboxFiles[n1].ToString().Substring(0, 3);
+                                nLength = strSourceDirectory.Length;
+                            }
+                        }
+                    }
+                    catch
+                    {
+                    }
+                    try
+                    {
+                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                        {
+                            break;
+                        }
+
+                        string strDestFolder = string.Empty;
+                        string strFolderName = string.Empty;
+
+                        int i1 = srcMboxFiles[n1].ToString().LastIndexOf('\\');
+                        if (i1 != -1)
+                        {
+                            strFolderName = srcMboxFiles[n1].ToString().Substring(i1 + 1);
+                            strDestFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + @"\" + strFolderName + @"\";
+
+                            if (!Directory.Exists(strDestFolder))
+                            {
+                                DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
+                                c863e6c00ad2fdf9d3268319956b6605d = caef3fc98599cdb3c0803b2792a0c612d.Text + @"\" + strFolderName;
+                                FileStream fs = File.Create(c863e6c00ad2fdf9d3268319956b6605d);
+                            }
+                        }
+
+                        PersonalStorage sourcePst = null;
+                        sourcePst = PersonalStorage.FromFile(srcMboxFiles[n1].ToString());
+                        ReadFolderStructure(12, sourcePst.RootFolder, sourcePst, null, strDestFolder, srcMboxFiles[n1].ToString(), string.Empty, null, null, null, null);
+                        sourcePst.Dispose();
+
+                        if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                        {
+                            break;
+                        }
+                    }
+                    catch
+                    {
+                    }
+                }
+
+                if (ca7a4ae8b7c827e628abe0e66351cfed3 == false)
+                {
+                    string strText;
+
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                    {
+                        strText = "Processing Complete - Note: selected 'set output folder' had no impact and source folder path" + Environment.NewLine + Environment.NewLine;
+                    }
+                    else
+                    {
+                        strText = "Processing Complete" + Environment.NewLine + Environment.NewLine;
+                    }
+
+                    string sResultsFolder = caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+                    if (c7b37f88abe17e624b86675cca90b53aa == 19)
+                    {
+                        strText = strText + "PDF results can be found in:  " + sResultsFolder;
+                    }
+                    else
+                    {
+                        strText = strText + "Results can be found in:  " + sResultsFolder;
+                    }
+
+                    try
+                    {
+                        string sLogText = "Output folder: " + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+                        WriteErrorLog(sLogText);
+                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                        {
+                            WriteErrorLog("Processing stopped");
+                        }
+                        else
+                        {
+                            WriteErrorLog("Processing finished");
+                        }
+                    }
+                    catch { }
+
+                    string sOutputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    EnableControls();
+                    System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+
+                    if (cbe69d7d0b961c04648363dcf653a110c == true)
+                    {
+                        strText = "Error Messages - Note: if you do not know what these are ignore them." + Environment.NewLine + Environment.NewLine;
+                        System.Windows.Forms.DialogResult result2 = MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+                    }
+
+                    string sFilePath = c6492e39bf7aaa64307ad46e30ffbfda6 + @"\" + "emailProcErrors.log";
+                    if (File.Exists(sFilePath))
+                    {
+                        System.Diagnostics.Process.Start("Explorer", sFilePath);
+                    }
+                    if (Directory.Exists(sOutputFolder))
+                    {
+                        System.Diagnostics.Process.Start("Explorer", sOutputFolder);
+                    }
+                }
+                else
+                {
+                    try
+                    {
+                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
+                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        try
+                        {
+                            Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
+
+                        }
+                        catch { }
+                        StartProcessingMethod12();
+                    }
+                    catch
+                    {
+                        EnableControls();
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+        #endregion 
+
+    }
+}

@@ -1,0 +1,599 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+
+namespace TelraNix
+{
+    public partial class MainWindow : Form
+    {
+
+        //***********************************************
+        //***                                         ***
+        //*** Prepare Directories for Reading          ***
+        //***                                         ***
+        //***********************************************
+        private bool PrepareDirecotryLocationsForReading(int iTask)
+        {
+            List<string> strFullPathSelectedItem = new List<string>();
+            List<string> strFullPathSelectedItem2 = GetDirLocation(tvwSource.Nodes, strFullPathSelectedItem);
+            string Message;
+            MessageBoxButtons buttons;
+            DialogResult result;
+
+            if (strFullPathSelectedItem2.Count == 0) // No Selected Files from the source
+            {
+                Message = qlist.qlist_list[48250];
+                buttons = MessageBoxButtons.OK;
+                result = MessageBox.Show(Message, Mtitle, buttons, MessageBoxIcon.Exclamation);
+
+                iComboConvertFile = 3;
+                cboDataType.SelectedIndex = 0;
+                cboDataType_SelectedIndexChanged(iComboConvertFile);
+
+                return false;
+            }
+            else
+            {
+                strSrcFiles_EMLNSF_From.Clear();
+                srcMboxFiles.Clear();
+                srcMboxSourceDirPath.Clear();
+
+                strSourceDirectory = txtSrc.Text;
+
+                ListSelectedPath = strFullPathSelectedItem2;
+                for (int i = 0; i < ListSelectedPath.Count; i++)
+                {
+
+                    string strFullPathSelectedItem3 = ListSelectedPath[i];
+                    bool HasFileExtension = true;
+                    bool HasDirPath = false;
+
+                    while (HasFileExtension)
+                    {
+                        if (File.Exists(strFullPathSelectedItem3))
+                        {
+                            HasDirPath = true;
+                            break;
+                        }
+
+                        int iExtLocation = strFullPathSelectedItem3.ToString().LastIndexOf('\\');
+                        if (iExtLocation == -1)
+                        {
+                            HasFileExtension = false;
+                            continue;
+                        }
+                        
+                        strFullPathSelectedItem3 = strFullPathSelectedItem3.Substring(0, iExtLocation);
+                    }
+                    if (HasDirPath)
+                    {
+                        bool MatchFound = false;
+                        for (int j = 0; j < srcMboxFiles.Count; j++)
+                        {
+                            if (strFullPathSelectedItem3 == srcMboxFiles[j].ToString())
+                            {
+                                MatchFound = true;
+                                break;
+                            }
+                        }
+                        if (!MatchFound)
+                        {
+                            srcMboxFiles.Add(strFullPathSelectedItem3);
+                            srcMboxSourceDirPath.Add(strFullPathSelectedItem[i].ToString());
+                        }
+
+                        try
+                        {
+
+                            string MboxFileName = string.Empty;
+
+                            int iExtLocation = strFullPathSelectedItem3.LastIndexOf('\\');
+                            if (iExtLocation != -1)
+                            {
+                                MboxFileName = strFullPathSelectedItem3.Substring(iExtLocation + 1);
+
+                                bool MatchFound2 = false;
+
+                                for (int k = 0; k < strSrcFiles_EMLNSF_From.Count; k++)
+                                {
+                                    try
+                                    {
+                                        if (MboxFileName.IndexOf(strSrcFiles_EMLNSF_From[k], 0, MboxFileName.Length, StringComparison.OrdinalIgnoreCase) == 0)
+                                        {
+                                            MatchFound2 = true;
+                                            break;
+                                        }
+                                    }
+                                    catch
+                                    {
+                                    }
+                                }
+
+                                if (!MatchFound2)
+                                {
+                                    strSrcFiles_EMLNSF_From.Add(MboxFileName);
+                                }
+                            }
+                            
+                        }
+                        catch
+                        {
+                        }
+                    }
+
+                }
+
+                cboDataType.SelectedIndex = 0;
+
+                lblSumProccessed.Text = qlist.qlist_list[4458];
+
+                lblImageFileType.Visible = false;
+                lblPageSize.Visible = false;
+                cboImageFileType.Visible = false;
+                cboPageSize.Visible = false;
+                lblStoreConfidential.Visible = false;
+                cbStoreConfidential.Visible = false;
+
+                txtEmailSaveAs.Text = "";
+                    
+                browseEml.Enabled = true;
+                UseOriginalFolderStructure.Checked = false;
+
+                btnSettings.Visible = false;
+                cbUseFromList_FWdMsg.Visible = false;
+                chkEncrypt.Visible = false;
+                lnkPassword.Visible = false;
+                chkEncrypt.Enabled = false;
+                lnkPassword.Enabled = false;
+
+                iDataTypeTask = iTask;
+
+                switch (iDataTypeTask)
+                {
+                    case 0:
+                        lblDataTypeNotes.Text = qlist.qlist_list[7574];
+                        break;
+                    case 1:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9597];
+                        break;
+                    case 2:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9604];
+                        break;
+                    case 3:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9611];
+                        break;
+                    case 4:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9620];
+                        break;
+                    case 5:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9627];
+                        break;
+                    case 6:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9636];
+                        break;
+                    case 7:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9645];
+                        break;
+                    case 8:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9652];
+                        break;
+                    case 9:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9659];
+                        break;
+                    case 10:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9666];
+                        break;
+                    case 11:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9673];
+                        break;
+                    case 12:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9708];
+                        break;
+                    case 13:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9715];
+                        break;
+                    case 15:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9745];
+                        break;
+                    case 16:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9758];
+                        break;
+                    case 17:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9773];
+                        break;
+                    case 18:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9796];
+                        break;
+                    case 19:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9839];
+                        break;
+                    case 20:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9850];
+                        break;
+                    case 21:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9873];
+                        break;
+                    case 22:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9884];
+                        break;
+                    case 23:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9905];
+                        break;
+                    case 24:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9936];
+                        break;
+                    case 25:
+                        lblDataTypeNotes.Text = qlist.qlist_list[9981];
+                        break;
+                    case 26:
+                        lblDataTypeNotes.Text = qlist.qlist_list[48365];
+                        break;
+                    case 27:
+                        lblDataTypeNotes.Text = qlist.qlist_list[10015];
+                        break;
+                    case 28:
+                        lblDataTypeNotes.Text = qlist.qlist_list[10046];
+                        break;
+
+                }
+
+
+                //Save to
+                if (iDataTypeTask == 0)
+                {
+                    lblSaveType.Visible = true;
+                    txtEmailSaveAs.Visible = true;
+                    browseEml.Visible = true;
+
+                    lblSelectFolderNotes.Visible = false;
+                    lblSelectFolder.Visible = false;
+                    txtSelectFolder.Visible = false;
+                    btnSelectFolder.Visible = false;
+
+                    lblImageFileType.Visible = false;
+                    lblPageSize.Visible = false;
+                    cboImageFileType.Visible = false;
+                    cboPageSize.Visible = false;
+
+                    chkEncrypt.Visible = true;
+                    lnkPassword.Visible = true;
+                    chkEncrypt.Enabled = true;
+                    lnkPassword.Enabled = chkEncrypt.Checked;
+
+                    UseOriginalFolderStructure.Visible = false;
+                    lblAttachments.Visible = false;
+                    lnkSettingsAttachments.Visible = false;
+                    lnkSettingsAttachments.Enabled = false;
+
+                    txtEmailSaveAs.Text = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
+
+                    ofdSave.InitialDirectory = txtEmailSaveAs.Text;
+                    strExtFileType = "Data";
+                    string strNow = DateTime.Now.ToString("yyyyMMddHHmm");
+
+                    string strDefaultFileName = qlist.qlist_list[18026] + strNow;
+                    ofdSave.FileName = strDefaultFileName;
+                    ofdSave.Filter = "All Files (*.*)|*.*";
+
+                    txtEmailSaveAs.Text = txtEmailSaveAs.Text + @"\" + strDefaultFileName + ".000";
+
+                    chkEncryptExport.Visible = true;
+                    lnkPasswordExport.Visible = true;
+                    lblPasswordExport.Visible = true;
+                    chkEncryptExport.Enabled = true;
+                    lnkPasswordExport.Enabled = true;
+                    lblPasswordExport.Enabled = true;
+                }
+                else
+                {
+                    chkEncrypt.Visible = false;
+                    lnkPassword.Visible = false;
+                    btnConvert.Enabled = true;
+
+                    chkEncryptExport.Visible = false;
+                    lnkPasswordExport.Visible = false;
+                    lblPasswordExport.Visible = false;
+                    chkEncryptExport.Enabled = false;
+                    lnkPasswordExport.Enabled = false;
+                    lblPasswordExport.Enabled = false;
+
+                    if (iDataTypeTask == 19 || iDataTypeTask == 20 || iDataTypeTask == 21 || iDataTypeTask == 22 || iDataTypeTask == 23 || iDataTypeTask == 24 || iDataTypeTask == 25 || iDataTypeTask == 26 || iDataTypeTask == 27 || iDataTypeTask == 28)
+                    {
+                        switch (iDataTypeTask)
+                        {
+                            case 19 : lblSelectFolderNotes.Text = qlist.qlist_list[18056];
+                                cbUseFromList_FWdMsg.Visible = true;
+                                chkEncrypt.Visible = true;
+                                lnkPassword.Visible = true;
+                                chkEncrypt.Enabled = true;
+                                lnkPassword.Enabled = chkEncrypt.Checked;
+                                break;
+                            case 20 : lblSelectFolderNotes.Text = qlist.qlist_list[9232];
+                                break;
+                            case 21 : lblSelectFolderNotes.Text = qlist.qlist_list[18105];
+                                cbUseFromList_FWdMsg.Visible = true;
+                                chkEncrypt.Visible = true;
+                                lnkPassword.Visible = true;
+                                chkEncrypt.Enabled = true;
+                                lnkPassword.Enabled = chkEncrypt.Checked;
+                                break;
+                            case 22 : lblProgBarNotes.Text = qlist.qlist_list[18150];
+                                lblLinkLocationNotes.Text = qlist.qlist_list[18181];
+                                lblSelectFolderNotes.Text = qlist.qlist_list[18230];
+                                cbUseFromList_FWdMsg.Visible = true;
+                                chkEncrypt.Visible = true;
+                                lnkPassword.Visible = true;
+                                chkEncrypt.Enabled = true;
+                                lnkPassword.Enabled = chkEncrypt.Checked;
+                                cbStoreConfidential.Visible = true;
+                                lblStoreConfidential.Visible = true;
+                                lblStoreConfidential.Text = qlist.qlist_list[18275];
+                                if (cbStoreConfidential.Checked)
+                                    lblSumProccessed.Text = qlist.qlist_list[4475];
+                                break;
+                            case 23 : lblProgBarNotes.Text = qlist.qlist_list[18150];
+                                lblLinkLocationNotes.Text = qlist.qlist_list[18181];
+                                lblSelectFolderNotes.Text = qlist.qlist_list[18409];
+                                cbUseFromList_FWdMsg.Visible = true;
+                                chkEncrypt.Visible = true;
+                                lnkPassword.Visible = true;
+                                chkEncrypt.Enabled = true;
+                                lnkPassword.Enabled = chkEncrypt.Checked;
+                                cbStoreConfidential.Visible = true;
+                                lblStoreConfidential.Visible = true;
+                                lblStoreConfidential.Text = qlist.qlist_list[7726];
+                                if (cbStoreConfidential.Checked)
+                                    lblSumProccessed.Text = qlist.qlist_list[4475];
+                                break;
+                            case 24 : lblProgBarNotes.Text = qlist.qlist_list[18150];
+                                lblLinkLocationNotes.Text = qlist.qlist_list[18181];
+                                lblSelectFolderNotes.Text = qlist.qlist_list[18446];
+                                cbUseFromList_FWdMsg.Visible = true;
+                                chkEncrypt.Visible = true;
+                                lnkPassword.Visible = true;
+                                chkEncrypt.Enabled = true;
+                                lnkPassword.Enabled = chkEncrypt.Checked;
+                                cbStoreConfidential.Visible = true;
+                                lblStoreConfidential.Visible = true;
+                                lblStoreConfidential.Text = qlist.qlist_list[7726];
+                                if (cbStoreConfidential.Checked)
+                                    lblSumProccessed.Text = qlist.qlist_list[4475];
+                                break;
+                            case 25 : lblSelectFolderNotes.Text = qlist.qlist_list[18493];
+                                cbUseFromList_FWdMsg.Visible = true;
+                                chkEncrypt.Visible = true;
+                                lnkPassword.Visible = true;
+                                chkEncrypt.Enabled = true;
+                                lnkPassword.Enabled = chkEncrypt.Checked;
+                                break;
+                            case 26 : lblSelectFolderNotes.Text = qlist.qlist_list[18546];
+                                cbUseFromList_FWdMsg.Visible = true;
+                                chkEncrypt.Visible = true;
+                                lnkPassword.Visible = true;
+                                chkEncrypt.Enabled = true;
+                                lnkPassword.Enabled = chkEncrypt.Checked;
+                                break;
+                            case 27: lblSelectFolderNotes.Text = qlist.qlist_list[18591];
+                                cbUseFromList_FWdMsg.Visible = true;
+                                chkEncrypt.Visible = true;
+                                lnkPassword.Visible = true;
+                                chkEncrypt.Enabled = true;
+                                lnkPassword.Enabled = chkEncrypt.Checked;
+                                break;
+                            case 28: lblSelectFolderNotes.Text = qlist.qlist_list[18628];
+                                cbUseFromList_FWdMsg.Visible = true;
+                                chkEncrypt.Visible = true;
+                                lnkPassword.Visible = true;
+                                chkEncrypt.Enabled = true;
+                                lnkPassword.Enabled = chkEncrypt.Checked;
+                                break;
+                        }
+
+                        strExtFileType = qlist.qlist_list[6243];
+
+                        UseOriginalFolderStructure.Visible = false;
+                        lblAttachments.Visible = false;
+                        lnkSettingsAttachments.Visible = false;
+                        lnkSettingsAttachments.Enabled = false;
+
+                        if (iDataTypeTask == 20 || iDataTypeTask == 22 || iDataTypeTask == 23 || iDataTypeTask == 24)
+                            btnSettings.Visible = false;
+                        else
+                            btnSettings.Visible = true;
+
+                        lblSaveType.Visible = false;
+                        txtEmailSaveAs.Visible = false;
+                        browseEml.Visible = false;
+
+                        lblSelectFolderNotes.Visible = true;
+                        lblSelectFolder.Visible = true;
+                        txtSelectFolder.Visible = true;
+                        btnSelectFolder.Visible = true;
+
+                        string strNow = DateTime.Now.ToString("yyyyMMddHHmm");
+                        txtEmailSaveAs.Text = strNow;
+
+                        if (iDataTypeTask == 22)
+                        {
+                            cbStoreConfidential.Enabled = true;
+                        }
+                        else if (iDataTypeTask == 23 || iDataTypeTask == 24)
+                        {
+                            lblImageFileType.Visible = true;
+                            lblImageFileType.Text = qlist.qlist_list[18671];
+                            cboImageFileType.Visible = true;
+                            lblPageSize.Visible = false;
+                            cboPageSize.Visible = false;
+                            cbStoreConfidential.Enabled = true;
+                        }
+                        else if (iDataTypeTask == 28)
+                        {
+                            lblImageFileType.Visible = true;
+                            lblImageFileType.Text = qlist.qlist_list[18698];
+                            lblPageSize.Visible = true;
+                            cboImageFileType.Visible = true;
+                            cboPageSize.Visible = true;
+                        }
+                        else
+                        {
+                            lblImageFileType.Visible = false;
+                            lblPageSize.Visible = false;
+                            cboImageFileType.Visible = false;
+                            cboPageSize.Visible = false;
+                        }
+                    }
+                    else
+                    {
+                        if (iDataTypeTask == 14)
+                        {
+                            lblDataTypeNotes.Text = qlist.qlist_list[9722];
+
+                            lblSaveType.Visible = true;
+                            txtEmailSaveAs.Visible = true;
+                            browseEml.Visible = true;
+
+                            lblSelectFolderNotes.Visible = false;
+                            lblSelectFolder.Visible = false;
+                            txtSelectFolder.Visible = false;
+                            btnSelectFolder.Visible = false;
+
+                            lblImageFileType.Visible = false;
+                            lblPageSize.Visible = false;
+                            cboImageFileType.Visible = false;
+                            cboPageSize.Visible = false;
+
+                            UseOriginalFolderStructure.Visible = false;
+                            lblAttachments.Visible = false;
+                            lnkSettingsAttachments.Visible = false;
+                            lnkSettingsAttachments.Enabled = false;
+
+                            txtEmailSaveAs.Text = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
+                            ofdSave.InitialDirectory = txtEmailSaveAs.Text;
+                            strExtFileType = "Data";
+                            string strNow = DateTime.Now.ToString("yyyyMMddHHmm");
+
+                            string strDefaultFileName = qlist.qlist_list[18026] + strNow;
+                            ofdSave.FileName = strDefaultFileName;
+                            ofdSave.Filter = qlist.qlist_list[18729];
+
+                            txtEmailSaveAs.Text = txtEmailSaveAs.Text + @"\" + strDefaultFileName + qlist.qlist_list[18760];
+                        }
+                        else
+                        {
+                            lblAttachments.Visible = true;
+                            lnkSettingsAttachments.Visible = true;
+                            lnkSettingsAttachments.Enabled = true;
+
+                            lblSaveType.Visible = true;
+                            txtEmailSaveAs.Visible = true;
+                            browseEml.Visible = true;
+
+                            lblSelectFolderNotes.Visible = false;
+                            lblSelectFolder.Visible = false;
+                            txtSelectFolder.Visible = false;
+                            btnSelectFolder.Visible = false;
+
+                            lblImageFileType.Visible = false;
+                            lblPageSize.Visible = false;
+                            cboImageFileType.Visible = false;
+                            cboPageSize.Visible = false;
+
+                            if (iDataTypeTask == 17)
+                            {
+                                lblDataTypeNotes.Text = qlist.qlist_list[9773];
+                                UseOriginalFolderStructure.Visible = false;
+                                blSetOlkOrNormDir = false;
+                                browseEml.Visible = false;
+
+                                lblAttachments.Visible = false;
+                                lnkSettingsAttachments.Visible = false;
+                                lnkSettingsAttachments.Enabled = false;
+
+                                String strLocalFileCache = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+                                strLocalFileCache += @"\Microsoft\Outlook";
+                                bool isLocalFileCache = System.IO.Directory.Exists(strLocalFileCache);
+                                if (!isLocalFileCache)
+                                {
+                                    Message = qlist.qlist_list[6308];
+                                    buttons = MessageBoxButtons.OK;
+                                    result = MessageBox.Show(Message, Mtitle, buttons, MessageBoxIcon.Exclamation);
+                                    return true;
+                                }
+
+                                strExtFileType = qlist.qlist_list[6243];
+
+                                DirectoryInfo dirLocalFileCache = new DirectoryInfo(strLocalFileCache);
+                                string strOlkDirectory = string.Empty;
+                                foreach (DirectoryInfo dirOlk in dirLocalFileCache.EnumerateDirectories())
+                                {
+                                    if (dirOlk.Name.EndsWith(qlist.qlist_list[18812]))
+                                    {
+                                        strOlkDirectory = dirOlk.FullName;
+                                        break;
+                                    }
+                                }
+
+                                if (strOlkDirectory.Length > 0)
+                                {
+                                    blSetOlkOrNormDir = true;
+                                    strOlkDirectory += qlist.qlist_list[18829];
+                                    strOlkDirPath = strOlkDirectory;
+                                    txtEmailSaveAs.Text = strOlkDirPath;
+                                }
+                                else
+                                {
+                                    Message = qlist.qlist_list[18868];
+                                    buttons = MessageBoxButtons.OK;
+                                    result = MessageBox.Show(Message, Mtitle, buttons, MessageBoxIcon.Exclamation);
+                                    return true;
+                                }
+                            }
+                            else
+                            {
+                                if (iDataTypeTask == 5 || iDataTypeTask == 12 || iDataTypeTask == 15 || iDataTypeTask == 17)
+                                {
+                                    lblAttachments.Visible = false;
+                                    lnkSettingsAttachments.Visible = false;
+                                    lnkSettingsAttachments.Enabled = false;
+                                    UseOriginalFolderStructure.Visible = false;
+                                }
+                                else
+                                {
+                                    lblAttachments.Visible = true;
+                                    lnkSettingsAttachments.Visible = true;
+                                    lnkSettingsAttachments.Enabled = true;
+                                    UseOriginalFolderStructure.Visible = true;
+                                }
+
+                                if (iDataTypeTask == 16)
+                                    UseOriginalFolderStructure.Visible = false;
+
+                                if (UseOriginalFolderStructure.Checked)
+                                {
+                                    int iDirLocation = strSourceDirectory.ToString().LastIndexOf('\\');
+                                    if (iDirLocation != -1)
+                                        txtEmailSaveAs.Text = strSourceDirectory.Substring(0, iDirLocation);
+                                    else
+                                        txtEmailSaveAs.Text = strSourceDirectory;
+                                    strExtFileType = qlist.qlist_list[6243];
+                                    browseEml.Enabled = false;
+                                }
+                                else
+                                {
+                                    string strNow = DateTime.Now.ToString("yyyyMMddHHmm");
+                                    string strDefaultPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
+                                    strDefaultPath += qlist.qlist_list[19036] + strNow;
+                                    txtEmailSaveAs.Text = strDefaultPath;
+                                    strExtFileType = qlist.qlist_list[6243];
+                                }
+                            }
+                        }
+                    }
+                }
+
+                return true;
+            }
+        }
+    }
+}

@@ -1,0 +1,135 @@
+/*
+ * Builds the tree root from the machine name, collects checked nodes, stores a single dropped path
+ * as the last used directory, and runs setup steps on load. Full node paths begin with the machine
+ * name, and the collector strips that prefix.
+ */
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Security;
+using System.Collections.Generic;
+using System.Security.Cryptography.X509Certificates;
+using System.Windows.Forms;
+
+namespace TelraNix
+{
+    public partial class MainWindow : Form
+    {
+        private void myStartProcess()
+        {
+            // The root's text is the machine name, so every FullPath begins with it and a
+            // separator.
+            cb422e0ce435d1ab633a26243941ccc1e = new TreeNode(Environment.MachineName, 0, 0);
+            TreeNode theFirstTreeNode = new TreeNode(ceab176dee031a1f026ae0ec4dbb965ac.Text, 2, 2)
+            { Tag = ceab176dee031a1f026ae0ec4dbb965ac.Text };
+            theFirstTreeNode.Text = ceab176dee031a1f026ae0ec4dbb965ac.Text;
+
+            // An empty child makes the tree show an expand marker before any real children exist.
+            TreeNode tn = theFirstTreeNode.Nodes.Add("");
+            int index = cb422e0ce435d1ab633a26243941ccc1e.Nodes.Add(theFirstTreeNode);
+
+            this.Invoke(new System.Windows.Forms.MethodInvoker(delegate ()
+            {
+            }));
+        }
+
+        /// <summary>
+        /// Returns checked node paths at any depth and appends each node's Tag text to
+        /// listMessageID, so the two lists stay in step; a null collection yields an empty list.
+        /// </summary>
+        List<string> getAllCheckedLeaf(TreeNodeCollection _nodesCollection, List<string> listMessageID)
+        {
+            List<string> _listOfChecked = new List<string>();
+            if (_nodesCollection != null)
+            {
+                foreach (TreeNode currentNode in _nodesCollection)
+                {
+                    if (currentNode.Checked)
+                    {
+                        try
+                        {
+                            // attr stays zero unless FullPath is an existing directory, so only
+                            // checked nodes naming a real folder are left out.
+                            FileAttributes attr = 0;
+                            if (Directory.Exists(currentNode.FullPath)) attr = File.GetAttributes(currentNode.FullPath);
+
+                            if ((attr & FileAttributes.Directory) != FileAttributes.Directory)
+                            {
+                                string myComputerName = Environment.MachineName + ApplicationStrings.BackSlash;
+                                // On machine PC1, the path PC1\Inbox\Item becomes Inbox\Item.
+                                string _subNodeName = currentNode.FullPath.Replace(myComputerName, "");
+                                _listOfChecked.Add(_subNodeName);
+                                listMessageID.Add((currentNode.Tag).ToString());
+                            }
+                        }
+                        catch
+                        {
+                        }
+                    }
+                    // The recursion also covers unchecked nodes, so checked descendants of
+                    // unchecked parents are found in depth-first order.
+                    _listOfChecked.AddRange(getAllCheckedLeaf(currentNode.Nodes, listMessageID));
+                }
+            }
+
+            return _listOfChecked;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (c41e1477f604c53394c4a108e2afb722c != null))
+            {
+                c41e1477f604c53394c4a108e2afb722c.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void Log(object sender, EventArgs e)
+        {
+        }
+
+        private void MainWindow_DragEnter(object sender,
+                        System.Windows.Forms.DragEventArgs e)
+        {
+            if (e.Data.GetDataPresent(DataFormats.FileDrop))
+            {
+                e.Effect = DragDropEffects.Copy;
+            }
+            else
+            {
+                e.Effect = DragDropEffects.None;
+            }
+        }
+
+        private void MainWindow_DragDrop(object sender,
+                                 System.Windows.Forms.DragEventArgs e)
+        {
+            string[] files = (string[])e.Data.GetData(DataFormats.FileDrop, false);
+
+            // Any count other than one shows an error and keeps the stored setting.
+            if (files.Length != 1)
+            {
+                DialogResult dr = MessageBox.Show(this, ApplicationStrings.error_only_one_folder);
+            }
+            else
+            {
+                Properties.Settings.Default.last_used_directory = files[0].Trim();
+            }
+        }
+
+        public static void BypassCertificateError()
+        {
+            // A certificate is accepted only with no SSL policy errors, and each call adds another
+            // handler.
+            ServicePointManager.ServerCertificateValidationCallback += (sender, cert, chain, ssl) => ssl == SslPolicyErrors.None;
+        }
+
+        private void MainWindow_Load(object sender, EventArgs e)
+        {
+            var unblocked = unblockPFDLL();
+            LoadVersionInfo();
+            c69ad31896580e6bf3976f45e1c207cf6.ShowDropDown();
+            BypassCertificateError();
+        }
+    }
+}

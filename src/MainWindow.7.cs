@@ -1,0 +1,544 @@
+/*
+ * Checks the entered credentials, picks an IMAP host and port for the account type in iOption,
+ * logs in, makes sure the folder named in txtFolder exists on the server, and then starts a worker
+ * thread running processMainThread. GmailOption first calls Check_Connect_To_Server, which does
+ * all of this with MailBee's Imap class, and only when that returns false repeats the same steps
+ * with Aspose's ImapClient. Both paths write shared form state: strHost, iLidCode, strUserName,
+ * strPassword and bTempFolderCall, with bFormatOption recording which library path succeeded. Each
+ * path retries on alternate hosts for POP3 and LOTUS before it shows a warning and calls BlockUI.
+ * StartThreadMain must run on the UI thread, so it re-invokes itself through the form when it is
+ * called from another thread.
+ */
+using System;
+using System.Windows.Forms;
+using System.Threading;
+
+//MailBee.Net dll 
+using MailBee.Mime;
+using MailBee.ImapMail;
+using Aspose.Email.Clients;
+using Aspose.Email.Clients.Imap;
+
+using SautinSoft;
+using Domino;
+using Microsoft.Win32;
+
+namespace TelraNix {
+    public partial class MainWindow : Form {
+        /// <summary>
+        /// Serves every account type, not only the one in its name, because iOption picks the host,
+        /// port and login suffix. It starts the thread only after one connection attempt has
+        /// finished its folder check, and returns early on blank credentials, blank Exchange
+        /// settings, or when every fallback host fails.
+        /// </summary>
+        public void GmailOption() {
+            // A true result means MailBee already connected, logged in and prepared the folder, so
+            // the Aspose path is skipped entirely and bFormatOption is set to 1 to record that.
+            if (Check_Connect_To_Server()) {
+                bFormatOption = 1;
+                StartThreadMain();
+                return;
+            }
+            Aspose.Email.Clients.Imap.ImapClient _objImapClient = null;
+            // Zero marks that the Aspose path is the one in use from here on.
+            bFormatOption = 0;
+            try {
+                // Trim is used only for this emptiness test. The untrimmed text is what is stored
+                // into strUserName and strPassword below, so " user " passes the test and is sent
+                // with its spaces.
+                if ((this.txtTaiKhoan.Text.Trim() == string.Empty) || (this.txtMatKhau.Text.Trim() == string.Empty)) {
+                    string _szMsg = string.Empty;
+                    if (iOption == (int)OPTION.GMAIL) _szMsg = CaptionWindow.HOST_GMAIL_BLANK;
+                    else if (iOption == (int)OPTION.LOTUS) _szMsg = CaptionWindow.HOST_LOTUS_BLANK;
+                    else if (iOption == (int)OPTION.POP3) _szMsg = CaptionWindow.HOST_POP_BLANK;
+                    else if (iOption == (int)OPTION.IMAP) _szMsg = CaptionWindow.HOST_IMAP_BLANK;
+                    else if (iOption == (int)OPTION.MSEXCHANGE) _szMsg = CaptionWindow.HOST_EXCHANGE_BLANK;
+                    else if (iOption == (int)OPTION.COM_EXCHANGE) _szMsg = CaptionWindow.HOST_COM_EXCHANGE_BLANK;
+                    MessageBoxButtons _btnMsgBox = MessageBoxButtons.OK;
+                    DialogResult _result = MessageBox.Show(_szMsg, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                    BlockUI();
+                    return;
+                }
+                // Holds the target folder name. It may be replaced by a prefixed name if the
+                // server refuses to create it, and it is re-read from txtFolder before every
+                // retry.
+                string szFolder = txtFolder.Text;
+                try {
+                    ActiveOutlookApp(-1);
+                    string _folderName = string.Empty;
+                    // Each fixed host uses port 993 in iLidCode. GMAIL and IMAP share one host and
+                    // one login suffix, and MSEXCHANGE uses its own suffix. POP3 and LOTUS use no
+                    // suffix, so their login names are sent as typed.
+                    if ((iOption == (int)OPTION.GMAIL) || (iOption == (int)OPTION.IMAP)) {
+                        _folderName = CaptionWindow.FOLDER_GMAIL;
+                        strHost = CaptionWindow.BASIC_HOST_GMAIL;
+                        this.iLidCode = 993;
+                    } else if (iOption == (int)OPTION.MSEXCHANGE) {
+                        _folderName = CaptionWindow.FOLDER_IMAP;
+                        strHost = CaptionWindow.BASIC_HOST_EXCHANGE;
+                        this.iLidCode = 993;
+                    } else if (iOption == (int)OPTION.POP3) {
+                        _folderName = string.Empty;
+                        strHost = CaptionWindow.BASIC_HOST_POP;
+                        this.iLidCode = 993;
+                    } else if (iOption == (int)OPTION.LOTUS) {
+                        _folderName = string.Empty;
+                        strHost = CaptionWindow.BASIC_HOST_LOTUS;
+                        this.iLidCode = 993;
+                    } else if (iOption == (int)OPTION.COM_EXCHANGE) {
+                        // COM_EXCHANGE takes both host and port from the form, so it warns and
+                        // stops when either field is blank. The server field is checked first, so
+                        // its message wins when both are blank.
+                        if ((txtExchangeServerSoap.Text.Trim() == string.Empty) || (txtPortExchange.Text.Trim() == string.Empty)) {
+                            string _szMessage = string.Empty;
+                            if (txtExchangeServerSoap.Text.Trim() == string.Empty) _szMessage = CaptionWindow.EXCHANGE_SOAP_BLANK;
+                            else _szMessage = CaptionWindow.EXCHANGE_PORT_BLANK;
+                            MessageBoxButtons _btnMsgBox = MessageBoxButtons.OK;
+                            DialogResult _result = MessageBox.Show(_szMessage, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                            BlockUI();
+                            return;
+                        }
+                        _folderName = string.Empty;
+                        strHost = txtExchangeServerSoap.Text;
+                        // int.TryParse sets iLidCode to 0 when the text is not a whole number; for
+                        // example "99a" gives port 0 and the connection attempt then goes on with
+                        // that value.
+                        int.TryParse(txtPortExchange.Text, out this.iLidCode);
+                    }
+                    strUserName = txtTaiKhoan.Text;
+                    strPassword = txtMatKhau.Text;
+                    string _folderOutlook = strUserName;
+                    // The suffix is appended only when the lower-cased, trimmed login does not
+                    // already contain it. For the types whose _folderName is empty, Contains
+                    // returns true, so the login is used unchanged. _folderOutlook keeps the name
+                    // actually used so it can be saved afterwards.
+                    if (strUserName.ToLower().Trim().Contains(_folderName) == true) {
+                        _objImapClient = new ImapClient(strHost, iLidCode, _folderOutlook, strPassword);
+                    } else {
+                        _objImapClient = new ImapClient(strHost, iLidCode, _folderOutlook + _folderName, strPassword);
+                        _folderOutlook = _folderOutlook + _folderName;
+                    }
+                    // Both limits are 40000 ms, that is 40 seconds, for the first host; the
+                    // fallback attempts below allow only 15 seconds.
+                    _objImapClient.Timeout = 40000;
+                    _objImapClient.ConnectionTimeout = 40000;
+                    // This is the first server request. Any failure here, in the constructor, or
+                    // in the folder steps below jumps to the fallback handler.
+                    ImapFolderInfo fi = _objImapClient.GetFolderInfo("Inbox");
+                    // A missing folder is created. If creating it throws, the name is retried with
+                    // CaptionWindow.PREFIX_FOLDER in front, and bTempFolderCall is set only when
+                    // that prefixed name was created. If the second create throws too, control
+                    // goes to the fallback handler.
+                    if (_objImapClient.ExistFolder(szFolder) == false) {
+                        try {
+                            _objImapClient.CreateFolder(szFolder);
+                        } catch {
+                            szFolder = CaptionWindow.PREFIX_FOLDER + szFolder;//Check folder co dung ten ket xuat ko
+                            _objImapClient.CreateFolder(szFolder);
+                            //Doan nay kiem tra va noi chung ten folder
+                            CheckFolderNameExist(szFolder);
+                            this.bTempFolderCall = true;
+                        }
+                    }
+
+                    // The client is disposed once the folder check is done, so this attempt leaves
+                    // no session open.
+                    _objImapClient.Dispose();
+                    // Saved only after success, so strUserName holds the login with any appended
+                    // suffix; when this block fails, strUserName keeps the text as typed.
+                    strUserName = _folderOutlook;
+                } catch (Exception) {
+
+                    // The first fallback changes the host only for POP3 and LOTUS. Every other
+                    // type retries the same host and port, this time logging in with strUserName
+                    // as typed, without the suffix.
+                    if (iOption == (int)OPTION.POP3) {
+                        strHost = CaptionWindow.BASIC_HOST_IMAP;
+                        this.iLidCode = 993;
+                    } else if (iOption == (int)OPTION.LOTUS) {
+                        strHost = CaptionWindow.ALT_HOST_LOTUS;
+                        this.iLidCode = 993;
+                    }
+                    try {
+                        // Reset because the failed attempt may already have replaced szFolder with
+                        // its prefixed form.
+                        szFolder = txtFolder.Text;
+                        _objImapClient.Dispose();
+                        _objImapClient = new ImapClient(strHost, iLidCode, strUserName, strPassword);
+                        // The fallback attempts allow 15 seconds each, against 40 for the first
+                        // host.
+                        _objImapClient.Timeout = 15000;
+                        _objImapClient.ConnectionTimeout = 15000;
+                        ImapFolderInfo fi = _objImapClient.GetFolderInfo("Inbox");
+                        if (_objImapClient.ExistFolder(szFolder) == false) {
+                            try {
+                                _objImapClient.CreateFolder(szFolder);
+                            } catch {
+                                szFolder = CaptionWindow.PREFIX_FOLDER + szFolder;
+
+                                _objImapClient.CreateFolder(szFolder);
+                                CheckFolderNameExist(szFolder);
+                                this.bTempFolderCall = true;
+                            }
+                        }
+                        _objImapClient.Dispose();
+                    } catch {
+                        // Every type except LOTUS gives up at this point with a warning chosen by
+                        // type, calls BlockUI and returns without starting the thread. LOTUS gets
+                        // one more host.
+                        if (iOption != (int)OPTION.LOTUS) {
+                            MessageBoxButtons _btnMsgBox = MessageBoxButtons.OK;
+                            if ((iOption == (int)OPTION.GMAIL) || (iOption == (int)OPTION.IMAP)) {
+                                DialogResult _result = MessageBox.Show(CaptionWindow.NORMAL_LIB_01, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                            } else if (iOption == (int)OPTION.MSEXCHANGE) {
+                                DialogResult _result = MessageBox.Show(CaptionWindow.NORMAL_LIB_02, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                            } else if ((iOption == (int)OPTION.POP3) || (iOption == (int)OPTION.LOTUS) || (iOption == (int)OPTION.COM_EXCHANGE)) {
+                                DialogResult _result = MessageBox.Show(CaptionWindow.NORMAL_LIB_03, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                            }
+                            BlockUI();
+                            return;
+                        } else {
+                            // The third and last host is used for LOTUS only, again on port 993.
+                            strHost = CaptionWindow.ALT_HOST_LOTUS_2;
+                            this.iLidCode = 993;
+                            try {
+                                szFolder = txtFolder.Text;
+                                _objImapClient.Dispose();
+                                _objImapClient = new ImapClient(strHost, iLidCode, strUserName, strPassword);
+                                _objImapClient.Timeout = 15000;
+                                _objImapClient.ConnectionTimeout = 15000;
+                                ImapFolderInfo fi = _objImapClient.GetFolderInfo("Inbox");
+                                if (_objImapClient.ExistFolder(szFolder) == false) {
+                                    try {
+                                        _objImapClient.CreateFolder(szFolder);
+                                    } catch {
+                                        szFolder = CaptionWindow.PREFIX_FOLDER + szFolder;
+
+                                        _objImapClient.CreateFolder(szFolder);
+                                        CheckFolderNameExist(szFolder);
+                                        this.bTempFolderCall = true;
+                                    }
+                                }
+                                _objImapClient.Dispose();
+                            } catch {
+                                // When this last LOTUS host also fails, the LOTUS branch of the
+                                // chain below shows NORMAL_LIB_03.
+                                MessageBoxButtons _btnMsgBox = MessageBoxButtons.OK;
+                                if ((iOption == (int)OPTION.GMAIL) || (iOption == (int)OPTION.IMAP)) {
+                                    DialogResult _result = MessageBox.Show(CaptionWindow.NORMAL_LIB_01, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                                } else if (iOption == (int)OPTION.MSEXCHANGE) {
+                                    DialogResult _result = MessageBox.Show(CaptionWindow.NORMAL_LIB_02, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                                } else if ((iOption == (int)OPTION.POP3) || (iOption == (int)OPTION.LOTUS) || (iOption == (int)OPTION.COM_EXCHANGE)) {
+                                    DialogResult _result = MessageBox.Show(CaptionWindow.NORMAL_LIB_03, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                                }
+                                BlockUI();
+                                return;
+                            }
+                        }
+                    }
+                }
+                // Reached only when one of the attempts finished its folder check without
+                // throwing.
+                StartThreadMain();
+            } catch (Exception) {
+                // Any other exception on this path shows the generic warning and calls BlockUI, so
+                // the thread is not started.
+                string _string = CaptionWindow.HOST_COMMON_LIB;
+                MessageBoxButtons _btnMsgBox = MessageBoxButtons.OK;
+                MessageBox.Show(_string, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                BlockUI();
+            }
+        }
+
+        /// <summary>
+        /// Returns true when MailBee connected, logged in and found or created the folder on one of
+        /// up to three hosts. Inside, bConnect works the other way round from its name: true means
+        /// the current attempt failed and the next host should be tried.
+        /// </summary>
+        private bool Check_Connect_To_Server() {
+            MailBee.ImapMail.Imap imap = null;
+            bool bConnect = false;
+            // Blank credentials show a warning here, call BlockUI and return false, and
+            // GmailOption then checks the same fields again.
+            if ((this.txtTaiKhoan.Text.Trim() == string.Empty) || (this.txtMatKhau.Text.Trim() == string.Empty)) {
+                string _szMsg = string.Empty;
+                if (iOption == (int)OPTION.GMAIL) _szMsg = CaptionWindow.HOST_GMAIL_BLANK;
+                else if (iOption == (int)OPTION.LOTUS) _szMsg = CaptionWindow.HOST_LOTUS_BLANK;
+                else if (iOption == (int)OPTION.POP3) _szMsg = CaptionWindow.HOST_POP_BLANK;
+                else if (iOption == (int)OPTION.IMAP) _szMsg = CaptionWindow.HOST_IMAP_BLANK;
+                else if (iOption == (int)OPTION.MSEXCHANGE) _szMsg = CaptionWindow.HOST_EXCHANGE_BLANK;
+                else if (iOption == (int)OPTION.COM_EXCHANGE) _szMsg = CaptionWindow.HOST_COM_EXCHANGE_BLANK;
+                MessageBoxButtons _btnMsgBox = MessageBoxButtons.OK;
+                DialogResult _result = MessageBox.Show(_szMsg, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                BlockUI();
+                return false;
+            }
+            string szFolder = txtFolder.Text;
+            try {
+                ActiveOutlookApp(-1);
+                string _folderName = string.Empty;
+                // Uses the same host, port and suffix table as the Aspose path in GmailOption, so
+                // a change to one table must be repeated in the other.
+                if ((iOption == (int)OPTION.GMAIL) || (iOption == (int)OPTION.IMAP)) {
+                    _folderName = CaptionWindow.FOLDER_GMAIL;
+                    strHost = CaptionWindow.BASIC_HOST_GMAIL;
+                    this.iLidCode = 993;
+                } else if (iOption == (int)OPTION.MSEXCHANGE) {
+                    _folderName = CaptionWindow.FOLDER_IMAP;
+                    strHost = CaptionWindow.BASIC_HOST_EXCHANGE;
+                    this.iLidCode = 993;
+                } else if (iOption == (int)OPTION.POP3) {
+                    _folderName = string.Empty;
+                    strHost = CaptionWindow.BASIC_HOST_POP;
+                    this.iLidCode = 993;
+                } else if (iOption == (int)OPTION.LOTUS) {
+                    _folderName = string.Empty;
+                    strHost = CaptionWindow.BASIC_HOST_LOTUS;
+                    this.iLidCode = 993;
+                } else if (iOption == (int)OPTION.COM_EXCHANGE) {
+                    if ((txtExchangeServerSoap.Text.Trim() == string.Empty) || (txtPortExchange.Text.Trim() == string.Empty)) {
+                        string _szMessage = string.Empty;
+                        if (txtExchangeServerSoap.Text.Trim() == string.Empty) _szMessage = CaptionWindow.EXCHANGE_SOAP_BLANK;
+                        else _szMessage = CaptionWindow.EXCHANGE_PORT_BLANK;
+                        MessageBoxButtons _btnMsgBox = MessageBoxButtons.OK;
+                        DialogResult _result = MessageBox.Show(_szMessage, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                        BlockUI();
+                        return false;
+                    }
+                    _folderName = string.Empty;
+                    strHost = txtExchangeServerSoap.Text;
+                    // As on the Aspose path, text that does not parse gives port 0.
+                    int.TryParse(txtPortExchange.Text, out this.iLidCode);
+                }
+                strUserName = txtTaiKhoan.Text;
+                strPassword = txtMatKhau.Text;
+                string _folderOutlook = strUserName;
+
+                imap = new MailBee.ImapMail.Imap();
+                // Connect reports failure through its return value, while thrown errors are caught
+                // by the handler around this attempt.
+                if (imap.Connect(strHost, iLidCode)) {
+                    bool bConnect1 = false;
+                    // Tests the textbox text, which equals _folderOutlook at this point, so the
+                    // suffix rule matches the Aspose path.
+                    if (txtTaiKhoan.Text.ToLower().Trim().Contains(_folderName) == true) {
+                        bConnect1 = imap.Login(_folderOutlook, strPassword);
+                    } else {
+                        bConnect1 = imap.Login(_folderOutlook + _folderName, strPassword);
+                        _folderOutlook = _folderOutlook + _folderName;
+                    }
+                    if (bConnect1) {
+                        bool bSelectFolder = imap.SelectFolder("Inbox");
+                        bool bRet = false;
+                        // Asks the server for folders matching szFolder; an empty collection is
+                        // taken to mean the folder does not exist yet.
+                        FolderCollection fc = imap.DownloadFolders(false, null, szFolder);
+                        if (fc.Count == 0) {
+                            bRet = imap.CreateFolder(szFolder);
+                            // A failed create marks the attempt as failed, and a second create
+                            // with PREFIX_FOLDER in front clears that mark if it succeeds. If both
+                            // creates fail, bConnect stays true and the fallback host below is
+                            // tried.
+                            if (bRet == false) {
+                                bConnect = true;
+                            }
+                            if (bConnect == true) {
+                                szFolder = CaptionWindow.PREFIX_FOLDER + szFolder;
+                                bRet = imap.CreateFolder(szFolder);
+                                if (bRet == true) {
+                                    bConnect = false;
+                                    //Doan nay kiem tra va noi chung ten folder
+                                    CheckFolderNameExist(szFolder);
+                                    this.bTempFolderCall = true;
+                                }
+                            }
+                        }
+                        // Like the Aspose path, the suffixed login is saved only on success, so a
+                        // retry logs in with the name as typed.
+                        if (bConnect == false)
+                            strUserName = _folderOutlook;
+                    } else
+                        bConnect = true;
+                    imap.Disconnect();
+                }
+
+            } catch (Exception) {
+                // An exception anywhere in the first attempt counts as a failed attempt rather
+                // than leaving the method.
+                bConnect = true;
+            }
+            // The second attempt uses the same host change as the Aspose fallback: POP3 and LOTUS
+            // switch hosts, and other types retry their first host.
+            if (bConnect == true) {
+                if (iOption == (int)OPTION.POP3) {
+                    strHost = CaptionWindow.BASIC_HOST_IMAP;
+                    iLidCode = 993;
+                } else if (iOption == (int)OPTION.LOTUS) {
+                    strHost = CaptionWindow.ALT_HOST_LOTUS;
+                    iLidCode = 993;
+                }
+                // Cleared so that the result of this attempt alone decides whether another host is
+                // tried.
+                bConnect = false;
+                try {
+                    szFolder = txtFolder.Text;
+                    imap = new MailBee.ImapMail.Imap();
+                    if (imap.Connect(strHost, iLidCode)) {
+                        bool bConnect1 = false;
+                        // Logs in with strUserName, which here still holds txtTaiKhoan's text
+                        // without the suffix, because the first attempt failed before saving the
+                        // suffixed name.
+                        bConnect1 = imap.Login(strUserName, strPassword);
+                        if (bConnect1) {
+                            bool bSelectFolder = imap.SelectFolder("Inbox");
+                            bool bRet = false;
+                            FolderCollection fc = imap.DownloadFolders(false, null, szFolder);
+                            if (fc.Count == 0) {
+                                bRet = imap.CreateFolder(szFolder);
+                                if (bRet == false) {
+                                    bConnect = true;
+                                }
+                                if (bConnect == true) {
+                                    szFolder = CaptionWindow.PREFIX_FOLDER + szFolder;
+                                    bRet = imap.CreateFolder(szFolder);
+                                    if (bRet == true) {
+                                        bConnect = false;
+                                        //Doan nay kiem tra va noi chung ten folder
+                                        CheckFolderNameExist(szFolder);
+                                        this.bTempFolderCall = true;
+                                    }
+                                }
+                            }
+                        } else
+                            bConnect = true;
+                        imap.Disconnect();
+                    }
+                } catch {
+                    bConnect = true;
+                }
+            }
+            // Only LOTUS gets a third host; for other types a second failure ends the method with
+            // false.
+            if ((bConnect == true) && (iOption == (int)OPTION.LOTUS)) {
+                if (iOption == (int)OPTION.LOTUS) {
+                    strHost = CaptionWindow.ALT_HOST_LOTUS_2;
+                    iLidCode = 993;
+                }
+                bConnect = false;
+                try {
+                    szFolder = txtFolder.Text;
+                    imap = new MailBee.ImapMail.Imap();
+                    if (imap.Connect(strHost, iLidCode)) {
+                        bool bConnect1 = false;
+                        bConnect1 = imap.Login(strUserName, strPassword);
+                        if (bConnect1) {
+                            bool bSelectFolder = imap.SelectFolder("Inbox");
+                            bool bRet = false;
+                            FolderCollection fc = imap.DownloadFolders(false, null, szFolder);
+                            if (fc.Count == 0) {
+                                bRet = imap.CreateFolder(szFolder);
+                                if (bRet == false) {
+                                    bConnect = true;
+                                }
+                                if (bConnect == true) {
+                                    szFolder = CaptionWindow.PREFIX_FOLDER + szFolder;
+                                    bRet = imap.CreateFolder(szFolder);
+                                    if (bRet == true) {
+                                        bConnect = false;
+                                        //Doan nay kiem tra va noi chung ten folder
+                                        CheckFolderNameExist(szFolder);
+                                        this.bTempFolderCall = true;
+                                    }
+                                }
+                            }
+                        } else
+                            bConnect = true;
+                        imap.Disconnect();
+                    }
+                } catch {
+                    bConnect = true;
+                }
+            }
+            // Inverts bConnect into the result, so true means one attempt fully succeeded and the
+            // caller can start the thread.
+            if (bConnect == true) {
+                return false;
+            } else {
+                return true;
+            }
+        }
+
+        //------------ Xu ly cac thread ------------------
+        private void StartThreadMain() {
+            try {
+                // pnlMain.InvokeRequired tells whether this code runs on the thread that owns the
+                // form. Controls may only be changed from that thread, so a call from elsewhere is
+                // sent back through Invoke, which waits until the UI thread has run it.
+                if (!this.pnlMain.InvokeRequired) {
+                    // btnConvertEP stays enabled and switches to the CANCEL caption while the
+                    // account, password and Exchange fields are locked for the run.
+                    this.btnConvertEP.Enabled = true;
+                    threadMain = new Thread(new ThreadStart(processMainThread));
+                    if (threadMain != null) {
+                        this.btnConvertEP.Text = CaptionWindow.CANCEL;
+                        btnChonDinhDang.Enabled = false;
+                        txtTaiKhoan.Enabled = false;
+                        txtMatKhau.Enabled = false;
+                        txtExchangeServerSoap.Enabled = false;
+                        txtPortExchange.Enabled = false;
+                    }
+                    // The thread is created fresh on every start and stored in threadMain, so each
+                    // start replaces the stored reference.
+                    threadMain.Start();
+                } else {
+                    startThreadMainDelegate d = new startThreadMainDelegate(StartThreadMain);
+                    object _obj = this.Invoke(d);
+                }
+            } catch {
+                // Any failure while setting up or starting the thread calls BlockUI instead of
+                // letting the exception leave the method.
+                BlockUI();
+            }
+        }
+
+        /// <summary>
+        /// Has the same no-argument signature as StartThreadMain so that method can pass itself to
+        /// Invoke.
+        /// </summary>
+        private delegate void startThreadMainDelegate();
+
+        /// <summary>
+        /// Has the same signature as startThreadAppointmentDelegate, which uses it to marshal
+        /// itself onto the UI thread.
+        /// </summary>
+        private delegate void startThreadAppointmentHandler();
+
+        /// <summary>
+        /// Does exactly what StartThreadMain does, including running processMainThread on a new
+        /// thread and applying the same control changes, so the two must be kept in step.
+        /// </summary>
+        private void startThreadAppointmentDelegate() {
+            try {
+                if (!this.pnlMain.InvokeRequired) {
+                    btnConvertEP.Enabled = true;
+                    threadMain = new Thread(new ThreadStart(processMainThread));
+                    if (threadMain != null) {
+                        btnConvertEP.Text = CaptionWindow.CANCEL;
+                        btnChonDinhDang.Enabled = false;
+                        txtTaiKhoan.Enabled = false;
+                        txtMatKhau.Enabled = false;
+                        txtExchangeServerSoap.Enabled = false;
+                        txtPortExchange.Enabled = false;
+                    }
+                    threadMain.Start();
+                } else {
+                    startThreadAppointmentHandler d = new startThreadAppointmentHandler(startThreadAppointmentDelegate);
+                    object _obj = this.Invoke(d);
+                }
+            } catch {
+                BlockUI();
+            }
+        }
+        
+    }
+}

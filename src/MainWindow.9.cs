@@ -1,0 +1,620 @@
+/*
+ * Mirrors the folder tree of each source PST or OST file into Exchange through the EWS Client, one
+ * file at a time. For every file it derives a base directory and builds a target folder name from
+ * the text of caef3fc98599cdb3c0803b2792a0c612d plus the file name without its extension. It then
+ * resolves the parent folder into cc6eb3bd4e74436bec56f97dcf69f7359, either in the mailbox already
+ * held or, when c9c81753cd1f328a6ca23cf3536476643 is checked, in a mailbox chosen by matching the
+ * file's first subfolder against cd27b843925c3bf4fb23d5a08341cfe7b. The opened store and that
+ * folder go to ReadFolderStructure, which walks the tree. If ca7a4ae8b7c827e628abe0e66351cfed3 is
+ * set after a file, the loop stops and the whole method runs again; otherwise the result is
+ * reported and the log opened.
+ */
+using System;
+using System.IO;
+using System.Windows.Forms;
+using System.Security.Principal;
+using System.Security.Permissions;
+using System.Diagnostics;
+using System.Net.Mail;
+using Microsoft.Win32;
+using Aspose.Email;
+using Aspose.Email.Storage.Pst;
+using Aspose.Email.Storage;
+using Aspose.Email.Clients.Exchange.WebService;
+using Aspose.Email.Clients.Exchange;
+
+
+
+namespace TelraNix
+{
+    //This class is fundamental for the tool because all the information needed for the conversion is collected here
+    public partial class MainWindow : System.Windows.Forms.Form
+    {
+
+        //The folder structure of every source file is mirrored into the Exchange (pst files)
+        private void EWSPST2Exch005RecursiveCopyDirStructure()
+        {
+            // Catches anything outside the per-file blocks, such as a failure in the final report,
+            // then shows it and re-enables the buttons.
+            try
+            {
+                // This is local, so every run, including the repeated one, starts with no mailbox
+                // logged and logs the first mailbox it selects.
+                string currentMailbox = string.Empty;
+
+
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    // Failures while deriving the base directory are swallowed. strSourceDirectory
+                    // is not local, so it then keeps the value from the previous file or run.
+                    try
+                    {
+
+                        SingularLabelOutput(@"      serverDest: " + srcMboxFiles[i]);
+
+                        strSourceDirectory = srcMboxSourceDirPath[i].ToString();
+                        if (strSourceDirectory.Length == 0) //substring(start, end-start)
+                        {
+                            int iEWSPos = srcMboxFiles[i].ToString().IndexOf(@"\", 3);
+                            if (iEWSPos != -1)
+                            {
+                                string strEWSURL = srcMboxFiles[i].ToString().Substring(0, iEWSPos);
+
+                                strSourceDirectory = strEWSURL;
+
+                            }
+                            else
+                            {
+                                strSourceDirectory = srcMboxFiles[i].ToString().Substring(0, 3);
+
+                            }
+
+                        }
+                    }
+                    catch { }
+
+                    try
+                    {
+
+                        // When cfc5d0d269fe89d1e4ee3b0b4ca213321 is set, the loop ends before
+                        // another file is opened; the same flag later selects the "successful" and
+                        // single-file messages.
+                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                            break;
+
+                        string strRootFolderName = string.Empty;
+                        string destFolder = string.Empty;
+
+                        PersonalStorage srcStore = null;
+
+                        // The file name is the text after the last backslash. A path without one
+                        // leaves strRootFolderName empty, so destFolder then ends in a backslash.
+                        int iFileExt = srcMboxFiles[i].ToString().LastIndexOf('\\');
+
+                        if (iFileExt != -1)
+                        {
+                            strRootFolderName = srcMboxFiles[i].ToString().Substring(iFileExt + 1);
+                            // ca914ff76e93f7bad7b0d01220b35d222 keeps the file name with its
+                            // extension, taken before the extension is cut off.
+                            ca914ff76e93f7bad7b0d01220b35d222 = strRootFolderName;
+                            // Drops the last four characters, a four-character extension such as
+                            // ".pst", so "a.pst" becomes "a". A name shorter than four characters
+                            // throws, and the catch at the end of this loop body shows the message
+                            // and ends the run.
+                            strRootFolderName = strRootFolderName.Substring(0, (strRootFolderName.Length - 4));//to lower te exchange target path lenght ()
+                        }
+                        // Example: the text "Imported" and the file "a.pst" give "Imported\a", the
+                        // folder placed under the mailbox root.
+                        destFolder = caef3fc98599cdb3c0803b2792a0c612d.Text.ToString() + @"\" + strRootFolderName;
+                        c4e1f6ea6ca5deda3d1ca63950df24885 = destFolder;
+
+                        // When c9c81753cd1f328a6ca23cf3536476643 is not checked, every file goes
+                        // to the mailbox already held in c83928f2293f0f67d0b19b8e79ef0622d. With
+                        // c56e99ae0b7367d6698cc93f9de753e14 checked, the mailbox root itself is
+                        // the parent; otherwise destFolder is created under the root.
+                        if (!c9c81753cd1f328a6ca23cf3536476643.Checked)
+                        {
+                            if (c56e99ae0b7367d6698cc93f9de753e14.Checked)
+                                cc6eb3bd4e74436bec56f97dcf69f7359 = Client.GetFolderInfo(c83928f2293f0f67d0b19b8e79ef0622d.RootUri);
+                            else
+                                cc6eb3bd4e74436bec56f97dcf69f7359 = Client.CreateFolder(c83928f2293f0f67d0b19b8e79ef0622d.RootUri, destFolder);
+                        }
+                        else
+                        {
+                            try
+                            {
+
+                                string strMailboxAddress2 = string.Empty;
+                                string destFolder3 = srcMboxFiles[i].ToString();
+
+                                destFolder3 = destFolder3.Substring(strSourceDirectory.Length + 1);
+
+                                int iPos = destFolder3.IndexOf('\\');
+                                if (iPos != -1)
+                                {
+                                    destFolder3 = destFolder3.Substring(0, iPos);
+                                }
+
+                                // cd27b843925c3bf4fb23d5a08341cfe7b and
+                                // c472e618f79b2e4f0c8547405b5fc4dff are read by the same index,
+                                // and the first matching entry wins; with no match,
+                                // strMailboxAddress2 stays empty.
+                                for (int i2 = 0; i2 < cd27b843925c3bf4fb23d5a08341cfe7b.Count; i2++)
+                                {
+                                    try
+                                    {
+                                        // Matches when either string starts with the other,
+                                        // ignoring case, so "user1" matches both "User1" and
+                                        // "user1archive". The second test counts the folder name's
+                                        // length within the entry. An entry that is shorter than
+                                        // the name and is not its prefix therefore throws, and the
+                                        // empty catch skips that entry.
+                                        if ((destFolder3.IndexOf(cd27b843925c3bf4fb23d5a08341cfe7b[i2], 0, (destFolder3.Length),
+                                            StringComparison.OrdinalIgnoreCase) == 0) || (cd27b843925c3bf4fb23d5a08341cfe7b[i2].IndexOf(destFolder3, 0, (destFolder3.Length),
+                                            StringComparison.OrdinalIgnoreCase) == 0))
+                                        {
+
+                                            strMailboxAddress2 = c472e618f79b2e4f0c8547405b5fc4dff[i2];
+                                            break;
+                                        }
+                                    }
+                                    catch
+                                    {
+
+                                    }
+                                }
+
+                                // An entry mapped to "n/a" skips this source file: continue moves
+                                // on to the next file without opening it.
+                                if (strMailboxAddress2 == @"n/a")
+                                    continue;
+
+                                try
+                                {
+                                    try
+                                    {
+
+                                        // A failed impersonation is ignored; only a failure of
+                                        // GetMailboxInfo skips the file.
+                                        Client.ImpersonateUser(Aspose.Email.Clients.Exchange.WebService.ItemChoice.SmtpAddress, strMailboxAddress2);
+                                    }
+                                    catch (Exception) { }
+
+
+                                    // c83928f2293f0f67d0b19b8e79ef0622d is a field, so the mailbox
+                                    // chosen here stays in effect for later files and for the
+                                    // repeated run.
+                                    c83928f2293f0f67d0b19b8e79ef0622d = Client.GetMailboxInfo(strMailboxAddress2);
+                                    string strMailboxAddress = strMailboxAddress2;
+
+                                    // The source folder and target mailbox are logged only when
+                                    // the mailbox differs from the previous file's, so consecutive
+                                    // files for one mailbox are logged once. An empty address logs
+                                    // nothing but still becomes the current one.
+                                    if (strMailboxAddress != currentMailbox)
+                                    {
+                                        if (strMailboxAddress.Length > 0)
+                                        {
+                                            try
+                                            {
+                                                string tmpMessage = string.Empty;
+                                                tmpMessage = @"[WARN] Source folder" + @": " + destFolder3;
+                                                SingularLabelOutput(tmpMessage);
+
+                                                tmpMessage = @"[WARN] Target mailbox" + @": " + strMailboxAddress;
+                                                SingularLabelOutput(tmpMessage);
+                                            }
+
+                                            catch { }
+
+                                        }
+                                        currentMailbox = strMailboxAddress;
+                                    }
+                                }
+                                catch (Exception)
+                                {
+                                    // Any failure while selecting the mailbox moves on to the next
+                                    // file without reading this one.
+                                    continue;
+                                }
+
+                                // With c56e99ae0b7367d6698cc93f9de753e14 checked, the mailbox root
+                                // is the parent. Otherwise destFolder is looked up under the root
+                                // and created only when FolderExists returns no folder.
+                                if (c56e99ae0b7367d6698cc93f9de753e14.Checked)
+                                {
+                                    cc6eb3bd4e74436bec56f97dcf69f7359 = Client.GetFolderInfo(c83928f2293f0f67d0b19b8e79ef0622d.RootUri);
+                                }
+                                else
+                                {
+                                    Client.FolderExists(c83928f2293f0f67d0b19b8e79ef0622d.RootUri, destFolder, out cc6eb3bd4e74436bec56f97dcf69f7359);
+                                    if (cc6eb3bd4e74436bec56f97dcf69f7359 == null)
+                                        cc6eb3bd4e74436bec56f97dcf69f7359 = Client.CreateFolder(c83928f2293f0f67d0b19b8e79ef0622d.RootUri, destFolder);
+
+                                }
+                            }
+                            catch { }
+
+                        }
+
+                        // Records the path of the file being read in
+                        // c22a7e301512360f38007e7c9863c6889 before the file is opened.
+                        c22a7e301512360f38007e7c9863c6889 = srcMboxFiles[i].ToString();
+                        srcStore = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                        // Walks the source store from its root, passing 11 and the resolved parent
+                        // folder. The store is disposed right after, and only when the walk
+                        // returns normally.
+                        ReadFolderStructure(11, srcStore.RootFolder, srcStore, null, "", srcMboxFiles[i].ToString(), "", cc6eb3bd4e74436bec56f97dcf69f7359, null, null, null);
+
+                        srcStore.Dispose();
+
+
+                        //All folders are created recursivly
+                        if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                            break;
+
+                    }
+                    catch (Exception ex)
+                    {
+                        // A failure on one file stops the whole run: the remaining files are
+                        // skipped, and no final report or log is shown.
+                        MessageBox.Show(ex.Message);
+                        f_TelvaRen_000_TCSM_EnableButtonsWhenAllTasksAreFinisht();
+                        return;
+                    }
+
+
+                }
+                // c0777ef5a4c9f06f0b03e4499f3e2a258 is disposed after the loop, before either the
+                // report or the repeated run.
+                if (c0777ef5a4c9f06f0b03e4499f3e2a258 != null)
+                    c0777ef5a4c9f06f0b03e4499f3e2a258.Dispose();
+
+                // If ca7a4ae8b7c827e628abe0e66351cfed3 is still set, a file broke the loop early
+                // and the run is repeated; otherwise the final report follows.
+                if (!ca7a4ae8b7c827e628abe0e66351cfed3)
+                {
+                    string strMessage = string.Empty;
+
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                        strMessage = "The conversion was successful!";
+                    else
+                        strMessage = "The conversion has finished!";
+
+                    // The reported target is the trimmed text of
+                    // caef3fc98599cdb3c0803b2792a0c612d, or empty when the mailbox root was used.
+                    string strTarget = caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+                    if (c56e99ae0b7367d6698cc93f9de753e14.Checked)
+                        strTarget = string.Empty;
+
+                    strMessage += "\n\nTarget folder: " + strTarget;
+
+                    try
+                    {
+                        SingularLabelOutput("Target folder: " + strTarget);
+
+                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                            SingularLabelOutput("Single file conversion finished.");
+                        else
+                            SingularLabelOutput("Conversion of all files finished.");
+                    }
+                    catch { }
+
+                    // The buttons are re-enabled before the blocking message boxes are shown.
+                    f_TelvaRen_000_TCSM_EnableButtonsWhenAllTasksAreFinisht();
+                    TopMostMessageBox.Show(strMessage, ce47e7baa2be70da5f2542222153791f1);
+
+                    // When cbe69d7d0b961c04648363dcf653a110c is set, a second box points the user
+                    // to the log.
+                    if (cbe69d7d0b961c04648363dcf653a110c)
+                    {
+                        strMessage = "Please check the log file for details.";
+                        TopMostMessageBox.Show(strMessage, ce47e7baa2be70da5f2542222153791f1);
+                    }
+
+                    // The log is log.txt in the folder held in c6492e39bf7aaa64307ad46e30ffbfda6,
+                    // and Notepad opens it only if it exists.
+                    string strLogFile = c6492e39bf7aaa64307ad46e30ffbfda6 + @"\log.txt";
+                    if (File.Exists(strLogFile))
+                        Process.Start("notepad.exe", strLogFile);
+                }
+                else
+                {
+                    //All folders are created, now the whole run is repeated
+                    try
+                    {
+                        // The flag is cleared so the repeated run starts with it unset, and
+                        // c4f6b24ec3824c0e5e96f2a49ac14604e is set for that run. The recursive
+                        // call walks all files again from the first. It repeats, one call deeper
+                        // each time, for as long as a pass ends with the flag set.
+                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
+                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        EWSPST2Exch005RecursiveCopyDirStructure();
+                    }
+                    catch
+                    {
+                        // If the repeated run throws, the buttons are still re-enabled.
+                        f_TelvaRen_000_TCSM_EnableButtonsWhenAllTasksAreFinisht();
+                    }
+                }
+            }
+            catch (Exception x)
+            {
+                //Inform user in case of an error
+                MessageBox.Show(x.Message);
+                f_TelvaRen_000_TCSM_EnableButtonsWhenAllTasksAreFinisht();
+            }
+
+        }//End of method
+
+        //The folder structure of every source file is mirrored into the Exchange (ost files)
+        private void EWSPST2Exch005RecursiveCopyDirStructure2()
+        {
+            // Follows the same steps as the PST method above, for OST files; only the first
+            // argument to ReadFolderStructure differs.
+            try
+            {
+                string currentMailbox = string.Empty;
+
+
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    try
+                    {
+
+                        SingularLabelOutput(@"      serverDest: " + srcMboxFiles[i]);
+
+                        strSourceDirectory = srcMboxSourceDirPath[i].ToString();
+                        if (strSourceDirectory.Length == 0) //substring(start, end-start)
+                        {
+                            int iEWSPos = srcMboxFiles[i].ToString().IndexOf(@"\", 3);
+                            if (iEWSPos != -1)
+                            {
+                                string strEWSURL = srcMboxFiles[i].ToString().Substring(0, iEWSPos);
+
+                                strSourceDirectory = strEWSURL;
+
+                            }
+                            else
+                            {
+                                strSourceDirectory = srcMboxFiles[i].ToString().Substring(0, 3);
+
+                            }
+
+                        }
+                    }
+                    catch { }
+
+                    try
+                    {
+
+                        // cfc5d0d269fe89d1e4ee3b0b4ca213321 ends the loop before another file is
+                        // opened.
+                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                            break;
+
+                        string strRootFolderName = string.Empty;
+                        string destFolder = string.Empty;
+
+                        PersonalStorage srcStore = null;
+
+                        int iFileExt = srcMboxFiles[i].ToString().LastIndexOf('\\');
+
+                        if (iFileExt != -1)
+                        {
+                            strRootFolderName = srcMboxFiles[i].ToString().Substring(iFileExt + 1);
+                            ca914ff76e93f7bad7b0d01220b35d222 = strRootFolderName;
+                            // "b.ost" becomes "b", while ca914ff76e93f7bad7b0d01220b35d222 keeps
+                            // "b.ost".
+                            strRootFolderName = strRootFolderName.Substring(0, (strRootFolderName.Length - 4));
+                        }
+                        destFolder = caef3fc98599cdb3c0803b2792a0c612d.Text.ToString() + @"\" + strRootFolderName;
+                        c4e1f6ea6ca5deda3d1ca63950df24885 = destFolder;
+
+                        //Check if a direct Injection into Exchange is possible
+                        if (!c9c81753cd1f328a6ca23cf3536476643.Checked)
+                        {
+                            if (c56e99ae0b7367d6698cc93f9de753e14.Checked)
+                                cc6eb3bd4e74436bec56f97dcf69f7359 = Client.GetFolderInfo(c83928f2293f0f67d0b19b8e79ef0622d.RootUri);
+                            else
+                                cc6eb3bd4e74436bec56f97dcf69f7359 = Client.CreateFolder(c83928f2293f0f67d0b19b8e79ef0622d.RootUri, destFolder);
+                        }
+                        else
+                        {
+                            try
+                            {
+
+                                string strMailboxAddress2 = string.Empty;
+                                string destFolder3 = srcMboxFiles[i].ToString();
+
+                                // The first folder below the base picks the mailbox: "user2\b.ost"
+                                // becomes "user2".
+                                destFolder3 = destFolder3.Substring(strSourceDirectory.Length + 1);
+
+                                int iPos = destFolder3.IndexOf('\\');
+                                if (iPos != -1)
+                                {
+                                    destFolder3 = destFolder3.Substring(0, iPos);
+                                }
+
+                                for (int i2 = 0; i2 < cd27b843925c3bf4fb23d5a08341cfe7b.Count; i2++)
+                                {
+                                    try
+                                    {
+                                        // Prefix match in either direction, ignoring case; an
+                                        // entry that throws is skipped, and the first match wins.
+                                        if ((destFolder3.IndexOf(cd27b843925c3bf4fb23d5a08341cfe7b[i2], 0, (destFolder3.Length),
+                                            StringComparison.OrdinalIgnoreCase) == 0) || (cd27b843925c3bf4fb23d5a08341cfe7b[i2].IndexOf(destFolder3, 0, (destFolder3.Length),
+                                            StringComparison.OrdinalIgnoreCase) == 0))
+                                        {
+
+                                            strMailboxAddress2 = c472e618f79b2e4f0c8547405b5fc4dff[i2];
+                                            break;
+                                        }
+                                    }
+                                    catch
+                                    {
+
+                                    }
+                                }
+
+                                // An entry mapped to "n/a" skips the file without opening it.
+                                if (strMailboxAddress2 == @"n/a")
+                                    continue;
+
+                                try
+                                {
+                                    try
+                                    {
+                                        Client.ImpersonateUser(Aspose.Email.Clients.Exchange.WebService.ItemChoice.SmtpAddress, strMailboxAddress2);
+                                    }
+                                    catch (Exception) { }
+
+
+                                    // The mailbox stays in the field for later files and for the
+                                    // rerun; a failure here skips the file.
+                                    c83928f2293f0f67d0b19b8e79ef0622d = Client.GetMailboxInfo(strMailboxAddress2);
+                                    string strMailboxAddress = strMailboxAddress2;
+
+                                    // The mailbox is logged only when it changes from the previous
+                                    // file's.
+                                    if (strMailboxAddress != currentMailbox)
+                                    {
+                                        if (strMailboxAddress.Length > 0)
+                                        {
+                                            try
+                                            {
+                                                string tmpMessage = string.Empty;
+                                                tmpMessage = @"[WARN] Source folder" + @": " + destFolder3;
+                                                SingularLabelOutput(tmpMessage);
+
+                                                tmpMessage = @"[WARN] Target mailbox" + @": " + strMailboxAddress;
+                                                SingularLabelOutput(tmpMessage);
+                                            }
+
+                                            catch
+                                            {
+
+                                            }
+
+                                        }
+                                        currentMailbox = strMailboxAddress;
+                                    }
+                                }
+                                catch (Exception)
+                                {
+                                    continue;
+                                }
+
+                                //Determine the folder which is supposed to have its structure created
+                                if (c56e99ae0b7367d6698cc93f9de753e14.Checked)
+                                {
+                                    cc6eb3bd4e74436bec56f97dcf69f7359 = Client.GetFolderInfo(c83928f2293f0f67d0b19b8e79ef0622d.RootUri);
+                                }
+                                else
+                                {
+                                    // Looks up destFolder under the mailbox root and creates it
+                                    // only when no folder comes back.
+                                    bool blValue = Client.FolderExists(c83928f2293f0f67d0b19b8e79ef0622d.RootUri, destFolder, out cc6eb3bd4e74436bec56f97dcf69f7359);
+                                    if (cc6eb3bd4e74436bec56f97dcf69f7359 == null)
+                                        cc6eb3bd4e74436bec56f97dcf69f7359 = Client.CreateFolder(c83928f2293f0f67d0b19b8e79ef0622d.RootUri, destFolder);
+
+                                }
+                            }
+                            catch { }
+
+                        }
+
+                        // Runs the same walk as the PST method, but with 24 as the first argument.
+                        c22a7e301512360f38007e7c9863c6889 = srcMboxFiles[i].ToString();
+                        srcStore = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                        ReadFolderStructure(24, srcStore.RootFolder, srcStore, null, "", srcMboxFiles[i].ToString(), "", cc6eb3bd4e74436bec56f97dcf69f7359, null, null, null);
+                        srcStore.Dispose();
+
+
+                        //All the folders gets now created recursivly
+                        if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                            break;
+
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message);
+                        f_TelvaRen_000_TCSM_EnableButtonsWhenAllTasksAreFinisht();
+                        return;
+                    }
+
+
+                }
+                // c0777ef5a4c9f06f0b03e4499f3e2a258 is disposed before the report or the rerun.
+                if (c0777ef5a4c9f06f0b03e4499f3e2a258 != null)
+                    c0777ef5a4c9f06f0b03e4499f3e2a258.Dispose();
+
+                // A flag still set after the loop triggers the rerun instead of the report.
+                if (!ca7a4ae8b7c827e628abe0e66351cfed3)
+                {
+                    string strMessage = string.Empty;
+
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                        strMessage = "The conversion was successful!";
+                    else
+                        strMessage = "The conversion has finished!";
+
+                    string strTarget = caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+                    if (c56e99ae0b7367d6698cc93f9de753e14.Checked)
+                        strTarget = string.Empty;
+
+                    strMessage += "\n\nTarget folder: " + strTarget;
+
+                    try
+                    {
+                        SingularLabelOutput("Target folder: " + strTarget);
+
+                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                            SingularLabelOutput("Single file conversion finished.");
+                        else
+                            SingularLabelOutput("Conversion of all files finished.");
+                    }
+                    catch { }
+
+                    f_TelvaRen_000_TCSM_EnableButtonsWhenAllTasksAreFinisht();
+                    TopMostMessageBox.Show(strMessage, ce47e7baa2be70da5f2542222153791f1);
+
+                    if (cbe69d7d0b961c04648363dcf653a110c)
+                    {
+                        strMessage = "Please check the log file for details.";
+                        TopMostMessageBox.Show(strMessage, ce47e7baa2be70da5f2542222153791f1);
+                    }
+
+                    string strLogFile = c6492e39bf7aaa64307ad46e30ffbfda6 + @"\log.txt";
+                    if (File.Exists(strLogFile))
+                        Process.Start("notepad.exe", strLogFile);
+                }
+                else
+                {
+                    //All folders are created, now the whole run is repeated
+                    try
+                    {
+                        // The flag is cleared before the recursive rerun, which starts again from
+                        // the first file with c4f6b24ec3824c0e5e96f2a49ac14604e set.
+                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
+                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        EWSPST2Exch005RecursiveCopyDirStructure2();
+                    }
+                    catch
+                    {
+                        f_TelvaRen_000_TCSM_EnableButtonsWhenAllTasksAreFinisht();
+                    }
+                }
+            }
+            catch (Exception x)
+            {
+                //Inform user in case of an error
+                System.Windows.Forms.DialogResult TDRV = MessageBox.Show(x.Message);
+                // An error outside the per-file handling is shown, and the buttons are re-enabled.
+                f_TelvaRen_000_TCSM_EnableButtonsWhenAllTasksAreFinisht();
+            }
+
+        }//End of method
+    }
+}

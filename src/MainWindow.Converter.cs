@@ -1,0 +1,691 @@
+/*
+ * Runs the batch conversions started from the main window. Each entry point walks srcMboxFiles,
+ * opens every entry with Aspose.Email's PersonalStorage and hands its root folder to
+ * ReadFolderStructure along with a numeric mode and an output folder. Start_EML_to_PST also first
+ * lays down a packaged skeleton (Archive, Meta\Info, Meta\PkgInfo, InfoStore) and afterwards zips
+ * the destination with Chilkat. All of them share form state: txt_DSTPath and chk_CreateFolder
+ * decide where output goes, bLogInFile and AbortMessage steer the loop, and RetryMessage,
+ * CompleteMessage and LogPath drive the finish. A normal finish logs success, calls CleanUp, shows
+ * a top-most message and starts EXCEL.EXE on the detail log and the output path, while an abort
+ * clears AbortMessage, sets RetryMessage, tries to remove the destination and calls the same
+ * method again.
+ */
+using System;
+using System.IO;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Windows.Forms;
+using Chilkat;
+
+using Aspose.Email.Storage.Pst;
+
+namespace TelraNix
+{
+    public partial class MainWindow : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// Converts every file in srcMboxFiles with ReadFolderStructure mode 2 into txt_DSTPath,
+        /// then runs either the finish or the restart steps; any exception that escapes to the
+        /// outer catch is shown in a plain message box.
+        /// </summary>
+        private void Start_Mbox_to_PST()
+        {
+            try
+            {
+                // Files are handled in list order. The loop stops early when bLogInFile is set,
+                // before the current file is converted, so with it set no file is converted at
+                // all. It also stops when AbortMessage is raised after a file.
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    log_message("开始进行MBOX到PST的转换: " + srcMboxFiles[i]);
+                    if (!bLogInFile)
+                    {
+                        string Fname = "";
+                        // Takes the source file name after the last backslash; for example
+                        // "D:\Mail\box.pst" gives "box.pst". With no backslash Fname stays empty,
+                        // so the per-file folder below becomes the destination path plus a
+                        // trailing backslash.
+                        int idx = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                        if (idx != -1)
+                        {
+                            Fname = srcMboxFiles[i].ToString().Substring(idx + 1);
+                        }
+
+                        string p_PathStore = "";
+                        // When chk_CreateFolder is checked every source writes straight into the
+                        // destination. Otherwise each source gets its own subfolder named after
+                        // its file, and CreateDirectory leaves an already existing folder as it
+                        // is.
+                        if (chk_CreateFolder.Checked)
+                            p_PathStore = txt_DSTPath.Text;
+                        else
+                        {
+                            p_PathStore = txt_DSTPath.Text + "\\" + Fname;
+                            DirectoryInfo ddd = Directory.CreateDirectory(p_PathStore);
+                        }
+
+                        PersonalStorage pstNew = null;
+                        // The store stays open only for one file. ReadFolderStructure receives its
+                        // root folder, the store itself, the target folder and the source path,
+                        // and Dispose releases the file before the next one is opened.
+                        pstNew = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                        ReadFolderStructure(2, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                        pstNew.Dispose();
+                        // AbortMessage is checked only between files, so an abort raised during
+                        // ReadFolderStructure still lets the current store be disposed first.
+                        if (AbortMessage)
+                            break;
+                    }
+                    else
+                    {
+                        break;
+                    }
+                }
+                if (!AbortMessage)
+                {
+                    string szMessageBox;
+                    // The completion text starts with one of two phrasings picked by bLogInFile
+                    // and always ends with the trimmed destination path.
+                    if (bLogInFile)
+                        szMessageBox = "Message(s) Parsed Into";
+                    else
+                        szMessageBox = "邮件已经转换为PST格式";
+                    szMessageBox += ".  " + txt_DSTPath.Text.Trim();
+                    // Logging failures here are swallowed so they cannot stop the dialogs and
+                    // launches that follow.
+                    try
+                    {
+                        string ExitStatisticsLog = "Successfully Completed " + txt_DSTPath.Text.Trim();
+                        log_message(ExitStatisticsLog);
+                        if (bLogInFile)
+                        {
+                            string[] LINES = new string[] { "+SUCCESS : " };
+                            log_message(String.Concat(LINES));
+                        }
+                        else
+                        {
+                            string[] LINES = new string[] { "+SUCCESS : " };
+                            log_message(String.Concat(LINES));
+                        }
+                    }
+                    catch
+                    {
+                    }
+
+                    // The destination path is read before CleanUp is called, and this local copy
+                    // is what the final directory check uses.
+                    string DSTPathTemp = txt_DSTPath.Text;
+                    CleanUp();
+                    TopMostMessageBox.Show(szMessageBox, MainWindow_Title);
+                    // The second dialog appears only when CompleteMessage is set; its result is
+                    // not read.
+                    if (CompleteMessage)
+                    {
+                        szMessageBox = "日志结果是否有错误?";
+                        DialogResult res = TopMostMessageBox.Show(szMessageBox, MainWindow_Title);
+                    }
+
+                    // The detail log lives under LogPath in an Excel subfolder, and each EXCEL.EXE
+                    // launch happens only if its target exists.
+                    string LogPathE = LogPath + "\\Excel\\Log_Detail.xls";
+                    if (File.Exists(LogPathE) == true)
+                    {
+                        System.Diagnostics.Process.Start("EXCEL.EXE", "\"" + LogPathE + "\"");
+                    }
+                    if (Directory.Exists(DSTPathTemp) == true)
+                    {
+                        System.Diagnostics.Process.Start("EXCEL.EXE", "\"" + DSTPathTemp + "\"");
+                    }
+                }
+                else
+                {
+                    try
+                    {
+                        // Clearing AbortMessage lets the restarted run pass its per-file checks,
+                        // and RetryMessage is set to true before the batch begins again.
+                        AbortMessage = false;
+                        RetryMessage = true;
+                        try
+                        {
+                            // Directory.Delete without the recursive flag removes the destination
+                            // only when it is empty; any failure, such as a non-empty folder, is
+                            // ignored and the restart goes ahead.
+                            Directory.Delete(txt_DSTPath.Text);
+                        }
+                        catch
+                        {
+                        }
+                        // The restart begins again from the first file in srcMboxFiles. If it
+                        // throws, CleanUp runs instead of the outer message box.
+                        Start_Mbox_to_PST();
+                    }
+                    catch
+                    {
+                        CleanUp();
+                    }
+                }
+            }
+            catch (Exception Ex)
+            {
+                MessageBox.Show(Ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Builds a packaged layout under txt_DSTPath, converts each source into its InfoStore
+        /// folder with ReadFolderStructure mode 22, then zips the whole destination and reports
+        /// where the result ended up.
+        /// </summary>
+        private void Start_EML_to_PST()
+        {
+            try
+            {
+                string szDSTPath = txt_DSTPath.Text;
+
+                // Every skeleton item is created only when it is missing, so a restarted run
+                // reuses whatever the first attempt left behind. Each newly created item is passed
+                // to RGE.WriteOPIM with the OPIMType that matches it.
+                if (!File.Exists(szDSTPath + "\\Archive"))
+                {
+                    // The Archive resource is written as text through a StreamWriter, whereas Info
+                    // and PkgInfo below are written as raw bytes through FileStream.
+                    StreamWriter swArchive = new StreamWriter(szDSTPath + "\\Archive");
+                    swArchive.Write(Properties.Resources.Archive);
+                    swArchive.Flush();
+                    swArchive.Close();
+                    RGE.WriteOPIM(szDSTPath + "\\Archive", OPIMType.Text);
+                }
+
+                // From here on szDSTPath points at the Meta folder, so Info and PkgInfo land in
+                // Meta. InfoStore is built from txt_DSTPath directly and sits beside Archive.
+                szDSTPath += "\\Meta";
+                if (!Directory.Exists(szDSTPath))
+                {
+                    DirectoryInfo dddMeta = Directory.CreateDirectory(szDSTPath);
+                    RGE.WriteOPIM(szDSTPath, OPIMType.Directory);
+                }
+
+                string szInfoPath = szDSTPath + "\\" + "Info";
+                if (!File.Exists(szInfoPath))
+                {
+                    FileStream fsInfo = new FileStream(szDSTPath + "\\Info", FileMode.Create, FileAccess.Write);
+                    fsInfo.Write(Properties.Resources.Info, 0, Properties.Resources.Info.Length);
+                    fsInfo.Close();
+                    RGE.WriteOPIM(szDSTPath + "\\Info", OPIMType.Info);
+                }
+
+                szInfoPath = szDSTPath + "\\" + "PkgInfo";
+                if (!File.Exists(szInfoPath))
+                {
+                    FileStream fsPkgInfo = new FileStream(szDSTPath + "\\PkgInfo", FileMode.Create, FileAccess.Write);
+                    fsPkgInfo.Write(Properties.Resources.PkgInfo, 0, Properties.Resources.PkgInfo.Length);
+                    fsPkgInfo.Close();
+                    RGE.WriteOPIM(szDSTPath + "\\PkgInfo", OPIMType.PkgInfo);
+                }
+
+                // InfoStore is the folder handed to the conversion loop as its output root.
+                string PSIFilePath = txt_DSTPath.Text + "\\InfoStore";
+                if (!Directory.Exists(PSIFilePath))
+                {
+                    DirectoryInfo ddd = Directory.CreateDirectory(PSIFilePath);
+                    RGE.WriteOPIM(PSIFilePath, OPIMType.Directory);
+                }
+
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    // Each file runs in its own try block, so an exception on one source is
+                    // swallowed and the loop moves on to the next file.
+                    try
+                    {
+                        log_message("开始进行MBOX到PST的转换: " + srcMboxFiles[i]);
+                        if (!bLogInFile)
+                        {
+                            string Fname = "";
+                            int idx = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            if (idx != -1)
+                            {
+                                Fname = srcMboxFiles[i].ToString().Substring(idx + 1);
+                            }
+
+                            string p_PathStore = "";
+                            // Uses the same placement rule as the plain conversion, but rooted at
+                            // InfoStore. A per-file folder is created and registered with
+                            // RGE.WriteOPIM only when it does not exist yet.
+                            if (chk_CreateFolder.Checked)
+                                p_PathStore = PSIFilePath;
+                            else
+                            {
+                                p_PathStore = PSIFilePath + "\\" + Fname;
+                                if (!Directory.Exists(p_PathStore))
+                                {
+                                    DirectoryInfo ddd = Directory.CreateDirectory(p_PathStore);
+                                    RGE.WriteOPIM(p_PathStore, OPIMType.Directory);
+                                }
+                            }
+
+                            PersonalStorage pstNew = null;
+                            pstNew = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                            ReadFolderStructure(22, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                            pstNew.Dispose();
+                            if (AbortMessage)
+                                break;
+                        }
+                        else
+                        {
+                            break;
+                        }
+                    }
+                    catch
+                    {
+
+                    }
+                }
+
+                if (!AbortMessage)
+                {
+                    // LSuccess becomes true only when the zip was created and every file under the
+                    // destination was appended. It decides the path named in the message, the
+                    // folder opened at the end and whether the destination is deleted.
+                    bool LSuccess = false;
+                    string PSTZipPath = txt_DSTPath.Text + "\\Converted to PST.zip";
+                    try
+                    {
+                        // display_counters is called with -1 before zipping starts and with -2
+                        // only after a successful append.
+                        display_counters(-1);
+
+                        Chilkat.Zip zip = new Chilkat.Zip();
+                        // UnlockComponent must succeed before any zip call runs; when it fails
+                        // nothing is written and LSuccess stays false.
+                        bool success = zip.UnlockComponent("Anything for 30-day trial");
+                        if (success == true)
+                        {
+                            success = zip.NewZip(PSTZipPath);
+                            if (success == true)
+                            {
+                                Boolean RecurseSubDirs = true;
+                                // The wildcard under the destination, together with
+                                // RecurseSubDirs, adds every file and subfolder of the destination
+                                // to the archive.
+                                string RootDir = txt_DSTPath.Text + "\\*";
+
+                                success = zip.AppendFiles(RootDir, RecurseSubDirs);
+
+                                if (success == true)
+                                {
+                                    LSuccess = true;
+                                }
+                            }
+
+                            // WriteZipAndClose runs whenever unlocking succeeded, even if NewZip
+                            // or AppendFiles failed, and its result does not change LSuccess.
+                            success = zip.WriteZipAndClose();
+
+                            if (LSuccess == true)
+                            {
+                                display_counters(-2);
+                                try
+                                {
+                                    // After a successful append the destination tree is removed
+                                    // recursively; a failure to delete it is ignored.
+                                    Directory.Delete(txt_DSTPath.Text, true);
+                                }
+                                catch
+                                {
+
+                                }
+                            }
+                        }
+                    }
+                    catch
+                    {
+                        // Any exception from the zip steps shows this message. Execution then
+                        // continues to the completion steps with LSuccess as it stood when the
+                        // exception occurred.
+                        DialogResult dlResult = MessageBox.Show("Could not Delete chosen PST please check if your PST is opened at this moment, and then try again.");
+                    }
+
+                    string szMessageBox;
+                    if (bLogInFile)
+                        szMessageBox = "Message(s) Parsed Into";
+                    else
+                        szMessageBox = "邮件已经转换为PST格式";
+
+                    // With a successful archive the message names the zip path, otherwise the
+                    // destination folder.
+                    if (LSuccess == true)
+                        szMessageBox += ".  " + PSTZipPath;
+                    else
+                        szMessageBox += ".  " + txt_DSTPath.Text.Trim();
+
+                    string DSTPathTemp = string.Empty;
+                    if (LSuccess == true)
+                    {
+                        // On success DSTPathTemp becomes the parent of the destination and keeps
+                        // its trailing backslash; for "C:\Out\Job" the last backslash is at index
+                        // 6, and Remove(7) leaves "C:\Out\". If the path has no backslash,
+                        // DSTPathTemp stays empty and the final directory launch is skipped.
+                        int idxF = txt_DSTPath.Text.LastIndexOf('\\');
+                        if (idxF != -1)
+                        {
+                            DSTPathTemp = txt_DSTPath.Text.Substring(0);
+                            DSTPathTemp = DSTPathTemp.Remove(idxF + 1);
+                        }
+                    }
+                    else
+                    {
+                        DSTPathTemp = txt_DSTPath.Text;
+                    }
+
+                    try
+                    {
+                        string szLog = "Successfully Completed " + DSTPathTemp;
+                        log_message(szLog);
+
+                        if (bLogInFile)
+                        {
+                            string[] LINES = new string[] { "+SUCCESS : " };
+                            log_message(String.Concat(LINES));
+                        }
+                        else
+                        {
+                            string[] LINES = new string[] { "+SUCCESS : " };
+                            log_message(String.Concat(LINES));
+                        }
+                    }
+                    catch
+                    {
+                    }
+
+                    // CleanUp runs before the dialogs, and the paths they need are already held in
+                    // local variables.
+                    CleanUp();
+
+                    DialogResult dlResultF = TopMostMessageBox.Show(szMessageBox, MainWindow_Title);
+                    if (CompleteMessage)
+                    {
+                        szMessageBox = "日志结果是否有错误?";
+                        DialogResult res = TopMostMessageBox.Show(szMessageBox, MainWindow_Title);
+                    }
+
+                    // Same finish as the other conversions, except that the folder check uses the
+                    // DSTPathTemp computed above.
+                    string LogPathE = LogPath + "\\Excel\\Log_Detail.xls";
+                    if (File.Exists(LogPathE) == true)
+                    {
+                        System.Diagnostics.Process.Start("EXCEL.EXE", "\"" + LogPathE + "\"");
+                    }
+                    if (Directory.Exists(DSTPathTemp) == true)
+                    {
+                        System.Diagnostics.Process.Start("EXCEL.EXE", "\"" + DSTPathTemp + "\"");
+                    }
+                }
+                else
+                {
+                    try
+                    {
+                        // On abort the skeleton and the conversion start over through a recursive
+                        // call. Because the skeleton steps check for existing items, any that
+                        // survive the non-recursive delete are kept and not rewritten.
+                        AbortMessage = false;
+                        RetryMessage = true;
+                        try
+                        {
+                            Directory.Delete(txt_DSTPath.Text);
+                        }
+                        catch
+                        {
+                        }
+                        Start_EML_to_PST();
+                    }
+                    catch
+                    {
+                        CleanUp();
+                    }
+                }
+            }
+            catch (Exception Ex)
+            {
+                MessageBox.Show(Ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Same flow as Start_Mbox_to_PST, with ReadFolderStructure called in mode 16; the
+        /// completion text and the log entries are identical.
+        /// </summary>
+        private void Start_Mbox_to_Type16()
+        {
+            try
+            {
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    log_message("开始进行MBOX到PST的转换: " + srcMboxFiles[i]);
+                    if (!bLogInFile)
+                    {
+                        string Fname = "";
+                        int idx = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                        if (idx != -1)
+                        {
+                            Fname = srcMboxFiles[i].ToString().Substring(idx + 1);
+                        }
+
+                        string p_PathStore = "";
+                        if (chk_CreateFolder.Checked)
+                            p_PathStore = txt_DSTPath.Text;
+                        else
+                        {
+                            p_PathStore = txt_DSTPath.Text + "\\" + Fname;
+                            DirectoryInfo ddd = Directory.CreateDirectory(p_PathStore);
+                        }
+
+                        PersonalStorage pstNew = null;
+                        pstNew = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                        // Only this mode argument differs from the other direct conversion; output
+                        // placement follows chk_CreateFolder exactly as it does there.
+                        ReadFolderStructure(16, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                        pstNew.Dispose();
+                        if (AbortMessage)
+                            break;
+                    }
+                    else
+                    {
+                        break;
+                    }
+                }
+                if (!AbortMessage)
+                {
+                    string szMessageBox;
+                    if (bLogInFile)
+                        szMessageBox = "Message(s) Parsed Into";
+                    else
+                        szMessageBox = "邮件已经转换为PST格式";
+                    szMessageBox += ".  " + txt_DSTPath.Text.Trim();
+                    try
+                    {
+                        string ExitStatisticsLog = "Successfully Completed " + txt_DSTPath.Text.Trim();
+                        log_message(ExitStatisticsLog);
+                        if (bLogInFile)
+                        {
+                            string[] LINES = new string[] { "+SUCCESS : " };
+                            log_message(String.Concat(LINES));
+                        }
+                        else
+                        {
+                            string[] LINES = new string[] { "+SUCCESS : " };
+                            log_message(String.Concat(LINES));
+                        }
+                    }
+                    catch
+                    {
+                    }
+
+                    // The destination path is captured before CleanUp and used for the final
+                    // directory check.
+                    string DSTPathTemp = txt_DSTPath.Text;
+                    CleanUp();
+                    TopMostMessageBox.Show(szMessageBox, MainWindow_Title);
+                    if (CompleteMessage)
+                    {
+                        szMessageBox = "日志结果是否有错误?";
+                        DialogResult res = TopMostMessageBox.Show(szMessageBox, MainWindow_Title);
+                    }
+
+                    string LogPathE = LogPath + "\\Excel\\Log_Detail.xls";
+                    if (File.Exists(LogPathE) == true)
+                    {
+                        System.Diagnostics.Process.Start("EXCEL.EXE", "\"" + LogPathE + "\"");
+                    }
+                    if (Directory.Exists(DSTPathTemp) == true)
+                    {
+                        System.Diagnostics.Process.Start("EXCEL.EXE", "\"" + DSTPathTemp + "\"");
+                    }
+                }
+                else
+                {
+                    // Abort handling matches the other methods and restarts this same method from
+                    // the first file, with any delete failure ignored.
+                    try
+                    {
+                        AbortMessage = false;
+                        RetryMessage = true;
+                        try
+                        {
+                            Directory.Delete(txt_DSTPath.Text);
+                        }
+                        catch
+                        {
+                        }
+                        Start_Mbox_to_Type16();
+                    }
+                    catch
+                    {
+                        CleanUp();
+                    }
+                }
+            }
+            catch (Exception Ex)
+            {
+                MessageBox.Show(Ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Same flow as Start_Mbox_to_PST, with mode 17 passed to ReadFolderStructure.
+        /// </summary>
+        private void Start_Mbox_to_Type17()
+        {
+            try
+            {
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    log_message("开始进行MBOX到PST的转换: " + srcMboxFiles[i]);
+                    if (!bLogInFile)
+                    {
+                        string Fname = "";
+                        int idx = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                        if (idx != -1)
+                        {
+                            Fname = srcMboxFiles[i].ToString().Substring(idx + 1);
+                        }
+
+                        string p_PathStore = "";
+                        if (chk_CreateFolder.Checked)
+                            p_PathStore = txt_DSTPath.Text;
+                        else
+                        {
+                            p_PathStore = txt_DSTPath.Text + "\\" + Fname;
+                            DirectoryInfo ddd = Directory.CreateDirectory(p_PathStore);
+                        }
+
+                        PersonalStorage pstNew = null;
+                        pstNew = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                        // Mode 17 is the only input that differs from the other direct
+                        // conversions; the store is disposed before the abort check as elsewhere.
+                        ReadFolderStructure(17, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                        pstNew.Dispose();
+                        if (AbortMessage)
+                            break;
+                    }
+                    else
+                    {
+                        break;
+                    }
+                }
+                if (!AbortMessage)
+                {
+                    string szMessageBox;
+                    if (bLogInFile)
+                        szMessageBox = "Message(s) Parsed Into";
+                    else
+                        szMessageBox = "邮件已经转换为PST格式";
+                    szMessageBox += ".  " + txt_DSTPath.Text.Trim();
+                    try
+                    {
+                        string ExitStatisticsLog = "Successfully Completed " + txt_DSTPath.Text.Trim();
+                        log_message(ExitStatisticsLog);
+                        if (bLogInFile)
+                        {
+                            string[] LINES = new string[] { "+SUCCESS : " };
+                            log_message(String.Concat(LINES));
+                        }
+                        else
+                        {
+                            string[] LINES = new string[] { "+SUCCESS : " };
+                            log_message(String.Concat(LINES));
+                        }
+                    }
+                    catch
+                    {
+                    }
+
+                    // Captured before CleanUp runs and used for the output folder check after the
+                    // dialogs.
+                    string DSTPathTemp = txt_DSTPath.Text;
+                    CleanUp();
+                    DialogResult dlResultF = TopMostMessageBox.Show(szMessageBox, MainWindow_Title);
+                    if (CompleteMessage)
+                    {
+                        szMessageBox = "日志结果是否有错误?";
+                        TopMostMessageBox.Show(szMessageBox, MainWindow_Title);
+                    }
+
+                    string LogPathE = LogPath + "\\Excel\\Log_Detail.xls";
+                    if (File.Exists(LogPathE) == true)
+                        System.Diagnostics.Process.Start("EXCEL.EXE", "\"" + LogPathE + "\"");
+                    if (Directory.Exists(DSTPathTemp) == true)
+                        System.Diagnostics.Process.Start("EXCEL.EXE", "\"" + DSTPathTemp + "\"");
+                }
+                else
+                {
+                    // Abort handling restarts this method from the first file after resetting the
+                    // flags and attempting to remove the destination.
+                    try
+                    {
+                        AbortMessage = false;
+                        RetryMessage = true;
+                        try
+                        {
+                            Directory.Delete(txt_DSTPath.Text);
+                        }
+                        catch
+                        {
+                        }
+                        Start_Mbox_to_Type17();
+                    }
+                    catch
+                    {
+                        CleanUp();
+                    }
+                }
+            }
+            catch (Exception Ex)
+            {
+                // Exceptions that escape both the loop and the finish steps end up here and are
+                // shown as a plain message.
+                DialogResult dlResultE = MessageBox.Show(Ex.Message);
+            }
+        }
+    }
+
+}

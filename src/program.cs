@@ -1,0 +1,544 @@
+/*
+ * Runs the export steps behind the main window. The worker handler calls the webmail, IMAP, Office
+ * 365 or Exchange routine picked by the value in c7b37f88abe17e624b86675cca90b53aa. The browse
+ * handler and ResetSettings write the output path into caef3fc98599cdb3c0803b2792a0c612d, and the
+ * later steps read it back. For each file in srcMboxFiles, StartConversion makes a folder under
+ * that path, passes the mailbox root to ReadFolderStructure, packs the folder into a .tgz with
+ * Chilkat and removes it. HndInEmail builds a file name from a message's subject, sender and time,
+ * using the pattern held in c0ac729e4243c5f9577646f14d4d873e9. Shared flags stop or restart the
+ * run, and the last step calls generateHTMLReport and opens Export_Logs.html.
+ */
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using System.IO;
+
+namespace TelraNix
+{
+    public partial class MainWindow : Form
+    {
+        // Starts the export that matches the selected provider option
+        private void ConnectWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            // The empty catch drops every exception from the chosen routine, so the DoWork event
+            // arguments never record an error.
+            try
+            {
+                // Values 19, 21 and 25 through 28 share the webmail and IMAP path. Any value not
+                // listed in these branches, such as 0 or 14, does no work here.
+                if (c7b37f88abe17e624b86675cca90b53aa == 19 || c7b37f88abe17e624b86675cca90b53aa == 21 || c7b37f88abe17e624b86675cca90b53aa == 25 || c7b37f88abe17e624b86675cca90b53aa == 26 || c7b37f88abe17e624b86675cca90b53aa == 27 || c7b37f88abe17e624b86675cca90b53aa == 28)
+                {
+                    // When cc79573d61a5f5df39457a30554bea7f8 is unchecked the webmail routine
+                    // runs, and when it is checked the IMAP routine runs.
+                    if (cc79573d61a5f5df39457a30554bea7f8.Checked == false)
+                        GmailOption();
+                    else
+                        IMAPOption();
+                }
+                else if (c7b37f88abe17e624b86675cca90b53aa == 20 || c7b37f88abe17e624b86675cca90b53aa == 22)
+                {
+                    Office365Option();
+                }
+                else if (c7b37f88abe17e624b86675cca90b53aa == 23 || c7b37f88abe17e624b86675cca90b53aa == 24)
+                {
+                    ExchangeServerOption();
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        // Lets the user choose the output folder or output file, depending on the selected option
+        private void cmdBrowse_Click(object sender, EventArgs e)
+        {
+            // Every value except 0 and 14 asks for a folder; those two ask for a single file
+            // through the save dialog.
+            if (c7b37f88abe17e624b86675cca90b53aa != 0 && c7b37f88abe17e624b86675cca90b53aa != 14)
+            {
+                if (c85dcc85fd7783ed909b0791096a28f1c.ShowDialog() == DialogResult.OK)
+                {
+                    // The "hh" and "tt" parts give a 12-hour clock with an AM/PM marker. For
+                    // example, 15:04:09 is written as 03-04-09 PM, so the name holds a space.
+                    System.DateTime dateTime = System.DateTime.Now;
+                    string formattedDate = dateTime.ToString("dd-MM-yyyy-hh-mm-ss tt");
+                    string dirName = c85dcc85fd7783ed909b0791096a28f1c.SelectedPath + @"\PST_Extracted_" + formattedDate;
+                    // The timestamped subfolder is created as soon as the folder is picked, before
+                    // any export runs, so each confirmed browse leaves a new empty folder.
+                    System.IO.DirectoryInfo dir1 = System.IO.Directory.CreateDirectory(dirName);
+                    caef3fc98599cdb3c0803b2792a0c612d.Text = dirName;
+                    // Every confirmed choice sets c7c4763fa8a2642a74a8508b80d628f88 to the same
+                    // value, whichever branch made it.
+                    c7c4763fa8a2642a74a8508b80d628f88 = "browseFileSave";
+                }
+            }
+            else
+            {
+                if (c7b37f88abe17e624b86675cca90b53aa == 0)
+                {
+                    System.DateTime dateTime = System.DateTime.Now;
+                    string formattedDate = dateTime.ToString("dd-MM-yyyy-hh-mm-ss tt");
+                    string fileName = "Exported_EmailPDF_" + formattedDate;
+                    // The file name is prefilled before the dialog opens so that it shows a fresh
+                    // timestamped default.
+                    cf6364d580e047234bcdf2cded2263b62.FileName = fileName;
+
+                    if (cf6364d580e047234bcdf2cded2263b62.ShowDialog() == DialogResult.OK)
+                    {
+                        caef3fc98599cdb3c0803b2792a0c612d.Text = cf6364d580e047234bcdf2cded2263b62.FileName;
+                        c7c4763fa8a2642a74a8508b80d628f88 = "browseFileSave";
+                        // The name is set back to the generated default after the user confirms,
+                        // so the next browse offers that default again rather than the last typed
+                        // name.
+                        cf6364d580e047234bcdf2cded2263b62.FileName = fileName;
+                    }
+                }
+                else if (c7b37f88abe17e624b86675cca90b53aa == 14)
+                {
+                    System.DateTime dateTime = System.DateTime.Now;
+                    string formattedDate = dateTime.ToString("dd-MM-yyyy-hh-mm-ss tt");
+                        string fileName = "Exported_EmailPDF_" + formattedDate;
+                        cf6364d580e047234bcdf2cded2263b62.FileName = fileName;
+                        // Only value 14 widens the filter to all files, and that filter stays on
+                        // the dialog for later browses.
+                        cf6364d580e047234bcdf2cded2263b62.Filter = "All Files (*)|*";
+                    if (cf6364d580e047234bcdf2cded2263b62.ShowDialog() == DialogResult.OK)
+                    {
+                        caef3fc98599cdb3c0803b2792a0c612d.Text = cf6364d580e047234bcdf2cded2263b62.FileName;
+                        c7c4763fa8a2642a74a8508b80d628f88 = "browseFileSave";
+                    }
+                }
+            }
+        }
+
+        // Resets drop-down boxes, the output path and the option controls to their defaults
+        private bool ResetSettings()
+        {
+            try
+            {
+                // Index 0 in c53dcf2eaabb5ab02df6eaafcee86cdea pairs with setting
+                // c0ac729e4243c5f9577646f14d4d873e9 to 0 on the next line, which makes HndInEmail
+                // use the subject-then-date pattern.
+                c53dcf2eaabb5ab02df6eaafcee86cdea.SelectedIndex = 0;
+                c0ac729e4243c5f9577646f14d4d873e9 = 0;
+                c65ea228f3a3a497961eac41cbc1aa8a1.SelectedIndex = 0;
+                c15c70c37291a758ebc56c56d50633c6e.SelectedIndex = 0;
+                // Setting the option value to 0 makes the browse handler take the save-file branch
+                // until another option is chosen.
+                c7b37f88abe17e624b86675cca90b53aa = 0;
+                c65ea228f3a3a497961eac41cbc1aa8a1.Enabled = false;
+                c27e2db9a7dc977470087efb95409626e.Visible = false;
+                c65ea228f3a3a497961eac41cbc1aa8a1.Visible = false;
+                caef3fc98599cdb3c0803b2792a0c612d.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                cf6364d580e047234bcdf2cded2263b62.InitialDirectory = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                c7c4763fa8a2642a74a8508b80d628f88 = "browseFileSave";
+
+                // Sets default file name for PDF export
+                System.DateTime dateTime2 = System.DateTime.Now;
+                string dateTimeString3 = dateTime2.ToString("dd-MM-yyyy-hh-mm-ss tt");
+                string fileName = @"Exported_EmailPDF_" + dateTimeString3;
+                cf6364d580e047234bcdf2cded2263b62.FileName = fileName;
+                // With the Desktop path and the timestamped name, the output text becomes a full
+                // .pdf file path rather than a folder.
+                caef3fc98599cdb3c0803b2792a0c612d.Text = caef3fc98599cdb3c0803b2792a0c612d.Text + @"\" + fileName + @".pdf";
+
+                // Resets option controls
+                cd49de54587fc8d67abcc6fb22c87ddf9.Visible = true;
+                c58b3f17aa7895f20d8743c8ca0402cd3.Visible = true;
+                ca38b3ee766e4c7bd31f5afb8881491b7.Visible = true;
+                this.cd49de54587fc8d67abcc6fb22c87ddf9.Enabled = true;
+                this.c58b3f17aa7895f20d8743c8ca0402cd3.Enabled = true;
+                this.ca38b3ee766e4c7bd31f5afb8881491b7.Enabled = true;
+                this.cfe04840ba638b015a17f38ac169c9dc4.Enabled = false;
+                this.cbb83bd37124b45ce1a89c5a245a68a67.Visible = true;
+                this.c53dcf2eaabb5ab02df6eaafcee86cdea.Visible = true;
+                this.cbb83bd37124b45ce1a89c5a245a68a67.Enabled = true;
+
+                // The enabled state of c53dcf2eaabb5ab02df6eaafcee86cdea follows the current
+                // checked state of cbb83bd37124b45ce1a89c5a245a68a67 and is not forced on.
+                if (this.cbb83bd37124b45ce1a89c5a245a68a67.Checked == true)
+                {
+                    this.c53dcf2eaabb5ab02df6eaafcee86cdea.Enabled = true;
+                }
+                else
+                {
+                    this.c53dcf2eaabb5ab02df6eaafcee86cdea.Enabled = false;
+                }
+
+                // Hides menu items depending on the current state
+                if (this.c2367eb7acd963d228930fb8935cc8cd9 == true && this.ce8051f0e8fc18e14012ed8e9266cfa70 == false)
+                {
+                    this.cec72c38cf6920086866c6e7425532b5b.Visible = false;
+                    this.ce06bffd2c67a06faadfffb9b121686af.Visible = false;
+                    this.c47d15c7e609e5a42a992247602a8812d.Visible = false;
+                    this.c287517f1416a0fc045fd7d89d0cb4497.Visible = false;
+                    this.cba8f234a818946b474c7be4abb6323a7.Visible = false;
+                    this.cdc84566fb0f8ddc503f25eebc1d603d0.Visible = false;
+                    this.c94172f4ffeef86ea8b35567ea159e037.Visible = false;
+                }
+                else if (this.c2367eb7acd963d228930fb8935cc8cd9 == false)
+                {
+                    this.c489d9e0795478841388f58421153fd7e.Visible = false;
+                    this.ce89e0a74da865f96c9a7332c89c6cf6c.Visible = false;
+                    this.c7f4fc4fdf5fda133f10b1d3a241a81d9.Visible = false;
+                    this.c78073bd2a3871883ff7eaa95a2f62f52.Visible = false;
+                    this.c4fb460ae4f9d56e63f34cd09fd8d0979.Visible = false;
+                    this.c31447bfbf276a620995e3c7cfca168a7.Visible = false;
+                    this.c28021439da02f5eade40b304ba1d81b8.Visible = false;
+                    this.c217545f343a563143cd3d2884ecd768b.Visible = false;
+                    this.cc48a1fa61377c0737e1be06a5b8952a6.Visible = false;
+                    this.cec72c38cf6920086866c6e7425532b5b.Visible = false;
+                    this.ce06bffd2c67a06faadfffb9b121686af.Visible = false;
+                    this.c47d15c7e609e5a42a992247602a8812d.Visible = false;
+                    this.c287517f1416a0fc045fd7d89d0cb4497.Visible = false;
+                    this.cba8f234a818946b474c7be4abb6323a7.Visible = false;
+                    this.cdc84566fb0f8ddc503f25eebc1d603d0.Visible = false;
+                    this.c94172f4ffeef86ea8b35567ea159e037.Visible = false;
+                }
+
+                ca38b3ee766e4c7bd31f5afb8881491b7.SelectedIndex = 0;
+            }
+            catch
+            {
+            }
+            // The method always returns true, even when a step above threw and the rest of the
+            // reset was skipped.
+            return true;
+        }
+
+        // Builds the output file name of a message according to the selected naming option
+        private string HndInEmail(Aspose.Email.Mapi.MapiMessage emailMessage, Aspose.Email.MailMessage mailMsg, int i)
+        {
+            // If c0ac729e4243c5f9577646f14d4d873e9 holds a value outside 0 to 9, no branch matches
+            // and this empty string is returned.
+            string outFilePath = string.Empty;
+            string str_Subject = string.Empty;
+            string str_From = string.Empty;
+            string dayValue = string.Empty;
+            string monthValue = string.Empty;
+            string yearValue = string.Empty;
+            string hourValue = string.Empty;
+            string minuteValue = string.Empty;
+            string secondValue = string.Empty;
+
+            // Gets subject from email message
+            try
+            {
+                // If Subject is null, ToString throws, the catch swallows it, and the subject part
+                // stays empty in the name.
+                if (mailMsg.Subject.ToString().Length > 0)
+                {
+                    str_Subject = mailMsg.Subject.ToString();
+                    // Each listed character becomes an underscore, so a subject of Re: Q? becomes
+                    // Re_ Q_.
+                    str_Subject = str_Subject.Replace(':', '_');
+                    str_Subject = str_Subject.Replace('*', '_');
+                    str_Subject = str_Subject.Replace('?', '_');
+                    str_Subject = str_Subject.Replace('>', '_');
+                    str_Subject = str_Subject.Replace('<', '_');
+                    str_Subject = str_Subject.Replace('|', '_');
+                    str_Subject = str_Subject.Replace('"', '_');
+                    str_Subject = str_Subject.Replace('\\', '_');
+                    str_Subject = str_Subject.Replace('/', '_');
+                    str_Subject = str_Subject.Replace('\t', '_');
+                    str_Subject = str_Subject.Replace('\n', '_');
+                }
+            }
+            catch
+            {
+            }
+
+            // Gets sender from email message
+            try
+            {
+                // From is turned to text with ToString and cleaned the same way as the subject. A
+                // null sender leaves str_From empty.
+                if (mailMsg.From.ToString().Length > 0)
+                {
+                    str_From = mailMsg.From.ToString();
+                    str_From = str_From.Replace(':', '_');
+                    str_From = str_From.Replace('*', '_');
+                    str_From = str_From.Replace('?', '_');
+                    str_From = str_From.Replace('>', '_');
+                    str_From = str_From.Replace('<', '_');
+                    str_From = str_From.Replace('|', '_');
+                    str_From = str_From.Replace('"', '_');
+                    str_From = str_From.Replace('\\', '_');
+                    str_From = str_From.Replace('/', '_');
+                    str_From = str_From.Replace('\t', '_');
+                    str_From = str_From.Replace('\n', '_');
+                }
+            }
+            catch
+            {
+            }
+
+            // Gets delivery date parts, falling back to the message date
+            try
+            {
+                // The parts are plain, unpadded numbers, so the fifth day gives 5 rather than 05.
+                dayValue = emailMessage.DeliveryTime.Day.ToString();
+                monthValue = emailMessage.DeliveryTime.Month.ToString();
+                yearValue = emailMessage.DeliveryTime.Year.ToString();
+                hourValue = emailMessage.DeliveryTime.Hour.ToString();
+                minuteValue = emailMessage.DeliveryTime.Minute.ToString();
+                secondValue = emailMessage.DeliveryTime.Second.ToString();
+            }
+            catch
+            {
+                // This path runs when reading DeliveryTime throws, for example when emailMessage
+                // is null. In that case mailMsg must not be null, or the exception leaves the
+                // method.
+                dayValue = mailMsg.Date.Day.ToString();
+                monthValue = mailMsg.Date.Month.ToString();
+                yearValue = mailMsg.Date.Year.ToString();
+                hourValue = mailMsg.Date.Hour.ToString();
+                minuteValue = mailMsg.Date.Minute.ToString();
+                secondValue = mailMsg.Date.Second.ToString();
+            }
+
+            if (c0ac729e4243c5f9577646f14d4d873e9 == 0)
+            {
+                // Pattern 0 gives subject_day-month-year. For example, subject Report on day 5 of
+                // month 3 starts as Report_5-3- followed by the year.
+                outFilePath = str_Subject + @"_" + dayValue + @"-" + monthValue + @"-" + yearValue;
+            }
+            else if (c0ac729e4243c5f9577646f14d4d873e9 == 1)
+            {
+                outFilePath = str_From + @"_" + str_Subject + @"_" + yearValue + @"-" + monthValue + @"-" + dayValue;
+            }
+            else if (c0ac729e4243c5f9577646f14d4d873e9 == 2)
+            {
+                outFilePath = str_From + @"_" + str_Subject + @"_" + dayValue + @"-" + monthValue + @"-" + yearValue;
+            }
+            else if (c0ac729e4243c5f9577646f14d4d873e9 == 3)
+            {
+                outFilePath = dayValue + @"-" + monthValue + "-" + yearValue + "_" + str_From + @"_" + str_Subject;
+            }
+            else if (c0ac729e4243c5f9577646f14d4d873e9 == 4)
+            {
+                // Pattern 4 puts a double underscore between the date and the time, then joins
+                // hour, minute and second with single underscores.
+                outFilePath = yearValue + @"-" + monthValue + "-" + dayValue + "__" + hourValue + @"_" + minuteValue + "_" + secondValue + "_" + str_From + @"_" + str_Subject;
+            }
+            else if (c0ac729e4243c5f9577646f14d4d873e9 == 5)
+            {
+                // Patterns 5 and 6 join hour and minute with no separator, and neither is padded.
+                // Hour 1 with minute 23 and hour 12 with minute 3 both give 123.
+                outFilePath = yearValue + @"-" + monthValue + "-" + dayValue + "-" + hourValue + minuteValue;
+            }
+            else if (c0ac729e4243c5f9577646f14d4d873e9 == 6)
+            {
+                outFilePath = str_From + @"_" + yearValue + @"-" + monthValue + "-" + dayValue + "-" + hourValue + minuteValue;
+            }
+            else if (c0ac729e4243c5f9577646f14d4d873e9 == 7)
+            {
+                outFilePath = monthValue + @"-" + dayValue + "-" + yearValue + "_" + str_Subject + @"_" + str_From;
+            }
+            else if (c0ac729e4243c5f9577646f14d4d873e9 == 8)
+            {
+                outFilePath = yearValue + @"-" + monthValue + "-" + dayValue + "_" + str_From + @"_" + str_Subject;
+            }
+            else if (c0ac729e4243c5f9577646f14d4d873e9 == 9)
+            {
+                // Pattern 9 uses only the index that the caller passes in, so the name is unique
+                // only if the caller's indexes are unique.
+                outFilePath = i.ToString();
+            }
+
+            return outFilePath;
+        }
+
+        // Reads each mailbox file, packs the extracted folders and reports the result
+        private void StartConversion()
+        {
+            try
+            {
+                // The loop reads srcMboxFiles.Count again on every pass and handles files in list
+                // order.
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    txtConsole(@"Processing Mailbox File : " + srcMboxFiles[i]);
+                    // The stop flag is checked after the file is logged but before any work, so a
+                    // stop request still logs the next file name.
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                    {
+                        break;
+                    }
+
+                    string outputDir = string.Empty;
+                    // The mailbox file name is the text after the last backslash. A path with no
+                    // backslash leaves outputDir empty, so the work folder is the output path
+                    // itself.
+                    int tempIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                    if (tempIndex != -1)
+                    {
+                        outputDir = srcMboxFiles[i].ToString().Substring(tempIndex + 1);
+                    }
+                    string source = string.Empty;
+                    source = caef3fc98599cdb3c0803b2792a0c612d.Text + @"\" + outputDir;
+                    System.IO.DirectoryInfo dir1 = System.IO.Directory.CreateDirectory(source);
+
+                    // Reads the folder structure of the mailbox file
+                    Aspose.Email.Storage.Pst.PersonalStorage personalStorage = null;
+                    // The storage is disposed only on the normal path. If ReadFolderStructure
+                    // throws, control jumps to the outer catch, the storage stays open and the
+                    // remaining files are skipped.
+                    personalStorage = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                    ReadFolderStructure(9, personalStorage.RootFolder, personalStorage, null, source, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                    personalStorage.Dispose();
+
+                    // The check on ca7a4ae8b7c827e628abe0e66351cfed3 after reading leaves the loop
+                    // early. The code after the loop then takes its restart branch.
+                    if (ca7a4ae8b7c827e628abe0e66351cfed3 == true)
+                    {
+                        break;
+                    }
+
+                    try
+                    {
+                        // UpdateStatus gets -1 before archiving and -2 after a successful write;
+                        // what those values show is decided elsewhere.
+                        UpdateStatus(-1);
+                        Chilkat.Tar tarENC;
+                        tarENC = new Chilkat.Tar();
+
+                        bool success;
+                        success = tarENC.UnlockComponent(@"CHILKAT_UNLOCK_CODE");
+                        if (success == true)
+                        {
+                            tarENC.WriteFormat = "gnu";
+                            success = tarENC.AddDirRoot(source);
+                            if (success == true)
+                            {
+                                // The extension is removed from the last dot, so mail.pst becomes
+                                // the archive mail.tgz beside the work folder.
+                                int ind = outputDir.LastIndexOf('.');
+                                if (ind != -1)
+                                    outputDir = outputDir.Remove(ind, outputDir.Length - ind);
+
+                                string tgzPath = caef3fc98599cdb3c0803b2792a0c612d.Text + @"\" + outputDir + ".tgz";
+                                success = tarENC.WriteTarGz(tgzPath);
+                                if (success == true)
+                                {
+                                    UpdateStatus(-2);
+                                    try
+                                    {
+                                        // The work folder is deleted only after the .tgz is
+                                        // written. If any archive step fails, the extracted files
+                                        // stay in place.
+                                        System.IO.Directory.Delete(source, true);
+                                    }
+                                    catch
+                                    {
+                                    }
+
+                                }
+                            }
+                        }
+                    }
+                    catch
+                    {
+                        // Any exception in the archive step shows this fixed message, and the loop
+                        // goes on to the next file.
+                        System.Windows.Forms.DialogResult dlgResult = System.Windows.Forms.MessageBox.Show("When using the Trial Version, we can only export 100 emails,folders,subfolders from one Single Source OST/PST file in a day and per PC.");
+                    }
+                }
+
+                // The summary and report run only when the restart flag is clear, including when
+                // the loop was stopped by the user.
+                if (ca7a4ae8b7c827e628abe0e66351cfed3 == false)
+                {
+                    string strOut;
+                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                        strOut = "Conversion process has been stopped.";
+                    else
+                        strOut = "Conversion process completed successfully.";
+                    strOut += " Output location: " + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+
+                    string str = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    // Removing the last path part moves up one level. For example,
+                    // C:\Out\PST_Extracted_x becomes C:\Out, and that parent folder is the one
+                    // reported and opened.
+                    int indx = str.LastIndexOf('\\');
+                    if (indx != -1)
+                    {
+                        str = str.Substring(0, indx);
+                    }
+                    try
+                    {
+                        txtConsole(@"Application results have been stored in the designated location: " + str);
+                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                            txtConsole(@"Process stopped by user.");
+                        else
+                            txtConsole(@"Process completed.");
+                    }
+                    catch
+                    {
+                    }
+
+                    // The report is generated before the message box. The box blocks until it is
+                    // dismissed, so the log and folder open only after the user closes it.
+                    generateHTMLReport();
+
+                    DialogResult dlgResult = MainWindow.TopMostMessageBox.Show(strOut, ce47e7baa2be70da5f2542222153791f1);
+
+                    // cbe69d7d0b961c04648363dcf653a110c is set outside this method; when it is
+                    // true, a second notice follows the summary.
+                    if (cbe69d7d0b961c04648363dcf653a110c == true)
+                    {
+                        strOut = @"PDF file path not found. Please ensure that the file exists at the specified location.";
+
+                        MainWindow.TopMostMessageBox.Show(strOut, ce47e7baa2be70da5f2542222153791f1);
+                    }
+
+                    // The log path joins c6492e39bf7aaa64307ad46e30ffbfda6 with a forward slash
+                    // and is opened only if the file exists.
+                    string outFolderPath = c6492e39bf7aaa64307ad46e30ffbfda6 + @"/Export_Logs.html";
+                    if (System.IO.File.Exists(outFolderPath) == true)
+                        System.Diagnostics.Process.Start(@"IExplore", outFolderPath);
+
+                    if (System.IO.Directory.Exists(str) == true)
+                    {
+                        System.Diagnostics.Process pr = System.Diagnostics.Process.Start(@"IExplore", str);
+                    }
+                }
+                else
+                {
+                    try
+                    {
+                        // The flag is cleared before the recursive call so that the new run
+                        // reaches the summary branch unless the flag is set again.
+                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
+                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        try
+                        {
+                            // Directory.Delete without the recursive flag removes only an empty
+                            // folder. A folder that still holds files throws here and is kept.
+                            System.IO.Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
+                        }
+                        catch
+                        {
+                        }
+                        // The restart processes every file in srcMboxFiles again from the first
+                        // one.
+                        StartConversion();
+                    }
+                    catch
+                    {
+                        // This catch runs only if the restart throws. The restarted call has its
+                        // own outer catch, so it reaches here only if that catch itself throws.
+                        generateHTMLReport();
+                    }
+                }
+            }
+            catch (System.Exception exception)
+            {
+                // Any failure outside the inner catches ends the whole run after showing the
+                // exception text, and the summary and report are skipped.
+                System.Windows.Forms.MessageBox.Show(exception.Message);
+            }
+        }
+    }
+}
