@@ -12,30 +12,12 @@ using System;
 using System.Windows.Forms;
 using Aspose.Email;
 using Aspose.Email.Mime;
-using Aspose.Email.Tools.Converters.Pdf;
 using System.IO.Compression;
-using AxInterop_AstridRelease;
-using Interop_AstridRelease;
-using MailBee.Mime;
-using AxInterop_AstridRelease2;
-using Interop_AstridRelease2;
-using NotesReadNamespace;
-using NotesWriteNamespace;
-using CsvHelper;
-using ChilkatEmail;
-using Microsoft.Office.Core;
-using Microsoft.Office.Interop.Excel;
-using Microsoft.Office.Interop.PowerPoint;
-using Microsoft.Office.Interop.Visio;
-using Microsoft.Office.Interop.Word;
-using SautinSoft.PdfVision;
 using Label = System.Windows.Forms.Label;
 using Application = System.Windows.Forms.Application;
-using NReco.PdfGenerator;
 using System.Net.Mail;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
-using MimeKit;
 namespace TelraNix
 {
     public partial class MainWindow : Form

@@ -9,6 +9,7 @@
  * stands apart and consumes its source file.
  */
 using System;
+using TelraNix.Properties;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;

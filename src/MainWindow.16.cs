@@ -16,7 +16,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 
-using NReco.PdfGenerator;
 
 namespace TelraNix
 {

@@ -13,10 +13,8 @@
  */
 using System;
 using System.Windows.Forms;
-using System.Data.OleDb;
 using System.IO;
 
-using MailBee.Pop3Mail;
 using Chilkat;
 using Aspose.Email.Storage.Pst;
 using System.Diagnostics;
@@ -24,8 +22,6 @@ using Aspose.Email.Storage;
 using Aspose.Email;
 using Aspose.Email.Mapi;
 using Aspose.Email.Mime;
-using NReco.PdfGenerator;
-using MailBee.Global;
 using MailBee.ImapMail;
 
 using SautinSoft;
@@ -440,7 +436,7 @@ namespace TelraNix
                         // The archive path lies inside the same folder that is passed as the first
                         // argument to c8095a463ec29f3a4b7b12e136476b49a.
                         string archivePath = caef3fc98599cdb3c0803b2792a0c612d.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + archiveName;
-                        c8095a463ec29f3a4b7b12e136476b49a(caef3fc98599cdb3c0803b2792a0c612d.Text, archivePath);
+                        create_zip_eml(caef3fc98599cdb3c0803b2792a0c612d.Text, archivePath);
                     }
                     catch
                     {
@@ -517,7 +513,7 @@ namespace TelraNix
                         }
                         // Unlike the other exporters, the retry goes to
                         // ca802de8fc32149c700b44939307d81cf rather than back into this method.
-                        ca802de8fc32149c700b44939307d81cf();
+                        ExportFilesAsType23();
                     }
                     catch
                     {

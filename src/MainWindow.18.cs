@@ -1,25 +1,13 @@
 using Aspose.Email.Storage.Pst;
 using Chilkat;
-using Microsoft.Office.Interop.Word;
 using Microsoft.Win32;
-using MsgReader.Outlook;
-using MsgReader.Outlook.Internals;
-using MsgReader.Rtf;
-using NReco.PdfGenerator;
-using PdfLibraryNET;
 using SautinSoft;
-using SautinSoft.Document;
-using SautinSoft.PdfVision;
-using Spire.Doc;
-using Spire.Doc.Fields;
 using System;
 using System.Diagnostics;
 using System.IO;
 using System.Security.AccessControl;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using ExceptionHandling;
-using Winnovative;
 using MailMessage = Aspose.Email.MailMessage;
 
 namespace TelraNix

@@ -290,7 +290,7 @@ namespace TelraNix
         /// <summary>
         /// Confirms closing the window and ends the program's running processes
         /// </summary>
-        private void MainWindow_Closing(object sender, FormClosingEventArgs e)
+        private void MainWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
             try
             {

@@ -1,8 +1,5 @@
 using Aspose.Email;
-using Aspose.Email.Exceptions;
-using Aspose.Email.Mail;
 using Aspose.Email.Storage.Pst;
-using NReco.PdfGenerator;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -59,7 +56,7 @@ namespace TelraNix
                     this.c9f549f5e8d218cf6af2f58c69a6a7728.Invoke(new Add(this.Add1), __TmpKey__, strSourceDirectory, 29, 28);
                     __TmpKey__ = this.c284f77a25064b475f81ce565146d22aa;
                     __TmpKey__.Tag = strSourceDirectory;
-                    AddArchivesFromFolder(this.ceab176dee031a1f026ae0ec4dbb965ac.Text, __TmpKey__);
+                    MapDir(this.ceab176dee031a1f026ae0ec4dbb965ac.Text, __TmpKey__);
                     FillTree2();
                 }
                 else
@@ -157,7 +154,7 @@ namespace TelraNix
                 };
                 if (folderInfo.DisplayName.Length == 0)
                     __FolderName__ = new object[] { _text_root_folder_name, "     ( ", folderInfo.ContentCount, _text_items_count_1 };
-                AddSelectedFolder(string.Concat(__FolderName__), node, folderInfo);
+                MakeTreeViewMenu(string.Concat(__FolderName__), node, folderInfo);
                 node = this.c284f77a25064b475f81ce565146d22aa;
                 if (!folderInfo.HasSubFolders)
                 {
@@ -226,7 +223,7 @@ namespace TelraNix
             }
             catch { }
         }
-        private void FillTree1(object sender, DoWorkEventArgs e)
+        private void backgroundWorkerFileSelect_DoWork(object sender, DoWorkEventArgs e)
         {
             try
             {
@@ -315,7 +312,7 @@ namespace TelraNix
             cdc0459dd7a697ad0cd168852bfedea85.Enabled = true;
             ce42f72b6d8786c025fcfbe290fb88339.Text = _text_close;
         }
-        private void btnCancel_Click(object sender, EventArgs e)
+        private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
         {
             string __tabPageName__ = c023c5a74cd2086410c711e7c8fe6c66c.SelectedTab.Text.Trim();
             if (__tabPageName__ == _tabPage)
@@ -414,8 +411,8 @@ namespace TelraNix
                 }
                 else
                 {
-                    FolderSelect.FolderSelectDialog fsd = new FolderSelect.FolderSelectDialog();
-                    if (fsd.ShowDialog(this.Handle))
+                    FolderBrowserDialog fsd = folderSelect;
+                    if (fsd.ShowDialog(this) == DialogResult.OK)
                     {
                         if (c976e6d2051d2b1677879936071fd7ddd == true)
                         {
@@ -424,10 +421,10 @@ namespace TelraNix
                             if (c9f549f5e8d218cf6af2f58c69a6a7728 != null)
                                 c9f549f5e8d218cf6af2f58c69a6a7728.Nodes.Clear();
                         }
-                        ceab176dee031a1f026ae0ec4dbb965ac.Text = fsd.FileName;
+                        ceab176dee031a1f026ae0ec4dbb965ac.Text = fsd.SelectedPath;
                         c976e6d2051d2b1677879936071fd7ddd = false;
                         c83ca0d479d9273fd4acb8cceaafb521a = true;
-                        strSourceDirectory = fsd.FileName;
+                        strSourceDirectory = fsd.SelectedPath;
                         cdbecdccd833e3e15a2e3ff895ffd0aa6 = 3;
                         c023c5a74cd2086410c711e7c8fe6c66c.SelectedIndex = 0;
                         DisableButtons(cdbecdccd833e3e15a2e3ff895ffd0aa6);

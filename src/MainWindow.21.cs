@@ -16,7 +16,7 @@ namespace TelraNix
         private bool PrepareDirecotryLocationsForReading(int iTask)
         {
             List<string> strFullPathSelectedItem = new List<string>();
-            List<string> strFullPathSelectedItem2 = GetDirLocation(tvwSource.Nodes, strFullPathSelectedItem);
+            List<string> strFullPathSelectedItem2 = getAllCheckedLeaf(treeViewOST.Nodes, strFullPathSelectedItem);
             string Message;
             MessageBoxButtons buttons;
             DialogResult result;

@@ -15,7 +15,7 @@ namespace TelraNix
 {
 	public partial class MainWindow : Form 
 	{
-        private void MainWindow_Load(object sender, EventArgs e)
+        private void comboBoxSelFile_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Default caption for the convert button. The PDF branches for types 22 to 24 may
             // replace it with a different table entry.

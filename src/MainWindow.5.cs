@@ -8,20 +8,18 @@
  * its idle state after a run, and the click handler lets the user overwrite a row's match.
  */
 using System;
+using TelraNix.Properties;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Aspose;
 using Chilkat;
 using Aspose.Email;
 using System.Security.Cryptography.X509Certificates;
 using System.Linq;
 
-using NReco.PdfGenerator;
 
 using MailBee.ImapMail;
-using MailBee.Mime;
 using MailBee;
 
 using System.Net.NetworkInformation;

@@ -14,7 +14,6 @@ using System.Windows.Forms;
 using System.Threading;
 
 //MailBee.Net dll 
-using MailBee.Mime;
 using MailBee.ImapMail;
 using Aspose.Email.Clients;
 using Aspose.Email.Clients.Imap;

@@ -85,7 +85,7 @@ namespace TelraNix
 
 		private bool boolSourceFileOrDir = false;
 
-		private Thread threPstThread = null;
+		private Thread threPstThread => this.workerThread;
 
 		private string UserName;
 
@@ -106,7 +106,7 @@ namespace TelraNix
 		/// </summary>
 		private bool boolCheckLogFile = false;
 
-		private TabControl tabControl1;
+		private TabControl tabControl1 => this.tabControl;
 
 		private TabPage tabPage2;
 
@@ -182,13 +182,13 @@ namespace TelraNix
 
 		private LinkLabel linkLabel6;
 
-		private FolderBrowserDialog folderBrowserDialog1;
+		private FolderBrowserDialog folderBrowserDialog1 => this.folderSelect;
 
 		private SaveFileDialog saveDialogCsv;
 
-		private OpenFileDialog openFileDialog1;
+		private OpenFileDialog openFileDialog1 => this.fileOpenDialog;
 
-		private System.ComponentModel.BackgroundWorker backgroundWorker1;
+		private System.ComponentModel.BackgroundWorker backgroundWorker1 => this.backgroundWorkerUpload;
 
 		private Panel PSTToh5panel;
 
@@ -198,7 +198,7 @@ namespace TelraNix
 
 		private Label lblPSTPath;
 
-		private TextBox txtPSTPath;
+		private TextBox txtPSTPath => this.textBoxSourceDir;
 
 		private Label lblHtmlMessage;
 
@@ -216,7 +216,7 @@ namespace TelraNix
 
 		private Label lblselectedMailbox;
 
-		private ProgressBar progressBar2;
+		private ProgressBar progressBar2 => this.progressBar1;
 
 		private Panel panel11;
 
@@ -224,7 +224,7 @@ namespace TelraNix
 
 		private TextBox textBoxSelectedMailboxPath;
 
-		private TreeView PSTTreeView1;
+		private TreeView PSTTreeView1 => this.treeViewOST;
 
 		private Label label51;
 
@@ -270,11 +270,11 @@ namespace TelraNix
 
 		private TabPage tabPage4;
 
-		private DataGridViewTextBoxColumn MboxSourcePath;
+		private DataGridViewTextBoxColumn MboxSourcePath => this.Filename;
 
-		private DataGridViewTextBoxColumn MboxPath;
+		private DataGridViewTextBoxColumn MboxPath => this.FullPath;
 
-		private DataGridViewButtonColumn MboxSelectionSourceButton;
+		private DataGridViewButtonColumn MboxSelectionSourceButton => this.RemoveColumn;
 
 		private ContextMenuStrip configImportLinkedPath;
 
@@ -288,7 +288,7 @@ namespace TelraNix
 
 		private GroupBox groupBox1;
 
-		private DataGridView selectedPathGridView;
+		private DataGridView selectedPathGridView => this.dataGridViewCubeFileDetails;
 
 		private CheckBox checkBoxTopLevel;
 
@@ -386,7 +386,7 @@ namespace TelraNix
 
 		private Label label8;
 
-		private CheckBox checkBox1;
+		private CheckBox checkBox1 => this.checkBoxPdfPageNumbering;
 
 		private ComboBox comboBox1;
 
@@ -547,6 +547,7 @@ namespace TelraNix
 		public MainWindow()
 		{
 			this.InitializeComponent();
+			this.InitializeConversionComponent();
 			// Loads a fixed RTF document showing the words Body Preview in Calibri, so the preview
 			// box is not blank when the window opens.
 			this.selectedMimeMessageBody.Rtf = "{\\rtf1\\ansi\\ansicpg1252\\deff0\\nouicompat\\deflang1033{\\fonttbl{\\f0\\fswiss\\fcharset0 Calibri;}{\\f1\\fmodern\\fprq1\\fcharset0 Courier New;}}\r\n{\\colortbl ;\\red0\\green128\\blue64;}\r\n{\\*\\generator Riched20 10.0.10240}\\viewkind4\\uc1 \r\n\\pard\\widctlpar\\f0\\fs22\\lang9 Body Preview\\par\r\n}\r\n";

@@ -13,7 +13,7 @@ namespace TelraNix
     {
         private void StartButton_MouseClick(object sender, EventArgs e)
         {
-            if (c6e03b2062496acbbba2af2c6fb106ef0 != null)
+            if (c6e03b2062496acbbba2af2c6fb106ef0 != null && c6e03b2062496acbbba2af2c6fb106ef0.IsAlive)
             {
                 // The IsAlive checks keep Suspend and Resume off a finished thread, and the thread
                 // stays paused only while the box is open.

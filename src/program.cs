@@ -16,6 +16,16 @@ using System.IO;
 
 namespace TelraNix
 {
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.Run(new MainWindow());
+        }
+    }
+
     public partial class MainWindow : Form
     {
         // Starts the export that matches the selected provider option

@@ -1,0 +1,71 @@
+/*
+ * The program's numbered string tables. The texts are not part of this source: every accessor
+ * answers with the entry's number, which keeps distinct entries distinct. All accessors share one
+ * id space and one table, Strings.
+ */
+namespace TelraNix
+{
+    internal static class Strings
+    {
+        public static string Get(int id)
+        {
+            return id.ToString();
+        }
+    }
+
+    internal static class EncodedStrings
+    {
+        public static string Decode(int id)
+        {
+            return Strings.Get(id);
+        }
+    }
+
+    internal sealed class StringTable
+    {
+        public static StringTable Instance { get; } = new StringTable();
+
+        public string Get(int id)
+        {
+            return Strings.Get(id);
+        }
+    }
+
+    internal static class qlist
+    {
+        public static readonly Table qlist_list = new Table();
+
+        public sealed class Table
+        {
+            public string this[int id] => Strings.Get(id);
+        }
+    }
+
+    internal static class A
+    {
+        internal static class c6e863f8fec15ffade2a946d4e1323bb6
+        {
+            internal static string c80677780f19c7645576d1e3459834030(int id)
+            {
+                return Strings.Get(id);
+            }
+        }
+    }
+
+    internal static class CueCubeDll
+    {
+        internal static class Resources
+        {
+            internal static class Application
+            {
+                internal static class Words
+                {
+                    internal static string GetStringTableEntry(int id)
+                    {
+                        return Strings.Get(id);
+                    }
+                }
+            }
+        }
+    }
+}

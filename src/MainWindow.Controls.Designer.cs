@@ -1,0 +1,392 @@
+namespace TelraNix
+{
+    using System;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Controls that the conversion code uses beside the ones InitializeComponent builds: the
+    /// conversion page (type, target, account, options, run button), the source page and the
+    /// account compare page. Names under which other parts reach the same control forward to it.
+    /// </summary>
+    public partial class MainWindow
+    {
+        private TabPage tabPageOptions;
+        private GroupBox groupBoxOptions;
+        private ComboBox comboBoxSelFile;
+        private Label labelConvType;
+        private ComboBox comboBoxConvType;
+        private Label labelMoreOpt;
+        private TextBox textBoxPSTTarget;
+        private Button buttonDestOpt;
+        private Label lblUserName;
+        private TextBox textBoxLogin;
+        private Label lblPassword;
+        private TextBox textBoxPassword;
+        private Label labelEMLAttName;
+        private TextBox txtExchangeServerSoap;
+        private Label labelEMLPwd;
+        private TextBox txtPortExchange;
+        private Label labelPdfOptMargins;
+        private CheckBox checkBoxPdfPageNumbering;
+        private CheckBox checkBoxPdfPortrait;
+        private CheckBox checkBoxPwdRequired;
+        private CheckBox cbMsgContainerType;
+        private CheckBox CbSingleEmails;
+        private CheckBox UseOriginalFolderStructure;
+        private CheckBox combineFilesCheckBox;
+        private CheckBox cc79573d61a5f5df39457a30554bea7f8;
+        private CheckBox cd49de54587fc8d67abcc6fb22c87ddf9;
+        private CheckBox c58b3f17aa7895f20d8743c8ca0402cd3;
+        private ComboBox ca38b3ee766e4c7bd31f5afb8881491b7;
+        private ComboBox c15c70c37291a758ebc56c56d50633c6e;
+        private Label c27e2db9a7dc977470087efb95409626e;
+        private ComboBox c65ea228f3a3a497961eac41cbc1aa8a1;
+        private CheckBox cbb83bd37124b45ce1a89c5a245a68a67;
+        private ComboBox c53dcf2eaabb5ab02df6eaafcee86cdea;
+        private CheckBox cbUseFromList_FWdMsg;
+        private CheckBox chkEncrypt;
+        private LinkLabel lnkPassword;
+        private CheckBox chkEncryptExport;
+        private LinkLabel lnkPasswordExport;
+        private Label lblPasswordExport;
+        private Label lblAttachments;
+        private LinkLabel lnkSettingsAttachments;
+        private Label lblDataTypeNotes;
+        private Label lblProgBarNotes;
+        private Label lblLinkLocationNotes;
+        private CheckBox checkBox5;
+        private ProgressBar progressBar1;
+        private Label lbl1;
+        private Label lbl2;
+        private Button buttonConvert;
+        private Button buttonBack;
+        private Button buttonOptions;
+        private Button buttonSettings;
+        private Button buttonClose;
+        private Button btnChonDinhDang;
+        private TabPage tabPageExtra;
+        private GroupBox groupBoxPSTFilesSource;
+        private TextBox textBoxSourceDir;
+        private Button buttonAddFiles;
+        private RadioButton radioButtonSingleMBOX;
+        private ComboBox comboBoxEMLSource;
+        private GroupBox groupBoxNSFFilesSource;
+        private Label lblSelectFolderNotes;
+        private Label lblSelectFolder;
+        private TextBox txtSelectFolder;
+        private Button btnSelectFolder;
+        private GroupBox groupBoxPSTFilesTarget;
+        private GroupBox groupBoxEMLFilesTarget;
+        private GroupBox groupBoxNSFFilesTarget;
+        private TabPage tabCompare;
+        private DataGridView lstAllUserData;
+        private ContextMenuStrip tstTivoliorOutlook;
+        private Button btnCompare;
+        private Button btnContinueCompare;
+        private Button btnStartCompare;
+        private Button btnConnect;
+        private Button btnLogin;
+        private Button btnLogout;
+        private CheckBox chkbxArchive;
+        private CheckBox chkbxSkipUpdateSearchExisting;
+        private CheckBox chkbxSkipUMigrated;
+        private Label lblServer;
+        private TextBox caption;
+        private OpenFileDialog fileOpenDialog;
+        private ToolStripMenuItem cec72c38cf6920086866c6e7425532b5b;
+        private ToolStripMenuItem ce06bffd2c67a06faadfffb9b121686af;
+        private ToolStripMenuItem c47d15c7e609e5a42a992247602a8812d;
+        private ToolStripMenuItem c287517f1416a0fc045fd7d89d0cb4497;
+        private ToolStripMenuItem cba8f234a818946b474c7be4abb6323a7;
+        private ToolStripMenuItem cdc84566fb0f8ddc503f25eebc1d603d0;
+        private ToolStripMenuItem c94172f4ffeef86ea8b35567ea159e037;
+        private ToolStripMenuItem c489d9e0795478841388f58421153fd7e;
+        private ToolStripMenuItem ce89e0a74da865f96c9a7332c89c6cf6c;
+        private ToolStripMenuItem c7f4fc4fdf5fda133f10b1d3a241a81d9;
+        private ToolStripMenuItem c78073bd2a3871883ff7eaa95a2f62f52;
+        private ToolStripMenuItem c4fb460ae4f9d56e63f34cd09fd8d0979;
+        private ToolStripMenuItem c31447bfbf276a620995e3c7cfca168a7;
+        private ToolStripMenuItem c28021439da02f5eade40b304ba1d81b8;
+        private ToolStripMenuItem c217545f343a563143cd3d2884ecd768b;
+        private ToolStripMenuItem cc48a1fa61377c0737e1be06a5b8952a6;
+
+        // Other names of the same controls.
+        private TextBox caef3fc98599cdb3c0803b2792a0c612d => this.textBoxPSTTarget;
+        private TextBox textBoxFromAddress => this.textBoxPSTTarget;
+        private TextBox txtEmailSaveAs => this.textBoxPSTTarget;
+        private TextBox txt_DSTPath => this.textBoxPSTTarget;
+        private TextBox textBoxTargetDir => this.textBoxPSTTarget;
+        private TextBox txtFilePath => this.textBoxPSTTarget;
+        private TextBox txtFolder => this.textBoxPSTTarget;
+        private TextBox ceab176dee031a1f026ae0ec4dbb965ac => this.textBoxSourceDir;
+        private TextBox txtSrc => this.textBoxSourceDir;
+        private TreeView c9f549f5e8d218cf6af2f58c69a6a7728 => this.treeViewOST;
+        private TreeView treeView1 => this.treeViewOST;
+        private TreeView treeViewFiles => this.treeViewOST;
+        private OpenFileDialog c348ee113ef55ae988be9e416ee6b7a37 => this.fileOpenDialog;
+        private FolderBrowserDialog c85dcc85fd7783ed909b0791096a28f1c => this.folderSelect;
+        private SaveFileDialog cf6364d580e047234bcdf2cded2263b62 => this.saveFilePDFDialog;
+        private SaveFileDialog saveFileDialog1 => this.saveFilePDFDialog;
+        private SaveFileDialog ofdSave => this.saveFilePDFDialog;
+        private ProgressBar c6851bde25ca8eae5ad2c1a2d329da34f => this.progressBar_Busy;
+        private ProgressBar _infoLabel => this.progressBar_Busy;
+        private ProgressBar caa4b63cc419bcb01878ad3cbd6c80cb2 => this.progressBar_Busy2;
+        private System.ComponentModel.BackgroundWorker cd6cded40fa2a3227bb6af63e9dbecd32 => this.backgroundWorkerFileSelect;
+        private System.ComponentModel.BackgroundWorker backgroundWorkerPST => this.backgroundWorkerUpload;
+        private TabControl c023c5a74cd2086410c711e7c8fe6c66c => this.tabControl;
+        private TabControl cboDataType => this.tabControl;
+        private TextBox c373168faa2ab2c7c8dff6801d96adef7 => this.textBoxLogin;
+        private TextBox txtTaiKhoan => this.textBoxLogin;
+        private TextBox txtUserName => this.textBoxLogin;
+        private TextBox textBoxDest => this.textBoxLogin;
+        private TextBox cce7d4c3bd4964ed2d94eaf47a4104ae6 => this.textBoxPassword;
+        private TextBox txtMatKhau => this.textBoxPassword;
+        private TextBox txtPassword => this.textBoxPassword;
+        private TextBox textBoxDestOpt => this.textBoxPassword;
+        private Label ce0a539d8a2bf190bd85ec3de9eedc9ff => this.lblUserName;
+        private Label labelDestInfo => this.lblUserName;
+        private Label c1bd2daa3e0e54c6f901d4961a8b6c8ef => this.lblPassword;
+        private Label labelDestOpt => this.lblPassword;
+        private TextBox ce954de314005e9962ade950e5f44bbef => this.txtExchangeServerSoap;
+        private TextBox textBoxEMLAttName => this.txtExchangeServerSoap;
+        private TextBox cboImageFileType => this.txtExchangeServerSoap;
+        private Label lblImageFileType => this.labelEMLAttName;
+        private TextBox cdc0459dd7a697ad0cd168852bfedea85 => this.txtPortExchange;
+        private TextBox textBoxEMLPwd => this.txtPortExchange;
+        private TextBox cboPageSize => this.txtPortExchange;
+        private Label lblPageSize => this.labelEMLPwd;
+        private Button ce42f72b6d8786c025fcfbe290fb88339 => this.buttonConvert;
+        private Button btnConvertEP => this.buttonConvert;
+        private Button lblSumProccessed => this.buttonConvert;
+        private Button btnConvert => this.buttonConvert;
+        private Button browseEml => this.buttonDestOpt;
+        private Button c184ce6dfb3abcd2ff468a2390ada4c0e => this.buttonDestOpt;
+        private Button c38f46211e9a35fecf87d9524ef472884 => this.btnChonDinhDang;
+        private Label lblSaveType => this.labelMoreOpt;
+        private CheckBox cbStoreConfidential => this.checkBoxPdfPageNumbering;
+        private CheckBox c9c81753cd1f328a6ca23cf3536476643 => this.checkBoxPdfPageNumbering;
+        private Label lblStoreConfidential => this.labelPdfOptMargins;
+        private CheckBox checkBoxAppendToZip => this.UseOriginalFolderStructure;
+        private CheckBox cfe04840ba638b015a17f38ac169c9dc4 => this.combineFilesCheckBox;
+        private CheckBox chk_CreateFolder => this.combineFilesCheckBox;
+        private CheckBox c56e99ae0b7367d6698cc93f9de753e14 => this.checkBoxTopLevel;
+        private DataGridView ca6126f130134b4eb59ce7d617c14cd5e => this.lstAllUserData;
+        private ContextMenuStrip cd29bb80ab842d0020377d61c04931914 => this.tstTivoliorOutlook;
+        private Button cc7eba1b2f9d8af7b076a88271a202e85 => this.btnCompare;
+        private TextBox cabe337d0c4e4cc3df4fbdd965820011e => this.caption;
+        private Label c69a34650502641ee9721881b12cfe7f9 => this.lblServer;
+        private ProgressBar progressBar => this.progressBar1;
+        private Control panelMain => this;
+        private Control pnlMain => this;
+        private Control c1221bdf75ab6ff13ac3f53ba1df39a99 => this;
+        private Button btnSettings => this.buttonSettings;
+        private System.ComponentModel.IContainer c41e1477f604c53394c4a108e2afb722c => this.components;
+        private ToolStripSplitButton c69ad31896580e6bf3976f45e1c207cf6 => this.toolStripButtonFileOptionsMenu;
+        private Label _msgLabel => this.lbl1;
+
+        /// <summary>
+        /// Creates the conversion controls and places them on their pages. Runs right after
+        /// InitializeComponent.
+        /// </summary>
+        private void InitializeConversionComponent()
+        {
+            this.tabPageOptions = new TabPage { Text = "Convert" };
+            this.groupBoxOptions = new GroupBox { Text = "Options", Dock = DockStyle.Fill };
+            this.comboBoxSelFile = Make<ComboBox>("comboBoxSelFile", "");
+            this.comboBoxSelFile.DropDownStyle = ComboBoxStyle.DropDownList;
+            for (int type = 0; type <= 28; type++)
+            {
+                this.comboBoxSelFile.Items.Add(type.ToString());
+            }
+            this.labelConvType = Make<Label>("labelConvType", "Kind");
+            this.comboBoxConvType = Make<ComboBox>("comboBoxConvType", "");
+            this.comboBoxConvType.Items.AddRange(new object[] { "0", "1" });
+            this.labelMoreOpt = Make<Label>("labelMoreOpt", "Save to");
+            this.textBoxPSTTarget = Make<TextBox>("textBoxPSTTarget", "");
+            this.textBoxPSTTarget.Width = 420;
+            this.buttonDestOpt = Make<Button>("buttonDestOpt", "Browse...");
+            this.lblUserName = Make<Label>("lblUserName", "Account");
+            this.textBoxLogin = Make<TextBox>("textBoxLogin", "");
+            this.lblPassword = Make<Label>("lblPassword", "Password");
+            this.textBoxPassword = Make<TextBox>("textBoxPassword", "");
+            this.textBoxPassword.UseSystemPasswordChar = true;
+            this.labelEMLAttName = Make<Label>("labelEMLAttName", "Server");
+            this.txtExchangeServerSoap = Make<TextBox>("txtExchangeServerSoap", "");
+            this.labelEMLPwd = Make<Label>("labelEMLPwd", "Port");
+            this.txtPortExchange = Make<TextBox>("txtPortExchange", "");
+            this.labelPdfOptMargins = Make<Label>("labelPdfOptMargins", "");
+            this.checkBoxPdfPageNumbering = Make<CheckBox>("checkBoxPdfPageNumbering", "Map users to mailboxes");
+            this.checkBoxPdfPortrait = Make<CheckBox>("checkBoxPdfPortrait", "Portrait");
+            this.checkBoxPwdRequired = Make<CheckBox>("checkBoxPwdRequired", "Password required");
+            this.cbMsgContainerType = Make<CheckBox>("cbMsgContainerType", "Container type");
+            this.CbSingleEmails = Make<CheckBox>("CbSingleEmails", "Single e-mails");
+            this.UseOriginalFolderStructure = Make<CheckBox>("UseOriginalFolderStructure", "Keep folder structure");
+            this.combineFilesCheckBox = Make<CheckBox>("combineFilesCheckBox", "No folder per source file");
+            this.checkBoxTopLevel = Make<CheckBox>("checkBoxTopLevel", "Into the mailbox root");
+            this.cc79573d61a5f5df39457a30554bea7f8 = Make<CheckBox>("cc79573d61a5f5df39457a30554bea7f8", "IMAP");
+            this.cd49de54587fc8d67abcc6fb22c87ddf9 = Make<CheckBox>("cd49de54587fc8d67abcc6fb22c87ddf9", "One PST per source");
+            this.c58b3f17aa7895f20d8743c8ca0402cd3 = Make<CheckBox>("c58b3f17aa7895f20d8743c8ca0402cd3", "Split by size");
+            this.ca38b3ee766e4c7bd31f5afb8881491b7 = Make<ComboBox>("ca38b3ee766e4c7bd31f5afb8881491b7", "");
+            this.ca38b3ee766e4c7bd31f5afb8881491b7.Items.AddRange(new object[] { "0", "1", "2" });
+            this.c15c70c37291a758ebc56c56d50633c6e = Make<ComboBox>("c15c70c37291a758ebc56c56d50633c6e", "");
+            this.c15c70c37291a758ebc56c56d50633c6e.Items.AddRange(new object[] { "0", "1" });
+            this.c27e2db9a7dc977470087efb95409626e = Make<Label>("c27e2db9a7dc977470087efb95409626e", "");
+            this.c65ea228f3a3a497961eac41cbc1aa8a1 = Make<ComboBox>("c65ea228f3a3a497961eac41cbc1aa8a1", "");
+            this.c65ea228f3a3a497961eac41cbc1aa8a1.Items.AddRange(new object[] { "0", "1" });
+            this.cbb83bd37124b45ce1a89c5a245a68a67 = Make<CheckBox>("cbb83bd37124b45ce1a89c5a245a68a67", "Naming");
+            this.cbb83bd37124b45ce1a89c5a245a68a67.CheckedChanged += new EventHandler(this.checkBoxArchive_CheckedChanged);
+            this.c53dcf2eaabb5ab02df6eaafcee86cdea = Make<ComboBox>("c53dcf2eaabb5ab02df6eaafcee86cdea", "");
+            for (int pattern = 0; pattern <= 9; pattern++)
+            {
+                this.c53dcf2eaabb5ab02df6eaafcee86cdea.Items.Add(pattern.ToString());
+            }
+            this.c53dcf2eaabb5ab02df6eaafcee86cdea.SelectedIndexChanged += new EventHandler(this.comboBoxSelectType_SelectedIndexChanged);
+            this.cbUseFromList_FWdMsg = Make<CheckBox>("cbUseFromList_FWdMsg", "Use sender list");
+            this.chkEncrypt = Make<CheckBox>("chkEncrypt", "Encrypt");
+            this.lnkPassword = Make<LinkLabel>("lnkPassword", "Password");
+            this.chkEncryptExport = Make<CheckBox>("chkEncryptExport", "Encrypt export");
+            this.lnkPasswordExport = Make<LinkLabel>("lnkPasswordExport", "Password");
+            this.lblPasswordExport = Make<Label>("lblPasswordExport", "");
+            this.lblAttachments = Make<Label>("lblAttachments", "Attachments");
+            this.lnkSettingsAttachments = Make<LinkLabel>("lnkSettingsAttachments", "Settings");
+            this.lblDataTypeNotes = Make<Label>("lblDataTypeNotes", "");
+            this.lblProgBarNotes = Make<Label>("lblProgBarNotes", "");
+            this.lblLinkLocationNotes = Make<Label>("lblLinkLocationNotes", "");
+            this.checkBox2 = Make<CheckBox>("checkBox2", "");
+            this.checkBox4 = Make<CheckBox>("checkBox4", "");
+            this.checkBox5 = Make<CheckBox>("checkBox5", "");
+            this.progressBar1 = Make<ProgressBar>("progressBar1", "");
+            this.progressBar1.Width = 420;
+            this.lbl1 = Make<Label>("lbl1", "");
+            this.lbl2 = Make<Label>("lbl2", "");
+            this.buttonConvert = Make<Button>("buttonConvert", "Convert");
+            this.buttonConvert.Click += new EventHandler(this.buttonConvert_Click);
+            this.buttonBack = Make<Button>("buttonBack", "Back");
+            this.buttonOptions = Make<Button>("buttonOptions", "Options");
+            this.buttonSettings = Make<Button>("buttonSettings", "Settings");
+            this.buttonClose = Make<Button>("buttonClose", "Close");
+            this.buttonClose.Click += new EventHandler(this.buttonClose_Click);
+            this.btnChonDinhDang = Make<Button>("btnChonDinhDang", "Format");
+            Flow(this.groupBoxOptions,
+                this.comboBoxSelFile, this.labelConvType, this.comboBoxConvType, Break(),
+                this.labelMoreOpt, this.textBoxPSTTarget, this.buttonDestOpt, this.btnChonDinhDang, Break(),
+                this.lblUserName, this.textBoxLogin, this.lblPassword, this.textBoxPassword, Break(),
+                this.labelEMLAttName, this.txtExchangeServerSoap, this.labelEMLPwd, this.txtPortExchange, Break(),
+                this.labelPdfOptMargins, this.checkBoxPdfPageNumbering, this.checkBoxPdfPortrait, this.checkBoxPwdRequired,
+                this.cbMsgContainerType, this.CbSingleEmails, this.UseOriginalFolderStructure, this.combineFilesCheckBox,
+                this.checkBoxTopLevel, this.cc79573d61a5f5df39457a30554bea7f8, this.cd49de54587fc8d67abcc6fb22c87ddf9,
+                this.c58b3f17aa7895f20d8743c8ca0402cd3, this.ca38b3ee766e4c7bd31f5afb8881491b7, this.c15c70c37291a758ebc56c56d50633c6e,
+                this.c27e2db9a7dc977470087efb95409626e, this.c65ea228f3a3a497961eac41cbc1aa8a1, this.cbb83bd37124b45ce1a89c5a245a68a67,
+                this.c53dcf2eaabb5ab02df6eaafcee86cdea, this.cbUseFromList_FWdMsg, this.chkEncrypt, this.lnkPassword,
+                this.chkEncryptExport, this.lnkPasswordExport, this.lblPasswordExport, this.lblAttachments,
+                this.lnkSettingsAttachments, this.checkBox2, this.checkBox4, this.checkBox5, Break(),
+                this.lblDataTypeNotes, this.lblProgBarNotes, this.lblLinkLocationNotes, Break(),
+                this.progressBar1, this.lbl1, this.lbl2, Break(),
+                this.buttonBack, this.buttonOptions, this.buttonSettings, this.buttonConvert, this.buttonClose);
+            this.tabPageOptions.Controls.Add(this.groupBoxOptions);
+
+            this.tabPageExtra = new TabPage { Text = "Sources" };
+            this.groupBoxPSTFilesSource = new GroupBox { Text = "PST / OST files", Dock = DockStyle.Top, Height = 90 };
+            this.textBoxSourceDir = Make<TextBox>("textBoxSourceDir", "");
+            this.textBoxSourceDir.Width = 420;
+            this.buttonAddFiles = Make<Button>("buttonAddFiles", "Add files");
+            this.radioButtonSingleMBOX = Make<RadioButton>("radioButtonSingleMBOX", "Single file");
+            this.comboBoxEMLSource = Make<ComboBox>("comboBoxEMLSource", "");
+            Flow(this.groupBoxPSTFilesSource, this.textBoxSourceDir, this.buttonAddFiles, this.radioButtonSingleMBOX, this.comboBoxEMLSource);
+            this.groupBoxNSFFilesSource = new GroupBox { Text = "Folder", Dock = DockStyle.Top, Height = 90 };
+            this.lblSelectFolderNotes = Make<Label>("lblSelectFolderNotes", "");
+            this.lblSelectFolder = Make<Label>("lblSelectFolder", "Folder");
+            this.txtSelectFolder = Make<TextBox>("txtSelectFolder", "");
+            this.txtSelectFolder.Width = 420;
+            this.btnSelectFolder = Make<Button>("btnSelectFolder", "Browse...");
+            Flow(this.groupBoxNSFFilesSource, this.lblSelectFolderNotes, Break(), this.lblSelectFolder, this.txtSelectFolder, this.btnSelectFolder);
+            this.groupBoxPSTFilesTarget = new GroupBox { Text = "PST target", Dock = DockStyle.Top, Height = 40 };
+            this.groupBoxEMLFilesTarget = new GroupBox { Text = "File target", Dock = DockStyle.Top, Height = 40 };
+            this.groupBoxNSFFilesTarget = new GroupBox { Text = "Notes target", Dock = DockStyle.Top, Height = 40 };
+            this.tabPageExtra.Controls.AddRange(new Control[] { this.groupBoxNSFFilesTarget, this.groupBoxEMLFilesTarget, this.groupBoxPSTFilesTarget, this.groupBoxNSFFilesSource, this.groupBoxPSTFilesSource });
+
+            this.tabCompare = new TabPage { Text = "Accounts" };
+            this.lstAllUserData = new DataGridView { Name = "lstAllUserData", Dock = DockStyle.Top, Height = 300, AllowUserToAddRows = false };
+            this.lstAllUserData.Columns.Add("User", "User");
+            this.lstAllUserData.Columns.Add("Mailbox", "Mailbox");
+            this.lstAllUserData.Columns.Add("Rating", "Rating");
+            this.tstTivoliorOutlook = new ContextMenuStrip(this.components);
+            this.btnCompare = Make<Button>("btnCompare", "Import");
+            this.btnContinueCompare = Make<Button>("btnContinueCompare", "Continue");
+            this.btnStartCompare = Make<Button>("btnStartCompare", "Start");
+            this.btnConnect = Make<Button>("btnConnect", "Connect");
+            this.btnLogin = Make<Button>("btnLogin", "Log in");
+            this.btnLogout = Make<Button>("btnLogout", "Log out");
+            this.chkbxArchive = Make<CheckBox>("chkbxArchive", "Archive");
+            this.chkbxSkipUpdateSearchExisting = Make<CheckBox>("chkbxSkipUpdateSearchExisting", "Skip existing");
+            this.chkbxSkipUMigrated = Make<CheckBox>("chkbxSkipUMigrated", "Skip migrated");
+            this.lblServer = Make<Label>("lblServer", "");
+            this.caption = Make<TextBox>("caption", "");
+            var compareButtons = new Panel { Dock = DockStyle.Fill };
+            Flow(compareButtons, this.btnCompare, this.btnContinueCompare, this.btnStartCompare, this.btnConnect, this.btnLogin, this.btnLogout,
+                this.chkbxArchive, this.chkbxSkipUpdateSearchExisting, this.chkbxSkipUMigrated, this.lblServer, this.caption);
+            this.tabCompare.Controls.AddRange(new Control[] { compareButtons, this.lstAllUserData });
+
+            this.fileOpenDialog = new OpenFileDialog { Multiselect = true };
+            this.selectedMimeMessageBody = new RichTextBox { Name = "selectedMimeMessageBody", ReadOnly = true };
+            this.toolBarEmailSignatureFilter = new ToolStripSplitButton { Name = "toolBarEmailSignatureFilter" };
+            this.toolStripMenuItem5 = new ToolStripMenuItem { Name = "toolStripMenuItem5" };
+            this.cec72c38cf6920086866c6e7425532b5b = new ToolStripMenuItem();
+            this.ce06bffd2c67a06faadfffb9b121686af = new ToolStripMenuItem();
+            this.c47d15c7e609e5a42a992247602a8812d = new ToolStripMenuItem();
+            this.c287517f1416a0fc045fd7d89d0cb4497 = new ToolStripMenuItem();
+            this.cba8f234a818946b474c7be4abb6323a7 = new ToolStripMenuItem();
+            this.cdc84566fb0f8ddc503f25eebc1d603d0 = new ToolStripMenuItem();
+            this.c94172f4ffeef86ea8b35567ea159e037 = new ToolStripMenuItem();
+            this.c489d9e0795478841388f58421153fd7e = new ToolStripMenuItem();
+            this.ce89e0a74da865f96c9a7332c89c6cf6c = new ToolStripMenuItem();
+            this.c7f4fc4fdf5fda133f10b1d3a241a81d9 = new ToolStripMenuItem();
+            this.c78073bd2a3871883ff7eaa95a2f62f52 = new ToolStripMenuItem();
+            this.c4fb460ae4f9d56e63f34cd09fd8d0979 = new ToolStripMenuItem();
+            this.c31447bfbf276a620995e3c7cfca168a7 = new ToolStripMenuItem();
+            this.c28021439da02f5eade40b304ba1d81b8 = new ToolStripMenuItem();
+            this.c217545f343a563143cd3d2884ecd768b = new ToolStripMenuItem();
+            this.cc48a1fa61377c0737e1be06a5b8952a6 = new ToolStripMenuItem();
+
+            this.comboBoxSelFile.SelectedIndexChanged += new EventHandler(this.comboBoxSelFile_SelectedIndexChanged);
+            this.comboBoxConvType.SelectedIndexChanged += new EventHandler(this.comboBoxEMLPwd_SelectedIndexChanged);
+            this.buttonDestOpt.Click += new EventHandler(this.cmdBrowse_Click);
+            this.checkBoxPdfPageNumbering.CheckedChanged += new EventHandler(this.checkBoxExportFullName_CheckedChanged);
+            this.radioButtonSingleMBOX.CheckedChanged += new EventHandler(this.radioButtonSinglePST_CheckedChanged);
+            this.buttonAddFiles.Click += new EventHandler(this.SelectArchive);
+            this.btnSelectFolder.Click += new EventHandler(this.btnSelectFolder_Click);
+            this.btnCompare.Click += new EventHandler(this.btnProc_Click);
+            this.lstAllUserData.CellClick += new DataGridViewCellEventHandler(this.dgvProf_CellMouseDown);
+            ToolStripMenuItem exitItem = new ToolStripMenuItem { Name = "exitToolStripMenuItem", Text = "Exit" };
+            exitItem.Click += new EventHandler(this.StartButton_MouseClick);
+            this.toolStripButtonFileOptionsMenu.DropDownItems.Add(exitItem);
+            this.tabControl.TabPages.Add(this.tabPageOptions);
+            this.tabControl.TabPages.Add(this.tabPageExtra);
+        }
+
+        private static T Make<T>(string name, string text) where T : Control, new()
+        {
+            return new T { Name = name, Text = text, AutoSize = !(typeof(TextBox).IsAssignableFrom(typeof(T)) || typeof(ComboBox).IsAssignableFrom(typeof(T)) || typeof(ProgressBar).IsAssignableFrom(typeof(T))) };
+        }
+
+        // An empty full-width control that starts a new row in a flow layout.
+        private static Control Break()
+        {
+            return new Label { Width = 0, Height = 0, Margin = new Padding(0) };
+        }
+
+        private static void Flow(Control host, params Control[] controls)
+        {
+            var flow = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true };
+            foreach (Control control in controls)
+            {
+                flow.Controls.Add(control);
+                if (control.Width == 0)
+                {
+                    flow.SetFlowBreak(control, true);
+                }
+            }
+            host.Controls.Add(flow);
+        }
+    }
+}

@@ -1,0 +1,463 @@
+/*
+ * Members that the parts of the window call but that no part held: the delegates, the run-state
+ * fields of single parts, the message box over all windows, and the methods that one part calls
+ * under another name than the part that does the work.
+ */
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Aspose.Email.Clients.Exchange;
+using Aspose.Email.Storage.Pst;
+
+namespace TelraNix
+{
+    public partial class MainWindow
+    {
+        private delegate void Add(TreeNode parent, string text, int imageIndex, int selectedImageIndex);
+        private delegate void FillTreeDelegate();
+        private delegate void SetupModeCallback(int mode);
+        private delegate void MainThreadSetLabelDelegate(int number);
+        private delegate void ContextLabelDelegate(bool visible);
+        private delegate void ProgressDifferedDelegate(string text);
+        private delegate void ProgressCounterDelegate(int number);
+        private delegate void ParsingEmailsDelegate(int number);
+        private delegate void SetLabelDelegate(string text);
+        private delegate void RefreshingForm();
+        private delegate void StartOffice365MigrationCallback();
+        private delegate void StartExchangeMigrationCallback();
+
+        // Output store of the PST exporters (12.cs, 2.Designer.cs).
+        private string cdfd4b14dd60ebd43231e70698d2f41f6;
+        private string c4ef78a660e1cf006e76a83614cb90534;
+        private string c3197ff09122e4414c710ea266c0532f5;
+        private string c22a7e301512360f38007e7c9863c6889;
+        private int cb5209d9d902ac056ac07f7cb5ee27b6b;
+        private bool cb2f8723bf1c3b0bfbb59f4984f3fc1f8;
+        private int c0d598106196a30912cfda20e147c1701;
+        private FolderInfo c42cb9f95e6201f5adb1045ff86a3c5f6;
+        private int cd4e6fc7bdbcdda047cffd81e9c05012d;
+        private string c863e6c00ad2fdf9d3268319956b6605d;
+
+        // File-name pattern 0-9 of HndInEmail.
+        private int c0ac729e4243c5f9577646f14d4d873e9;
+        private string c7c4763fa8a2642a74a8508b80d628f88;
+
+        // Source tree (20.cs, 21.cs, 3.cs).
+        private TreeNode cb422e0ce435d1ab633a26243941ccc1e;
+        private string ccb0569d75e48c52af1d2131913be369b;
+        private bool c83ca0d479d9273fd4acb8cceaafb521a;
+        private bool c2195f7211fe6d5b4f89e65c63e2de70d;
+        private List<string> strSrcFiles_EMLNSF_From = new List<string>();
+        private string strOlkDirPath;
+        private bool blSetOlkOrNormDir;
+        private bool ExpAttchExtFuncDomino;
+        private string radioButton;
+        private string sDomino;
+        private int HtmlHelpTopic;
+
+        // Captions of the account page (20.cs).
+        private string _tabPage = "Accounts";
+        private string _text_items_count_1 = " ( ";
+        private string _text_root_folder_name = "(ROOT)";
+        private string _text_info_select_srorage_file = "Please choose a mailbox for at least one user.";
+        private string _text_cancel = "Cancel";
+        private string _text_close = "Close";
+
+        // Chosen mailbox per user row, paired by index with nUserName.
+        private List<string> c472e618f79b2e4f0c8547405b5fc4dff = new List<string>();
+        private string c4e1f6ea6ca5deda3d1ca63950df24885;
+        private string ca914ff76e93f7bad7b0d01220b35d222;
+        private ExchangeMailboxInfo cb61ca3718b9f0f0c7f672209f22dfecc;
+        private ref Aspose.Email.PersonalInfo.Contact[] c69daf462124f163a1e44cb0e5905a1a8 => ref this.allContacts;
+        private object c4eaef9e338c43dd8a4d6aaa25bd6ea2b;
+        private string c0d76363cedd665e1c233e2d46f8f05ac;
+        private bool ca7866d3d8aadd78cd0f0fbd62fbfd906;
+
+        // Account compare page (5.cs).
+        private List<string> lstAccounts = new List<string>();
+        private string emailDomain = string.Empty;
+        private string strProgressName = string.Empty;
+        private string strConnectionName;
+        private Form cGlobalCancelForm;
+        private bool bIsContinue;
+        private bool bConnected;
+        private bool bLoggedIn;
+        private int iFolderCount;
+
+        // Layout state (2.cs, 4.cs).
+        private int iSelectType;
+        private string strDestFileName;
+        private string strSourceFileName;
+        private bool bDirectoryExists;
+        private string statusText;
+        private string backupFolder;
+        private string reportPath;
+
+        /// <summary>
+        /// The account provider of the IMAP upload, read from the conversion type as the sign-in
+        /// check of the same types reads it: 19 and 25 Gmail, 21 a plain IMAP account, 26 Lotus
+        /// Notes, 27 the POP3 provider's IMAP host, 28 a server of the user's own.
+        /// </summary>
+        private int iOption
+        {
+            get
+            {
+                switch (this.conversionType)
+                {
+                    case 21: return (int)OPTION.IMAP;
+                    case 26: return (int)OPTION.LOTUS;
+                    case 27: return (int)OPTION.POP3;
+                    case 28: return (int)OPTION.COM_EXCHANGE;
+                    default: return (int)OPTION.GMAIL;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Message boxes that stay above every window, also when a worker thread shows them.
+        /// </summary>
+        internal static class TopMostMessageBox
+        {
+            public static DialogResult Show(string message, string title)
+            {
+                return Show(message, title, MessageBoxButtons.OK);
+            }
+
+            public static DialogResult Show(string message, string title, MessageBoxButtons buttons)
+            {
+                using (Form owner = new Form { TopMost = true, ShowInTaskbar = false, FormBorderStyle = FormBorderStyle.None, Size = new System.Drawing.Size(1, 1) })
+                {
+                    owner.Show();
+                    return MessageBox.Show(owner, message, title, buttons);
+                }
+            }
+        }
+
+        private static class JESTUtilities
+        {
+            public const string _totalItemsPath = "Items of ";
+        }
+
+        // Log lines of the exporters go to the run log.
+        private void txtConsole(string text) => this.WriteLog(text);
+        private void c9c361b30de9e0be31987134be32bdb1a(string text) => this.WriteLog(text);
+        private void WriteErrorLog(string text) => this.WriteLog(text);
+        private void log_message(string text) => this.WriteLog(text);
+        private void LogStatus(string text) => this.WriteLog(text);
+        private void SingularLabelOutput(string text) => this.WriteLog(text);
+        private void putInLogFile(string text) => this.WriteLog(text);
+        private void InsertEmlStreamInPstFile(string text) => this.WriteLog(text);
+
+        /// <summary>
+        /// Undoes the lock that the start of a run put on the window: the run button gets its
+        /// caption back and the buttons and account boxes are usable again.
+        /// </summary>
+        private void EnableControls()
+        {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(this.EnableControls));
+                return;
+            }
+            this.buttonConvert.Text = StringTable.Instance.Get(4458);
+            this.buttonSettings.Enabled = true;
+            this.buttonBack.Visible = true;
+            this.buttonOptions.Visible = true;
+            this.buttonOptions.Enabled = true;
+            this.buttonClose.Enabled = true;
+            this.textBoxLogin.Enabled = true;
+            this.textBoxPassword.Enabled = true;
+            this.btnChonDinhDang.Enabled = true;
+            this.UpdateStatus(-2);
+        }
+
+        private void ca3117364052e0e5ac1b86d32016a557f() => this.EnableControls();
+        private void CleanUp() => this.EnableControls();
+        private void reset() => this.EnableControls();
+        private void interfaceButtonControl() => this.EnableControls();
+        private void f_TelvaRen_000_TCSM_EnableButtonsWhenAllTasksAreFinisht() => this.EnableControls();
+        private void FormUpdate() => this.EnableControls();
+        private void BlockUI() => this.EnableControls();
+
+        /// <summary>
+        /// As EnableControls, and removes the session's temporary folder. Never throws: it runs
+        /// inside catch blocks.
+        /// </summary>
+        private void DeleteTemporaryFolder()
+        {
+            try
+            {
+                this.EnableControls();
+                if (this.UserTempDirectory.Length > 0 && this.UserTempDirectory != this.strCurrentWorkingDir && Directory.Exists(this.UserTempDirectory))
+                {
+                    Directory.Delete(this.UserTempDirectory, true);
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// Progress of a run: -1 before a long step (the bar runs without an end), -2 after it
+        /// (the bar stops and empties), any other value sets the bar.
+        /// </summary>
+        private void UpdateStatus(int status)
+        {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Action<int>(this.UpdateStatus), status);
+                return;
+            }
+            if (status == -1)
+            {
+                this.progressBar1.Style = ProgressBarStyle.Marquee;
+                this.progressBar1.Visible = true;
+            }
+            else if (status < -1)
+            {
+                this.progressBar1.Style = ProgressBarStyle.Blocks;
+                this.progressBar1.Value = 0;
+            }
+            else
+            {
+                this.progressBar1.Style = ProgressBarStyle.Blocks;
+                this.progressBar1.Value = Math.Min(status, this.progressBar1.Maximum);
+            }
+        }
+
+        private void display_counters(int status) => this.UpdateStatus(status);
+        private void c4b37481612d606a9ccc77c0627443bd1(int status) => this.UpdateStatus(status);
+        private void updateProgress(int status) => this.UpdateStatus(status);
+        private void UpdateMailboxView(int status) => this.UpdateStatus(status);
+        private void ActiveOutlookApp(int status) => this.UpdateStatus(status);
+        private void BugReport(int status) => this.UpdateStatus(status);
+
+        private void UpdatePublicFolderView(int phase) => this.ProgressViaDelegate(phase);
+
+        private void DisableButtons(int mode) => this.SetupMode(mode);
+        private void cboDataType_SelectedIndexChanged(int mode) => this.SetupMode(mode);
+
+        private void setSourceDestfolderPath(string folder) { }
+        private void CheckFolderNameExist(string folder) => this.setSourceDestfolderPath(folder);
+
+        // Thread bodies of the online types.
+        private void processMainThread() => this.exchangeTransfer();
+
+        private void IMAPGmailServerSettings()
+        {
+            this.workerThread = new Thread(this.exchangeTransfer);
+            this.workerThread.Start();
+        }
+
+        private void MigrateOffice365() => this.CopyStoresToMailbox();
+        private void MigrateExchangeServer() => this.CopyStoresToMailbox();
+
+        // PST sources take mode 11, OST sources mode 24.
+        private void CopyStoresToMailbox()
+        {
+            if (this.srcMboxFiles.Count > 0 && Path.GetExtension(this.srcMboxFiles[0].ToString()).Equals(".ost", StringComparison.OrdinalIgnoreCase))
+            {
+                this.EWSPST2Exch005RecursiveCopyDirStructure2();
+            }
+            else
+            {
+                this.EWSPST2Exch005RecursiveCopyDirStructure();
+            }
+        }
+
+        private void pst2PDF() => this.StartOffice365Migration();
+        private void pst2Text() => this.StartExchangeMigration();
+
+        // Thread bodies of the offline conversion types (buttonConvert_Click).
+        private void ConvertNotesToEml() => this.actionStart();
+        private void MovePstToNotes() => this.ExportFilesAsType1();
+
+        private void ConvertToMsgOrPst()
+        {
+            if (this.conversionType == 3)
+            {
+                this.ExportOLKtoMBOX();
+            }
+            else if (this.conversionType == 11)
+            {
+                this.EWSPST2Exch005RecursiveCopyDirStructure();
+            }
+            else
+            {
+                this.Start_Mbox_to_PST();
+            }
+        }
+
+        private void ConvertNotesToNotes() => this.ExportPSTtoMBOX();
+        private void ConvertNotesToHtml() => this.ExportFilesAsPdf();
+
+        private void ConvertFilesToNotes()
+        {
+            if (this.conversionType == 7)
+            {
+                this.StartProcessingMethod7();
+            }
+            else
+            {
+                this.StartProcessingMethod6();
+            }
+        }
+
+        private void ConvertEmlToEml() => this.StartProcessingMethod8();
+        private void MoveEmlToPst() => this.StartConversion();
+        private void MovePstToEml() => this.DominoTransfer();
+        private void ConvertEmlToHtml() => this.StartProcessingMethod12();
+        private void ConvertNotesToText() => throw new NotImplementedException(nameof(ConvertNotesToText));
+        private void ConvertEmlToNotesWithMove() => throw new NotImplementedException(nameof(ConvertEmlToNotesWithMove));
+        private void RestoreStartDates() => throw new NotImplementedException(nameof(RestoreStartDates));
+        private void ConvertNotesToPst() => this.Start_Mbox_to_Type16();
+        private void ConvertEmlToHtmlTable() => this.Start_Mbox_to_Type17();
+        private void ConvertNotesToExistingPst() => this.ExportFilesAsType18();
+
+        private void ReadFolderStructure(int mode, FolderInfo source, PersonalStorage sourceStore, FolderInfo target, string outputFolder, string sourcePath, string relativePath, ExchangeFolderInfo exchangeFolder, Aspose.Email.Clients.Imap.ImapClient asposeImap, Chilkat.Imap chilkatImap, MailBee.ImapMail.Imap mailBeeImap)
+        {
+            throw new NotImplementedException(nameof(ReadFolderStructure));
+        }
+
+        private void generateHTMLReport()
+        {
+            throw new NotImplementedException(nameof(generateHTMLReport));
+        }
+
+        /// <summary>Shows the program's version in the about page.</summary>
+        private void LoadVersionInfo()
+        {
+            this.label_Version.Text = "Version " + Assembly.GetExecutingAssembly().GetName().Version.ToString(2);
+        }
+
+        /// <summary>
+        /// Removes the downloaded-file mark (the Zone.Identifier stream) from the program's
+        /// libraries, so that they load without a security prompt. True when every mark is gone.
+        /// </summary>
+        private bool unblockPFDLL()
+        {
+            bool unblocked = true;
+            foreach (string library in Directory.GetFiles(Application.StartupPath, "*.dll"))
+            {
+                try
+                {
+                    File.Delete(library + ":Zone.Identifier");
+                }
+                catch
+                {
+                    unblocked = false;
+                }
+            }
+            return unblocked;
+        }
+
+        /// <summary>The IMAP-to-webmail page is not part of this window: there is nothing to load.</summary>
+        private void LoadImapToh5WebMail(int attempts)
+        {
+        }
+
+        /// <summary>True when a name on the internet can be resolved.</summary>
+        private bool IsInternetAvailable
+        {
+            get
+            {
+                try
+                {
+                    return Dns.GetHostAddresses("www.microsoft.com").Length > 0;
+                }
+                catch
+                {
+                    return false;
+                }
+            }
+        }
+
+        /// <summary>Reads the edition again before the user is asked for a target.</summary>
+        private void UpdateLicenseQuestions()
+        {
+            this.ProgramConfigSetting();
+        }
+
+        /// <summary>Opens the Notes session used by the Notes conversion types.</summary>
+        private bool ConnectToNotesDB()
+        {
+            try
+            {
+                this.session = new Domino.NotesSessionClass();
+                this.session.Initialize("");
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        /// <summary>Applies the captions of the chosen conversion type again.</summary>
+        private void setLanguage()
+        {
+            this.comboBoxSelFile_SelectedIndexChanged(this, EventArgs.Empty);
+        }
+
+        private bool initial() => this.ResetSettings();
+
+        /// <summary>Ends the program after the user confirmed quitting at the given wizard step.</summary>
+        private void CloseApp(int step)
+        {
+            Application.Exit();
+        }
+    }
+
+    internal static class CRC32
+    {
+        private static readonly uint[] Table = BuildTable();
+
+        private static uint[] BuildTable()
+        {
+            uint[] table = new uint[256];
+            for (uint n = 0; n < 256; n++)
+            {
+                uint c = n;
+                for (int k = 0; k < 8; k++)
+                {
+                    c = (c & 1) != 0 ? 0xEDB88320 ^ (c >> 1) : c >> 1;
+                }
+                table[n] = c;
+            }
+            return table;
+        }
+
+        /// <summary>The CRC-32 of the ZIP format (polynomial 0xEDB88320).</summary>
+        public static uint Get_CRC32(byte[] data)
+        {
+            uint crc = 0xFFFFFFFF;
+            foreach (byte b in data)
+            {
+                crc = Table[(crc ^ b) & 0xFF] ^ (crc >> 8);
+            }
+            return crc ^ 0xFFFFFFFF;
+        }
+    }
+
+    internal enum OPIMType
+    {
+        Text,
+        Directory,
+        Info,
+        PkgInfo
+    }
+
+    internal static class RGE
+    {
+        public static void WriteOPIM(string path, OPIMType kind)
+        {
+            throw new NotImplementedException(nameof(WriteOPIM));
+        }
+    }
+}

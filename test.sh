@@ -1,0 +1,7 @@
+#!/usr/bin/env bash
+# Builds the program and its tests, then runs the tests under Mono in a virtual X display.
+set -euo pipefail
+cd "$(dirname "$0")"
+dotnet build tests/TelraNix.Tests/TelraNix.Tests.csproj -nologo -v q
+runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+MONO_IOMAP=all xvfb-run -a mono "$runner" tests/TelraNix.Tests/bin/Debug/net48/TelraNix.Tests.dll -noshadow -parallel none

@@ -1,0 +1,81 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TelraNix.Tests
+{
+    /// <summary>
+    /// Builds the real main window and reaches its members by name, as the program joins them.
+    /// Message boxes that a job shows are answered by a timer with the answer the test chose.
+    /// </summary>
+    internal sealed class Window : IDisposable
+    {
+        private const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        private readonly Timer answerer = new Timer { Interval = 50 };
+
+        public MainWindow Form { get; } = new MainWindow();
+
+        public DialogResult Answer { get; set; } = DialogResult.OK;
+
+        public int BoxesAnswered { get; private set; }
+
+        public Window()
+        {
+            this.answerer.Tick += (sender, e) => this.AnswerOpenBox();
+            this.answerer.Start();
+        }
+
+        public T Get<T>(string name)
+        {
+            MemberInfo member = typeof(MainWindow).GetMember(name, All).First();
+            object value = member is FieldInfo field ? field.GetValue(this.Form) : ((PropertyInfo)member).GetValue(this.Form);
+            return (T)value;
+        }
+
+        public void Set(string name, object value)
+        {
+            MemberInfo member = typeof(MainWindow).GetMember(name, All).First();
+            if (member is FieldInfo field)
+            {
+                field.SetValue(this.Form, value);
+            }
+            else
+            {
+                ((PropertyInfo)member).SetValue(this.Form, value);
+            }
+        }
+
+        public object Call(string name, params object[] args)
+        {
+            MethodInfo method = typeof(MainWindow).GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length);
+            try
+            {
+                return method.Invoke(this.Form, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        private void AnswerOpenBox()
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            {
+                this.BoxesAnswered++;
+                Button button = box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == this.Answer.ToString());
+                button.PerformClick();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.answerer.Dispose();
+            this.Form.Dispose();
+        }
+    }
+}
