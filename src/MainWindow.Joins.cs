@@ -320,16 +320,6 @@ namespace TelraNix
         private void ConvertEmlToHtmlTable() => this.Start_Mbox_to_Type17();
         private void ConvertNotesToExistingPst() => this.ExportFilesAsType18();
 
-        private void ReadFolderStructure(int mode, FolderInfo source, PersonalStorage sourceStore, FolderInfo target, string outputFolder, string sourcePath, string relativePath, ExchangeFolderInfo exchangeFolder, Aspose.Email.Clients.Imap.ImapClient asposeImap, Chilkat.Imap chilkatImap, MailBee.ImapMail.Imap mailBeeImap)
-        {
-            throw new NotImplementedException(nameof(ReadFolderStructure));
-        }
-
-        private void generateHTMLReport()
-        {
-            throw new NotImplementedException(nameof(generateHTMLReport));
-        }
-
         /// <summary>Shows the program's version in the about page.</summary>
         private void LoadVersionInfo()
         {
@@ -442,22 +432,6 @@ namespace TelraNix
                 crc = Table[(crc ^ b) & 0xFF] ^ (crc >> 8);
             }
             return crc ^ 0xFFFFFFFF;
-        }
-    }
-
-    internal enum OPIMType
-    {
-        Text,
-        Directory,
-        Info,
-        PkgInfo
-    }
-
-    internal static class RGE
-    {
-        public static void WriteOPIM(string path, OPIMType kind)
-        {
-            throw new NotImplementedException(nameof(WriteOPIM));
         }
     }
 }
