@@ -108,7 +108,17 @@ namespace TelraNix
             }
             else
             {
-                if (wizardStep + 1 >=5)
+                if (wizardStep + 1 < 5)
+                {
+                    // From the source tree (step 3) the click reads the checked folders into the
+                    // run's sources and moves on to the convert step.
+                    if (PrepareDirecotryLocationsForReading(conversionType))
+                    {
+                        wizardStep = 4;
+                        SetupMode(wizardStep);
+                    }
+                }
+                else
                 {
 
                     try
@@ -367,6 +377,10 @@ namespace TelraNix
                                         else if (conversionType == 18)
                                         {
                                             workerThread = new Thread(ConvertNotesToExistingPst);
+                                        }
+                                        else if (conversionType == 29)
+                                        {
+                                            workerThread = new Thread(ExportFilesAsType23);
                                         }
                                        
 

@@ -345,7 +345,7 @@ namespace TelraNix
         }
         private void comboBoxSelectType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cdc1bde1c8cad0b27ef0ccef0f5ba0ad6 = c53dcf2eaabb5ab02df6eaafcee86cdea.SelectedIndex;
+            c0ac729e4243c5f9577646f14d4d873e9 = c53dcf2eaabb5ab02df6eaafcee86cdea.SelectedIndex;
         }
         private void SelectArchive(object sender, EventArgs e)
         {

@@ -269,7 +269,7 @@ namespace TelraNix
                     txtEmailSaveAs.Text = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
 
                     ofdSave.InitialDirectory = txtEmailSaveAs.Text;
-                    strExtFileType = "Data";
+                    strExtFileType = qlist.qlist_list[6524];
                     string strNow = DateTime.Now.ToString("yyyyMMddHHmm");
 
                     string strDefaultFileName = qlist.qlist_list[18026] + strNow;
@@ -470,7 +470,7 @@ namespace TelraNix
 
                             txtEmailSaveAs.Text = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
                             ofdSave.InitialDirectory = txtEmailSaveAs.Text;
-                            strExtFileType = "Data";
+                            strExtFileType = qlist.qlist_list[6524];
                             string strNow = DateTime.Now.ToString("yyyyMMddHHmm");
 
                             string strDefaultFileName = qlist.qlist_list[18026] + strNow;

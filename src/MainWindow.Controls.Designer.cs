@@ -194,7 +194,7 @@ namespace TelraNix
             this.groupBoxOptions = new GroupBox { Text = "Options", Dock = DockStyle.Fill };
             this.comboBoxSelFile = Make<ComboBox>("comboBoxSelFile", "");
             this.comboBoxSelFile.DropDownStyle = ComboBoxStyle.DropDownList;
-            for (int type = 0; type <= 28; type++)
+            for (int type = 0; type <= 29; type++)
             {
                 this.comboBoxSelFile.Items.Add(type.ToString());
             }
@@ -227,9 +227,10 @@ namespace TelraNix
             this.cd49de54587fc8d67abcc6fb22c87ddf9 = Make<CheckBox>("cd49de54587fc8d67abcc6fb22c87ddf9", "One PST per source");
             this.c58b3f17aa7895f20d8743c8ca0402cd3 = Make<CheckBox>("c58b3f17aa7895f20d8743c8ca0402cd3", "Split by size");
             this.ca38b3ee766e4c7bd31f5afb8881491b7 = Make<ComboBox>("ca38b3ee766e4c7bd31f5afb8881491b7", "");
-            this.ca38b3ee766e4c7bd31f5afb8881491b7.Items.AddRange(new object[] { "0", "1", "2" });
+            this.ca38b3ee766e4c7bd31f5afb8881491b7.Items.AddRange(new object[] { "2 GB", "5 GB", "10 GB" });
             this.c15c70c37291a758ebc56c56d50633c6e = Make<ComboBox>("c15c70c37291a758ebc56c56d50633c6e", "");
-            this.c15c70c37291a758ebc56c56d50633c6e.Items.AddRange(new object[] { "0", "1" });
+            this.c15c70c37291a758ebc56c56d50633c6e.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5", "6" });
+            this.c15c70c37291a758ebc56c56d50633c6e.SelectedIndex = 0;
             this.c27e2db9a7dc977470087efb95409626e = Make<Label>("c27e2db9a7dc977470087efb95409626e", "");
             this.c65ea228f3a3a497961eac41cbc1aa8a1 = Make<ComboBox>("c65ea228f3a3a497961eac41cbc1aa8a1", "");
             this.c65ea228f3a3a497961eac41cbc1aa8a1.Items.AddRange(new object[] { "0", "1" });
@@ -361,6 +362,7 @@ namespace TelraNix
             exitItem.Click += new EventHandler(this.StartButton_MouseClick);
             this.toolStripButtonFileOptionsMenu.DropDownItems.Add(exitItem);
             this.tabControl.TabPages.Add(this.tabPageOptions);
+            this.comboBoxSelFile.SelectedIndex = 0;
             this.tabControl.TabPages.Add(this.tabPageExtra);
         }
 

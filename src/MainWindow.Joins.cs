@@ -36,7 +36,7 @@ namespace TelraNix
         private string c4ef78a660e1cf006e76a83614cb90534;
         private string c3197ff09122e4414c710ea266c0532f5;
         private string c22a7e301512360f38007e7c9863c6889;
-        private int cb5209d9d902ac056ac07f7cb5ee27b6b;
+        private int cb5209d9d902ac056ac07f7cb5ee27b6b => this.ca38b3ee766e4c7bd31f5afb8881491b7.SelectedIndex;
         private bool cb2f8723bf1c3b0bfbb59f4984f3fc1f8;
         private int c0d598106196a30912cfda20e147c1701;
         private FolderInfo c42cb9f95e6201f5adb1045ff86a3c5f6;
@@ -313,9 +313,9 @@ namespace TelraNix
         private void MoveEmlToPst() => this.StartConversion();
         private void MovePstToEml() => this.DominoTransfer();
         private void ConvertEmlToHtml() => this.StartProcessingMethod12();
-        private void ConvertNotesToText() => throw new NotImplementedException(nameof(ConvertNotesToText));
-        private void ConvertEmlToNotesWithMove() => throw new NotImplementedException(nameof(ConvertEmlToNotesWithMove));
-        private void RestoreStartDates() => throw new NotImplementedException(nameof(RestoreStartDates));
+        private void ConvertNotesToText() => this.ExportFilesAsType19();
+        private void ConvertEmlToNotesWithMove() => this.StartProcessingMethod20();
+        private void RestoreStartDates() => this.Start_EML_to_PST();
         private void ConvertNotesToPst() => this.Start_Mbox_to_Type16();
         private void ConvertEmlToHtmlTable() => this.Start_Mbox_to_Type17();
         private void ConvertNotesToExistingPst() => this.ExportFilesAsType18();

@@ -84,8 +84,8 @@ namespace TelraNix
         private ref string cbef8a5b1ce9d06a3ee78443c67b88160 => ref this.rootDisplayName;
 
         // Mailbox language 0-6 of the default folder names.
-        private int languageIndex;
-        private ref int cdc1bde1c8cad0b27ef0ccef0f5ba0ad6 => ref this.languageIndex;
+        private int languageIndex => this.c15c70c37291a758ebc56c56d50633c6e.SelectedIndex;
+        private int cdc1bde1c8cad0b27ef0ccef0f5ba0ad6 => this.languageIndex;
 
         // Folder of the HTML templates, ending with a separator.
         private string systemPath = Path.Combine(Application.StartupPath, "Templates") + Path.DirectorySeparatorChar;
