@@ -343,12 +343,12 @@ namespace TelraNix
             }
             else
             {
-                // Otherwise the suggestion is the desktop path, the CubeOst_ prefix and the same
-                // stamp format, concatenated with no file extension.
+                // Otherwise the suggestion is a folder on the desktop named with the CubeOst_
+                // prefix and the same stamp format.
                 DateTime dt = DateTime.Now;
                 string strDateTime = dt.ToString(@"yyyyMMdd_hh-mm-ss");
                 string strFileName = System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-                strFileName = strFileName + @"CubeOst_" + strDateTime;
+                strFileName = strFileName + @"\CubeOst_" + strDateTime;
                 textBoxFromAddress.Text = strFileName;
 
                 strDestFileName = "";
