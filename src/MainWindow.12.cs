@@ -60,10 +60,10 @@ namespace TelraNix
                         string mailboxName = string.Empty;
 
                         //Get the mailbox name from the file name
-                        int nextSlashIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                        int nextSlashIndex = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
 
-                        // The mailbox name is the text after the last backslash minus its last
-                        // four characters: "C:\mail\Inbox.mbx" gives "Inbox". With no backslash
+                        // The mailbox name is the text after the last separator minus its last
+                        // four characters: "C:\mail\Inbox.mbx" gives "Inbox". With no separator
                         // the name stays empty. A name shorter than four characters throws, and
                         // that source is skipped.
                         if (nextSlashIndex != -1)
@@ -86,19 +86,14 @@ namespace TelraNix
                             string otherPath = caef3fc98599cdb3c0803b2792a0c612d.Text.Substring(0, caef3fc98599cdb3c0803b2792a0c612d.Text.Length - 4);
                             otherPath += Resources._splitReferenceCharacter + mailboxName + Resources._pstExtension;
                             //Max number of separate pst files = 100
-                            for (int loopcount = 0; loopcount < 100; loopcount++)
+                            string baseName = mailboxName;
+                            for (int loopcount = 0; loopcount < 100 && File.Exists(otherPath); loopcount++)
                             {
                                 otherPath = caef3fc98599cdb3c0803b2792a0c612d.Text.Substring(0, caef3fc98599cdb3c0803b2792a0c612d.Text.Length - 4);
-                                // The suffix is appended to the previous mailboxName rather than
-                                // replacing it. With separator S, "Inbox" becomes "InboxS0", then
-                                // "InboxS0S1", until no file with that path exists or 100 tries
-                                // pass.
-                                mailboxName = mailboxName + Resources._splitReferenceCharacter + loopcount.ToString();
+                                // The clean name is tried first, then with separator S "InboxS0",
+                                // "InboxS1", until no file with that path exists or 100 tries pass.
+                                mailboxName = baseName + Resources._splitReferenceCharacter + loopcount.ToString();
                                 otherPath = otherPath + Resources._splitReferenceCharacter + mailboxName + Resources._pstExtension;
-                                if (!(File.Exists(otherPath)))
-                                {
-                                    break;
-                                }
                             }
 
                             // The display name joins the dialog file name with the final, suffixed

@@ -65,9 +65,8 @@ namespace TelraNix
                         name = name.Replace("\\", "/");
                         
 
-                        // Compares the whole attribute value, so an entry is handled as a
-                        // directory here only when Directory is its sole attribute.
-                        if (fileInfo.Attributes == FileAttributes.Directory)
+                        // Any entry with the Directory attribute is handled as a directory.
+                        if ((fileInfo.Attributes & FileAttributes.Directory) == FileAttributes.Directory)
                         {
 
                             name = name + "/";
@@ -111,7 +110,7 @@ namespace TelraNix
                             // Reads the whole file into memory for CRC32.Get_CRC32, and the same
                             // byte count becomes legnth, used for both sizes in the extra field.
                             // Directories get a zero CRC and keep legnth at zero.
-                            if (fileInfo.Attributes != FileAttributes.Directory)
+                            if ((fileInfo.Attributes & FileAttributes.Directory) != FileAttributes.Directory)
                             {
                                 string j = filePath;
 
@@ -227,7 +226,7 @@ namespace TelraNix
 
 
 
-                        if(fileInfo.Attributes != FileAttributes.Directory)
+                        if((fileInfo.Attributes & FileAttributes.Directory) != FileAttributes.Directory)
                         {
                             string j = filePath;
 
@@ -277,7 +276,7 @@ namespace TelraNix
                         name = path.Remove(0, folder_path.Length + 1);
                         name = name.Replace("\\", "/");
 
-                        if (fileInfo.Attributes == FileAttributes.Directory)
+                        if ((fileInfo.Attributes & FileAttributes.Directory) == FileAttributes.Directory)
                             name = name + "/";
 
 
@@ -309,7 +308,7 @@ namespace TelraNix
                         int legnth = 0;
                         try
                         {
-                            if (fileInfo.Attributes != FileAttributes.Directory)
+                            if ((fileInfo.Attributes & FileAttributes.Directory) != FileAttributes.Directory)
                             {
                                 string j = filePath;
 

@@ -95,11 +95,11 @@ namespace TelraNix
                     string sFilePath = c6492e39bf7aaa64307ad46e30ffbfda6 + @"\" + "emailProcErrors.log";
                     if (File.Exists(sFilePath))
                     {
-                        System.Diagnostics.Process.Start("Explorer", sFilePath);
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, sFilePath);
                     }
                     if (Directory.Exists(sOutputFolder))
                     {
-                        System.Diagnostics.Process.Start("Explorer", sOutputFolder);
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, sOutputFolder);
                     }
                 }
                 else
@@ -242,11 +242,11 @@ namespace TelraNix
                     string sFilePath = c6492e39bf7aaa64307ad46e30ffbfda6 + @"\" + "emailProcErrors.log";
                     if (File.Exists(sFilePath))
                     {
-                        System.Diagnostics.Process.Start("Explorer", sFilePath);
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, sFilePath);
                     }
                     if (Directory.Exists(sOutputFolder))
                     {
-                        System.Diagnostics.Process.Start("Explorer", sOutputFolder);
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, sOutputFolder);
                     }
                 }
                 else
@@ -389,11 +389,11 @@ namespace TelraNix
                     string sFilePath = c6492e39bf7aaa64307ad46e30ffbfda6 + @"\" + "emailProcErrors.log";
                     if (File.Exists(sFilePath))
                     {
-                        System.Diagnostics.Process.Start("Explorer", sFilePath);
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, sFilePath);
                     }
                     if (Directory.Exists(sOutputFolder))
                     {
-                        System.Diagnostics.Process.Start("Explorer", sOutputFolder);
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, sOutputFolder);
                     }
                 }
                 else
@@ -531,11 +531,11 @@ namespace TelraNix
                     string sFilePath = c6492e39bf7aaa64307ad46e30ffbfda6 + @"\" + "emailProcErrors.log";
                     if (File.Exists(sFilePath))
                     {
-                        System.Diagnostics.Process.Start("Explorer", sFilePath);
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, sFilePath);
                     }
                     if (Directory.Exists(sOutputFolder))
                     {
-                        System.Diagnostics.Process.Start("Explorer", sOutputFolder);
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, sOutputFolder);
                     }
                 }
                 else
@@ -686,11 +686,11 @@ namespace TelraNix
                     string sFilePath = c6492e39bf7aaa64307ad46e30ffbfda6 + @"\" + "emailProcErrors.log";
                     if (File.Exists(sFilePath))
                     {
-                        System.Diagnostics.Process.Start("Explorer", sFilePath);
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, sFilePath);
                     }
                     if (Directory.Exists(sOutputFolder))
                     {
-                        System.Diagnostics.Process.Start("Explorer", sOutputFolder);
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, sOutputFolder);
                     }
                 }
                 else

@@ -33,7 +33,7 @@ namespace TelraNix
 
                     string strFolder = string.Empty;
 
-                    int sourceCh = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                    int sourceCh = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
 
                     if (sourceCh != (-1))
                     {
@@ -109,12 +109,12 @@ namespace TelraNix
 
                     if (File.Exists(readmeFile))
                     {
-                        Process s = Process.Start("hh.exe", readmeFile);
+                        Process s = Process.Start(Properties.Resources._explorer_, readmeFile);
                     }
 
                     if (Directory.Exists(comp))
                     {
-                        Process s = Process.Start("hh.exe", comp);
+                        Process s = Process.Start(Properties.Resources._explorer_, comp);
                     }
                 }
                 else
@@ -163,7 +163,7 @@ namespace TelraNix
 
                     string strFolder = string.Empty;
 
-                    int sourceCh = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                    int sourceCh = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
 
                     if (sourceCh != (-1))
                     {
@@ -234,11 +234,11 @@ namespace TelraNix
 
                     if (File.Exists(readmeFile))
                     {
-                        Process s = Process.Start("hh.exe", readmeFile);
+                        Process s = Process.Start(Properties.Resources._explorer_, readmeFile);
                     }
 
                     if (Directory.Exists(comp))
-                        Process.Start("hh.exe", comp);
+                        Process.Start(Properties.Resources._explorer_, comp);
                 }
                 else
                 {
@@ -357,9 +357,25 @@ namespace TelraNix
             }
         }
 
+        /// <summary>
+        /// Lists a store that opened in the tree (sender: its node) as a source: its path, as the
+        /// tree spells it, in srcMboxFiles and a row of the selected-files grid
+        /// </summary>
         private void added(object sender, EventArgs e)
         {
+            TreeNode store = (TreeNode)sender;
 
+            string path = store.FullPath.Replace(Environment.MachineName + ApplicationStrings.BackSlash, "");
+
+            if (!srcMboxFiles.Contains(path))
+            {
+                srcMboxFiles.Add(path);
+                srcMboxSourceDirPath.Add(strSourceDirectory);
+
+                selectedPathGridView.Rows[selectedPathGridView.Rows.Add(store.Text, path)].Tag = store;
+
+                buttonClearFile.Enabled = true;
+            }
         }
 
         private void removed(object sender, EventArgs e)
@@ -530,17 +546,16 @@ namespace TelraNix
 
                 for (int i = 0; i < a.Length; i++)
                 {
-                    if (ExpAttchExtFuncDomino)
+                    if (c2195f7211fe6d5b4f89e65c63e2de70d)
                         break;
 
                     s = a[i];
 
-                    if (s.ToLower().EndsWith(".bin") || s.ToLower().EndsWith(".dat") || s.ToLower().EndsWith(".txt")
-                          || s.ToLower().EndsWith(".db"))
+                    if (s.ToLower().EndsWith(".pst") || s.ToLower().EndsWith(".ost"))
                     {
                         string folderName = string.Empty;
 
-                        int fch = s.ToString().LastIndexOf('\\');
+                        int fch = s.ToString().LastIndexOfAny(new[] { '\\', '/' });
 
                         if (fch != (-1))
                         {
@@ -554,6 +569,8 @@ namespace TelraNix
                         try
                         {
                             PersonalStorage srcPst1 = PersonalStorage.FromFile(s);
+
+                            treeView1.Invoke(new EventHandler(added), newPstNode, EventArgs.Empty);
 
                             if (srcPst1.RootFolder.DisplayName.Length == 0)
                                 rootDisplayName = "Outlook Data File";
@@ -584,7 +601,7 @@ namespace TelraNix
 
                     string folderName = string.Empty;
 
-                    int fch = s.ToString().LastIndexOf('\\');
+                    int fch = s.ToString().LastIndexOfAny(new[] { '\\', '/' });
 
                     if (fch != (-1))
                     {
@@ -601,8 +618,7 @@ namespace TelraNix
                         {
                             string strTmp = a1[j];
 
-                            if (strTmp.ToLower().EndsWith(".bin") || strTmp.ToLower().EndsWith(".dat") || strTmp.ToLower().EndsWith(".txt")
-                              || strTmp.ToLower().EndsWith(".db"))
+                            if (strTmp.ToLower().EndsWith(".pst") || strTmp.ToLower().EndsWith(".ost"))
                             {
                                 bSearchVal = true;
                                 break;
@@ -680,7 +696,7 @@ namespace TelraNix
                         newChild.Tag = strSourceDirectory;
                     }
                     else
-                        newChild = rootNode.Nodes[s];
+                        newChild = newPstNode = rootNode.Nodes[s];
 
                     if (bStatus == true)
                     {

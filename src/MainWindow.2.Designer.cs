@@ -45,7 +45,7 @@ namespace TelraNix
 
                     //creating write folder
                     string er = String.Empty;
-                    int lastIndex = c22a7e301512360f38007e7c9863c6889.LastIndexOf('\\');
+                    int lastIndex = c22a7e301512360f38007e7c9863c6889.LastIndexOfAny(new[] { '\\', '/' });
                     if (lastIndex != -1)
                     {
                         er = c22a7e301512360f38007e7c9863c6889.Substring(lastIndex + 1);

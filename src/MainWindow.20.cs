@@ -56,7 +56,7 @@ namespace TelraNix
                     this.c9f549f5e8d218cf6af2f58c69a6a7728.Invoke(new Add(this.Add1), __TmpKey__, strSourceDirectory, 29, 28);
                     __TmpKey__ = this.c284f77a25064b475f81ce565146d22aa;
                     __TmpKey__.Tag = strSourceDirectory;
-                    MapDir(this.ceab176dee031a1f026ae0ec4dbb965ac.Text, __TmpKey__);
+                    MapDir(strSourceDirectory, __TmpKey__);
                     FillTree2();
                 }
                 else
@@ -67,7 +67,7 @@ namespace TelraNix
                     if (__SelectedFiles__.Length > 0)
                     {
                         string __Path__ = string.Empty;
-                        int __LastSlashIndex__ = __SelectedFiles__[0].ToString().LastIndexOf('\\');
+                        int __LastSlashIndex__ = __SelectedFiles__[0].ToString().LastIndexOfAny(new[] { '\\', '/' });
                         if (__LastSlashIndex__ != -1)
                         {
                             __Path__ = __SelectedFiles__[0].ToString().Substring(0, __LastSlashIndex__ + 1);
@@ -98,7 +98,7 @@ namespace TelraNix
                             {
                                 __SourceDirectory__ = __FileName__;
                                 string __Name__ = string.Empty;
-                                int __LastIndex__ = __SourceDirectory__.ToString().LastIndexOf('\\');
+                                int __LastIndex__ = __SourceDirectory__.ToString().LastIndexOfAny(new[] { '\\', '/' });
                                 if (__LastIndex__ != -1)
                                 {
                                     __Name__ = __SourceDirectory__.ToString().Substring(__LastIndex__ + 1);
@@ -115,6 +115,7 @@ namespace TelraNix
                                 try
                                 {
                                     PersonalStorage __Pst__ = PersonalStorage.FromFile(__SourceDirectory__);
+                                    this.c9f549f5e8d218cf6af2f58c69a6a7728.Invoke(new EventHandler(this.added), __ArchiveNode__, EventArgs.Empty);
                                     if (__Pst__.RootFolder.DisplayName.Length == 0)
                                         cbef8a5b1ce9d06a3ee78443c67b88160 = "ROOT";
                                     else
@@ -200,6 +201,7 @@ namespace TelraNix
                     caa4b63cc419bcb01878ad3cbd6c80cb2.Visible = false;
                     c2195f7211fe6d5b4f89e65c63e2de70d = false;
                     c6851bde25ca8eae5ad2c1a2d329da34f.Visible = false;
+                    this.c9f549f5e8d218cf6af2f58c69a6a7728.BringToFront();
                     this.c9f549f5e8d218cf6af2f58c69a6a7728.Sort();
                     if (c9f549f5e8d218cf6af2f58c69a6a7728.Nodes.Count > 0)
                     {
@@ -358,8 +360,7 @@ namespace TelraNix
                     {
                         if (cb422e0ce435d1ab633a26243941ccc1e != null)
                             cb422e0ce435d1ab633a26243941ccc1e.Nodes.Clear();
-                        if (c9f549f5e8d218cf6af2f58c69a6a7728 != null)
-                            c9f549f5e8d218cf6af2f58c69a6a7728.Nodes.Clear();
+                        buttonClearFile_Click(sender, e);
                     }
                     this.c83ca0d479d9273fd4acb8cceaafb521a = false;
                     this.c976e6d2051d2b1677879936071fd7ddd = true;
@@ -367,7 +368,7 @@ namespace TelraNix
                     int __Count__ = __FileNames__.Length;
                     if (__FileNames__.Length > 0)
                     {
-                        int __LastIndex__ = __FileNames__[0].ToString().LastIndexOf('\\');
+                        int __LastIndex__ = __FileNames__[0].ToString().LastIndexOfAny(new[] { '\\', '/' });
                         if (__LastIndex__ != -1)
                         {
                             string __Path__ = __FileNames__[0].Substring(0, __LastIndex__);
@@ -411,15 +412,15 @@ namespace TelraNix
                 }
                 else
                 {
+                    // A folder dropped on the window (3.cs) stands for the dialog's choice.
                     FolderBrowserDialog fsd = folderSelect;
-                    if (fsd.ShowDialog(this) == DialogResult.OK)
+                    if (e is DragEventArgs || fsd.ShowDialog(this) == DialogResult.OK)
                     {
                         if (c976e6d2051d2b1677879936071fd7ddd == true)
                         {
                             if (cb422e0ce435d1ab633a26243941ccc1e != null)
                                 cb422e0ce435d1ab633a26243941ccc1e.Nodes.Clear();
-                            if (c9f549f5e8d218cf6af2f58c69a6a7728 != null)
-                                c9f549f5e8d218cf6af2f58c69a6a7728.Nodes.Clear();
+                            buttonClearFile_Click(sender, e);
                         }
                         ceab176dee031a1f026ae0ec4dbb965ac.Text = fsd.SelectedPath;
                         c976e6d2051d2b1677879936071fd7ddd = false;

@@ -1,7 +1,7 @@
 /*
  * Builds the tree root from the machine name, collects checked nodes, stores a single dropped path
- * as the last used directory, and runs setup steps on load. Full node paths begin with the machine
- * name, and the collector strips that prefix.
+ * as the last used directory and loads it as the source folder, and runs setup steps on load. Full
+ * node paths begin with the machine name, and the collector strips that prefix.
  */
 using System;
 using System.IO;
@@ -48,18 +48,18 @@ namespace TelraNix
                     {
                         try
                         {
-                            // attr stays zero unless FullPath is an existing directory, so only
+                            // attr stays zero unless the path is an existing directory, so only
                             // checked nodes naming a real folder are left out.
                             FileAttributes attr = 0;
-                            if (Directory.Exists(currentNode.FullPath)) attr = File.GetAttributes(currentNode.FullPath);
+                            string myComputerName = Environment.MachineName + ApplicationStrings.BackSlash;
+                            // On machine PC1, the path PC1\Inbox\Item becomes Inbox\Item.
+                            string _subNodeName = currentNode.FullPath.Replace(myComputerName, "");
+                            if (Directory.Exists(_subNodeName)) attr = File.GetAttributes(_subNodeName);
 
                             if ((attr & FileAttributes.Directory) != FileAttributes.Directory)
                             {
-                                string myComputerName = Environment.MachineName + ApplicationStrings.BackSlash;
-                                // On machine PC1, the path PC1\Inbox\Item becomes Inbox\Item.
-                                string _subNodeName = currentNode.FullPath.Replace(myComputerName, "");
-                                _listOfChecked.Add(_subNodeName);
                                 listMessageID.Add((currentNode.Tag).ToString());
+                                _listOfChecked.Add(_subNodeName);
                             }
                         }
                         catch
@@ -106,7 +106,8 @@ namespace TelraNix
         {
             string[] files = (string[])e.Data.GetData(DataFormats.FileDrop, false);
 
-            // Any count other than one shows an error and keeps the stored setting.
+            // Any count other than one shows an error and keeps the stored setting; one folder
+            // is stored and read by the folder selection as if the user had chosen it there.
             if (files.Length != 1)
             {
                 DialogResult dr = MessageBox.Show(this, ApplicationStrings.error_only_one_folder);
@@ -114,6 +115,8 @@ namespace TelraNix
             else
             {
                 Properties.Settings.Default.last_used_directory = files[0].Trim();
+                folderSelect.SelectedPath = Properties.Settings.Default.last_used_directory;
+                btnSelectFolder_Click(sender, e);
             }
         }
 

@@ -358,6 +358,8 @@ namespace TelraNix
             this.btnSelectFolder.Click += new EventHandler(this.btnSelectFolder_Click);
             this.btnCompare.Click += new EventHandler(this.btnProc_Click);
             this.lstAllUserData.CellClick += new DataGridViewCellEventHandler(this.dgvProf_CellMouseDown);
+            this.DragEnter += new DragEventHandler(this.MainWindow_DragEnter);
+            this.DragDrop += new DragEventHandler(this.MainWindow_DragDrop);
             ToolStripMenuItem exitItem = new ToolStripMenuItem { Name = "exitToolStripMenuItem", Text = "Exit" };
             exitItem.Click += new EventHandler(this.StartButton_MouseClick);
             this.toolStripButtonFileOptionsMenu.DropDownItems.Add(exitItem);

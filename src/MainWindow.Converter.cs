@@ -6,7 +6,7 @@
  * the destination with Chilkat. All of them share form state: txt_DSTPath and chk_CreateFolder
  * decide where output goes, bLogInFile and AbortMessage steer the loop, and RetryMessage,
  * CompleteMessage and LogPath drive the finish. A normal finish logs success, calls CleanUp, shows
- * a top-most message and starts EXCEL.EXE on the detail log and the output path, while an abort
+ * a top-most message and opens the detail log and the output path (xdg-open), while an abort
  * clears AbortMessage, sets RetryMessage, tries to remove the destination and calls the same
  * method again.
  */
@@ -45,7 +45,7 @@ namespace TelraNix
                         // "D:\Mail\box.pst" gives "box.pst". With no backslash Fname stays empty,
                         // so the per-file folder below becomes the destination path plus a
                         // trailing backslash.
-                        int idx = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                        int idx = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
                         if (idx != -1)
                         {
                             Fname = srcMboxFiles[i].ToString().Substring(idx + 1);
@@ -125,16 +125,16 @@ namespace TelraNix
                         DialogResult res = TopMostMessageBox.Show(szMessageBox, MainWindow_Title);
                     }
 
-                    // The detail log lives under LogPath in an Excel subfolder, and each EXCEL.EXE
+                    // The detail log lives under LogPath in an Excel subfolder, and each xdg-open
                     // launch happens only if its target exists.
                     string LogPathE = LogPath + "\\Excel\\Log_Detail.xls";
                     if (File.Exists(LogPathE) == true)
                     {
-                        System.Diagnostics.Process.Start("EXCEL.EXE", "\"" + LogPathE + "\"");
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, "\"" + LogPathE + "\"");
                     }
                     if (Directory.Exists(DSTPathTemp) == true)
                     {
-                        System.Diagnostics.Process.Start("EXCEL.EXE", "\"" + DSTPathTemp + "\"");
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, "\"" + DSTPathTemp + "\"");
                     }
                 }
                 else
@@ -241,7 +241,7 @@ namespace TelraNix
                         if (!bLogInFile)
                         {
                             string Fname = "";
-                            int idx = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            int idx = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
                             if (idx != -1)
                             {
                                 Fname = srcMboxFiles[i].ToString().Substring(idx + 1);
@@ -287,7 +287,8 @@ namespace TelraNix
                     // destination was appended. It decides the path named in the message, the
                     // folder opened at the end and whether the destination is deleted.
                     bool LSuccess = false;
-                    string PSTZipPath = txt_DSTPath.Text + "\\Converted to PST.zip";
+                    // The zip goes beside the destination, which is deleted once it is zipped.
+                    string PSTZipPath = txt_DSTPath.Text.Remove(txt_DSTPath.Text.LastIndexOfAny(new[] { '\\', '/' }) + 1) + "Converted to PST.zip";
                     try
                     {
                         // display_counters is called with -1 before zipping starts and with -2
@@ -363,9 +364,9 @@ namespace TelraNix
                     {
                         // On success DSTPathTemp becomes the parent of the destination and keeps
                         // its trailing backslash; for "C:\Out\Job" the last backslash is at index
-                        // 6, and Remove(7) leaves "C:\Out\". If the path has no backslash,
+                        // 6, and Remove(7) leaves "C:\Out\". If the path has no separator,
                         // DSTPathTemp stays empty and the final directory launch is skipped.
-                        int idxF = txt_DSTPath.Text.LastIndexOf('\\');
+                        int idxF = txt_DSTPath.Text.LastIndexOfAny(new[] { '\\', '/' });
                         if (idxF != -1)
                         {
                             DSTPathTemp = txt_DSTPath.Text.Substring(0);
@@ -413,11 +414,11 @@ namespace TelraNix
                     string LogPathE = LogPath + "\\Excel\\Log_Detail.xls";
                     if (File.Exists(LogPathE) == true)
                     {
-                        System.Diagnostics.Process.Start("EXCEL.EXE", "\"" + LogPathE + "\"");
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, "\"" + LogPathE + "\"");
                     }
                     if (Directory.Exists(DSTPathTemp) == true)
                     {
-                        System.Diagnostics.Process.Start("EXCEL.EXE", "\"" + DSTPathTemp + "\"");
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, "\"" + DSTPathTemp + "\"");
                     }
                 }
                 else
@@ -464,7 +465,7 @@ namespace TelraNix
                     if (!bLogInFile)
                     {
                         string Fname = "";
-                        int idx = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                        int idx = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
                         if (idx != -1)
                         {
                             Fname = srcMboxFiles[i].ToString().Substring(idx + 1);
@@ -534,11 +535,11 @@ namespace TelraNix
                     string LogPathE = LogPath + "\\Excel\\Log_Detail.xls";
                     if (File.Exists(LogPathE) == true)
                     {
-                        System.Diagnostics.Process.Start("EXCEL.EXE", "\"" + LogPathE + "\"");
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, "\"" + LogPathE + "\"");
                     }
                     if (Directory.Exists(DSTPathTemp) == true)
                     {
-                        System.Diagnostics.Process.Start("EXCEL.EXE", "\"" + DSTPathTemp + "\"");
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, "\"" + DSTPathTemp + "\"");
                     }
                 }
                 else
@@ -583,7 +584,7 @@ namespace TelraNix
                     if (!bLogInFile)
                     {
                         string Fname = "";
-                        int idx = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                        int idx = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
                         if (idx != -1)
                         {
                             Fname = srcMboxFiles[i].ToString().Substring(idx + 1);
@@ -652,9 +653,9 @@ namespace TelraNix
 
                     string LogPathE = LogPath + "\\Excel\\Log_Detail.xls";
                     if (File.Exists(LogPathE) == true)
-                        System.Diagnostics.Process.Start("EXCEL.EXE", "\"" + LogPathE + "\"");
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, "\"" + LogPathE + "\"");
                     if (Directory.Exists(DSTPathTemp) == true)
-                        System.Diagnostics.Process.Start("EXCEL.EXE", "\"" + DSTPathTemp + "\"");
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, "\"" + DSTPathTemp + "\"");
                 }
                 else
                 {

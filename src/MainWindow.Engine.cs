@@ -1,23 +1,255 @@
 /*
  * The engine every exporter calls: walks a source store and writes its items in the form the
  * calling exporter announces (mode).
+ *
+ * Folders: the source's folders are walked depth first, each folder's items before its
+ * subfolders; when the tree restricted the run (ListSelectedPath, 21.cs) only the checked folders
+ * give items, else all do. Output folders take the default-folder names of the chosen language
+ * (MapLocalizedFolderName). Items: named through HndInEmail (the pattern c0ac729e...), made unique
+ * in their folder. An item that fails is logged and sets CompleteMessage; the stop flag ends the
+ * walk. The engine never asks for a rerun (AbortMessage): a source that cannot be read fails in
+ * its caller's own try.
+ *
+ * Modes (the first argument, the caller's conversion type):
+ *   0              items into the store folder `target` (actionStart), a subfolder per folder;
+ *                  CheckPstSize rolls over to a new store when the size split is on.
+ *   2, 16, 17, 22  the callers say "converted to PST": a new store per source,
+ *                  <outputFolder>\<source name>.pst, filled as mode 0 (22: under InfoStore).
+ *   3, 4           MBOX: one file per folder, <folder>.mbox beside the folder's own directory.
+ *   1, 6, 9, 18, 19  message files (.eml) in a folder tree under outputFolder.
+ *   5              PDF through PdfVision (pdfConvertor); 7, 8, 20 PDF through UseOffice (objOffice).
+ *   12             HTML pages (WriteMessageHtml); 23 contacts appended to contacts.html.
+ *   10, 11, 21, 24 Notes, Exchange and IMAP uploads: not written yet (a later issue).
  */
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Runtime.InteropServices;
+using System.Text;
 using Aspose.Email.Clients.Exchange;
+using Aspose.Email.Mapi;
+using Aspose.Email.Storage.Mbox;
 using Aspose.Email.Storage.Pst;
 
 namespace TelraNix
 {
     public partial class MainWindow
     {
+        // Items read in this session: the index HndInEmail's pattern 9 names files by.
+        private int engineItemCount;
+
+        // Folders (paths below the root) checked in the tree for the source being walked; null: all.
+        private List<string> engineCheckedFolders;
+
         private void ReadFolderStructure(int mode, FolderInfo source, PersonalStorage sourceStore, FolderInfo target, string outputFolder, string sourcePath, string relativePath, ExchangeFolderInfo exchangeFolder, Aspose.Email.Clients.Imap.ImapClient asposeImap, Chilkat.Imap chilkatImap, MailBee.ImapMail.Imap mailBeeImap)
         {
-            throw new NotImplementedException(nameof(ReadFolderStructure));
+            if (mode == 10 || mode == 11 || mode == 21 || mode == 24)
+            {
+                throw new NotImplementedException("ReadFolderStructure mode " + mode);
+            }
+            string sourceName = sourcePath.Substring(sourcePath.LastIndexOfAny(new[] { '\\', '/' }) + 1);
+            if (relativePath.Length == 0)
+            {
+                this.engineCheckedFolders = this.CheckedFolders(sourcePath);
+                if (target == null && (mode == 2 || mode == 16 || mode == 17 || mode == 22))
+                {
+                    using (PersonalStorage store = PersonalStorage.Create(outputFolder + "\\" + Path.GetFileNameWithoutExtension(sourceName) + ".pst", FileFormatVersion.Unicode))
+                    {
+                        this.ReadFolderStructure(mode, source, sourceStore, store.RootFolder, outputFolder, sourcePath, relativePath, exchangeFolder, asposeImap, chilkatImap, mailBeeImap);
+                    }
+                    return;
+                }
+            }
+            bool mbox = mode == 3 || mode == 4;
+            if (target == null && !mbox)
+            {
+                Directory.CreateDirectory(outputFolder);
+            }
+            PersonalStorage written = this.c0777ef5a4c9f06f0b03e4499f3e2a258;
+            bool split = mode == 0 && this.c58b3f17aa7895f20d8743c8ca0402cd3.Checked;
+            int count = 0;
+            MboxrdStorageWriter mboxWriter = null;
+            try
+            {
+                foreach (MessageInfo info in (this.engineCheckedFolders == null || this.engineCheckedFolders.Contains(relativePath)) ? source.GetContents() : new MessageInfoCollection())
+                {
+                    if (this.pauseRequested)
+                    {
+                        return;
+                    }
+                    try
+                    {
+                        MapiMessage message = sourceStore.ExtractMessage(info);
+                        this.engineItemCount++;
+                        if (target != null)
+                        {
+                            if (split)
+                            {
+                                this.CheckPstSize(ref target, sourcePath, relativePath, source);
+                            }
+                            target.AddMessage(message);
+                        }
+                        else if (mbox)
+                        {
+                            if (mboxWriter == null)
+                            {
+                                mboxWriter = new MboxrdStorageWriter(relativePath.Length == 0 ? outputFolder + "\\" + Path.GetFileNameWithoutExtension(sourceName) + ".mbox" : outputFolder + ".mbox", false);
+                            }
+                            mboxWriter.WriteMessage(message.ToMailMessage());
+                        }
+                        else
+                        {
+                            this.WriteItemFile(mode, message, outputFolder);
+                        }
+                        count++;
+                    }
+                    catch (Exception e)
+                    {
+                        this.CompleteMessage = true;
+                        this.WriteLog("Item " + info.EntryId + " of " + sourcePath + " failed: " + e.Message);
+                    }
+                }
+            }
+            finally
+            {
+                mboxWriter?.Dispose();
+            }
+            this.WriteLog(sourcePath + " \\" + relativePath + ": " + count + " item(s)");
+
+            foreach (FolderInfo sub in source.GetSubFolders())
+            {
+                if (this.pauseRequested)
+                {
+                    return;
+                }
+                string name = sub.DisplayName;
+                string localized = this.MapLocalizedFolderName(ref name);
+                if (localized.Length > 0)
+                {
+                    name = localized;
+                }
+                string subPath = relativePath.Length == 0 ? name : relativePath + "\\" + name;
+                if (this.engineCheckedFolders != null && !this.engineCheckedFolders.Exists(p => p == subPath || p.StartsWith(subPath + "\\", StringComparison.Ordinal)))
+                {
+                    continue;
+                }
+                if (split && this.c0777ef5a4c9f06f0b03e4499f3e2a258 != written)
+                {
+                    // A subfolder rolled over to a new store: find this folder again in it.
+                    target = this.c42cb9f95e6201f5adb1045ff86a3c5f6;
+                    foreach (string part in relativePath.Split(new[] { '\\' }, StringSplitOptions.RemoveEmptyEntries))
+                    {
+                        target = target.GetSubFolder(part) ?? target.AddSubFolder(part);
+                    }
+                    written = this.c0777ef5a4c9f06f0b03e4499f3e2a258;
+                }
+                if (mbox && sub.HasSubFolders)
+                {
+                    Directory.CreateDirectory(outputFolder + "\\" + name);
+                }
+                FolderInfo subTarget = target == null ? null : target.GetSubFolder(name) ?? target.AddSubFolder(name, sub.ContainerClass);
+                this.ReadFolderStructure(mode, sub, sourceStore, subTarget, outputFolder + "\\" + name, sourcePath, subPath, exchangeFolder, asposeImap, chilkatImap, mailBeeImap);
+            }
         }
 
+        /// <summary>Writes one item as a file of the mode's kind into folder.</summary>
+        private void WriteItemFile(int mode, MapiMessage message, string folder)
+        {
+            Aspose.Email.MailMessage mail = message.ToMailMessage();
+            string name = this.HndInEmail(message, mail, this.engineItemCount).Trim();
+            if (name.Length == 0)
+            {
+                name = this.engineItemCount.ToString();
+            }
+            if (name.Length > 120)
+            {
+                name = name.Substring(0, 120);
+            }
+            string extension = mode == 5 || mode == 7 || mode == 8 || mode == 20 ? ".pdf" : mode == 12 ? ".html" : ".eml";
+            string file = folder + "\\" + name;
+            for (int n = 1; File.Exists(file + extension); n++)
+            {
+                file = folder + "\\" + name + "_" + n;
+            }
+            if (mode == 23)
+            {
+                if (message.ToMapiMessageItem() is MapiContact contact)
+                {
+                    this.AppendContactAsHtml(contact, folder + "\\contacts.html");
+                }
+            }
+            else if (mode == 12)
+            {
+                this.WriteMessageHtml(mail, message, file + extension, folder);
+            }
+            else if (mode == 5)
+            {
+                this.pdfConvertor.ConvertHtmlStringToPDFFile(mail.HtmlBody ?? "<pre>" + WebUtility.HtmlEncode(message.Body) + "</pre>", file + extension);
+            }
+            else if (extension == ".pdf")
+            {
+                message.Save(file + ".msg");
+                this.objOffice.ConvertFile(file + ".msg", file + extension);
+                File.Delete(file + ".msg");
+            }
+            else
+            {
+                message.Save(file + extension);
+            }
+        }
+
+        /// <summary>
+        /// The folders (paths below the store's root, "" for the root) whose tree nodes were
+        /// checked under this source; null when the tree does not restrict it. A checked path is
+        /// "source\(ROOT)     ( n ( \Inbox     ( n ( ": the captions end with the item count.
+        /// </summary>
+        private List<string> CheckedFolders(string sourcePath)
+        {
+            if (this.ListSelectedPath == null)
+            {
+                return null;
+            }
+            var folders = new List<string>();
+            foreach (string path in this.ListSelectedPath)
+            {
+                if (path == sourcePath)
+                {
+                    return null;
+                }
+                if (!path.StartsWith(sourcePath + "\\", StringComparison.Ordinal))
+                {
+                    continue;
+                }
+                var names = new List<string>();
+                foreach (string caption in path.Substring(sourcePath.Length + 1).Split('\\'))
+                {
+                    int count = caption.IndexOf("     ( ", StringComparison.Ordinal);
+                    names.Add(count < 0 ? caption : caption.Substring(0, count));
+                }
+                names.RemoveAt(0);
+                folders.Add(string.Join("\\", names));
+            }
+            return folders.Count == 0 ? null : folders;
+        }
+
+        /// <summary>Writes the run log (CBWriter.txt) as a list into Export_Logs.html beside it.</summary>
         private void generateHTMLReport()
         {
-            throw new NotImplementedException(nameof(generateHTMLReport));
+            try
+            {
+                var html = new StringBuilder("<!DOCTYPE html>\n<html><head><meta charset=\"utf-8\"><title>Export log</title></head><body><ul>\n");
+                string log = this.c6492e39bf7aaa64307ad46e30ffbfda6 + "CBWriter.txt";
+                foreach (string line in File.Exists(log) ? File.ReadAllLines(log) : new string[0])
+                {
+                    html.Append("<li>").Append(WebUtility.HtmlEncode(line)).Append("</li>\n");
+                }
+                html.Append("</ul></body></html>\n");
+                File.WriteAllText(this.c6492e39bf7aaa64307ad46e30ffbfda6 + "Export_Logs.html", html.ToString(), new UTF8Encoding(false));
+            }
+            catch
+            {
+            }
         }
     }
 
@@ -29,11 +261,28 @@ namespace TelraNix
         PkgInfo
     }
 
+    /// <summary>
+    /// Tags a package item with its type and creator as the freedesktop.org extended attributes
+    /// user.mime_type and user.creator. A file system without user attributes (or Windows) leaves
+    /// the item untagged: the package is the same without them.
+    /// </summary>
     internal static class RGE
     {
+        [DllImport("libc", SetLastError = true)]
+        private static extern int setxattr(string path, string name, byte[] value, UIntPtr size, int flags);
+
         public static void WriteOPIM(string path, OPIMType kind)
         {
-            throw new NotImplementedException(nameof(WriteOPIM));
+            string type = kind == OPIMType.Text ? "text/plain" : kind == OPIMType.Directory ? "inode/directory" : "application/octet-stream";
+            try
+            {
+                path = path.Replace('\\', Path.DirectorySeparatorChar);
+                setxattr(path, "user.mime_type", Encoding.UTF8.GetBytes(type), (UIntPtr)Encoding.UTF8.GetByteCount(type), 0);
+                setxattr(path, "user.creator", Encoding.UTF8.GetBytes("TelraNix"), (UIntPtr)8, 0);
+            }
+            catch
+            {
+            }
         }
     }
 }

@@ -31,7 +31,7 @@ namespace TelraNix
             this.treeViewOST.Nodes.Clear();
         }
 
-        /// <summary>The remove button of a grid row drops that source.</summary>
+        /// <summary>The remove button of a grid row drops that source, its folder and its store's tree.</summary>
         private void dataGridViewCubeFileDetails_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0 || this.dataGridViewCubeFileDetails.Columns[e.ColumnIndex] != this.RemoveColumn)
@@ -39,7 +39,13 @@ namespace TelraNix
                 return;
             }
             object path = this.dataGridViewCubeFileDetails.Rows[e.RowIndex].Cells[this.FullPath.Index].Value;
-            this.srcMboxFiles.Remove(path);
+            int index = this.srcMboxFiles.IndexOf(path);
+            if (index >= 0)
+            {
+                this.srcMboxFiles.RemoveAt(index);
+                this.srcMboxSourceDirPath.RemoveAt(index);
+            }
+            (this.dataGridViewCubeFileDetails.Rows[e.RowIndex].Tag as TreeNode)?.Remove();
             this.dataGridViewCubeFileDetails.Rows.RemoveAt(e.RowIndex);
         }
 

@@ -378,14 +378,10 @@ namespace TelraNix
                     }
 
                     string outputDir = string.Empty;
-                    // The mailbox file name is the text after the last backslash. A path with no
-                    // backslash leaves outputDir empty, so the work folder is the output path
-                    // itself.
-                    int tempIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
-                    if (tempIndex != -1)
-                    {
-                        outputDir = srcMboxFiles[i].ToString().Substring(tempIndex + 1);
-                    }
+                    // The mailbox file name is the text after the last separator, or the whole
+                    // path when it has none.
+                    int tempIndex = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
+                    outputDir = srcMboxFiles[i].ToString().Substring(tempIndex + 1);
                     string source = string.Empty;
                     source = caef3fc98599cdb3c0803b2792a0c612d.Text + @"\" + outputDir;
                     System.IO.DirectoryInfo dir1 = System.IO.Directory.CreateDirectory(source);
@@ -507,11 +503,11 @@ namespace TelraNix
                     // and is opened only if the file exists.
                     string outFolderPath = c6492e39bf7aaa64307ad46e30ffbfda6 + @"/Export_Logs.html";
                     if (System.IO.File.Exists(outFolderPath) == true)
-                        System.Diagnostics.Process.Start(@"IExplore", outFolderPath);
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, outFolderPath);
 
                     if (System.IO.Directory.Exists(str) == true)
                     {
-                        System.Diagnostics.Process pr = System.Diagnostics.Process.Start(@"IExplore", str);
+                        System.Diagnostics.Process pr = System.Diagnostics.Process.Start(Properties.Resources._explorer_, str);
                     }
                 }
                 else

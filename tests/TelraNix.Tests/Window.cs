@@ -17,6 +17,14 @@ namespace TelraNix.Tests
         private const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
         private readonly Timer answerer = new Timer { Interval = 50 };
 
+        static Window()
+        {
+            // Mono ends the program on an exception in the message loop that nobody handles.
+            Application.ThreadException += (sender, e) => Console.WriteLine(e.Exception);
+            // The exporters open their output with xdg-open at the end: no viewer is started here.
+            Environment.SetEnvironmentVariable("BROWSER", "true");
+        }
+
         public MainWindow Form { get; } = new MainWindow();
 
         public DialogResult Answer { get; set; } = DialogResult.OK;
@@ -74,6 +82,12 @@ namespace TelraNix.Tests
 
         public void Dispose()
         {
+            // Load opens a menu; a menu left open after its window is gone fails to paint later.
+            foreach (ToolStripItem item in this.Get<ToolStrip>("toolStripFileMenus").Items)
+            {
+                (item as ToolStripDropDownItem)?.HideDropDown();
+            }
+            Application.DoEvents();
             this.answerer.Dispose();
             this.Form.Dispose();
         }

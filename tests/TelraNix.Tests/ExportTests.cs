@@ -1,0 +1,221 @@
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Windows.Forms;
+using Aspose.Email.Storage.Pst;
+using MimeKit;
+using Xunit;
+
+namespace TelraNix.Tests
+{
+    /// <summary>The store, message and archive exporters run as the window starts them, on the engine.</summary>
+    public class ExportTests
+    {
+        private static string Source(string folder, string name = "in.pst")
+        {
+            return Stores.Make(folder, name,
+                "Inbox/a.eml", Stores.Message("One"), "Inbox/b.eml", Stores.Message("Two"),
+                "Inbox/Sub/c.eml", Stores.Message("Three"), "Sent/d.eml", Stores.Message("Four"));
+        }
+
+        private static Window Prepare(int type, string target, params string[] sources)
+        {
+            var window = new Window();
+            window.Set("conversionType", type);
+            window.Get<TextBox>("textBoxPSTTarget").Text = target;
+            window.Get<ArrayList>("srcMboxFiles").AddRange(sources);
+            return window;
+        }
+
+        private static string NewTarget(string folder)
+        {
+            return Directory.CreateDirectory(Path.Combine(folder, "out")).FullName;
+        }
+
+        [Fact]
+        public void Type9ExtractsMessageFilesIntoATarGzAndWritesTheReport()
+        {
+            string folder = Stores.NewFolder();
+            string target = NewTarget(folder);
+            using (Window window = Prepare(9, target, Source(folder)))
+            {
+                window.Call("StartConversion");
+
+                var tar = Process.Start(new ProcessStartInfo("tar", "tzf \"" + Path.Combine(target, "in.tgz") + "\"") { RedirectStandardOutput = true, UseShellExecute = false });
+                string[] entries = tar.StandardOutput.ReadToEnd().Split('\n');
+                tar.WaitForExit();
+                Assert.Contains("in.pst/Inbox/One_1-12-2026.eml", entries);
+                Assert.Contains("in.pst/Inbox/Two_1-12-2026.eml", entries);
+                Assert.Contains("in.pst/Inbox/Sub/Three_1-12-2026.eml", entries);
+                Assert.Contains("in.pst/Sent/Four_1-12-2026.eml", entries);
+                Assert.False(Directory.Exists(Path.Combine(target, "in.pst")));
+                Assert.Contains("Process completed.", File.ReadAllText(window.Get<string>("LogPath") + "Export_Logs.html"));
+            }
+        }
+
+        [Fact]
+        public void AStopRequestBeforeTheNextFileLeavesItUnread()
+        {
+            string folder = Stores.NewFolder();
+            string target = NewTarget(folder);
+            using (Window window = Prepare(9, target, Source(folder)))
+            {
+                window.Set("pauseRequested", true);
+                window.Call("StartConversion");
+
+                Assert.Empty(Directory.GetFileSystemEntries(target));
+                Assert.True(window.BoxesAnswered >= 1);
+            }
+        }
+
+        [Fact]
+        public void Type0CopiesEverySourceIntoOneNewStore()
+        {
+            string folder = Stores.NewFolder();
+            string target = Path.Combine(folder, "all.pst");
+            using (Window window = Prepare(0, target, Source(folder, "a.pst"), Source(folder, "b.pst")))
+            {
+                window.Get<SaveFileDialog>("saveFilePDFDialog").FileName = "Mail";
+                window.Call("actionStart");
+            }
+            using (PersonalStorage store = PersonalStorage.FromFile(target))
+            {
+                FolderInfo a = store.RootFolder.GetSubFolder("a");
+                Assert.Equal(2, a.GetSubFolder("Inbox").ContentCount);
+                Assert.Equal(1, a.GetSubFolder("Inbox").GetSubFolder("Sub").ContentCount);
+                Assert.Equal(1, store.RootFolder.GetSubFolder("b").GetSubFolder("Sent").ContentCount);
+            }
+        }
+
+        [Fact]
+        public void Type0KeepsAnExistingStoreAndSplitModeTakesTheFirstFreeName()
+        {
+            string folder = Stores.NewFolder();
+            string target = Path.Combine(folder, "all.pst");
+            File.WriteAllText(target, "mine");
+            using (Window window = Prepare(0, target, Source(folder, "a.pst")))
+            {
+                window.Get<SaveFileDialog>("saveFilePDFDialog").FileName = "Mail";
+                window.Call("actionStart");
+                Assert.Equal(1, window.BoxesAnswered);
+                Assert.Equal("mine", File.ReadAllText(target));
+
+                File.WriteAllText(Path.Combine(folder, "all_a.pst"), "mine");
+                File.WriteAllText(Path.Combine(folder, "all_a_0.pst"), "mine");
+                window.Get<ArrayList>("srcMboxFiles").Add(Source(folder, "c.pst"));
+                window.Get<CheckBox>("cd49de54587fc8d67abcc6fb22c87ddf9").Checked = true;
+                window.Call("actionStart");
+            }
+            using (PersonalStorage store = PersonalStorage.FromFile(Path.Combine(folder, "all_a_1.pst")))
+            {
+                Assert.Equal(2, store.RootFolder.GetSubFolder("Inbox").ContentCount);
+            }
+            Assert.True(File.Exists(Path.Combine(folder, "all_c.pst")));
+        }
+
+        [Fact]
+        public void Type4WritesOneMboxPerFolder()
+        {
+            string folder = Stores.NewFolder();
+            string target = NewTarget(folder);
+            using (Window window = Prepare(4, target, Source(folder)))
+            {
+                window.Call("ExportPSTtoMBOX");
+            }
+            Assert.Equal(new[] { "One", "Two" }, Subjects(Path.Combine(target, "in.pst", "Inbox.mbox")));
+            Assert.Equal(new[] { "Three" }, Subjects(Path.Combine(target, "in.pst", "Inbox", "Sub.mbox")));
+            Assert.Equal(new[] { "Four" }, Subjects(Path.Combine(target, "in.pst", "Sent.mbox")));
+        }
+
+        [Fact]
+        public void OnlyTheFoldersTickedInTheTreeGiveItems()
+        {
+            string folder = Stores.NewFolder();
+            string target = NewTarget(folder);
+            string source = Source(folder);
+            using (Window window = Prepare(4, target, source))
+            {
+                window.Set("ListSelectedPath", new System.Collections.Generic.List<string> { source + "\\(ROOT)     ( 0 ( \\Inbox     ( 2 ( " });
+                window.Call("ExportPSTtoMBOX");
+            }
+            Assert.Equal(new[] { "One", "Two" }, Subjects(Path.Combine(target, "in.pst", "Inbox.mbox")));
+            Assert.False(File.Exists(Path.Combine(target, "in.pst", "Sent.mbox")));
+            Assert.False(File.Exists(Path.Combine(target, "in.pst", "Inbox", "Sub.mbox")));
+        }
+
+        private static string[] Subjects(string mbox)
+        {
+            using (FileStream stream = File.OpenRead(mbox))
+            {
+                var parser = new MimeParser(stream, MimeFormat.Mbox);
+                var subjects = new System.Collections.Generic.List<string>();
+                while (!parser.IsEndOfStream)
+                {
+                    subjects.Add(parser.ParseMessage().Subject);
+                }
+                return subjects.ToArray();
+            }
+        }
+
+        [Fact]
+        public void Type2WritesAStorePerSourceAndRefusesASourceThatIsNoStore()
+        {
+            string folder = Stores.NewFolder();
+            string target = NewTarget(folder);
+            string notAStore = Path.Combine(folder, "x.pst");
+            File.WriteAllText(notAStore, "not a store");
+            using (Window window = Prepare(2, target, Source(folder)))
+            {
+                window.Call("Start_Mbox_to_PST");
+                window.Get<ArrayList>("srcMboxFiles")[0] = notAStore;
+                window.Call("Start_Mbox_to_PST");
+                Assert.Equal(2, window.BoxesAnswered);
+            }
+            using (PersonalStorage store = PersonalStorage.FromFile(Path.Combine(target, "in.pst", "in.pst")))
+            {
+                Assert.Equal(1, store.RootFolder.GetSubFolder("Inbox").GetSubFolder("Sub").ContentCount);
+            }
+            Assert.Empty(Directory.GetFiles(Path.Combine(target, "x.pst")));
+        }
+
+        [Fact]
+        public void Type22ZipsThePackageBesideTheRemovedTarget()
+        {
+            string folder = Stores.NewFolder();
+            string target = NewTarget(folder);
+            using (Window window = Prepare(22, target, Source(folder)))
+            {
+                window.Call("Start_EML_to_PST");
+            }
+            Assert.False(Directory.Exists(target));
+            using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(folder, "Converted to PST.zip")))
+            {
+                string[] names = zip.Entries.Select(e => e.FullName).ToArray();
+                Assert.Subset(names.ToHashSet(), new[] { "Archive", "Meta/Info", "Meta/PkgInfo", "InfoStore/in.pst/in.pst" }.ToHashSet());
+            }
+        }
+
+        [Fact]
+        public void Type23ArchivesTheTargetAsAReadableZip64()
+        {
+            string folder = Stores.NewFolder();
+            string target = NewTarget(folder);
+            File.WriteAllText(Path.Combine(target, "note.txt"), "kept");
+            using (Window window = Prepare(23, target, Source(folder)))
+            {
+                window.Call("ExportFilesAsType23");
+            }
+            string archive = Directory.GetFiles(folder, "out6281*").Single();
+            using (ZipArchive zip = ZipFile.OpenRead(archive))
+            {
+                Assert.Contains(zip.Entries, e => e.FullName.EndsWith("/Inbox/Sub/"));
+                using (var reader = new StreamReader(zip.GetEntry("note.txt").Open()))
+                {
+                    Assert.Equal("kept", reader.ReadToEnd());
+                }
+            }
+        }
+    }
+}
