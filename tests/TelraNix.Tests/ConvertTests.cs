@@ -88,5 +88,35 @@ namespace TelraNix.Tests
                 Assert.Equal("", (string)window.Call("HndInEmail", message, message.ToMailMessage(), 0));
             }
         }
+
+        [Fact]
+        public void ConvertFromTheTreeReadsTheSourcesThenRunsTheTypesExporterOnItsThread()
+        {
+            string folder = Stores.NewFolder();
+            Stores.Make(folder, "in.pst", "Inbox/a.eml", Stores.Message("One"));
+            string target = Path.Combine(folder, "out");
+            using (var window = new Window())
+            {
+                window.Form.Show();
+                window.Get<ComboBox>("comboBoxSelFile").SelectedIndex = 4;
+                window.Set("strSourceDirectory", folder);
+                window.Get<TextBox>("textBoxSourceDir").Text = folder;
+                window.Call("FillTree");
+                window.Set("wizardStep", 3);
+
+                window.Call("buttonConvert_Click", window.Form, System.EventArgs.Empty);
+                Assert.Equal(4, window.Get<int>("wizardStep"));
+                Assert.Single(window.Get<ArrayList>("srcMboxFiles"));
+
+                window.Get<TextBox>("textBoxPSTTarget").Text = target;
+                window.Call("buttonConvert_Click", window.Form, System.EventArgs.Empty);
+                Thread worker = window.Get<Thread>("workerThread");
+                while (worker.IsAlive)
+                {
+                    Application.DoEvents();
+                }
+            }
+            Assert.True(File.Exists(Path.Combine(target, "in.pst", "Inbox.mbox")));
+        }
     }
 }
