@@ -193,11 +193,7 @@ namespace Domino
             {
                 throw new COMException("Notes: no database file name was given.");
             }
-            string path = dbFile.Trim();
-            if (Path.DirectorySeparatorChar != '\\')
-            {
-                path = path.Replace('\\', Path.DirectorySeparatorChar);
-            }
+            string path = StandIn.Paths.Native(dbFile.Trim());
             if (!Path.IsPathRooted(path))
             {
                 path = Path.Combine(dataDirectory, path);
