@@ -7,9 +7,10 @@ namespace TelraNix
 {
     internal static class Strings
     {
+        // Entries the code uses as a file dialog's filter answer in a filter's shape.
         public static string Get(int id)
         {
-            return id.ToString();
+            return id == 18729 ? id + "|*.*" : id.ToString();
         }
     }
 

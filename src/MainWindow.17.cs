@@ -203,6 +203,7 @@ namespace TelraNix
                 // Any other exception, such as from FromFile, CreateDirectory or
                 // ReadFolderStructure, ends the batch with only its message shown, and the
                 // remaining files are not processed.
+                ca3117364052e0e5ac1b86d32016a557f();
                 System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }
@@ -329,6 +330,7 @@ namespace TelraNix
             {
                 // Shows only the exception message; no log line is handed to
                 // c9c361b30de9e0be31987134be32bdb1a for this failure.
+                ca3117364052e0e5ac1b86d32016a557f();
                 System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }
@@ -525,6 +527,7 @@ namespace TelraNix
             {
                 // Per-file errors never reach this catch; only failures in the completion or retry
                 // steps outside their own empty catches do.
+                ca3117364052e0e5ac1b86d32016a557f();
                 System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }
@@ -648,6 +651,7 @@ namespace TelraNix
             catch (System.Exception ex)
             {
                 // Shows only the exception message; files after the failing one are not processed.
+                ca3117364052e0e5ac1b86d32016a557f();
                 System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }
@@ -789,6 +793,7 @@ namespace TelraNix
             {
                 // Exceptions from FromFile, CreateDirectory or ReadFolderStructure end the batch
                 // here, with only the message shown.
+                ca3117364052e0e5ac1b86d32016a557f();
                 System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }

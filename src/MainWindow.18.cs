@@ -124,6 +124,7 @@ namespace TelraNix
             }
             catch (System.Exception ex)
             {
+                EnableControls();
                 MessageBox.Show(ex.Message);
             }
 
@@ -271,6 +272,7 @@ namespace TelraNix
             }
             catch (System.Exception ex)
             {
+                EnableControls();
                 MessageBox.Show(ex.Message);
             }
         }
@@ -414,6 +416,7 @@ namespace TelraNix
             }
             catch (System.Exception ex)
             {
+                EnableControls();
                 MessageBox.Show(ex.Message);
             }
         }
@@ -555,6 +558,7 @@ namespace TelraNix
             }
             catch (System.Exception ex)
             {
+                EnableControls();
                 MessageBox.Show(ex.Message);
             }
         }
@@ -616,7 +620,6 @@ namespace TelraNix
                             {
                                 DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
                                 c863e6c00ad2fdf9d3268319956b6605d = caef3fc98599cdb3c0803b2792a0c612d.Text + @"\" + strFolderName;
-                                FileStream fs = File.Create(c863e6c00ad2fdf9d3268319956b6605d);
                             }
                         }
 
@@ -715,6 +718,7 @@ namespace TelraNix
             }
             catch (System.Exception ex)
             {
+                EnableControls();
                 MessageBox.Show(ex.Message);
             }
         }

@@ -143,6 +143,7 @@ namespace TelraNix
             }
             catch (Exception ex)
             {
+                reset();
                 DialogResult result2 = MessageBox.Show(ex.Message);
             }
         }
@@ -266,6 +267,7 @@ namespace TelraNix
             }
             catch (Exception ex)
             {
+                reset();
                 DialogResult result2 = MessageBox.Show(ex.Message);
             }
         }
@@ -452,7 +454,7 @@ namespace TelraNix
 
         private void headerLabel_Click(object sender, EventArgs e)
         {
-            Process.Start(new ProcessStartInfo("https://www.product-vendor.example"));
+            Process.Start(Properties.Resources._explorer_, "https://www.product-vendor.example");
         }
 
         private void buttonAddNewItems_Click(object sender, EventArgs e)

@@ -145,6 +145,7 @@ namespace TelraNix
                         else
                         {
                             statusText = string.Empty;
+                            pauseRequested = false;
                             // The progress bar counts one step per source file, so its maximum
                             // equals the number of files selected. It is assigned before the zero
                             // check, which leaves the maximum at 0 if the run is refused.
@@ -344,6 +345,7 @@ namespace TelraNix
                                             bool bCon = IsInternetAvailable;
                                             if (!bCon)
                                             {
+                                                EnableControls();
                                                 message = StringTable.Instance.Get(6308);
                                                 MessageBoxButtons buttons = MessageBoxButtons.OK;
                                                 DialogResult result = MessageBox.Show(message, messageCaption, buttons, MessageBoxIcon.Exclamation);
@@ -424,6 +426,7 @@ namespace TelraNix
                                 }
                                 else
                                 {
+                                    BugReport(-2);
                                     UpdateLicenseQuestions();
                                     message = StringTable.Instance.Get(6537);
                                     MessageBoxButtons buttons = MessageBoxButtons.OK;

@@ -40,6 +40,7 @@ namespace TelraNix
             // iConvertType is a form field, so the chosen index stays available after this method
             // returns. Every branch below tests it.
             iConvertType = comboBoxSelFile.SelectedIndex;
+            strExtFileType = iConvertType == 0 || iConvertType == 14 ? qlist.qlist_list[6524] : qlist.qlist_list[6243];
 
             // Index 0 suggests a single .eml file on the desktop and keeps the source-path
             // controls rather than the destination boxes.

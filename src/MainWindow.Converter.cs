@@ -167,6 +167,7 @@ namespace TelraNix
             }
             catch (Exception Ex)
             {
+                CleanUp();
                 MessageBox.Show(Ex.Message);
             }
         }
@@ -181,6 +182,7 @@ namespace TelraNix
             try
             {
                 string szDSTPath = txt_DSTPath.Text;
+                Directory.CreateDirectory(szDSTPath);
 
                 // Every skeleton item is created only when it is missing, so a restarted run
                 // reuses whatever the first attempt left behind. Each newly created item is passed
@@ -447,6 +449,7 @@ namespace TelraNix
             }
             catch (Exception Ex)
             {
+                CleanUp();
                 MessageBox.Show(Ex.Message);
             }
         }
@@ -567,6 +570,7 @@ namespace TelraNix
             }
             catch (Exception Ex)
             {
+                CleanUp();
                 MessageBox.Show(Ex.Message);
             }
         }
@@ -684,6 +688,7 @@ namespace TelraNix
             {
                 // Exceptions that escape both the loop and the finish steps end up here and are
                 // shown as a plain message.
+                CleanUp();
                 DialogResult dlResultE = MessageBox.Show(Ex.Message);
             }
         }

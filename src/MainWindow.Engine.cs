@@ -7,7 +7,8 @@
  * give items, else all do. Output folders take the default-folder names of the chosen language
  * (MapLocalizedFolderName). Items: named through HndInEmail (the pattern c0ac729e...), made unique
  * in their folder. An item that fails is logged and sets CompleteMessage; the stop flag ends the
- * walk. The engine never asks for a rerun (AbortMessage): a source that cannot be read fails in
+ * walk. Each folder's path and each item's subject and count go to the progress labels (5.cs).
+ * The engine never asks for a rerun (AbortMessage): a source that cannot be read fails in
  * its caller's own try.
  *
  * Modes (the first argument, the caller's conversion type):
@@ -15,9 +16,11 @@
  *                  CheckPstSize rolls over to a new store when the size split is on.
  *   2, 16, 17, 22  the callers say "converted to PST": a new store per source,
  *                  <outputFolder>\<source name>.pst, filled as mode 0 (22: under InfoStore).
- *   3, 4           MBOX: one file per folder, <folder>.mbox beside the folder's own directory.
+ *   3, 4           MBOX: one file per folder, <folder>.mbox beside the folder's own directory;
+ *                  folders of several sources that land in one file add to it.
  *   1, 6, 9, 18, 19  message files (.eml) in a folder tree under outputFolder.
- *   5              PDF through PdfVision (pdfConvertor); 7, 8, 20 PDF through UseOffice (objOffice).
+ *   5              PDF through PdfVision (pdfConvertor) of the header lines and body, as the
+ *                  message files that 7, 8, 20 hand to UseOffice (objOffice) give.
  *   12             HTML pages (WriteMessageHtml); 23 contacts appended to contacts.html.
  *   10, 11, 21, 24 Notes, Exchange and IMAP uploads: not written yet (a later issue).
  */
@@ -70,6 +73,10 @@ namespace TelraNix
             bool split = mode == 0 && this.c58b3f17aa7895f20d8743c8ca0402cd3.Checked;
             int count = 0;
             MboxrdStorageWriter mboxWriter = null;
+            this.strProgressName = sourceName + " \\" + relativePath;
+            this.ProgressLabel(this.strProgressName);
+            this.showContextLabel(false);
+            this.ProgressCounter(0);
             try
             {
                 foreach (MessageInfo info in (this.engineCheckedFolders == null || this.engineCheckedFolders.Contains(relativePath)) ? source.GetContents() : new MessageInfoCollection())
@@ -80,6 +87,7 @@ namespace TelraNix
                     }
                     try
                     {
+                        this.ProgressDiffered(info.Subject);
                         MapiMessage message = sourceStore.ExtractMessage(info);
                         this.engineItemCount++;
                         if (target != null)
@@ -94,7 +102,7 @@ namespace TelraNix
                         {
                             if (mboxWriter == null)
                             {
-                                mboxWriter = new MboxrdStorageWriter(relativePath.Length == 0 ? outputFolder + "\\" + Path.GetFileNameWithoutExtension(sourceName) + ".mbox" : outputFolder + ".mbox", false);
+                                mboxWriter = new MboxrdStorageWriter(relativePath.Length == 0 ? outputFolder + "\\" + Path.GetFileNameWithoutExtension(sourceName) + ".mbox" : outputFolder + ".mbox", true);
                             }
                             mboxWriter.WriteMessage(message.ToMailMessage());
                         }
@@ -102,10 +110,11 @@ namespace TelraNix
                         {
                             this.WriteItemFile(mode, message, outputFolder);
                         }
-                        count++;
+                        this.ProgressCounter(++count);
                     }
                     catch (Exception e)
                     {
+                        this.ProgressCounter(-1);
                         this.CompleteMessage = true;
                         this.WriteLog("Item " + info.EntryId + " of " + sourcePath + " failed: " + e.Message);
                     }
@@ -185,7 +194,8 @@ namespace TelraNix
             }
             else if (mode == 5)
             {
-                this.pdfConvertor.ConvertHtmlStringToPDFFile(mail.HtmlBody ?? "<pre>" + WebUtility.HtmlEncode(message.Body) + "</pre>", file + extension);
+                string head = "From: " + mail.From + "\nTo: " + mail.To + (mail.CC.Count > 0 ? "\nCc: " + mail.CC : "") + "\nDate: " + mail.Date.ToString("yyyy-MM-dd HH:mm:ss") + "\nSubject: " + mail.Subject + "\n\n";
+                this.pdfConvertor.ConvertHtmlStringToPDFFile("<pre>" + WebUtility.HtmlEncode(head) + "</pre>" + (mail.HtmlBody ?? "<pre>" + WebUtility.HtmlEncode(message.Body) + "</pre>"), file + extension);
             }
             else if (extension == ".pdf")
             {
@@ -201,8 +211,9 @@ namespace TelraNix
 
         /// <summary>
         /// The folders (paths below the store's root, "" for the root) whose tree nodes were
-        /// checked under this source; null when the tree does not restrict it. A checked path is
-        /// "source\(ROOT)     ( n ( \Inbox     ( n ( ": the captions end with the item count.
+        /// checked under this source; null when the tree does not restrict it. The store's own
+        /// node gives no folder. A checked path is "source\(ROOT)     ( n )\Inbox     ( n )":
+        /// the captions end with the item count.
         /// </summary>
         private List<string> CheckedFolders(string sourcePath)
         {
@@ -213,10 +224,6 @@ namespace TelraNix
             var folders = new List<string>();
             foreach (string path in this.ListSelectedPath)
             {
-                if (path == sourcePath)
-                {
-                    return null;
-                }
                 if (!path.StartsWith(sourcePath + "\\", StringComparison.Ordinal))
                 {
                     continue;
@@ -230,7 +237,7 @@ namespace TelraNix
                 names.RemoveAt(0);
                 folders.Add(string.Join("\\", names));
             }
-            return folders.Count == 0 ? null : folders;
+            return folders;
         }
 
         /// <summary>Writes the run log (CBWriter.txt) as a list into Export_Logs.html beside it.</summary>

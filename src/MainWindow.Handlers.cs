@@ -96,8 +96,8 @@ namespace TelraNix
 
         // Web and mail links.
         private void linkLabel_Website_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) => this.headerLabel_Click(sender, e);
-        private void linkLabel_Support_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) => Process.Start(new ProcessStartInfo("mailto:" + this.linkLabel_Support.Text));
-        private void linkLabel_Sales_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) => Process.Start(new ProcessStartInfo("mailto:" + this.linkLabel_Sales.Text));
+        private void linkLabel_Support_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) => Process.Start(Properties.Resources._explorer_, "mailto:" + this.linkLabel_Support.Text);
+        private void linkLabel_Sales_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) => Process.Start(Properties.Resources._explorer_, "mailto:" + this.linkLabel_Sales.Text);
 
         // The source tree draws its nodes the default way.
         private void treeViewAdvSearch_DrawNode(object sender, DrawTreeNodeEventArgs e) => e.DrawDefault = true;

@@ -62,7 +62,7 @@ namespace TelraNix
 
         // Captions of the account page (20.cs).
         private string _tabPage = "Accounts";
-        private string _text_items_count_1 = " ( ";
+        private string _text_items_count_1 = " )";
         private string _text_root_folder_name = "(ROOT)";
         private string _text_info_select_srorage_file = "Please choose a mailbox for at least one user.";
         private string _text_cancel = "Cancel";
@@ -400,6 +400,7 @@ namespace TelraNix
         /// <summary>Ends the program after the user confirmed quitting at the given wizard step.</summary>
         private void CloseApp(int step)
         {
+            this.FormClosing -= this.MainWindow_FormClosing;
             Application.Exit();
         }
     }

@@ -486,6 +486,7 @@ namespace TelraNix
 
                     // The report is generated before the message box. The box blocks until it is
                     // dismissed, so the log and folder open only after the user closes it.
+                    EnableControls();
                     generateHTMLReport();
 
                     DialogResult dlgResult = MainWindow.TopMostMessageBox.Show(strOut, ce47e7baa2be70da5f2542222153791f1);
@@ -543,6 +544,7 @@ namespace TelraNix
             {
                 // Any failure outside the inner catches ends the whole run after showing the
                 // exception text, and the summary and report are skipped.
+                EnableControls();
                 System.Windows.Forms.MessageBox.Show(exception.Message);
             }
         }

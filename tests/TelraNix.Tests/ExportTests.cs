@@ -130,19 +130,17 @@ namespace TelraNix.Tests
         }
 
         [Fact]
-        public void OnlyTheFoldersTickedInTheTreeGiveItems()
+        public void Type4WithoutAFolderPerSourceAddsEverySourceToTheSameFiles()
         {
             string folder = Stores.NewFolder();
             string target = NewTarget(folder);
-            string source = Source(folder);
-            using (Window window = Prepare(4, target, source))
+            using (Window window = Prepare(4, target, Source(folder, "a.pst"), Source(folder, "b.pst")))
             {
-                window.Set("ListSelectedPath", new System.Collections.Generic.List<string> { source + "\\(ROOT)     ( 0 ( \\Inbox     ( 2 ( " });
+                window.Get<CheckBox>("combineFilesCheckBox").Checked = true;
                 window.Call("ExportPSTtoMBOX");
             }
-            Assert.Equal(new[] { "One", "Two" }, Subjects(Path.Combine(target, "in.pst", "Inbox.mbox")));
-            Assert.False(File.Exists(Path.Combine(target, "in.pst", "Sent.mbox")));
-            Assert.False(File.Exists(Path.Combine(target, "in.pst", "Inbox", "Sub.mbox")));
+            Assert.Equal(new[] { "One", "Two", "One", "Two" }, Subjects(Path.Combine(target, "Inbox.mbox")));
+            Assert.Equal(new[] { "Four", "Four" }, Subjects(Path.Combine(target, "Sent.mbox")));
         }
 
         private static string[] Subjects(string mbox)
@@ -198,13 +196,16 @@ namespace TelraNix.Tests
         }
 
         [Fact]
-        public void Type23ArchivesTheTargetAsAReadableZip64()
+        public void Type29WritesTheContactsPageAndArchivesTheTargetAsAReadableZip64()
         {
             string folder = Stores.NewFolder();
             string target = NewTarget(folder);
             File.WriteAllText(Path.Combine(target, "note.txt"), "kept");
-            using (Window window = Prepare(23, target, Source(folder)))
+            string contact = "X-Mapi-Message-Class: IPM.Contact\r\nX-Mapi-GivenName: Ada\r\nX-Mapi-Surname: Lovelace\r\nX-Mapi-Email1: ada@example.com\r\n" + Stores.Message("Ada Lovelace");
+            string source = Stores.Make(folder, "in.pst", "Inbox/Sub/a.eml", Stores.Message("One"), "Contacts/ada.eml", contact);
+            using (Window window = Prepare(29, target, source))
             {
+                window.Set("systemPath", Path.Combine(Path.GetDirectoryName(typeof(ExportTests).Assembly.Location), "Templates") + "/");
                 window.Call("ExportFilesAsType23");
             }
             string archive = Directory.GetFiles(folder, "out6281*").Single();
@@ -215,7 +216,40 @@ namespace TelraNix.Tests
                 {
                     Assert.Equal("kept", reader.ReadToEnd());
                 }
+                using (var reader = new StreamReader(zip.Entries.Single(e => e.FullName.EndsWith("/Contacts/contacts.html")).Open()))
+                {
+                    string page = reader.ReadToEnd();
+                    Assert.Contains("33576" + "31737" + "Ada" + "33625", page);
+                    Assert.Contains("33874" + "31737" + "Lovelace" + "33921", page);
+                    Assert.Contains("31560ada@example.com31560", page);
+                }
             }
+        }
+
+        [Fact]
+        public void Type12WritesAPagePerMessageWithItsSubjectAndAttachmentLink()
+        {
+            const string R = "MainWindow__cb4671091625c41c29b4412127711b5d2_";
+            string folder = Stores.NewFolder();
+            string target = NewTarget(folder);
+            string message = "From: alice@example.com\r\nTo: bob@example.com\r\nSubject: Report\r\nDate: Tue, 01 Dec 2026 10:15:00 +0000\r\n" +
+                "MIME-Version: 1.0\r\nContent-Type: multipart/mixed; boundary=b\r\n\r\n--b\r\nContent-Type: text/plain\r\n\r\nSee attached\r\n" +
+                "--b\r\nContent-Type: application/octet-stream\r\nContent-Disposition: attachment; filename=plan.bin\r\n\r\nPLAN\r\n--b--\r\n";
+            Stores.Make(folder, "in.pst", "Inbox/a.eml", message, "Sent/b.eml", Stores.Message("Four"));
+            using (Window window = Prepare(12, target, folder + "\\in.pst"))
+            {
+                window.Set("strSourceDirectory", folder);
+                window.Set("systemPath", Path.Combine(Path.GetDirectoryName(typeof(ExportTests).Assembly.Location), "Templates") + "/");
+                window.Call("StartProcessingMethod12");
+            }
+            string page = File.ReadAllText(Directory.GetFiles(Path.Combine(target, "in.pst"), "*.html", SearchOption.AllDirectories).Single(f => f.Contains("Inbox")));
+            Assert.Contains(R + "_41" + R + "_9" + "Report" + R + "_42", page);
+            Assert.Contains("See attached", page);
+            int start = page.IndexOf(R + "_19" + R + "_3") + (R + "_19" + R + "_3").Length;
+            string link = page.Substring(start, page.IndexOf(R + "_3" + R + "_20", start) - start).Replace(R + "_21", R);
+            Assert.EndsWith("plan.bin", link);
+            Assert.Equal("PLAN", File.ReadAllText(Path.Combine(target, link.Replace('\\', '/'))));
+            Assert.Single(Directory.GetFiles(Path.Combine(target, "in.pst"), "*.html", SearchOption.AllDirectories), f => f.Contains("Sent"));
         }
     }
 }

@@ -63,7 +63,7 @@ namespace TelraNix.Tests
                 TreeNode dir = FolderNode(window);
                 Assert.Equal(folder, dir.Text);
                 TreeNode root = dir.Nodes["a.pst"].Nodes.Cast<TreeNode>().Single();
-                Assert.Equal(new[] { "Inbox     ( 2 ( ", "Sent     ( 1 ( " }, Texts(root));
+                Assert.Equal(new[] { "Inbox     ( 2 )", "Sent     ( 1 )" }, Texts(root));
                 Assert.Equal(new object[] { folder + "\\a.pst" }, window.Get<ArrayList>("srcMboxFiles").ToArray());
                 DataGridView grid = window.Get<DataGridView>("dataGridViewCubeFileDetails");
                 Assert.Equal("a.pst", grid.Rows.Cast<DataGridViewRow>().Single().Cells[0].Value);
