@@ -19,7 +19,9 @@
  *   1, 6, 9, 18, 19  message files (.eml) in a folder tree under outputFolder.
  *   5              PDF through PdfVision (pdfConvertor); 7, 8, 20 PDF through UseOffice (objOffice).
  *   12             HTML pages (WriteMessageHtml); 23 contacts appended to contacts.html.
- *   10, 11, 21, 24 Notes, Exchange and IMAP uploads: not written yet (a later issue).
+ *   10             Notes: each folder a Notes folder of the database c7d6846a... (DominoTransfer),
+ *                  each item a Memo document in it (WriteNotesDocument).
+ *   11, 21, 24     Exchange and IMAP uploads: not written yet (a later issue).
  */
 using System;
 using System.Collections.Generic;
@@ -44,7 +46,7 @@ namespace TelraNix
 
         private void ReadFolderStructure(int mode, FolderInfo source, PersonalStorage sourceStore, FolderInfo target, string outputFolder, string sourcePath, string relativePath, ExchangeFolderInfo exchangeFolder, Aspose.Email.Clients.Imap.ImapClient asposeImap, Chilkat.Imap chilkatImap, MailBee.ImapMail.Imap mailBeeImap)
         {
-            if (mode == 10 || mode == 11 || mode == 21 || mode == 24)
+            if (mode == 11 || mode == 21 || mode == 24)
             {
                 throw new NotImplementedException("ReadFolderStructure mode " + mode);
             }
@@ -62,9 +64,13 @@ namespace TelraNix
                 }
             }
             bool mbox = mode == 3 || mode == 4;
-            if (target == null && !mbox)
+            if (target == null && !mbox && mode != 10)
             {
                 Directory.CreateDirectory(outputFolder);
+            }
+            if (mode == 10 && relativePath.Length > 0)
+            {
+                this.c7d6846a51509e4a317dd58793d61cd16.EnableFolder(relativePath);
             }
             PersonalStorage written = this.c0777ef5a4c9f06f0b03e4499f3e2a258;
             bool split = mode == 0 && this.c58b3f17aa7895f20d8743c8ca0402cd3.Checked;
@@ -97,6 +103,10 @@ namespace TelraNix
                                 mboxWriter = new MboxrdStorageWriter(relativePath.Length == 0 ? outputFolder + "\\" + Path.GetFileNameWithoutExtension(sourceName) + ".mbox" : outputFolder + ".mbox", false);
                             }
                             mboxWriter.WriteMessage(message.ToMailMessage());
+                        }
+                        else if (mode == 10)
+                        {
+                            this.WriteNotesDocument(message, relativePath);
                         }
                         else
                         {
@@ -196,6 +206,46 @@ namespace TelraNix
             else
             {
                 message.Save(file + extension);
+            }
+        }
+
+        /// <summary>
+        /// Writes one item as a Memo document of the Notes database c7d6846a... and puts it in the
+        /// Notes folder notesFolder ("" for the store's root: no folder). The attachments are
+        /// embedded in the Body from files in a temporary folder.
+        /// </summary>
+        private void WriteNotesDocument(MapiMessage message, string notesFolder)
+        {
+            Domino.NotesDocument document = this.c7d6846a51509e4a317dd58793d61cd16.CreateDocument();
+            document.ReplaceItemValue("Form", "Memo");
+            document.ReplaceItemValue("Subject", message.Subject);
+            document.ReplaceItemValue("From", message.SenderEmailAddress);
+            document.ReplaceItemValue("SendTo", message.DisplayTo.Split(new[] { "; " }, StringSplitOptions.RemoveEmptyEntries));
+            document.ReplaceItemValue("CopyTo", message.DisplayCc.Split(new[] { "; " }, StringSplitOptions.RemoveEmptyEntries));
+            document.ReplaceItemValue("PostedDate", message.DeliveryTime);
+            Domino.NotesRichTextItem body = document.CreateRichTextItem("Body");
+            body.AppendText(message.Body);
+            string files = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            try
+            {
+                foreach (MapiAttachment attachment in message.Attachments)
+                {
+                    Directory.CreateDirectory(files);
+                    attachment.Save(Path.Combine(files, attachment.DisplayName));
+                    body.EmbedObject(Domino.EMBED_TYPE.EMBED_ATTACHMENT, "", Path.Combine(files, attachment.DisplayName), null);
+                }
+                document.Save(true, false);
+            }
+            finally
+            {
+                if (Directory.Exists(files))
+                {
+                    Directory.Delete(files, true);
+                }
+            }
+            if (notesFolder.Length > 0)
+            {
+                document.PutInFolder(notesFolder, true);
             }
         }
 

@@ -2,7 +2,8 @@
 // from the calls in src/. Notes is a host program that is not here, so this is a plain stand-in:
 // the Notes data directory is the folder that TELRANIX_NOTES_DATA names (default
 // <temp>/TelraNix-Notes); a database is a folder on disk (a relative file name is taken inside the
-// data directory), each document one text file in it, the access list the file "acl.txt".
+// data directory), each document one text file in it, the access list the file "acl.txt", a Notes
+// folder a subfolder ("Parent\Child" nested) holding the documents put in it.
 // Servers are not served: only the local one ("") can be named. Errors are COMExceptions, as the
 // COM classes give them.
 using System;
@@ -24,6 +25,11 @@ namespace Domino
         ACLLEVEL_EDITOR = 4,
         ACLLEVEL_DESIGNER = 5,
         ACLLEVEL_MANAGER = 6
+    }
+
+    public enum EMBED_TYPE
+    {
+        EMBED_ATTACHMENT = 1454
     }
 
     /// <summary>Declared by the program as a list element; it reads no member.</summary>
@@ -169,6 +175,12 @@ namespace Domino
             return new NotesDocument(this.OpenFolder());
         }
 
+        /// <summary>Makes the Notes folder (and the folders of its "Parent\Child" path) unless it exists.</summary>
+        public void EnableFolder(string folderName)
+        {
+            Directory.CreateDirectory(NotesDocument.FolderPath(this.OpenFolder(), folderName));
+        }
+
         internal string OpenFolder()
         {
             if (!Directory.Exists(this.FilePath))
@@ -204,16 +216,20 @@ namespace Domino
 
     /// <summary>
     /// A document: named items, saved as one text file "&lt;UniversalID&gt;.txt" in the database
-    /// folder, one "Name: value" line per item; a value of several lines goes on in lines that
-    /// start with a space, a list value has one line per entry.
+    /// folder (or the Notes folder it was put in), one "Name: value" line per item; a value of several lines goes on in lines that
+    /// start with a space, a list value has one line per entry. Attached files are "$FILE" items;
+    /// their content lies in the folder "&lt;UniversalID&gt;" beside the document's file.
     /// </summary>
     public class NotesDocument
     {
-        private readonly string folder;
+        private readonly string database;
         private readonly List<KeyValuePair<string, object>> items = new List<KeyValuePair<string, object>>();
+        private readonly SortedDictionary<string, byte[]> attachments = new SortedDictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
+        private string folder;
 
         internal NotesDocument(string folder)
         {
+            this.database = folder;
             this.folder = folder;
             this.UniversalID = Guid.NewGuid().ToString("N").ToUpperInvariant();
         }
@@ -231,12 +247,67 @@ namespace Domino
             this.items.Add(new KeyValuePair<string, object>(itemName, value));
         }
 
-        /// <summary>Writes the document to its file; true when written.</summary>
+        /// <summary>A rich text item of this document, replacing any earlier item of that name.</summary>
+        public NotesRichTextItem CreateRichTextItem(string name)
+        {
+            NotesRichTextItem item = new NotesRichTextItem(this);
+            this.ReplaceItemValue(name, item);
+            return item;
+        }
+
+        internal void Attach(string source)
+        {
+            string path = StandIn.Paths.Native(source);
+            if (!File.Exists(path))
+            {
+                throw new COMException("Notes: file not found: " + source);
+            }
+            this.attachments[Path.GetFileName(path)] = File.ReadAllBytes(path);
+        }
+
+        /// <summary>
+        /// Moves the saved document into the Notes folder, made first when createOnFail is set.
+        /// An unsaved document stays where it is, as Notes leaves it without an error.
+        /// </summary>
+        public void PutInFolder(string folderName, bool createOnFail)
+        {
+            string file = Path.Combine(this.folder, this.UniversalID + ".txt");
+            string target = FolderPath(this.database, folderName);
+            if (!File.Exists(file) || target == this.folder)
+            {
+                return;
+            }
+            if (!Directory.Exists(target))
+            {
+                if (!createOnFail)
+                {
+                    throw new COMException("Notes: there is no folder " + folderName + ".");
+                }
+                Directory.CreateDirectory(target);
+            }
+            File.Move(file, Path.Combine(target, this.UniversalID + ".txt"));
+            if (Directory.Exists(Path.Combine(this.folder, this.UniversalID)))
+            {
+                Directory.Move(Path.Combine(this.folder, this.UniversalID), Path.Combine(target, this.UniversalID));
+            }
+            this.folder = target;
+        }
+
+        internal static string FolderPath(string database, string folderName)
+        {
+            if (string.IsNullOrWhiteSpace(folderName))
+            {
+                throw new COMException("Notes: no folder name was given.");
+            }
+            return Path.Combine(database, StandIn.Paths.Native(folderName.Trim('\\')));
+        }
+
+        /// <summary>Writes the document to its file and its attachments beside it; true when written.</summary>
         public bool Save(bool force, bool createResponse)
         {
-            if (!Directory.Exists(this.folder))
+            if (!Directory.Exists(this.database))
             {
-                throw new COMException("Notes: the database of this document is gone: " + this.folder);
+                throw new COMException("Notes: the database of this document is gone: " + this.database);
             }
             StringBuilder text = new StringBuilder();
             foreach (KeyValuePair<string, object> item in this.items)
@@ -250,6 +321,12 @@ namespace Domino
                         text.Append(' ').Append(lines[i]).Append("\r\n");
                     }
                 }
+            }
+            foreach (KeyValuePair<string, byte[]> attachment in this.attachments)
+            {
+                text.Append("$FILE: ").Append(attachment.Key).Append("\r\n");
+                Directory.CreateDirectory(Path.Combine(this.folder, this.UniversalID));
+                File.WriteAllBytes(Path.Combine(this.folder, this.UniversalID, attachment.Key), attachment.Value);
             }
             File.WriteAllText(Path.Combine(this.folder, this.UniversalID + ".txt"), text.ToString(), new UTF8Encoding(false));
             return true;
@@ -288,6 +365,34 @@ namespace Domino
                 return ((DateTimeOffset)value).ToString("yyyy-MM-dd'T'HH:mm:sszzz", CultureInfo.InvariantCulture);
             }
             return Convert.ToString(value, CultureInfo.InvariantCulture);
+        }
+    }
+
+    /// <summary>A rich text item: its text, and the files embedded in it as attachments of its document.</summary>
+    public class NotesRichTextItem
+    {
+        private readonly NotesDocument document;
+        private readonly StringBuilder text = new StringBuilder();
+
+        internal NotesRichTextItem(NotesDocument document)
+        {
+            this.document = document;
+        }
+
+        public void AppendText(string text)
+        {
+            this.text.Append(text);
+        }
+
+        /// <summary>Attaches a copy of the file source (only attachments are served, not OLE objects).</summary>
+        public void EmbedObject(EMBED_TYPE type, string className, string source, string name)
+        {
+            this.document.Attach(source);
+        }
+
+        public override string ToString()
+        {
+            return this.text.ToString();
         }
     }
 }
