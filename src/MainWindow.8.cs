@@ -67,7 +67,7 @@ namespace TelraNix
 						PersonalStorage storage = null;
 						string fileName = "";                        
 						int lineNum;
-						lineNum = srcMboxFiles[i].ToString().LastIndexOf('\\');
+						lineNum = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
 						if (lineNum != -1)
 						{
 							fileName = srcMboxFiles[i].ToString().Substring(lineNum + 1);
@@ -79,14 +79,13 @@ namespace TelraNix
 							c4eaef9e338c43dd8a4d6aaa25bd6ea2b = null;
 							c7d6846a51509e4a317dd58793d61cd16 = null;
 
-                            c0d76363cedd665e1c233e2d46f8f05ac = caef3fc98599cdb3c0803b2792a0c612d.Text + "\\" + fileName + ".nsf";
-							string path = caef3fc98599cdb3c0803b2792a0c612d.Text + "\\" + fileName + "\\mail.box"; //Get the destination storage path for each user with mbox file name
+                            c0d76363cedd665e1c233e2d46f8f05ac = caef3fc98599cdb3c0803b2792a0c612d.Text + "\\" + fileName + ".nsf"; //Get the destination storage path for each user with mbox file name
 							string notesFilePath = @"iNotes\Mail\mail" + versionCode + ".ntf"; //Template used to create the mail database
 
 							NotesDatabase objActualDatabase;
 							objActualDatabase = c03f1b69573969c92fd8271f69164aa5a.GetDatabase("", notesFilePath, true);
 
-							c7d6846a51509e4a317dd58793d61cd16 = objActualDatabase.CreateFromTemplate("", path, true, 0);
+							c7d6846a51509e4a317dd58793d61cd16 = objActualDatabase.CreateFromTemplate("", c0d76363cedd665e1c233e2d46f8f05ac, true, 0);
 							c7d6846a51509e4a317dd58793d61cd16.GrantAccess("-Default-", ACLLEVEL.ACLLEVEL_READER); //Grant Reader level access to the default entry
 							storage = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
 							ReadFolderStructure(10, storage.RootFolder, storage, null, "", srcMboxFiles[i].ToString(), "", null, null,null,null);
@@ -102,7 +101,8 @@ namespace TelraNix
 						catch
 						{
 							TopMostMessageBox.Show("Some error occured. Kindly ensure that you have enough permission to create a mail database. ", ce47e7baa2be70da5f2542222153791f1, System.Windows.Forms.MessageBoxButtons.OK);
-							break;
+							interfaceButtonControl();
+							return;
 						}
 					}
 					catch{}
@@ -155,11 +155,11 @@ namespace TelraNix
 					String report_path = c6492e39bf7aaa64307ad46e30ffbfda6 + "\\IbmNotesClient.html";
 					if (File.Exists(report_path))
 					{
-						Process pro = Process.Start("IEXPLORE.EXE", report_path);
+						Process pro = Process.Start(Properties.Resources._explorer_, report_path);
 					}
 					if (System.IO.Directory.Exists(dest_dir))
 					{
-						Process pro = Process.Start("IEXPLORE.EXE", dest_dir);
+						Process pro = Process.Start(Properties.Resources._explorer_, dest_dir);
 					}
 				}
 				else
