@@ -631,6 +631,11 @@ namespace TelraNix
 
                             newPstNode.Tag = strSourceDirectory;
 
+                            // A folder right below the source folder is a user's: its name is
+                            // matched to a mailbox (ProgressViaDelegate, mailbox mapping).
+                            if (strDir == strSourceDirectory)
+                                nUserName.Add(folderName);
+
                             MapDir(s, newPstNode);
                         }
                     }

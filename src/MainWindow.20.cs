@@ -262,6 +262,9 @@ namespace TelraNix
                         }
                     }
                     catch { }
+                    // A menu entry reads "display name,address" (ProgressViaDelegate): the
+                    // mailbox is the address.
+                    __FolderName__ = __FolderName__.Substring(__FolderName__.LastIndexOf(',') + 1);
                     c472e618f79b2e4f0c8547405b5fc4dff.Add(__FolderName__);
                     if (__FolderName__ != _text_root_folder_name)
                     {
@@ -313,6 +316,7 @@ namespace TelraNix
             ce954de314005e9962ade950e5f44bbef.Enabled = true;
             cdc0459dd7a697ad0cd168852bfedea85.Enabled = true;
             ce42f72b6d8786c025fcfbe290fb88339.Text = _text_close;
+            ResetCompare();
         }
         private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
         {

@@ -92,20 +92,14 @@ namespace TelraNix
                         cb61ca3718b9f0f0c7f672209f22dfecc = c83928f2293f0f67d0b19b8e79ef0622d;
                         // With the public-folder box ticked, a mailbox list that loads without
                         // error sets c5f183928e9a97427bda0a26d2e750253 to true, refreshes the view
-                        // and returns without starting a copy. If GetMailboxes throws, the empty
-                        // catch lets control fall through to StartOffice365Migration.
+                        // and returns without starting a copy. If GetMailboxes throws, the outer
+                        // catch reports it and no copy starts.
                         if (c9c81753cd1f328a6ca23cf3536476643.Checked)
                         {
-                            try
-                            {
-                                c69daf462124f163a1e44cb0e5905a1a8 = Client.GetMailboxes();
-                                c5f183928e9a97427bda0a26d2e750253 = true;
-                                this.UpdatePublicFolderView(1);
-                                return;
-                            }
-                            catch
-                            {
-                            }
+                            c69daf462124f163a1e44cb0e5905a1a8 = Client.GetMailboxes();
+                            c5f183928e9a97427bda0a26d2e750253 = true;
+                            this.UpdatePublicFolderView(1);
+                            return;
                         }
                         else
                         {
@@ -116,21 +110,16 @@ namespace TelraNix
                     }
                     catch
                     {
-                        // An exception while Client is still null means no endpoint could be
-                        // reached, so the method stops. If Client was already set, control goes on
-                        // to start the copy.
-                        if (Client == null)
-                        {
-                            text = Resources.StrResourceNotAccessible;
-                            MessageBoxButtons buttons = MessageBoxButtons.OK;
-                            _ = MessageBox.Show(text, ce47e7baa2be70da5f2542222153791f1, buttons, MessageBoxIcon.Exclamation);
-                            this.FormUpdate();
-                            return;
-                        }
+                        // No endpoint could be reached, or the mailbox or its list could not be
+                        // read: the method stops, so no copy runs with a mailbox of an earlier
+                        // sign-in.
+                        text = Resources.StrResourceNotAccessible;
+                        MessageBoxButtons buttons = MessageBoxButtons.OK;
+                        _ = MessageBox.Show(text, ce47e7baa2be70da5f2542222153791f1, buttons, MessageBoxIcon.Exclamation);
+                        this.FormUpdate();
+                        return;
                     }
-                    // Reached after a successful sign-in with the box unticked. Also reached when
-                    // the mailbox list failed to load, or when a later step threw after Client was
-                    // set.
+                    // Reached after a successful sign-in with the box unticked.
                     this.StartOffice365Migration();
                 }
                 else
@@ -165,13 +154,13 @@ namespace TelraNix
             {
                 if (!c1221bdf75ab6ff13ac3f53ba1df39a99.InvokeRequired)
                 {
-                    // The stop control is enabled and relabelled with StrStopButton before the
-                    // thread starts, so it can be used as soon as the copy runs.
+                    // The stop control is enabled and given the stop caption that a click on it
+                    // checks (buttonConvert_Click) before the thread starts, so it can stop the copy.
                     ce42f72b6d8786c025fcfbe290fb88339.Enabled = true;
                     c6e03b2062496acbbba2af2c6fb106ef0 = new Thread(new ThreadStart(MigrateOffice365));
                     if (c6e03b2062496acbbba2af2c6fb106ef0 != null)
                     {
-                        ce42f72b6d8786c025fcfbe290fb88339.Text = Resources.StrStopButton;
+                        ce42f72b6d8786c025fcfbe290fb88339.Text = StringTable.Instance.Get(4596);
                         // The account and password fields are disabled so the values the thread
                         // works with cannot be changed mid-copy.
                         c38f46211e9a35fecf87d9524ef472884.Enabled = false;
@@ -225,11 +214,10 @@ namespace TelraNix
                             }
                             string serverURL = "https://" + ce954de314005e9962ade950e5f44bbef.Text + "/ews/exchange.asmx";
                             // The account name is split at the first '@', or failing that at the
-                            // first '/'. The text before the separator becomes domain and the text
-                            // after it becomes username. For "CORP/user1": there is no '@', '/' is
-                            // at index 4, so domain is "CORP" and username is "user1". With
-                            // neither separator, the whole text is the username and the domain
-                            // stays empty.
+                            // first '/'. "user1@corp.example" gives username "user1" and domain
+                            // "corp.example"; "CORP/user1" gives domain "CORP" and username
+                            // "user1". With neither separator, the whole text is the username and
+                            // the domain stays empty.
                             int num = c373168faa2ab2c7c8dff6801d96adef7.Text.IndexOf("@");
                             if (num == -1)
                             {
@@ -241,6 +229,11 @@ namespace TelraNix
                             {
                                 domain = c373168faa2ab2c7c8dff6801d96adef7.Text.Substring(0, num);
                                 username = c373168faa2ab2c7c8dff6801d96adef7.Text.Substring(num + 1);
+                                if (c373168faa2ab2c7c8dff6801d96adef7.Text[num] == '@')
+                                {
+                                    username = domain;
+                                    domain = c373168faa2ab2c7c8dff6801d96adef7.Text.Substring(num + 1);
+                                }
                             }
                             else
                             {
@@ -271,20 +264,14 @@ namespace TelraNix
                             }
                             cb61ca3718b9f0f0c7f672209f22dfecc = c83928f2293f0f67d0b19b8e79ef0622d;
                             // Same public-folder rule as the Office 365 path: a mailbox list that
-                            // loads returns early, and a failure to load it falls through to
-                            // StartExchangeMigration.
+                            // loads returns early, and a failure to load it is reported by the
+                            // catch below.
                             if (c9c81753cd1f328a6ca23cf3536476643.Checked)
                             {
-                                try
-                                {
-                                    c69daf462124f163a1e44cb0e5905a1a8 = Client.GetMailboxes();
-                                    c5f183928e9a97427bda0a26d2e750253 = true;
-                                    this.UpdatePublicFolderView(1);
-                                    return;
-                                }
-                                catch
-                                {
-                                }
+                                c69daf462124f163a1e44cb0e5905a1a8 = Client.GetMailboxes();
+                                c5f183928e9a97427bda0a26d2e750253 = true;
+                                this.UpdatePublicFolderView(1);
+                                return;
                             }
                             else
                             {
@@ -293,16 +280,12 @@ namespace TelraNix
                         }
                         catch (Exception ex)
                         {
-                            // Only a null Client stops the method here. Otherwise the exception is
-                            // dropped and the copy still starts.
-                            if (Client == null)
-                            {
-                                text = Resources.StrResourceNotAccessible;
-                                MessageBoxButtons buttons = MessageBoxButtons.OK;
-                                _ = MessageBox.Show(text, ce47e7baa2be70da5f2542222153791f1, buttons, MessageBoxIcon.Exclamation);
-                                this.FormUpdate();
-                                return;
-                            }
+                            // Any failure of the sign-in, the mailbox or its list stops the method.
+                            text = Resources.StrResourceNotAccessible;
+                            MessageBoxButtons buttons = MessageBoxButtons.OK;
+                            _ = MessageBox.Show(text, ce47e7baa2be70da5f2542222153791f1, buttons, MessageBoxIcon.Exclamation);
+                            this.FormUpdate();
+                            return;
                         }
                         this.StartExchangeMigration();
                     }
@@ -347,7 +330,7 @@ namespace TelraNix
                     c6e03b2062496acbbba2af2c6fb106ef0 = new Thread(new ThreadStart(MigrateExchangeServer));
                     if (c6e03b2062496acbbba2af2c6fb106ef0 != null)
                     {
-                        ce42f72b6d8786c025fcfbe290fb88339.Text = Resources.StrStopButton;
+                        ce42f72b6d8786c025fcfbe290fb88339.Text = StringTable.Instance.Get(4596);
                         c38f46211e9a35fecf87d9524ef472884.Enabled = false;
                         c373168faa2ab2c7c8dff6801d96adef7.Enabled = false;
                         cce7d4c3bd4964ed2d94eaf47a4104ae6.Enabled = false;

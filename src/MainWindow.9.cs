@@ -111,12 +111,12 @@ namespace TelraNix
                         // When c9c81753cd1f328a6ca23cf3536476643 is not checked, every file goes
                         // to the mailbox already held in c83928f2293f0f67d0b19b8e79ef0622d. With
                         // c56e99ae0b7367d6698cc93f9de753e14 checked, the mailbox root itself is
-                        // the parent; otherwise destFolder is created under the root.
+                        // the parent; otherwise destFolder is found or created under the root.
                         if (!c9c81753cd1f328a6ca23cf3536476643.Checked)
                         {
                             if (c56e99ae0b7367d6698cc93f9de753e14.Checked)
                                 cc6eb3bd4e74436bec56f97dcf69f7359 = Client.GetFolderInfo(c83928f2293f0f67d0b19b8e79ef0622d.RootUri);
-                            else
+                            else if (!Client.FolderExists(c83928f2293f0f67d0b19b8e79ef0622d.RootUri, destFolder, out cc6eb3bd4e74436bec56f97dcf69f7359))
                                 cc6eb3bd4e74436bec56f97dcf69f7359 = Client.CreateFolder(c83928f2293f0f67d0b19b8e79ef0622d.RootUri, destFolder);
                         }
                         else
@@ -233,7 +233,7 @@ namespace TelraNix
 
                                 }
                             }
-                            catch { }
+                            catch { continue; }
 
                         }
 
@@ -416,7 +416,7 @@ namespace TelraNix
                         {
                             if (c56e99ae0b7367d6698cc93f9de753e14.Checked)
                                 cc6eb3bd4e74436bec56f97dcf69f7359 = Client.GetFolderInfo(c83928f2293f0f67d0b19b8e79ef0622d.RootUri);
-                            else
+                            else if (!Client.FolderExists(c83928f2293f0f67d0b19b8e79ef0622d.RootUri, destFolder, out cc6eb3bd4e74436bec56f97dcf69f7359))
                                 cc6eb3bd4e74436bec56f97dcf69f7359 = Client.CreateFolder(c83928f2293f0f67d0b19b8e79ef0622d.RootUri, destFolder);
                         }
                         else
@@ -521,7 +521,7 @@ namespace TelraNix
 
                                 }
                             }
-                            catch { }
+                            catch { continue; }
 
                         }
 

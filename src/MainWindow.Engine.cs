@@ -19,7 +19,9 @@
  *   1, 6, 9, 18, 19  message files (.eml) in a folder tree under outputFolder.
  *   5              PDF through PdfVision (pdfConvertor); 7, 8, 20 PDF through UseOffice (objOffice).
  *   12             HTML pages (WriteMessageHtml); 23 contacts appended to contacts.html.
- *   10, 11, 21, 24 Notes, Exchange and IMAP uploads: not written yet (a later issue).
+ *   10, 21         Notes and IMAP uploads: not written yet (a later issue).
+ *   11, 24         Exchange / Office 365 (PST, OST): each folder is found or created under the
+ *                  ExchangeFolderInfo the walk is handed, its items appended through Client.
  */
 using System;
 using System.Collections.Generic;
@@ -44,9 +46,13 @@ namespace TelraNix
 
         private void ReadFolderStructure(int mode, FolderInfo source, PersonalStorage sourceStore, FolderInfo target, string outputFolder, string sourcePath, string relativePath, ExchangeFolderInfo exchangeFolder, Aspose.Email.Clients.Imap.ImapClient asposeImap, Chilkat.Imap chilkatImap, MailBee.ImapMail.Imap mailBeeImap)
         {
-            if (mode == 10 || mode == 11 || mode == 21 || mode == 24)
+            if (mode == 10 || mode == 21)
             {
                 throw new NotImplementedException("ReadFolderStructure mode " + mode);
+            }
+            if ((mode == 11 || mode == 24) && relativePath.Length > 0)
+            {
+                exchangeFolder = this.ExchangeSubFolder(exchangeFolder, relativePath.Substring(relativePath.LastIndexOf('\\') + 1));
             }
             string sourceName = sourcePath.Substring(sourcePath.LastIndexOfAny(new[] { '\\', '/' }) + 1);
             if (relativePath.Length == 0)
@@ -62,7 +68,7 @@ namespace TelraNix
                 }
             }
             bool mbox = mode == 3 || mode == 4;
-            if (target == null && !mbox)
+            if (target == null && !mbox && mode != 11 && mode != 24)
             {
                 Directory.CreateDirectory(outputFolder);
             }
@@ -97,6 +103,10 @@ namespace TelraNix
                                 mboxWriter = new MboxrdStorageWriter(relativePath.Length == 0 ? outputFolder + "\\" + Path.GetFileNameWithoutExtension(sourceName) + ".mbox" : outputFolder + ".mbox", false);
                             }
                             mboxWriter.WriteMessage(message.ToMailMessage());
+                        }
+                        else if (mode == 11 || mode == 24)
+                        {
+                            this.Client.AppendMessage(exchangeFolder.Uri, message.ToMailMessage());
                         }
                         else
                         {
@@ -197,6 +207,13 @@ namespace TelraNix
             {
                 message.Save(file + extension);
             }
+        }
+
+        /// <summary>The mailbox folder of that name under parent, created when it is not there yet.</summary>
+        private ExchangeFolderInfo ExchangeSubFolder(ExchangeFolderInfo parent, string name)
+        {
+            ExchangeFolderInfo folder;
+            return this.Client.FolderExists(parent.Uri, name, out folder) ? folder : this.Client.CreateFolder(parent.Uri, name);
         }
 
         /// <summary>

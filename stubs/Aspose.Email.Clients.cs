@@ -199,9 +199,7 @@ namespace Aspose.Email.Clients.Exchange.WebService
 
         void ImpersonateUser(ItemChoice itemChoice, string address);
 
-        string AppendMessage(string folderUri, string emlText);
-
-        string AppendMessage(string folderUri, MimeMessage message);
+        string AppendMessage(string folderUri, MailMessage message);
     }
 
     public static class EWSClient
@@ -360,21 +358,8 @@ namespace Aspose.Email.Clients.Exchange.WebService
             this.currentAddress = address.Trim();
         }
 
-        /// <summary>Stores the message text as a new .eml item in the folder; returns the item's URI.</summary>
-        public string AppendMessage(string folderUri, string emlText)
-        {
-            if (emlText == null)
-            {
-                throw new ArgumentNullException(nameof(emlText));
-            }
-            string folder = this.GetFolderPathChecked(folderUri);
-            string file = NewItemPath(folder);
-            File.WriteAllText(file, emlText, new UTF8Encoding(false));
-            return ToUri(file);
-        }
-
-        /// <summary>Stores a MimeKit message as a new .eml item in the folder; returns the item's URI.</summary>
-        public string AppendMessage(string folderUri, MimeMessage message)
+        /// <summary>Stores the message as a new .eml item in the folder; returns the item's URI.</summary>
+        public string AppendMessage(string folderUri, MailMessage message)
         {
             if (message == null)
             {
@@ -382,7 +367,7 @@ namespace Aspose.Email.Clients.Exchange.WebService
             }
             string folder = this.GetFolderPathChecked(folderUri);
             string file = NewItemPath(folder);
-            message.WriteTo(file);
+            message.Mime.WriteTo(file);
             return ToUri(file);
         }
 
@@ -437,13 +422,14 @@ namespace Aspose.Email.Clients.Exchange.WebService
             return path;
         }
 
+        /// <summary>A folder path's levels: split at '\', and at '/' too with UseSlashAsFolderSeparator.</summary>
         private string[] SplitName(string folderName)
         {
             if (string.IsNullOrEmpty(folderName))
             {
                 throw new ArgumentException("No folder name was given.", nameof(folderName));
             }
-            string[] names = this.UseSlashAsFolderSeparator ? folderName.Split('/') : new[] { folderName };
+            string[] names = folderName.Split(this.UseSlashAsFolderSeparator ? new[] { '\\', '/' } : new[] { '\\' });
             foreach (string name in names)
             {
                 if (name.Length == 0 || name == "." || name == "..")

@@ -1,0 +1,148 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using MimeKit;
+using Xunit;
+
+namespace TelraNix.Tests
+{
+    /// <summary>
+    /// Copies into Office 365 and Exchange mailboxes (types 20-24) as the window runs them, against
+    /// the EWS stand-in's mailbox folders under TELRANIX_EWS_ROOT.
+    /// </summary>
+    public class ExchangeTests
+    {
+        private static string NewMailboxRoot(string folder)
+        {
+            string root = Path.Combine(folder, "ews");
+            Environment.SetEnvironmentVariable("TELRANIX_EWS_ROOT", root);
+            return root;
+        }
+
+        /// <summary>Picks the source folder, reads its tree into the run and fills the account fields.</summary>
+        private static Window Prepare(int type, string sources, string login, string password, string server = "")
+        {
+            var window = new Window();
+            window.Form.Show();
+            window.Get<ComboBox>("comboBoxSelFile").SelectedIndex = type;
+            window.Set("strSourceDirectory", sources);
+            window.Get<TextBox>("textBoxSourceDir").Text = sources;
+            window.Call("FillTree");
+            window.Set("wizardStep", 3);
+            window.Call("buttonConvert_Click", window.Form, EventArgs.Empty);
+            window.Get<TextBox>("textBoxLogin").Text = login;
+            window.Get<TextBox>("textBoxPassword").Text = password;
+            window.Get<TextBox>("txtExchangeServerSoap").Text = server;
+            return window;
+        }
+
+        /// <summary>Presses the run button and waits for the sign-in and for the copy it starts.</summary>
+        private static void Run(Window window)
+        {
+            window.Call("buttonConvert_Click", window.Form, EventArgs.Empty);
+            while (window.Get<BackgroundWorker>("backgroundWorkerUpload").IsBusy)
+            {
+                Application.DoEvents();
+            }
+            WaitForCopy(window);
+        }
+
+        private static void WaitForCopy(Window window)
+        {
+            Thread copy = window.Get<Thread>("workerThread");
+            while (copy != null && copy.IsAlive)
+            {
+                Application.DoEvents();
+            }
+        }
+
+        private static string[] Subjects(string folder)
+        {
+            return Directory.GetFiles(folder, "*.eml").Select(f => MimeMessage.Load(f).Subject).OrderBy(s => s).ToArray();
+        }
+
+        [Fact]
+        public void Office365CopiesAnOstsFoldersAndItemsIntoTargetAndStoreFoldersOfTheMailbox()
+        {
+            string folder = Stores.NewFolder();
+            string root = NewMailboxRoot(folder);
+            string sources = Directory.CreateDirectory(Path.Combine(folder, "src")).FullName;
+            Stores.Make(sources, "in.ost",
+                "Inbox/a.eml", Stores.Message("One"), "Inbox/b.eml", Stores.Message("Two"),
+                "Inbox/Sub/c.eml", Stores.Message("Three"), "Sent/d.eml", Stores.Message("Four"));
+            using (Window window = Prepare(20, sources, "alice@example.com", "secret"))
+            {
+                Run(window);
+
+                string store = Path.Combine(root, "alice@example.com", window.Get<TextBox>("textBoxPSTTarget").Text, "in");
+                Assert.Equal(new[] { "Inbox", "Sent" }, Directory.GetDirectories(store).Select(Path.GetFileName).OrderBy(n => n));
+                Assert.Equal(new[] { "One", "Two" }, Subjects(Path.Combine(store, "Inbox")));
+                Assert.Equal(new[] { "Three" }, Subjects(Path.Combine(store, "Inbox", "Sub")));
+                Assert.Equal(new[] { "Four" }, Subjects(Path.Combine(store, "Sent")));
+                Assert.True(window.Get<TextBox>("textBoxLogin").Enabled);
+            }
+        }
+
+        [Fact]
+        public void MappingCopiesEachUsersStoreIntoTheMailboxMatchedOrChosenInTheMenu()
+        {
+            string folder = Stores.NewFolder();
+            string root = NewMailboxRoot(folder);
+            Directory.CreateDirectory(Path.Combine(root, "alice@example.com"));
+            Directory.CreateDirectory(Path.Combine(root, "robert@example.com"));
+            string sources = Directory.CreateDirectory(Path.Combine(folder, "src")).FullName;
+            Stores.Make(Directory.CreateDirectory(Path.Combine(sources, "alice")).FullName, "a.pst", "Inbox/a.eml", Stores.Message("For Alice"));
+            Stores.Make(Directory.CreateDirectory(Path.Combine(sources, "bob")).FullName, "b.pst", "Inbox/b.eml", Stores.Message("For Bob"));
+            using (Window window = Prepare(23, sources, "admin@example.com", "secret", "mail.example.com"))
+            {
+                window.Get<CheckBox>("checkBoxPdfPageNumbering").Checked = true;
+                Run(window);
+
+                // Signed in as user admin of domain example.com; the grid lists the user folders.
+                Assert.True(Directory.Exists(Path.Combine(root, "admin@example.com")));
+                var grid = window.Get<DataGridView>("lstAllUserData");
+                var rows = grid.Rows.Cast<DataGridViewRow>().ToDictionary(r => (string)r.Cells[0].Value);
+                Assert.Equal(new[] { "alice", "bob" }, rows.Keys.OrderBy(k => k));
+                Assert.Equal("alice,alice@example.com", rows["alice"].Cells[1].Value);
+                Assert.NotEqual("robert,robert@example.com", rows["bob"].Cells[1].Value);
+
+                window.Call("dgvProf_CellMouseDown", grid, new DataGridViewCellEventArgs(2, rows["bob"].Index));
+                var menu = window.Get<ContextMenuStrip>("tstTivoliorOutlook");
+                menu.Items.Cast<ToolStripItem>().First(i => i.Text == "robert,robert@example.com").PerformClick();
+                menu.Close();
+                Assert.Equal("robert,robert@example.com", rows["bob"].Cells[1].Value);
+
+                window.Call("btnProc_Click", window.Get<Button>("btnCompare"), EventArgs.Empty);
+                WaitForCopy(window);
+
+                string target = window.Get<TextBox>("textBoxPSTTarget").Text;
+                Assert.Equal(new[] { "For Alice" }, Subjects(Path.Combine(root, "alice@example.com", target, "a", "Inbox")));
+                Assert.Equal(new[] { "For Bob" }, Subjects(Path.Combine(root, "robert@example.com", target, "b", "Inbox")));
+                Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(root, "admin@example.com")));
+            }
+        }
+
+        [Fact]
+        public void ABlankServerStopsTheExchangeSignInWithAMessageAndTheWindowStaysUsable()
+        {
+            string folder = Stores.NewFolder();
+            string root = NewMailboxRoot(folder);
+            string sources = Directory.CreateDirectory(Path.Combine(folder, "src")).FullName;
+            Stores.Make(sources, "in.pst", "Inbox/a.eml", Stores.Message("One"));
+            using (Window window = Prepare(24, sources, "admin@example.com", "secret", " "))
+            {
+                string caption = window.Get<Button>("buttonConvert").Text;
+                Run(window);
+
+                Assert.Equal(1, window.BoxesAnswered);
+                Assert.Null(window.Get<Thread>("workerThread"));
+                Assert.False(Directory.Exists(root));
+                Assert.Equal(caption, window.Get<Button>("buttonConvert").Text);
+                Assert.True(window.Get<TextBox>("textBoxLogin").Enabled);
+            }
+        }
+    }
+}
