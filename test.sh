@@ -2,6 +2,8 @@
 # Builds the program and its tests, then runs the tests under Mono in a virtual X display.
 set -euo pipefail
 cd "$(dirname "$0")"
+# The IMAP tests talk to the local dovecot that ./imap-server.sh starts.
+export TELRANIX_IMAP_HOST="${TELRANIX_IMAP_HOST:-127.0.0.1}" TELRANIX_IMAP_PORT="${TELRANIX_IMAP_PORT:-993}"
 dotnet build tests/TelraNix.Tests/TelraNix.Tests.csproj -nologo -v q
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 log=$(mktemp)
