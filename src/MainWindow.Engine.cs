@@ -19,7 +19,10 @@
  *   1, 6, 9, 18, 19  message files (.eml) in a folder tree under outputFolder.
  *   5              PDF through PdfVision (pdfConvertor); 7, 8, 20 PDF through UseOffice (objOffice).
  *   12             HTML pages (WriteMessageHtml); 23 contacts appended to contacts.html.
- *   10, 11, 21, 24 Notes, Exchange and IMAP uploads: not written yet (a later issue).
+ *   21             IMAP upload: each folder is created on the server below outputFolder (levels
+ *                  joined by '/', "" = the mailbox root) and each item appended to it through
+ *                  whichever client argument the caller connected (Chilkat, Aspose or MailBee).
+ *   10, 11, 24     Notes and Exchange uploads: not written yet (a later issue).
  */
 using System;
 using System.Collections.Generic;
@@ -44,7 +47,7 @@ namespace TelraNix
 
         private void ReadFolderStructure(int mode, FolderInfo source, PersonalStorage sourceStore, FolderInfo target, string outputFolder, string sourcePath, string relativePath, ExchangeFolderInfo exchangeFolder, Aspose.Email.Clients.Imap.ImapClient asposeImap, Chilkat.Imap chilkatImap, MailBee.ImapMail.Imap mailBeeImap)
         {
-            if (mode == 10 || mode == 11 || mode == 21 || mode == 24)
+            if (mode == 10 || mode == 11 || mode == 24)
             {
                 throw new NotImplementedException("ReadFolderStructure mode " + mode);
             }
@@ -62,7 +65,11 @@ namespace TelraNix
                 }
             }
             bool mbox = mode == 3 || mode == 4;
-            if (target == null && !mbox)
+            if (mode == 21 && relativePath.Length > 0)
+            {
+                this.CreateImapFolder(outputFolder, asposeImap, chilkatImap, mailBeeImap);
+            }
+            else if (target == null && !mbox && mode != 21)
             {
                 Directory.CreateDirectory(outputFolder);
             }
@@ -97,6 +104,10 @@ namespace TelraNix
                                 mboxWriter = new MboxrdStorageWriter(relativePath.Length == 0 ? outputFolder + "\\" + Path.GetFileNameWithoutExtension(sourceName) + ".mbox" : outputFolder + ".mbox", false);
                             }
                             mboxWriter.WriteMessage(message.ToMailMessage());
+                        }
+                        else if (mode == 21)
+                        {
+                            this.AppendImapItem(message, outputFolder, asposeImap, chilkatImap, mailBeeImap);
                         }
                         else
                         {
@@ -149,7 +160,8 @@ namespace TelraNix
                     Directory.CreateDirectory(outputFolder + "\\" + name);
                 }
                 FolderInfo subTarget = target == null ? null : target.GetSubFolder(name) ?? target.AddSubFolder(name, sub.ContainerClass);
-                this.ReadFolderStructure(mode, sub, sourceStore, subTarget, outputFolder + "\\" + name, sourcePath, subPath, exchangeFolder, asposeImap, chilkatImap, mailBeeImap);
+                string subFolder = mode != 21 ? outputFolder + "\\" + name : outputFolder.Length == 0 ? name : outputFolder + "/" + name;
+                this.ReadFolderStructure(mode, sub, sourceStore, subTarget, subFolder, sourcePath, subPath, exchangeFolder, asposeImap, chilkatImap, mailBeeImap);
             }
         }
 
@@ -196,6 +208,57 @@ namespace TelraNix
             else
             {
                 message.Save(file + extension);
+            }
+        }
+
+        /// <summary>Creates the folder on the IMAP server through the connected client; an existing one stays.</summary>
+        private void CreateImapFolder(string folder, Aspose.Email.Clients.Imap.ImapClient asposeImap, Chilkat.Imap chilkatImap, MailBee.ImapMail.Imap mailBeeImap)
+        {
+            if (chilkatImap != null)
+            {
+                chilkatImap.CreateMailbox(folder);
+            }
+            else if (asposeImap != null)
+            {
+                if (!asposeImap.ExistFolder(folder))
+                {
+                    asposeImap.CreateFolder(folder);
+                }
+            }
+            else if (mailBeeImap.DownloadFolders(false, null, folder).Count == 0)
+            {
+                mailBeeImap.CreateFolder(folder);
+            }
+        }
+
+        /// <summary>Appends one item, as RFC 822 text, to the folder on the IMAP server ("" = the inbox).</summary>
+        private void AppendImapItem(MapiMessage message, string folder, Aspose.Email.Clients.Imap.ImapClient asposeImap, Chilkat.Imap chilkatImap, MailBee.ImapMail.Imap mailBeeImap)
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                message.Save(file);
+                string mime = File.ReadAllText(file);
+                folder = folder.Length == 0 ? "INBOX" : folder;
+                if (chilkatImap != null)
+                {
+                    if (!chilkatImap.AppendMime(folder, mime))
+                    {
+                        throw new IOException(chilkatImap.LastErrorText);
+                    }
+                }
+                else if (asposeImap != null)
+                {
+                    asposeImap.AppendMessage(folder, mime);
+                }
+                else
+                {
+                    mailBeeImap.UploadMessage(folder, mime);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
             }
         }
 

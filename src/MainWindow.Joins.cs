@@ -243,7 +243,17 @@ namespace TelraNix
         private void DisableButtons(int mode) => this.SetupMode(mode);
         private void cboDataType_SelectedIndexChanged(int mode) => this.SetupMode(mode);
 
-        private void setSourceDestfolderPath(string folder) { }
+        /// <summary>Sets the destination folder path: the server folder made for the run goes into the target box.</summary>
+        private void setSourceDestfolderPath(string folder)
+        {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Action<string>(this.setSourceDestfolderPath), folder);
+                return;
+            }
+            this.caef3fc98599cdb3c0803b2792a0c612d.Text = folder;
+        }
+
         private void CheckFolderNameExist(string folder) => this.setSourceDestfolderPath(folder);
 
         // Thread bodies of the online types.

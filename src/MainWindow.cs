@@ -546,6 +546,7 @@ namespace TelraNix
 
 		public MainWindow()
 		{
+			this.AsposeLicenses();
 			this.InitializeComponent();
 			this.InitializeConversionComponent();
 			// Loads a fixed RTF document showing the words Body Preview in Calibri, so the preview

@@ -105,12 +105,6 @@ namespace Aspose.Email.Clients.Imap
             return LocalImap.Append(this.Session(), folderName, LocalImap.Parse(emlText));
         }
 
-        /// <summary>Appends a MimeKit message; returns the new item's UID.</summary>
-        public string AppendMessage(string folderName, MimeMessage message)
-        {
-            return LocalImap.Append(this.Session(), folderName, message);
-        }
-
         public void Dispose()
         {
             LocalImap.Close(this.client);
