@@ -34,7 +34,8 @@ namespace TelraNix
         public const string NORMAL_LIB_02 = "Could not sign in to Office 365. Check the account and password.";
         public const string NORMAL_LIB_03 = "Could not sign in. Check the account, password and server settings.";
         public const string HOST_COMMON_LIB = "Could not connect to the server.";
-        public const string CANCEL = "Cancel";
+        // The run button's stop caption: buttonConvert_Click takes a click on it as a stop request.
+        public static string CANCEL => StringTable.Instance.Get(4596);
     }
 
     internal enum OPTION

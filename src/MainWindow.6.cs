@@ -427,6 +427,7 @@ namespace TelraNix
                     {
                         MessageBoxButtons buttons = MessageBoxButtons.OK;
                         _ = MessageBox.Show(Resources.PortComponent, ce47e7baa2be70da5f2542222153791f1, buttons, MessageBoxIcon.Hand);
+                        this.FormUpdate();
                         return;
                     }
                 }
@@ -434,6 +435,7 @@ namespace TelraNix
                 {
                     MessageBoxButtons buttons = MessageBoxButtons.OK;
                     _ = MessageBox.Show(Resources.PortComponent, ce47e7baa2be70da5f2542222153791f1, buttons, MessageBoxIcon.Hand);
+                    this.FormUpdate();
                     return;
                 }
                 string str = caef3fc98599cdb3c0803b2792a0c612d.Text;

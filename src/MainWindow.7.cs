@@ -31,6 +31,8 @@ namespace TelraNix {
         /// settings, or when every fallback host fails.
         /// </summary>
         public void GmailOption() {
+            // Set again below only when this run's folder needed the prefix.
+            this.bTempFolderCall = false;
             // A true result means MailBee already connected, logged in and prepared the folder, so
             // the Aspose path is skipped entirely and bFormatOption is set to 1 to record that.
             if (Check_Connect_To_Server()) {
@@ -162,7 +164,7 @@ namespace TelraNix {
                         // Reset because the failed attempt may already have replaced szFolder with
                         // its prefixed form.
                         szFolder = txtFolder.Text;
-                        _objImapClient.Dispose();
+                        _objImapClient?.Dispose();
                         _objImapClient = new ImapClient(strHost, iLidCode, strUserName, strPassword);
                         // The fallback attempts allow 15 seconds each, against 40 for the first
                         // host.
@@ -202,7 +204,7 @@ namespace TelraNix {
                             this.iLidCode = 993;
                             try {
                                 szFolder = txtFolder.Text;
-                                _objImapClient.Dispose();
+                                _objImapClient?.Dispose();
                                 _objImapClient = new ImapClient(strHost, iLidCode, strUserName, strPassword);
                                 _objImapClient.Timeout = 15000;
                                 _objImapClient.ConnectionTimeout = 15000;
@@ -257,19 +259,9 @@ namespace TelraNix {
         private bool Check_Connect_To_Server() {
             MailBee.ImapMail.Imap imap = null;
             bool bConnect = false;
-            // Blank credentials show a warning here, call BlockUI and return false, and
-            // GmailOption then checks the same fields again.
+            // Blank credentials return false at once; GmailOption then checks the same fields and
+            // shows the warning.
             if ((this.txtTaiKhoan.Text.Trim() == string.Empty) || (this.txtMatKhau.Text.Trim() == string.Empty)) {
-                string _szMsg = string.Empty;
-                if (iOption == (int)OPTION.GMAIL) _szMsg = CaptionWindow.HOST_GMAIL_BLANK;
-                else if (iOption == (int)OPTION.LOTUS) _szMsg = CaptionWindow.HOST_LOTUS_BLANK;
-                else if (iOption == (int)OPTION.POP3) _szMsg = CaptionWindow.HOST_POP_BLANK;
-                else if (iOption == (int)OPTION.IMAP) _szMsg = CaptionWindow.HOST_IMAP_BLANK;
-                else if (iOption == (int)OPTION.MSEXCHANGE) _szMsg = CaptionWindow.HOST_EXCHANGE_BLANK;
-                else if (iOption == (int)OPTION.COM_EXCHANGE) _szMsg = CaptionWindow.HOST_COM_EXCHANGE_BLANK;
-                MessageBoxButtons _btnMsgBox = MessageBoxButtons.OK;
-                DialogResult _result = MessageBox.Show(_szMsg, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
-                BlockUI();
                 return false;
             }
             string szFolder = txtFolder.Text;
@@ -295,13 +287,8 @@ namespace TelraNix {
                     strHost = CaptionWindow.BASIC_HOST_LOTUS;
                     this.iLidCode = 993;
                 } else if (iOption == (int)OPTION.COM_EXCHANGE) {
+                    // Blank settings: GmailOption checks them again and shows the warning.
                     if ((txtExchangeServerSoap.Text.Trim() == string.Empty) || (txtPortExchange.Text.Trim() == string.Empty)) {
-                        string _szMessage = string.Empty;
-                        if (txtExchangeServerSoap.Text.Trim() == string.Empty) _szMessage = CaptionWindow.EXCHANGE_SOAP_BLANK;
-                        else _szMessage = CaptionWindow.EXCHANGE_PORT_BLANK;
-                        MessageBoxButtons _btnMsgBox = MessageBoxButtons.OK;
-                        DialogResult _result = MessageBox.Show(_szMessage, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
-                        BlockUI();
                         return false;
                     }
                     _folderName = string.Empty;
@@ -359,7 +346,8 @@ namespace TelraNix {
                     } else
                         bConnect = true;
                     imap.Disconnect();
-                }
+                } else
+                    bConnect = true;
 
             } catch (Exception) {
                 // An exception anywhere in the first attempt counts as a failed attempt rather
@@ -411,7 +399,8 @@ namespace TelraNix {
                         } else
                             bConnect = true;
                         imap.Disconnect();
-                    }
+                    } else
+                        bConnect = true;
                 } catch {
                     bConnect = true;
                 }
@@ -453,7 +442,8 @@ namespace TelraNix {
                         } else
                             bConnect = true;
                         imap.Disconnect();
-                    }
+                    } else
+                        bConnect = true;
                 } catch {
                     bConnect = true;
                 }

@@ -213,6 +213,7 @@ namespace TelraNix
 								{
 									MessageBoxButtons btn = MessageBoxButtons.OK;
 									DialogResult result = System.Windows.Forms.MessageBox.Show("Please check the license of your Chilkat component.",ce47e7baa2be70da5f2542222153791f1, btn, System.Windows.Forms.MessageBoxIcon.Error);
+									interfaceButtonControl();
 									return;
 								}
 							}
@@ -220,6 +221,7 @@ namespace TelraNix
 							{
 								MessageBoxButtons btn = MessageBoxButtons.OK;
 								DialogResult result = System.Windows.Forms.MessageBox.Show("Please check the license of your Chilkat component.",ce47e7baa2be70da5f2542222153791f1, btn, System.Windows.Forms.MessageBoxIcon.Error);
+								interfaceButtonControl();
 								return;
 							}
 							
@@ -326,7 +328,7 @@ namespace TelraNix
 									else //Reading the exception
 									{
 										MessageBoxButtons btn = MessageBoxButtons.OK;
-										if (c7b37f88abe17e624b86675cca90b53aa == 23 || c7b37f88abe17e624b86675cca90b53aa == 29)
+										if (c7b37f88abe17e624b86675cca90b53aa != 25)
 										{
 											System.Windows.Forms.MessageBox.Show("Make sure that the user name you provided has the permission to create a folder.", ce47e7baa2be70da5f2542222153791f1, btn, System.Windows.Forms.MessageBoxIcon.Exclamation);
 										}
@@ -342,13 +344,21 @@ namespace TelraNix
 										return;
 									}
 								}
+								else
+								{
+									throw new Exception(imap.LastErrorText);
+								}
+							}
+							else
+							{
+								throw new Exception(imap.LastErrorText);
 							}
 						}
 						else
 						{
 							string destinationpath = caef3fc98599cdb3c0803b2792a0c612d.Text.ToString(); //Get the destination folder path
                             Aspose.Email.Clients.Imap.ImapClient imapteststorage = null;
-							MailBee.ImapMail.Imap imapmailbox = new MailBee.ImapMail.Imap();
+							MailBee.ImapMail.Imap imapmailbox = null;
 							if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
 							{
 								break;
@@ -517,7 +527,7 @@ namespace TelraNix
 					string strLog = "";
 					if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
 					{
-						strLog = "Migration has been successfully completed.";
+						strLog = "Migration process ended.";
 					}
 					else
 					{
@@ -528,7 +538,7 @@ namespace TelraNix
 					if (c56e99ae0b7367d6698cc93f9de753e14.Checked)
 					{
 						destinationDirectory = "";
-						if (c7b37f88abe17e624b86675cca90b53aa == 23)
+						if (c7b37f88abe17e624b86675cca90b53aa != 25)
 						{
 							strLog = strLog + "\n\nAll messages have been migrated to the mailbox.";
 						}
@@ -555,7 +565,7 @@ namespace TelraNix
 					}
 					else
 					{
-						if (c7b37f88abe17e624b86675cca90b53aa == 23)
+						if (c7b37f88abe17e624b86675cca90b53aa != 25)
 						{
 							strLog += "\nDestination Folder : " + destinationDirectory;
 						}
@@ -584,7 +594,7 @@ namespace TelraNix
 					try
 					{
 						string logLine = "";
-						if (c7b37f88abe17e624b86675cca90b53aa == 23)
+						if (c7b37f88abe17e624b86675cca90b53aa != 25)
 						{
 							logLine = "Destination Folder : " + destinationDirectory;
 						}
