@@ -24,7 +24,9 @@
  *   12             HTML pages (WriteMessageHtml); 23 contacts appended to contacts.html.
  *   10             Notes: each folder a Notes folder of the database c7d6846a... (DominoTransfer),
  *                  each item a Memo document in it (WriteNotesDocument).
- *   21             IMAP uploads: not written yet (a later issue).
+ *   21             IMAP upload: each folder is created on the server below outputFolder (levels
+ *                  joined by '/', "" = the mailbox root) and each item appended to it through
+ *                  whichever client argument the caller connected (Chilkat, Aspose or MailBee).
  *   11, 24         Exchange / Office 365 (PST, OST): each folder is found or created under the
  *                  ExchangeFolderInfo the walk is handed, its items appended through Client.
  */
@@ -51,10 +53,6 @@ namespace TelraNix
 
         private void ReadFolderStructure(int mode, FolderInfo source, PersonalStorage sourceStore, FolderInfo target, string outputFolder, string sourcePath, string relativePath, ExchangeFolderInfo exchangeFolder, Aspose.Email.Clients.Imap.ImapClient asposeImap, Chilkat.Imap chilkatImap, MailBee.ImapMail.Imap mailBeeImap)
         {
-            if (mode == 21)
-            {
-                throw new NotImplementedException("ReadFolderStructure mode " + mode);
-            }
             if ((mode == 11 || mode == 24) && relativePath.Length > 0)
             {
                 exchangeFolder = this.ExchangeSubFolder(exchangeFolder, relativePath.Substring(relativePath.LastIndexOf('\\') + 1));
@@ -73,7 +71,11 @@ namespace TelraNix
                 }
             }
             bool mbox = mode == 3 || mode == 4;
-            if (target == null && !mbox && mode != 10 && mode != 11 && mode != 24)
+            if (mode == 21 && relativePath.Length > 0)
+            {
+                this.CreateImapFolder(outputFolder, asposeImap, chilkatImap, mailBeeImap);
+            }
+            else if (target == null && !mbox && mode != 10 && mode != 11 && mode != 24 && mode != 21)
             {
                 Directory.CreateDirectory(outputFolder);
             }
@@ -125,6 +127,10 @@ namespace TelraNix
                         else if (mode == 11 || mode == 24)
                         {
                             this.Client.AppendMessage(exchangeFolder.Uri, message.ToMailMessage());
+                        }
+                        else if (mode == 21)
+                        {
+                            this.AppendImapItem(message, outputFolder, asposeImap, chilkatImap, mailBeeImap);
                         }
                         else
                         {
@@ -178,7 +184,8 @@ namespace TelraNix
                     Directory.CreateDirectory(outputFolder + "\\" + name);
                 }
                 FolderInfo subTarget = target == null ? null : target.GetSubFolder(name) ?? target.AddSubFolder(name, sub.ContainerClass);
-                this.ReadFolderStructure(mode, sub, sourceStore, subTarget, outputFolder + "\\" + name, sourcePath, subPath, exchangeFolder, asposeImap, chilkatImap, mailBeeImap);
+                string subFolder = mode != 21 ? outputFolder + "\\" + name : outputFolder.Length == 0 ? name : outputFolder + "/" + name;
+                this.ReadFolderStructure(mode, sub, sourceStore, subTarget, subFolder, sourcePath, subPath, exchangeFolder, asposeImap, chilkatImap, mailBeeImap);
             }
         }
 
@@ -273,6 +280,57 @@ namespace TelraNix
             if (notesFolder.Length > 0)
             {
                 document.PutInFolder(notesFolder, true);
+            }
+        }
+
+        /// <summary>Creates the folder on the IMAP server through the connected client; an existing one stays.</summary>
+        private void CreateImapFolder(string folder, Aspose.Email.Clients.Imap.ImapClient asposeImap, Chilkat.Imap chilkatImap, MailBee.ImapMail.Imap mailBeeImap)
+        {
+            if (chilkatImap != null)
+            {
+                chilkatImap.CreateMailbox(folder);
+            }
+            else if (asposeImap != null)
+            {
+                if (!asposeImap.ExistFolder(folder))
+                {
+                    asposeImap.CreateFolder(folder);
+                }
+            }
+            else if (mailBeeImap.DownloadFolders(false, null, folder).Count == 0)
+            {
+                mailBeeImap.CreateFolder(folder);
+            }
+        }
+
+        /// <summary>Appends one item, as RFC 822 text, to the folder on the IMAP server ("" = the inbox).</summary>
+        private void AppendImapItem(MapiMessage message, string folder, Aspose.Email.Clients.Imap.ImapClient asposeImap, Chilkat.Imap chilkatImap, MailBee.ImapMail.Imap mailBeeImap)
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                message.Save(file);
+                string mime = File.ReadAllText(file);
+                folder = folder.Length == 0 ? "INBOX" : folder;
+                if (chilkatImap != null)
+                {
+                    if (!chilkatImap.AppendMime(folder, mime))
+                    {
+                        throw new IOException(chilkatImap.LastErrorText);
+                    }
+                }
+                else if (asposeImap != null)
+                {
+                    asposeImap.AppendMessage(folder, mime);
+                }
+                else
+                {
+                    mailBeeImap.UploadMessage(folder, mime);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
             }
         }
 

@@ -72,11 +72,13 @@ namespace TelraNix.Tests
 
         private void AnswerOpenBox()
         {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            // A box a worker shows is answered on that worker's thread.
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Tag != this).ToList())
             {
                 this.BoxesAnswered++;
+                box.Tag = this;
                 Button button = box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == this.Answer.ToString());
-                button.PerformClick();
+                box.BeginInvoke(new MethodInvoker(button.PerformClick));
             }
         }
 
