@@ -44,7 +44,7 @@ namespace TelraNix.Properties
         internal const string strPleaseEnterSearchTerm = "Please enter a search term.";
         internal const string strPleaseWait = "Please wait...";
         internal const string strPrimary_Email = "Primary e-mail";
-        internal const string strProgress = "Progress";
+        internal const string strProgress = "Progress: ";
         internal const string strProgressError = "Error";
         internal const string strProgressItem = " item";
         internal const string strProgressItems = " items";
