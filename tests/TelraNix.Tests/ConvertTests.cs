@@ -97,14 +97,9 @@ namespace TelraNix.Tests
             string target = Path.Combine(folder, "out");
             using (var window = new Window())
             {
-                window.Form.Show();
-                window.Get<ComboBox>("comboBoxSelFile").SelectedIndex = 4;
-                window.Set("strSourceDirectory", folder);
-                window.Get<TextBox>("textBoxSourceDir").Text = folder;
-                window.Call("FillTree");
-                window.Set("wizardStep", 3);
+                window.Load(4, folder);
 
-                window.Call("buttonConvert_Click", window.Form, System.EventArgs.Empty);
+                window.Process();
                 Assert.Equal(4, window.Get<int>("wizardStep"));
                 Assert.Single(window.Get<ArrayList>("srcMboxFiles"));
 

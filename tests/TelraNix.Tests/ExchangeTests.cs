@@ -26,13 +26,8 @@ namespace TelraNix.Tests
         private static Window Prepare(int type, string sources, string login, string password, string server = "")
         {
             var window = new Window();
-            window.Form.Show();
-            window.Get<ComboBox>("comboBoxSelFile").SelectedIndex = type;
-            window.Set("strSourceDirectory", sources);
-            window.Get<TextBox>("textBoxSourceDir").Text = sources;
-            window.Call("FillTree");
-            window.Set("wizardStep", 3);
-            window.Call("buttonConvert_Click", window.Form, EventArgs.Empty);
+            window.Load(type, sources);
+            window.Process();
             window.Get<TextBox>("textBoxLogin").Text = login;
             window.Get<TextBox>("textBoxPassword").Text = password;
             window.Get<TextBox>("txtExchangeServerSoap").Text = server;

@@ -34,14 +34,9 @@ namespace TelraNix.Tests
         private static void Run(Window window, string folder, bool chilkat, string password)
         {
             Server().Dispose();
-            window.Form.Show();
-            window.Get<ComboBox>("comboBoxSelFile").SelectedIndex = 21;
             window.Get<CheckBox>("cc79573d61a5f5df39457a30554bea7f8").Checked = chilkat;
-            window.Set("strSourceDirectory", folder);
-            window.Get<TextBox>("textBoxSourceDir").Text = folder;
-            window.Call("FillTree");
-            window.Set("wizardStep", 3);
-            window.Call("buttonConvert_Click", window.Form, EventArgs.Empty);
+            window.Load(21, folder);
+            window.Process();
             window.Get<TextBox>("textBoxLogin").Text = Account;
             window.Get<TextBox>("textBoxPassword").Text = password;
             window.Call("buttonConvert_Click", window.Form, EventArgs.Empty);

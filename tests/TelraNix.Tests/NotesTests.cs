@@ -38,15 +38,10 @@ namespace TelraNix.Tests
             string target = Path.Combine(folder, "out");
             using (var window = new Window())
             {
-                window.Form.Show();
-                window.Get<ComboBox>("comboBoxSelFile").SelectedIndex = 10;
-                window.Set("strSourceDirectory", folder);
-                window.Get<TextBox>("textBoxSourceDir").Text = folder;
-                window.Call("FillTree");
+                window.Load(10, folder);
                 window.Call("SetupMode", 3);
                 Assert.NotNull(window.Get<Domino.NotesSession>("session"));
-                window.Set("wizardStep", 3);
-                window.Call("buttonConvert_Click", window.Form, EventArgs.Empty);
+                window.Process();
                 window.Get<TextBox>("textBoxPSTTarget").Text = target;
                 window.Call("buttonConvert_Click", window.Form, EventArgs.Empty);
                 Thread worker = window.Get<Thread>("workerThread");

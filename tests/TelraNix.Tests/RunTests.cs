@@ -19,18 +19,8 @@ namespace TelraNix.Tests
         private static Window Open(string folder, int type)
         {
             var window = new Window();
-            window.Form.Show();
-            window.Get<ComboBox>("comboBoxSelFile").SelectedIndex = type;
-            window.Set("strSourceDirectory", folder);
-            window.Get<TextBox>("textBoxSourceDir").Text = folder;
-            window.Call("FillTree");
+            window.Load(type, folder);
             return window;
-        }
-
-        private static void Process(Window window)
-        {
-            window.Set("wizardStep", 3);
-            window.Call("buttonConvert_Click", window.Form, EventArgs.Empty);
         }
 
         private static void Run(Window window, string target)
@@ -71,7 +61,7 @@ namespace TelraNix.Tests
                 window.Call("treeViewOST_AfterCheck", window.Get<TreeView>("treeViewOST"), new TreeViewEventArgs(archive, TreeViewAction.ByMouse));
                 Assert.True(store.Checked);
 
-                Process(window);
+                window.Process();
                 Run(window, Path.Combine(folder, "out"));
             }
             string[] entries = TarEntries(Path.Combine(folder, "out", "b.tgz"));
@@ -87,7 +77,7 @@ namespace TelraNix.Tests
             string target = Path.Combine(folder, "all.pst");
             using (Window window = Open(folder, 4))
             {
-                Process(window);
+                window.Process();
                 window.Get<ComboBox>("comboBoxSelFile").SelectedIndex = 0;
                 window.Get<SaveFileDialog>("saveFilePDFDialog").FileName = "Mail";
                 Run(window, target);
@@ -106,7 +96,7 @@ namespace TelraNix.Tests
             using (Window window = Open(folder, 9))
             {
                 window.Answer = DialogResult.Yes;
-                Process(window);
+                window.Process();
                 window.Get<TextBox>("textBoxPSTTarget").Text = Path.Combine(folder, "first");
                 window.Call("buttonConvert_Click", window.Form, EventArgs.Empty);
                 // The worker waits for the window at its first progress report: this click asks
@@ -132,7 +122,7 @@ namespace TelraNix.Tests
             Stores.Make(folder, "a.pst", "Inbox/1.eml", Stores.Message("One"));
             using (Window window = Open(folder, 14))
             {
-                Process(window);
+                window.Process();
                 Run(window, Path.Combine(folder, "package"));
                 Assert.Equal("4458", window.Get<Button>("buttonConvert").Text);
             }

@@ -57,6 +57,23 @@ namespace TelraNix.Tests
             }
         }
 
+        /// <summary>Shows the window, chooses the type and loads the stores below folder into the tree, as the folder dialog's handler does.</summary>
+        public void Load(int type, string folder)
+        {
+            this.Form.Show();
+            this.Get<ComboBox>("comboBoxSelFile").SelectedIndex = type;
+            this.Set("strSourceDirectory", folder);
+            this.Get<TextBox>("textBoxSourceDir").Text = folder;
+            this.Call("FillTree");
+        }
+
+        /// <summary>Presses Process at the tree (step 3): the ticked folders become the run's sources.</summary>
+        public void Process()
+        {
+            this.Set("wizardStep", 3);
+            this.Call("buttonConvert_Click", this.Form, EventArgs.Empty);
+        }
+
         public object Call(string name, params object[] args)
         {
             MethodInfo method = typeof(MainWindow).GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length);
