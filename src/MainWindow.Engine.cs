@@ -71,11 +71,13 @@ namespace TelraNix
                 }
             }
             bool mbox = mode == 3 || mode == 4;
+            // Notes, Exchange and IMAP write no files of their own.
+            bool upload = mode == 10 || mode == 11 || mode == 21 || mode == 24;
             if (mode == 21 && relativePath.Length > 0)
             {
                 this.CreateImapFolder(outputFolder, asposeImap, chilkatImap, mailBeeImap);
             }
-            else if (target == null && !mbox && mode != 10 && mode != 11 && mode != 24 && mode != 21)
+            else if (target == null && !mbox && !upload)
             {
                 Directory.CreateDirectory(outputFolder);
             }
