@@ -51,6 +51,9 @@ namespace TelraNix
         // Folders (paths below the root) checked in the tree for the source being walked; null: all.
         private List<string> engineCheckedFolders;
 
+        // The folder being walked by its source path below the root, as the tree's captions (and so engineCheckedFolders) name it.
+        private string engineSourceFolder;
+
         private void ReadFolderStructure(int mode, FolderInfo source, PersonalStorage sourceStore, FolderInfo target, string outputFolder, string sourcePath, string relativePath, ExchangeFolderInfo exchangeFolder, Aspose.Email.Clients.Imap.ImapClient asposeImap, Chilkat.Imap chilkatImap, MailBee.ImapMail.Imap mailBeeImap)
         {
             if ((mode == 11 || mode == 24) && relativePath.Length > 0)
@@ -70,6 +73,7 @@ namespace TelraNix
                     return;
                 }
             }
+            string sourceFolder = relativePath.Length == 0 ? "" : this.engineSourceFolder;
             bool mbox = mode == 3 || mode == 4;
             // Notes, Exchange and IMAP write no files of their own.
             bool upload = mode == 10 || mode == 11 || mode == 21 || mode == 24;
@@ -95,7 +99,7 @@ namespace TelraNix
             this.ProgressCounter(0);
             try
             {
-                foreach (MessageInfo info in (this.engineCheckedFolders == null || this.engineCheckedFolders.Contains(relativePath)) ? source.GetContents() : new MessageInfoCollection())
+                foreach (MessageInfo info in (this.engineCheckedFolders == null || this.engineCheckedFolders.Contains(sourceFolder)) ? source.GetContents() : new MessageInfoCollection())
                 {
                     if (this.pauseRequested)
                     {
@@ -161,13 +165,14 @@ namespace TelraNix
                     return;
                 }
                 string name = sub.DisplayName;
+                string sourceSubFolder = sourceFolder.Length == 0 ? name : sourceFolder + "\\" + name;
                 string localized = this.MapLocalizedFolderName(ref name);
                 if (localized.Length > 0)
                 {
                     name = localized;
                 }
                 string subPath = relativePath.Length == 0 ? name : relativePath + "\\" + name;
-                if (this.engineCheckedFolders != null && !this.engineCheckedFolders.Exists(p => p == subPath || p.StartsWith(subPath + "\\", StringComparison.Ordinal)))
+                if (this.engineCheckedFolders != null && !this.engineCheckedFolders.Exists(p => p == sourceSubFolder || p.StartsWith(sourceSubFolder + "\\", StringComparison.Ordinal)))
                 {
                     continue;
                 }
@@ -186,6 +191,7 @@ namespace TelraNix
                     Directory.CreateDirectory(outputFolder + "\\" + name);
                 }
                 FolderInfo subTarget = target == null ? null : target.GetSubFolder(name) ?? target.AddSubFolder(name, sub.ContainerClass);
+                this.engineSourceFolder = sourceSubFolder;
                 string subFolder = mode != 21 ? outputFolder + "\\" + name : outputFolder.Length == 0 ? name : outputFolder + "/" + name;
                 this.ReadFolderStructure(mode, sub, sourceStore, subTarget, subFolder, sourcePath, subPath, exchangeFolder, asposeImap, chilkatImap, mailBeeImap);
             }
@@ -256,8 +262,9 @@ namespace TelraNix
             document.ReplaceItemValue("Form", "Memo");
             document.ReplaceItemValue("Subject", message.Subject);
             document.ReplaceItemValue("From", message.SenderEmailAddress);
-            document.ReplaceItemValue("SendTo", message.DisplayTo.Split(new[] { "; " }, StringSplitOptions.RemoveEmptyEntries));
-            document.ReplaceItemValue("CopyTo", message.DisplayCc.Split(new[] { "; " }, StringSplitOptions.RemoveEmptyEntries));
+            Aspose.Email.MailMessage mail = message.ToMailMessage();
+            document.ReplaceItemValue("SendTo", mail.To.ConvertAll(a => a.Address).ToArray());
+            document.ReplaceItemValue("CopyTo", mail.CC.ConvertAll(a => a.Address).ToArray());
             document.ReplaceItemValue("PostedDate", message.DeliveryTime);
             Domino.NotesRichTextItem body = document.CreateRichTextItem("Body");
             body.AppendText(message.Body);

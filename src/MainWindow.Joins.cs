@@ -172,6 +172,7 @@ namespace TelraNix
             this.buttonClose.Enabled = true;
             this.textBoxLogin.Enabled = true;
             this.textBoxPassword.Enabled = true;
+            this.txtExchangeServerSoap.Enabled = true;
             this.btnChonDinhDang.Enabled = true;
             this.UpdateStatus(-2);
         }

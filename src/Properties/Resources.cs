@@ -27,9 +27,9 @@ namespace TelraNix.Properties
         internal const string PortComponent = "Please enter a valid port.";
         internal const string OtherServerSettings = "Please enter the server name.";
         internal const string OtherServerPortSettings = "Please enter the server port.";
-        internal const string WrongSettingsMessage1 = "Could not connect with these settings: ";
+        internal const string WrongSettingsMessage1 = "Could not connect with these settings. Check the account and password.";
         internal const string WrongSettingsMessageICloud = "Could not connect to iCloud. Check the settings.";
-        internal const string WrongSettingsMessage2 = ". Check the server and port.";
+        internal const string WrongSettingsMessage2 = "Could not connect to this server. Check the server and port.";
         internal const string strContinue = "Continue";
         internal const string strEmail = "E-mail";
         internal const string strErrorConversion = "The conversion failed.";

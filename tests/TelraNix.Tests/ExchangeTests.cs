@@ -82,6 +82,22 @@ namespace TelraNix.Tests
         }
 
         [Fact]
+        public void ExchangeCopiesAStoreIntoTheMailboxAndGivesTheServerBoxBack()
+        {
+            string folder = Stores.NewFolder();
+            string root = NewMailboxRoot(folder);
+            string sources = Directory.CreateDirectory(Path.Combine(folder, "src")).FullName;
+            Stores.Make(sources, "in.pst", "Inbox/a.eml", Stores.Message("One"));
+            using (Window window = Prepare(24, sources, "admin@example.com", "secret", "mail.example.com"))
+            {
+                Run(window);
+
+                Assert.Equal(new[] { "One" }, Subjects(Path.Combine(root, "admin@example.com", window.Get<TextBox>("textBoxPSTTarget").Text, "in", "Inbox")));
+                Assert.True(window.Get<TextBox>("txtExchangeServerSoap").Enabled);
+            }
+        }
+
+        [Fact]
         public void MappingCopiesEachUsersStoreIntoTheMailboxMatchedOrChosenInTheMenu()
         {
             string folder = Stores.NewFolder();

@@ -11,7 +11,7 @@ namespace TelraNix.Tests
     /// <summary>Type 10 moves stores into Notes databases (the Domino stand-in: folders of documents).</summary>
     public class NotesTests
     {
-        private const string Attached = "From: alice@example.com\r\nTo: bob@example.com, carol@example.com\r\nCc: dan@example.com\r\n" +
+        private const string Attached = "From: alice@example.com\r\nTo: Bob Baker <bob@example.com>, carol@example.com\r\nCc: Dan Dale <dan@example.com>\r\n" +
             "Subject: Report\r\nDate: Tue, 01 Dec 2026 10:15:00 +0000\r\nMIME-Version: 1.0\r\nContent-Type: multipart/mixed; boundary=b\r\n\r\n" +
             "--b\r\nContent-Type: text/plain\r\n\r\nSee the file\r\n--b\r\nContent-Type: text/plain\r\n" +
             "Content-Disposition: attachment; filename=figures.txt\r\n\r\n42\r\n--b--\r\n";

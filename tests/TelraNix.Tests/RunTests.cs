@@ -89,6 +89,26 @@ namespace TelraNix.Tests
         }
 
         [Fact]
+        public void ALanguageRunWritesEveryTickedFolderUnderItsLocalisedNameWithItsItems()
+        {
+            string folder = Stores.NewFolder();
+            // Default-folder names (string-table entries 30886, 25961) that language 3 renames to 30454 and 30495.
+            Stores.Make(folder, "a.pst", "30886/1.eml", Stores.Message("One"), "25961/2.eml", Stores.Message("Two"),
+                "25961/Old/3.eml", Stores.Message("Three"), "Inbox/4.eml", Stores.Message("Four"));
+            using (Window window = Open(folder, 6))
+            {
+                window.Get<ComboBox>("c15c70c37291a758ebc56c56d50633c6e").SelectedIndex = 3;
+                window.Process();
+                Run(window, Path.Combine(folder, "out"));
+            }
+            string store = Path.Combine(folder, "out", "a.pst");
+            foreach (string written in new[] { "30454", "30495", Path.Combine("30495", "Old"), "Inbox" })
+            {
+                Assert.Single(Directory.GetFiles(Path.Combine(store, written), "*.eml"));
+            }
+        }
+
+        [Fact]
         public void AStoppedRunEndsThereAndTheNextRunWritesEveryItem()
         {
             string folder = Stores.NewFolder();
