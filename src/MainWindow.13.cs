@@ -36,10 +36,9 @@ namespace TelraNix
                 // separator is added between them.
                 string path = this.c98efb3a8ef037a74444d89743b902993 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x1889) + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b65);
                 byte[] buffer = File.ReadAllBytes(path);
-                // GetString keeps a leading byte order mark as a U+FEFF character in text. If the
-                // template starts with one, each copy written or appended later carries that
-                // character.
-                string text = Encoding.UTF8.GetString(buffer);
+                // GetString keeps a leading byte order mark as a U+FEFF character in text, so it is
+                // trimmed: no copy written or appended later carries that character.
+                string text = Encoding.UTF8.GetString(buffer).TrimStart('\uFEFF');
                 // The HTML notes and the plain notes share this try. An exception in the HTML
                 // part, such as a missing marker, also skips the plain-notes part, whose inner try
                 // only guards its own steps.

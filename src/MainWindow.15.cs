@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Text;
 using System.Windows.Forms;
 using Aspose.Email.Mapi;
@@ -249,8 +250,8 @@ namespace TelraNix {
                     for (int recipientIndex = 0;
                         recipientIndex < mailMessage.CC.Count;
                         recipientIndex++) {
-                        var user = mailMessage.CC[recipientIndex].User;
-                        var address = mailMessage.CC[recipientIndex].Address;
+                        var user = WebUtility.HtmlEncode(mailMessage.CC[recipientIndex].User);
+                        var address = WebUtility.HtmlEncode(mailMessage.CC[recipientIndex].Address);
                         ccHtml += Resources.MainWindow__cb4671091625c41c29b4412127711b5d2__31;
                         ccHtml += Resources.MainWindow__cb4671091625c41c29b4412127711b5d2__8 +
                                   Resources.MainWindow__cb4671091625c41c29b4412127711b5d2__3 +
@@ -286,8 +287,8 @@ namespace TelraNix {
                     for (int recipientIndex = 0;
                         recipientIndex < mailMessage.From.Count;
                         recipientIndex++) {
-                        var user = mailMessage.From[recipientIndex].User;
-                        var address = mailMessage.From[recipientIndex].Address;
+                        var user = WebUtility.HtmlEncode(mailMessage.From[recipientIndex].User);
+                        var address = WebUtility.HtmlEncode(mailMessage.From[recipientIndex].Address);
                         fromHtml += Resources.MainWindow__cb4671091625c41c29b4412127711b5d2__31;
                         fromHtml += Resources.MainWindow__cb4671091625c41c29b4412127711b5d2__8 +
                                     Resources.MainWindow__cb4671091625c41c29b4412127711b5d2__3 +
@@ -317,8 +318,8 @@ namespace TelraNix {
                     for (int recipientIndex = 0;
                         recipientIndex < mailMessage.To.Count;
                         recipientIndex++) {
-                        var user = mailMessage.To[recipientIndex].User;
-                        var address = mailMessage.To[recipientIndex].Address;
+                        var user = WebUtility.HtmlEncode(mailMessage.To[recipientIndex].User);
+                        var address = WebUtility.HtmlEncode(mailMessage.To[recipientIndex].Address);
                         toHtml += Resources.MainWindow__cb4671091625c41c29b4412127711b5d2__31;
                         toHtml += Resources.MainWindow__cb4671091625c41c29b4412127711b5d2__8 +
                                   Resources.MainWindow__cb4671091625c41c29b4412127711b5d2__3 +
@@ -346,7 +347,7 @@ namespace TelraNix {
                     html = html.Remove(startIndex, endIndex - startIndex);
                     var section = string.Empty;
                     section = startTag + Resources.MainWindow__cb4671091625c41c29b4412127711b5d2__9 +
-                              mapiMessage.Subject + endTag;
+                              WebUtility.HtmlEncode(mapiMessage.Subject) + endTag;
                     html = html.Insert(startIndex, section);
                 }
                 catch {
@@ -447,6 +448,7 @@ namespace TelraNix {
                 File.WriteAllBytes(htmlFile, new UTF8Encoding().GetBytes(html));
             }
             catch {
+                throw;
             }
         }
     }

@@ -251,5 +251,25 @@ namespace TelraNix.Tests
             Assert.Equal("PLAN", File.ReadAllText(Path.Combine(target, link.Replace('\\', '/'))));
             Assert.Single(Directory.GetFiles(Path.Combine(target, "in.pst"), "*.html", SearchOption.AllDirectories), f => f.Contains("Sent"));
         }
+
+        [Fact]
+        public void Type12EncodesTheSubjectAndAddressesItPutsIntoThePage()
+        {
+            const string R = "MainWindow__cb4671091625c41c29b4412127711b5d2_";
+            string folder = Stores.NewFolder();
+            string target = NewTarget(folder);
+            Stores.Make(folder, "in.pst", "Inbox/a.eml", "Cc: q&a@example.com\r\n" + Stores.Message("Q&A <draft>", "r&d@example.com", "sales&marketing@example.com"));
+            using (Window window = Prepare(12, target, folder + "\\in.pst"))
+            {
+                window.Set("strSourceDirectory", folder);
+                window.Set("systemPath", Path.Combine(Path.GetDirectoryName(typeof(ExportTests).Assembly.Location), "Templates") + "/");
+                window.Call("StartProcessingMethod12");
+            }
+            string page = File.ReadAllText(Directory.GetFiles(Path.Combine(target, "in.pst"), "*.html", SearchOption.AllDirectories).Single());
+            Assert.Contains(R + "_41" + R + "_9" + "Q&amp;A &lt;draft&gt;" + R + "_42", page);
+            Assert.Contains("r&amp;d@example.com", page);
+            Assert.Contains("sales&amp;marketing@example.com", page);
+            Assert.Contains("q&amp;a@example.com", page);
+        }
     }
 }
