@@ -2,10 +2,11 @@
  * Flattens Aspose.Email MAPI messages, calendar items and contacts into single comma-separated
  * rows, and also builds random uppercase strings and appends lines to a plain-text log. Each
  * Get...CsvLine method builds its row by string concatenation. It wraps every value in double
- * quotes and ends every field, including the last, with a comma, so each row carries a trailing
- * separator. Every property read sits in a try block whose catch appends empty quoted fields, so
- * an unreadable property leaves a blank column instead of aborting the row. The methods share no
- * state except the random source and the log folder prefix, both members of the form.
+ * quotes, doubling any quote inside it, and ends every field, including the last, with a comma,
+ * so each row carries a trailing separator. Every property read sits in a try block whose catch
+ * appends empty quoted fields, so an unreadable property leaves a blank column instead of
+ * aborting the row. The methods share no state except the random source and the log folder
+ * prefix, both members of the form.
  */
 using Aspose.Email.Mapi;
 using System;
@@ -49,7 +50,7 @@ namespace TelraNix
                 }
                 try
                 {
-                    result += quote + message.Subject + quote + separator;
+                    result += quote + message.Subject?.Replace(quote, quote + quote) + quote + separator;
                 }
                 catch
                 {
@@ -68,6 +69,8 @@ namespace TelraNix
                     {
                         Body = Body.Remove(32500);
                     }
+                    // Embedded quotes are doubled after the cut, so no pair is split.
+                    Body = Body.Replace(quote, quote + quote);
                     result += quote + Body + quote + separator;
                 }
                 catch
@@ -82,6 +85,7 @@ namespace TelraNix
                     // "a\nb" and then "a" + NewLine + "b", without doubling the carriage return.
                     SenderEmailAddress = SenderEmailAddress.Replace("\r", "");
                     SenderEmailAddress = SenderEmailAddress.Replace("\n", System.Environment.NewLine);
+                    SenderEmailAddress = SenderEmailAddress.Replace(quote, quote + quote);
                     result += quote + SenderEmailAddress + quote + separator;
                 }
                 catch
@@ -93,6 +97,7 @@ namespace TelraNix
                     string DisplayTo = message.DisplayTo;
                     DisplayTo = DisplayTo.Replace("\r", "");
                     DisplayTo = DisplayTo.Replace("\n", System.Environment.NewLine);
+                    DisplayTo = DisplayTo.Replace(quote, quote + quote);
                     result += quote + DisplayTo + quote + separator;
                 }
                 catch
@@ -104,6 +109,7 @@ namespace TelraNix
                     string DisplayCc = message.DisplayCc;
                     DisplayCc = DisplayCc.Replace("\r", "");
                     DisplayCc = DisplayCc.Replace("\n", System.Environment.NewLine);
+                    DisplayCc = DisplayCc.Replace(quote, quote + quote);
                     result += quote + DisplayCc + quote + separator;
                 }
                 catch
@@ -131,7 +137,7 @@ namespace TelraNix
 
                 try
                 {
-                    result += quote + calendar.Subject + quote + separator;
+                    result += quote + calendar.Subject?.Replace(quote, quote + quote) + quote + separator;
                 }
                 catch
                 {
@@ -188,7 +194,7 @@ namespace TelraNix
                 try
                 {
                     String ReminderFileParameter = calendar.ReminderFileParameter;
-                    result += quote + ReminderFileParameter + quote + separator;
+                    result += quote + ReminderFileParameter?.Replace(quote, quote + quote) + quote + separator;
                 }
                 catch
                 {
@@ -201,7 +207,7 @@ namespace TelraNix
                 try
                 {
                     String Billing = calendar.Billing;
-                    result += quote + Billing + quote + separator;
+                    result += quote + Billing?.Replace(quote, quote + quote) + quote + separator;
                 }
                 catch
                 {
@@ -213,7 +219,7 @@ namespace TelraNix
                     // Only the first category is written. An empty array throws
                     // IndexOutOfRangeException and a null array throws NullReferenceException;
                     // either one lands in the catch and gives an empty column.
-                    result += quote + Categories[0] + quote + separator;
+                    result += quote + Categories[0]?.Replace(quote, quote + quote) + quote + separator;
                 }
                 catch
                 {
@@ -222,7 +228,7 @@ namespace TelraNix
                 try
                 {
                     String Location = calendar.Location;
-                    result += quote + Location + quote + separator;
+                    result += quote + Location?.Replace(quote, quote + quote) + quote + separator;
                 }
                 catch
                 {
@@ -231,7 +237,7 @@ namespace TelraNix
                 try
                 {
                     String Mileage = calendar.Mileage;
-                    result += quote + Mileage + quote + separator;
+                    result += quote + Mileage?.Replace(quote, quote + quote) + quote + separator;
                 }
                 catch
                 {
@@ -281,11 +287,11 @@ namespace TelraNix
                 // block.
                 try
                 {
-                    result += quote + contact.NameInfo.DisplayNamePrefix + quote + separator;
-                    result += quote + contact.NameInfo.GivenName + quote + separator;
-                    result += quote + contact.NameInfo.MiddleName + quote + separator;
-                    result += quote + contact.NameInfo.Surname + quote + separator;
-                    result += quote + contact.NameInfo.Generation + quote + separator;
+                    result += quote + contact.NameInfo.DisplayNamePrefix?.Replace(quote, quote + quote) + quote + separator;
+                    result += quote + contact.NameInfo.GivenName?.Replace(quote, quote + quote) + quote + separator;
+                    result += quote + contact.NameInfo.MiddleName?.Replace(quote, quote + quote) + quote + separator;
+                    result += quote + contact.NameInfo.Surname?.Replace(quote, quote + quote) + quote + separator;
+                    result += quote + contact.NameInfo.Generation?.Replace(quote, quote + quote) + quote + separator;
                 }
                 catch
                 {
@@ -297,9 +303,9 @@ namespace TelraNix
                 }
                 try
                 {
-                    result += quote + contact.ProfessionalInfo.CompanyName + quote + separator;
-                    result += quote + contact.ProfessionalInfo.DepartmentName + quote + separator;
-                    result += quote + contact.ProfessionalInfo.Title + quote + separator;
+                    result += quote + contact.ProfessionalInfo.CompanyName?.Replace(quote, quote + quote) + quote + separator;
+                    result += quote + contact.ProfessionalInfo.DepartmentName?.Replace(quote, quote + quote) + quote + separator;
+                    result += quote + contact.ProfessionalInfo.Title?.Replace(quote, quote + quote) + quote + separator;
                 }
                 catch
                 {
@@ -309,7 +315,7 @@ namespace TelraNix
                 }
                 try
                 {
-                    result += quote + contact.PhysicalAddresses.WorkAddress.Street + quote + separator;
+                    result += quote + contact.PhysicalAddresses.WorkAddress.Street?.Replace(quote, quote + quote) + quote + separator;
                 }
                 catch
                 {
@@ -321,10 +327,10 @@ namespace TelraNix
                 result += separator;
                 try
                 {
-                    result += quote + contact.PhysicalAddresses.WorkAddress.City + quote + separator;
-                    result += quote + contact.PhysicalAddresses.WorkAddress.StateOrProvince + quote + separator;
-                    result += quote + contact.PhysicalAddresses.WorkAddress.PostalCode + quote + separator;
-                    result += quote + contact.PhysicalAddresses.WorkAddress.Country + quote + separator;
+                    result += quote + contact.PhysicalAddresses.WorkAddress.City?.Replace(quote, quote + quote) + quote + separator;
+                    result += quote + contact.PhysicalAddresses.WorkAddress.StateOrProvince?.Replace(quote, quote + quote) + quote + separator;
+                    result += quote + contact.PhysicalAddresses.WorkAddress.PostalCode?.Replace(quote, quote + quote) + quote + separator;
+                    result += quote + contact.PhysicalAddresses.WorkAddress.Country?.Replace(quote, quote + quote) + quote + separator;
                 }
                 catch
                 {
@@ -335,7 +341,7 @@ namespace TelraNix
                 }
                 try
                 {
-                    result += quote + contact.PhysicalAddresses.HomeAddress.Street + quote + separator;
+                    result += quote + contact.PhysicalAddresses.HomeAddress.Street?.Replace(quote, quote + quote) + quote + separator;
                 }
                 catch
                 {
@@ -345,10 +351,10 @@ namespace TelraNix
                 result += separator;
                 try
                 {
-                    result += quote + contact.PhysicalAddresses.HomeAddress.City + quote + separator;
-                    result += quote + contact.PhysicalAddresses.HomeAddress.StateOrProvince + quote + separator;
-                    result += quote + contact.PhysicalAddresses.HomeAddress.PostalCode + quote + separator;
-                    result += quote + contact.PhysicalAddresses.HomeAddress.Country + quote + separator;
+                    result += quote + contact.PhysicalAddresses.HomeAddress.City?.Replace(quote, quote + quote) + quote + separator;
+                    result += quote + contact.PhysicalAddresses.HomeAddress.StateOrProvince?.Replace(quote, quote + quote) + quote + separator;
+                    result += quote + contact.PhysicalAddresses.HomeAddress.PostalCode?.Replace(quote, quote + quote) + quote + separator;
+                    result += quote + contact.PhysicalAddresses.HomeAddress.Country?.Replace(quote, quote + quote) + quote + separator;
                 }
                 catch
                 {
@@ -367,27 +373,17 @@ namespace TelraNix
                 result += separator;
                 result += separator;
                 result += separator;
-                // Fax and business phone share one try. If ElectronicAddresses or BusinessFax is
-                // missing, the catch writes two empty fields, so the business phone column is also
-                // empty even when Telephones is present.
                 try
                 {
-                    result += quote + contact.ElectronicAddresses.BusinessFax.FaxNumber + quote + separator;
-                    result += quote + contact.Telephones.BusinessTelephoneNumber + quote + separator;
+                    result += quote + contact.ElectronicAddresses.BusinessFax.FaxNumber?.Replace(quote, quote + quote) + quote + separator;
                 }
                 catch
                 {
                     result += quote + quote + separator;
-                    result += quote + quote + separator;
                 }
-                result += separator;
-                result += separator;
-                result += separator;
-                result += separator;
-                result += separator;
                 try
                 {
-                    result += quote + contact.Telephones.HomeTelephoneNumber + quote + separator;
+                    result += quote + contact.Telephones.BusinessTelephoneNumber?.Replace(quote, quote + quote) + quote + separator;
                 }
                 catch
                 {
@@ -395,9 +391,22 @@ namespace TelraNix
                 }
                 result += separator;
                 result += separator;
+                result += separator;
+                result += separator;
+                result += separator;
                 try
                 {
-                    result += quote + contact.Telephones.MobileTelephoneNumber + quote + separator;
+                    result += quote + contact.Telephones.HomeTelephoneNumber?.Replace(quote, quote + quote) + quote + separator;
+                }
+                catch
+                {
+                    result += quote + quote + separator;
+                }
+                result += separator;
+                result += separator;
+                try
+                {
+                    result += quote + contact.Telephones.MobileTelephoneNumber?.Replace(quote, quote + quote) + quote + separator;
                 }
                 catch
                 {
@@ -423,7 +432,7 @@ namespace TelraNix
                 result += separator;
                 try
                 {
-                    result += quote + contact.ElectronicAddresses.Email1.EmailAddress + quote + separator;
+                    result += quote + contact.ElectronicAddresses.Email1.EmailAddress?.Replace(quote, quote + quote) + quote + separator;
                 }
                 catch
                 {
@@ -461,7 +470,7 @@ namespace TelraNix
                 {
                     // Notes form the last column. Like every other field it is followed by a
                     // comma, so the row ends with one.
-                    result += quote + contact.PersonalInfo.Notes + quote + separator;
+                    result += quote + contact.PersonalInfo.Notes?.Replace(quote, quote + quote) + quote + separator;
                 }
                 catch
                 {

@@ -4,6 +4,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Windows.Forms;
+using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Pst;
 using MimeKit;
 using Xunit;
@@ -270,6 +271,23 @@ namespace TelraNix.Tests
             Assert.Contains("r&amp;d@example.com", page);
             Assert.Contains("sales&amp;marketing@example.com", page);
             Assert.Contains("q&amp;a@example.com", page);
+        }
+
+        [Fact]
+        public void CsvRowsDoubleTheQuotesInsideTheirValues()
+        {
+            string folder = Stores.NewFolder();
+            string mail = Path.Combine(folder, "a.eml");
+            string card = Path.Combine(folder, "b.eml");
+            File.WriteAllText(mail, Stores.Message("Re: \"draft\", v2", body: "He said \"yes\"."));
+            File.WriteAllText(card, "X-Mapi-Message-Class: IPM.Contact\r\n" + Stores.Message("Ada", body: "Call \"Ada\" first"));
+            using (var window = new Window())
+            {
+                string row = (string)window.Call("GetMessageCsvLine", MapiMessage.FromFile(mail));
+                Assert.Contains(",\"Re: \"\"draft\"\", v2\",\"He said \"\"yes\"\".", row);
+                row = (string)window.Call("GetContactCsvLine", (MapiContact)MapiMessage.FromFile(card).ToMapiMessageItem());
+                Assert.Contains(",\"Call \"\"Ada\"\" first", row);
+            }
         }
     }
 }
