@@ -128,17 +128,18 @@ namespace TelraNix
                         // click is a pause request.
                         if (buttonConvert.Text == StringTable.Instance.Get(4596))
                         {
-                            // The worker is suspended while the question is open, so it makes no
-                            // progress until the user answers; it is resumed right after, whatever
-                            // the answer.
-                            if (workerThread != null) workerThread.Suspend();
+                            // A running worker is suspended while the question is open, so it
+                            // makes no progress until the user answers; that same thread is resumed
+                            // right after, whatever the answer. A finished thread is left alone.
+                            Thread suspended = workerThread != null && workerThread.IsAlive ? workerThread : null;
+                            if (suspended != null) suspended.Suspend();
                             message = StringTable.Instance.Get(4605);
                             MessageBoxButtons buttons = MessageBoxButtons.YesNo;
                             DialogResult result = MessageBox.Show(message, messageCaption, buttons, MessageBoxIcon.Question);
                             // Yes sets pauseRequested and No clears it, so answering No also
                             // withdraws an earlier pause request.
                             if (result == DialogResult.Yes) pauseRequested=true; else pauseRequested=false;
-                            if (workerThread != null) workerThread.Resume();
+                            if (suspended != null) suspended.Resume();
                         }
 
 
@@ -218,6 +219,9 @@ namespace TelraNix
                             // This is called whether or not the logging block above failed,
                             // because logging errors are swallowed by the empty catch.
                             BugReport(-1);
+                            // Each run starts without the thread of an earlier run, so only a
+                            // thread made below for this run is started, paused or waited for.
+                            workerThread = null;
                             // Types 19–28 use an online mail account. The target name is a fresh
                             // timestamp, the login fields are locked and trimmed, the previous
                             // client is cleared, and the job runs on backgroundWorkerPST instead
@@ -336,7 +340,8 @@ namespace TelraNix
                                         {
                                             // Type 17 hides the back and options buttons first, so
                                             // they are already hidden before the connectivity
-                                            // check below, even if that check stops the run.
+                                            // check below; if that check stops the run,
+                                            // EnableControls shows them again.
                                             buttonBack.Visible = false;
                                             buttonOptions.Visible = false;
                                             buttonOptions.Enabled = false;
@@ -371,6 +376,7 @@ namespace TelraNix
                                             // the worker.
                                             reportPath = tempFolder + StringTable.Instance.Get(6281) + StringTable.Instance.Get(6496) + sFileName;
                                             FileStream fs = File.Create(reportPath);
+                                            fs.Close();
                                             reportPath = tempFolder + StringTable.Instance.Get(6281) + StringTable.Instance.Get(6496) + sFileName + StringTable.Instance.Get(6515);
                                             Directory.CreateDirectory(reportPath);
                                             textBoxPSTTarget.Text = reportPath;
@@ -399,8 +405,8 @@ namespace TelraNix
                                             buttonOptions.Visible = false;
                                             buttonOptions.Enabled = false;
                                             buttonClose.Enabled = false;
+                                            workerThread.Start();
                                         }
-                                        workerThread.Start();
                                     }
                                     else if (targetKind == StringTable.Instance.Get(6524))
                                     {
@@ -419,9 +425,9 @@ namespace TelraNix
                                             buttonOptions.Visible = false;
                                             buttonOptions.Enabled = false;
                                             buttonClose.Enabled = false;
+                                            workerThread.Start();
                                         }
 
-                                        workerThread.Start();
                                     }
                                 }
                                 else

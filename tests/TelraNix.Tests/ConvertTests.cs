@@ -70,6 +70,25 @@ namespace TelraNix.Tests
         }
 
         [Fact]
+        public void ConvertAfterTheWorkerEndedStillAsksAndRecordsTheStop()
+        {
+            using (var window = new Window { Answer = DialogResult.Yes })
+            {
+                var worker = new Thread(() => { });
+                worker.Start();
+                worker.Join();
+                window.Set("workerThread", worker);
+                window.Set("wizardStep", 4);
+                window.Get<Button>("buttonConvert").Text = "4596";
+
+                window.Call("buttonConvert_Click", window.Form, System.EventArgs.Empty);
+
+                Assert.True(window.Get<bool>("pauseRequested"));
+                Assert.Equal(1, window.BoxesAnswered);
+            }
+        }
+
+        [Fact]
         public void FileNamesFollowTheChosenPatternAndNoneOutsideZeroToNine()
         {
             using (var window = new Window())
