@@ -31,8 +31,8 @@ namespace TelraNix
         // Starts the export that matches the selected provider option
         private void ConnectWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            // The empty catch drops every exception from the chosen routine, so the DoWork event
-            // arguments never record an error.
+            // An exception that the chosen routine does not handle itself ends the run as
+            // StartConversion's do: the window is given back and the exception text shown.
             try
             {
                 // Values 19, 21 and 25 through 28 share the webmail and IMAP path. Any value not
@@ -55,8 +55,10 @@ namespace TelraNix
                     ExchangeServerOption();
                 }
             }
-            catch
+            catch (Exception exception)
             {
+                EnableControls();
+                MessageBox.Show(exception.Message);
             }
         }
 
@@ -334,13 +336,13 @@ namespace TelraNix
             }
             else if (c0ac729e4243c5f9577646f14d4d873e9 == 5)
             {
-                // Patterns 5 and 6 join hour and minute with no separator, and neither is padded.
-                // Hour 1 with minute 23 and hour 12 with minute 3 both give 123.
-                outFilePath = yearValue + @"-" + monthValue + "-" + dayValue + "-" + hourValue + minuteValue;
+                // Patterns 5 and 6 join hour and minute with no separator; the minute is padded
+                // to two digits, so hour 1 with minute 23 gives 123 and hour 12 with minute 3 1203.
+                outFilePath = yearValue + @"-" + monthValue + "-" + dayValue + "-" + hourValue + minuteValue.PadLeft(2, '0');
             }
             else if (c0ac729e4243c5f9577646f14d4d873e9 == 6)
             {
-                outFilePath = str_From + @"_" + yearValue + @"-" + monthValue + "-" + dayValue + "-" + hourValue + minuteValue;
+                outFilePath = str_From + @"_" + yearValue + @"-" + monthValue + "-" + dayValue + "-" + hourValue + minuteValue.PadLeft(2, '0');
             }
             else if (c0ac729e4243c5f9577646f14d4d873e9 == 7)
             {
@@ -388,12 +390,17 @@ namespace TelraNix
 
                     // Reads the folder structure of the mailbox file
                     Aspose.Email.Storage.Pst.PersonalStorage personalStorage = null;
-                    // The storage is disposed only on the normal path. If ReadFolderStructure
-                    // throws, control jumps to the outer catch, the storage stays open and the
-                    // remaining files are skipped.
+                    // The storage is disposed on every path. If ReadFolderStructure throws,
+                    // control then jumps to the outer catch and the remaining files are skipped.
                     personalStorage = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(srcMboxFiles[i].ToString());
-                    ReadFolderStructure(9, personalStorage.RootFolder, personalStorage, null, source, srcMboxFiles[i].ToString(), "", null, null, null, null);
-                    personalStorage.Dispose();
+                    try
+                    {
+                        ReadFolderStructure(9, personalStorage.RootFolder, personalStorage, null, source, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                    }
+                    finally
+                    {
+                        personalStorage.Dispose();
+                    }
 
                     // The check on ca7a4ae8b7c827e628abe0e66351cfed3 after reading leaves the loop
                     // early. The code after the loop then takes its restart branch.
