@@ -112,9 +112,10 @@ namespace TelraNix
                                 this.c9f549f5e8d218cf6af2f58c69a6a7728.Invoke(new Add(this.Add1), __TmpKey__, __Name__, 30, 30);
                                 TreeNode __ArchiveNode__ = this.c284f77a25064b475f81ce565146d22aa;
                                 __ArchiveNode__.Tag = strSourceDirectory;
+                                PersonalStorage __Pst__ = null;
                                 try
                                 {
-                                    PersonalStorage __Pst__ = PersonalStorage.FromFile(__SourceDirectory__);
+                                    __Pst__ = PersonalStorage.FromFile(__SourceDirectory__);
                                     this.c9f549f5e8d218cf6af2f58c69a6a7728.Invoke(new EventHandler(this.added), __ArchiveNode__, EventArgs.Empty);
                                     if (__Pst__.RootFolder.DisplayName.Length == 0)
                                         cbef8a5b1ce9d06a3ee78443c67b88160 = "ROOT";
@@ -125,6 +126,7 @@ namespace TelraNix
                                 }
                                 catch (Exception __ex__)
                                 {
+                                    __Pst__?.Dispose();
                                     string __message__ = __ex__.Message + " : ";
                                     DialogResult __result__ = MessageBox.Show(__message__, ce47e7baa2be70da5f2542222153791f1, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 }
@@ -256,7 +258,7 @@ namespace TelraNix
                         int __Pos__ = __FolderName__.IndexOf("     ( ", 0);
                         if (__Pos__ != -1)
                         {
-                            __FolderName__ = __FolderName__.Remove(0, __Pos__ + 1);
+                            __FolderName__ = __FolderName__.Remove(__Pos__);
                             __FolderName__ = __FolderName__.Replace("  ", "");
                             __FolderName__ = __FolderName__.Replace(_text_items_count_1, "");
                         }

@@ -71,7 +71,7 @@ namespace TelraNix
                 saveFileDialog1.InitialDirectory = textBoxFromAddress.Text;
                 strDestFileName = @"CubeOst_";
                 DateTime dt = DateTime.Now;
-                string strDateTime = dt.ToString(@"yyyyMMdd_hh-mm-ss");
+                string strDateTime = dt.ToString(@"yyyyMMdd_HH-mm-ss");
                 string strFileName = @"CubeOst_" + strDateTime;
 
                 saveFileDialog1.FileName = strFileName;
@@ -164,7 +164,7 @@ namespace TelraNix
                 // textBoxFromAddress is hidden in this branch, but it still receives the bare time
                 // stamp, with no folder, prefix or extension.
                 DateTime currentDate = DateTime.Now;
-                string daPath = currentDate.ToString(@"yyyyMMdd_hh-mm-ss");
+                string daPath = currentDate.ToString(@"yyyyMMdd_HH-mm-ss");
                 textBoxFromAddress.Text = daPath;
 
                 // Extra options per type: 22 only enables page numbering. 23 and 24 also show an
@@ -224,7 +224,7 @@ namespace TelraNix
                 saveFileDialog1.InitialDirectory=textBoxFromAddress.Text;
                 strDestFileName=@"CubeOst_";
                 DateTime dt=DateTime.Now;
-                string strDateTime=dt.ToString(@"yyyyMMdd_hh-mm-ss");
+                string strDateTime=dt.ToString(@"yyyyMMdd_HH-mm-ss");
                 string strFileName=@"CubeOst_"+strDateTime;
 
                 saveFileDialog1.FileName = strFileName;
@@ -347,7 +347,7 @@ namespace TelraNix
                 // Otherwise the suggestion is a folder on the desktop named with the CubeOst_
                 // prefix and the same stamp format.
                 DateTime dt = DateTime.Now;
-                string strDateTime = dt.ToString(@"yyyyMMdd_hh-mm-ss");
+                string strDateTime = dt.ToString(@"yyyyMMdd_HH-mm-ss");
                 string strFileName = System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 strFileName = strFileName + @"\CubeOst_" + strDateTime;
                 textBoxFromAddress.Text = strFileName;
