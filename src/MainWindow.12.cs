@@ -42,8 +42,11 @@ namespace TelraNix
                     c0777ef5a4c9f06f0b03e4499f3e2a258.Store.ChangeDisplayName(c3197ff09122e4414c710ea266c0532f5);
                 }
 
-                // Each source has its own try block. An exception skips that source silently, and
-                // the loop moves on to the next one.
+                // The per-mailbox outputs of this pass, all removed by a restart.
+                List<string> splitOutputs = new List<string>();
+
+                // Each source has its own try block. An exception skips that source: it is logged,
+                // the error notice follows the final message, and the loop moves on to the next one.
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
                     try
@@ -107,6 +110,7 @@ namespace TelraNix
                             c3197ff09122e4414c710ea266c0532f5 = pdn;
 
                             c0777ef5a4c9f06f0b03e4499f3e2a258 = PersonalStorage.Create(otherPath.Trim(), FileFormatVersion.Unicode);
+                            splitOutputs.Add(otherPath.Trim());
 
                             c0777ef5a4c9f06f0b03e4499f3e2a258.Store.ChangeDisplayName(pdn);
 
@@ -134,9 +138,14 @@ namespace TelraNix
                         // Copies the source tree from depth 0, starting at its root, into
                         // dstPstFolder. Each entry must be a file that PersonalStorage.FromFile
                         // can open.
-                        ReadFolderStructure(0, srcMboxPst.RootFolder, srcMboxPst, c0777ef5a4c9f06f0b03e4499f3e2a258 == null ? dstPstFolder : dstPstFolder, "", srcMboxFiles[i].ToString(), "", null, null, null, null);
-
-                        srcMboxPst.Dispose();
+                        try
+                        {
+                            ReadFolderStructure(0, srcMboxPst.RootFolder, srcMboxPst, c0777ef5a4c9f06f0b03e4499f3e2a258 == null ? dstPstFolder : dstPstFolder, "", srcMboxFiles[i].ToString(), "", null, null, null, null);
+                        }
+                        finally
+                        {
+                            srcMboxPst.Dispose();
+                        }
 
                         // A flag raised during the copy stops the remaining sources. The code
                         // after the loop then deletes the output and restarts the pass.
@@ -146,8 +155,10 @@ namespace TelraNix
                             break;
                         }
                     }
-                    catch
+                    catch (System.Exception err)
                     {
+                        cbe69d7d0b961c04648363dcf653a110c = true;
+                        InsertEmlStreamInPstFile(srcMboxFiles[i] + ": " + err.Message);
                     }
                 }
 
@@ -159,9 +170,9 @@ namespace TelraNix
                 }
 
                 // Clears the error flag, sets c4f6b24ec3824c0e5e96f2a49ac14604e, deletes the file
-                // at cdfd4b14dd60ebd43231e70698d2f41f6 and runs a whole new pass. In split mode
-                // that path holds only the last per-mailbox file. The pass repeats each time the
-                // flag is raised again. Errors here are swallowed, so no final message appears.
+                // at cdfd4b14dd60ebd43231e70698d2f41f6 and, in split mode, every per-mailbox file
+                // of this pass, and runs a whole new pass. The pass repeats each time the flag is
+                // raised again. Errors here are swallowed, so no final message appears.
                 if (ca7a4ae8b7c827e628abe0e66351cfed3)
                 {
                     try
@@ -170,6 +181,7 @@ namespace TelraNix
                         c4f6b24ec3824c0e5e96f2a49ac14604e = true;
 
                         File.Delete(cdfd4b14dd60ebd43231e70698d2f41f6);
+                        splitOutputs.ForEach(File.Delete);
 
                         actionStart();
                     }

@@ -93,10 +93,17 @@ namespace TelraNix
                     // In this exporter, a file that cannot be opened throws here, and the outer
                     // catch ends the whole batch rather than moving on to the next file.
                     Aspose.Email.Storage.Pst.PersonalStorage storage = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(sourcePath);
-                    ReadFolderStructure(18, storage.RootFolder, storage, null, outputFolder, sourcePath, "", null, null, null, null);
-                    // Dispose follows ReadFolderStructure, so the storage stays open for the whole
-                    // call and is closed before the next file is opened.
-                    storage.Dispose();
+                    try
+                    {
+                        ReadFolderStructure(18, storage.RootFolder, storage, null, outputFolder, sourcePath, "", null, null, null, null);
+                    }
+                    finally
+                    {
+                        // Dispose follows ReadFolderStructure, also when it throws, so the
+                        // storage stays open for the whole call and is closed before the next
+                        // file is opened.
+                        storage.Dispose();
+                    }
 
                     // Checked only after a file has been fully handed to ReadFolderStructure. A
                     // true value skips the remaining files and selects the retry branch instead of
@@ -250,8 +257,14 @@ namespace TelraNix
                     // An exception from opening or exporting leaves this method through its outer
                     // catch and skips the completion steps.
                     Aspose.Email.Storage.Pst.PersonalStorage storage = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(sourcePath);
-                    ReadFolderStructure(19, storage.RootFolder, storage, null, outputFolder, sourcePath, "", null, null, null, null);
-                    storage.Dispose();
+                    try
+                    {
+                        ReadFolderStructure(19, storage.RootFolder, storage, null, outputFolder, sourcePath, "", null, null, null, null);
+                    }
+                    finally
+                    {
+                        storage.Dispose();
+                    }
 
                     if (ca7a4ae8b7c827e628abe0e66351cfed3)
                     {
@@ -349,8 +362,9 @@ namespace TelraNix
                 for (int fileIndex = 0; fileIndex < srcMboxFiles.Count; fileIndex++)
                 {
                     c9c361b30de9e0be31987134be32bdb1a(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
-                    // A break inside this try still leaves the for loop. Any exception is
-                    // swallowed by the empty catch below, and the loop moves on to the next file.
+                    // A break inside this try still leaves the for loop. Any exception is logged
+                    // and raises the error notice in the catch below, and the loop moves on to the
+                    // next file.
                     try
                     {
                         if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
@@ -390,11 +404,17 @@ namespace TelraNix
                             }
                         }
 
-                        // Because of the surrounding try, a file that cannot be opened gets no
-                        // line beyond the one already handed to c9c361b30de9e0be31987134be32bdb1a.
+                        // Because of the surrounding try, a file that cannot be opened is logged
+                        // and skipped.
                         Aspose.Email.Storage.Pst.PersonalStorage storage = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(sourcePath);
-                        ReadFolderStructure(23, storage.RootFolder, storage, null, outputFolder, sourcePath, "", null, null, null, null);
-                        storage.Dispose();
+                        try
+                        {
+                            ReadFolderStructure(23, storage.RootFolder, storage, null, outputFolder, sourcePath, "", null, null, null, null);
+                        }
+                        finally
+                        {
+                            storage.Dispose();
+                        }
 
                         // Unlike the stop flag, this check runs inside the per-file try, but its
                         // break still ends the loop.
@@ -403,8 +423,10 @@ namespace TelraNix
                             break;
                         }
                     }
-                    catch
+                    catch (System.Exception ex)
                     {
+                        cbe69d7d0b961c04648363dcf653a110c = true;
+                        c9c361b30de9e0be31987134be32bdb1a(srcMboxFiles[fileIndex] + ": " + ex.Message);
                     }
                 }
 
@@ -572,8 +594,14 @@ namespace TelraNix
                     // The storage is opened from the full path stored in srcMboxFiles, not from
                     // the trimmed name.
                     Aspose.Email.Storage.Pst.PersonalStorage storage = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(sourcePath);
-                    ReadFolderStructure(1, storage.RootFolder, storage, null, outputFolder, sourcePath, "", null, null, null, null);
-                    storage.Dispose();
+                    try
+                    {
+                        ReadFolderStructure(1, storage.RootFolder, storage, null, outputFolder, sourcePath, "", null, null, null, null);
+                    }
+                    finally
+                    {
+                        storage.Dispose();
+                    }
 
                     if (ca7a4ae8b7c827e628abe0e66351cfed3)
                     {
@@ -711,8 +739,14 @@ namespace TelraNix
                     // Mode 5 is passed on to ReadFolderStructure; the PdfVision setup above is
                     // already done before any storage is opened.
                     Aspose.Email.Storage.Pst.PersonalStorage storage = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(sourcePath);
-                    ReadFolderStructure(5, storage.RootFolder, storage, null, outputFolder, sourcePath, "", null, null, null, null);
-                    storage.Dispose();
+                    try
+                    {
+                        ReadFolderStructure(5, storage.RootFolder, storage, null, outputFolder, sourcePath, "", null, null, null, null);
+                    }
+                    finally
+                    {
+                        storage.Dispose();
+                    }
 
                     // When set, the remaining files are skipped, and the retry below builds a
                     // fresh PdfVision instance on re-entry.

@@ -46,8 +46,14 @@ namespace TelraNix
                     }
                     PersonalStorage sourcePst = null;
                     sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
-                    ReadFolderStructure(6, sourcePst.RootFolder, sourcePst, null, strDestFolder, srcMboxFiles[i].ToString(), string.Empty, null, null, null, null);
-                    sourcePst.Dispose();
+                    try
+                    {
+                        ReadFolderStructure(6, sourcePst.RootFolder, sourcePst, null, strDestFolder, srcMboxFiles[i].ToString(), string.Empty, null, null, null, null);
+                    }
+                    finally
+                    {
+                        sourcePst.Dispose();
+                    }
                     if (ca7a4ae8b7c827e628abe0e66351cfed3)
                     {
                         break;
@@ -184,8 +190,14 @@ namespace TelraNix
 
                     PersonalStorage sourcePst = null;
                     sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
-                    ReadFolderStructure(7, sourcePst.RootFolder, sourcePst, null, strDestFolder, srcMboxFiles[i].ToString(), string.Empty, null, null, null, null);
-                    sourcePst.Dispose();
+                    try
+                    {
+                        ReadFolderStructure(7, sourcePst.RootFolder, sourcePst, null, strDestFolder, srcMboxFiles[i].ToString(), string.Empty, null, null, null, null);
+                    }
+                    finally
+                    {
+                        sourcePst.Dispose();
+                    }
 
                     if (ca7a4ae8b7c827e628abe0e66351cfed3)
                     {
@@ -332,8 +344,14 @@ namespace TelraNix
 
                     Aspose.Email.Storage.Pst.PersonalStorage sourcePst = null;
                     sourcePst = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(srcMboxFiles[i].ToString());
-                    ReadFolderStructure(8, sourcePst.RootFolder, sourcePst, null, strDestFolder, srcMboxFiles[i].ToString(), string.Empty, null, null, null, null);
-                    sourcePst.Dispose();
+                    try
+                    {
+                        ReadFolderStructure(8, sourcePst.RootFolder, sourcePst, null, strDestFolder, srcMboxFiles[i].ToString(), string.Empty, null, null, null, null);
+                    }
+                    finally
+                    {
+                        sourcePst.Dispose();
+                    }
 
                     if (ca7a4ae8b7c827e628abe0e66351cfed3)
                     {
@@ -404,13 +422,17 @@ namespace TelraNix
                     {
                         ca7a4ae8b7c827e628abe0e66351cfed3 = false;
                         c4f6b24ec3824c0e5e96f2a49ac14604e = true;
-                        Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text, true);
+                        try
+                        {
+                            Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
 
+                        }
+                        catch { }
                         StartProcessingMethod8();
                     }
                     catch
                     {
-
+                        EnableControls();
                     }
                 }
             }
@@ -475,8 +497,14 @@ namespace TelraNix
 
                     PersonalStorage sourcePst = null;
                     sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
-                    ReadFolderStructure(20, sourcePst.RootFolder, sourcePst, null, strDestFolder, srcMboxFiles[i].ToString(), string.Empty, null, null, null, null);
-                    sourcePst.Dispose();
+                    try
+                    {
+                        ReadFolderStructure(20, sourcePst.RootFolder, sourcePst, null, strDestFolder, srcMboxFiles[i].ToString(), string.Empty, null, null, null, null);
+                    }
+                    finally
+                    {
+                        sourcePst.Dispose();
+                    }
 
                     if (ca7a4ae8b7c827e628abe0e66351cfed3)
                     {
@@ -547,12 +575,17 @@ namespace TelraNix
                     {
                         ca7a4ae8b7c827e628abe0e66351cfed3 = false;
                         c4f6b24ec3824c0e5e96f2a49ac14604e = true;
-                        Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text, true);
+                        try
+                        {
+                            Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
 
+                        }
+                        catch { }
                         StartProcessingMethod20();
                     }
                     catch
                     {
+                        EnableControls();
                     }
                 }
             }
@@ -625,16 +658,24 @@ namespace TelraNix
 
                         PersonalStorage sourcePst = null;
                         sourcePst = PersonalStorage.FromFile(srcMboxFiles[n1].ToString());
-                        ReadFolderStructure(12, sourcePst.RootFolder, sourcePst, null, strDestFolder, srcMboxFiles[n1].ToString(), string.Empty, null, null, null, null);
-                        sourcePst.Dispose();
+                        try
+                        {
+                            ReadFolderStructure(12, sourcePst.RootFolder, sourcePst, null, strDestFolder, srcMboxFiles[n1].ToString(), string.Empty, null, null, null, null);
+                        }
+                        finally
+                        {
+                            sourcePst.Dispose();
+                        }
 
                         if (ca7a4ae8b7c827e628abe0e66351cfed3)
                         {
                             break;
                         }
                     }
-                    catch
+                    catch (System.Exception ex)
                     {
+                        cbe69d7d0b961c04648363dcf653a110c = true;
+                        WriteErrorLog("Method 12 - Failed: " + srcMboxFiles[n1] + ": " + ex.Message);
                     }
                 }
 

@@ -60,6 +60,9 @@ namespace TelraNix
                     }
                     catch
                     {
+                        // Without its top folder the new store's root takes the items.
+                        folderInfo_Write = c0777ef5a4c9f06f0b03e4499f3e2a258.RootFolder;
+                        c42cb9f95e6201f5adb1045ff86a3c5f6 = folderInfo_Write;
                     }
 
                     try
@@ -117,6 +120,11 @@ namespace TelraNix
             }
             catch
             {
+                // Once the full store is closed the caller has no store to write to: it is told.
+                if (cb2f8723bf1c3b0bfbb59f4984f3fc1f8)
+                {
+                    throw;
+                }
             }
 
         }

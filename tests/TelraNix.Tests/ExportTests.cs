@@ -116,6 +116,46 @@ namespace TelraNix.Tests
         }
 
         [Fact]
+        public void Type0TellsOfASourceThatIsNoStoreAndCopiesTheOthers()
+        {
+            string folder = Stores.NewFolder();
+            string target = Path.Combine(folder, "all.pst");
+            string notAStore = Path.Combine(folder, "x.pst");
+            File.WriteAllText(notAStore, "not a store");
+            using (Window window = Prepare(0, target, notAStore, Source(folder, "a.pst")))
+            {
+                window.Get<SaveFileDialog>("saveFilePDFDialog").FileName = "Mail";
+                window.Call("actionStart");
+                Assert.Equal(2, window.BoxesAnswered);
+            }
+            using (PersonalStorage store = PersonalStorage.FromFile(target))
+            {
+                Assert.Equal(2, store.RootFolder.GetSubFolder("a").GetSubFolder("Inbox").ContentCount);
+            }
+        }
+
+        [Fact]
+        public void ASizeSplitWhoseNewStoreCannotBeMadeTellsTheEngine()
+        {
+            string folder = Stores.NewFolder();
+            string full = Path.Combine(folder, "all.pst");
+            using (FileStream file = File.Create(full))
+            {
+                file.SetLength(3L << 30);
+            }
+            using (Window window = new Window())
+            {
+                window.Set("pst", PersonalStorage.Create(Path.Combine(folder, "open.pst"), FileFormatVersion.Unicode));
+                window.Set("c4ef78a660e1cf006e76a83614cb90534", full);
+                window.Set("cdfd4b14dd60ebd43231e70698d2f41f6", Path.Combine(folder, "missing", "all.pst"));
+                window.Set("c3197ff09122e4414c710ea266c0532f5", "Mail");
+                window.Set("c22a7e301512360f38007e7c9863c6889", Path.Combine(folder, "in.pst"));
+                FolderInfo write = window.Get<PersonalStorage>("pst").RootFolder;
+                Assert.ThrowsAny<IOException>(() => window.Call("CheckPstSize", write, "", "Inbox", write));
+            }
+        }
+
+        [Fact]
         public void Type4WritesOneMboxPerFolder()
         {
             string folder = Stores.NewFolder();
@@ -250,6 +290,40 @@ namespace TelraNix.Tests
             Assert.EndsWith("plan.bin", link);
             Assert.Equal("PLAN", File.ReadAllText(Path.Combine(target, link.Replace('\\', '/'))));
             Assert.Single(Directory.GetFiles(Path.Combine(target, "in.pst"), "*.html", SearchOption.AllDirectories), f => f.Contains("Sent"));
+        }
+
+        [Fact]
+        public void Type12TellsOfASourceThatIsNoStore()
+        {
+            string folder = Stores.NewFolder();
+            string target = NewTarget(folder);
+            string notAStore = Path.Combine(folder, "x.pst");
+            File.WriteAllText(notAStore, "not a store");
+            using (Window window = Prepare(12, target, folder + "\\x.pst"))
+            {
+                window.Set("strSourceDirectory", folder);
+                window.Call("StartProcessingMethod12");
+                Assert.Equal(2, window.BoxesAnswered);
+            }
+        }
+
+        [Fact]
+        public void ARerunOfTypes8And15KeepsWhatElseIsInTheTarget()
+        {
+            string folder = Stores.NewFolder();
+            string target = NewTarget(folder);
+            File.WriteAllText(Path.Combine(target, "note.txt"), "kept");
+            Source(folder);
+            foreach (string method in new[] { "StartProcessingMethod8", "StartProcessingMethod20" })
+            {
+                using (Window window = Prepare(8, target, folder + "\\in.pst"))
+                {
+                    window.Set("AbortMessage", true);
+                    window.Call(method);
+                    Assert.Equal(1, window.BoxesAnswered);
+                }
+                Assert.Equal("kept", File.ReadAllText(Path.Combine(target, "note.txt")));
+            }
         }
     }
 }
