@@ -20,11 +20,12 @@ namespace TelraNix
     {
         /// <summary>
         /// Writes the archive at file_path from all entries under folder_path; directories become
-        /// entries whose names end in a slash and carry no data. Errors are caught at every level,
-        /// so the method returns normally whether or not the archive is complete.
+        /// entries whose names end in a slash and carry no data. Errors within an entry are caught
+        /// there; any other error closes the file and reaches the caller.
         /// </summary>
         private void create_zip_eml(string folder_path, string file_path)
         {
+            FileStream zip = null;
             try
             {
                 // Start of each local header, in fileList order; the central directory reads these
@@ -37,7 +38,7 @@ namespace TelraNix
                 string[] fileList = Directory.GetFileSystemEntries(folder_path, "*", SearchOption.AllDirectories);
 
                 // File.Create replaces any existing file at file_path.
-                FileStream zip = File.Create(file_path);
+                zip = File.Create(file_path);
 
                 // Local header signature followed by the version needed, general flags and
                 // compression method fields; method zero means data is stored as is, so compressed
@@ -57,11 +58,11 @@ namespace TelraNix
                         String name = String.Empty;
 
                         path = filePath;
-                        // Drops the folder prefix plus one separator character, so folder_path
-                        // must have no trailing separator; folder C:\out and entry C:\out\a\b.eml
+                        // Drops the folder prefix, less any trailing separator, plus one separator
+                        // character; folder C:\out and entry C:\out\a\b.eml
                         // give a\b.eml, then a/b.eml after the next line, since ZIP names use
                         // forward slashes.
-                        name = path.Remove(0, folder_path.Length + 1);
+                        name = path.Remove(0, folder_path.TrimEnd('\\', '/').Length + 1);
                         name = name.Replace("\\", "/");
                         
 
@@ -149,7 +150,8 @@ namespace TelraNix
                         }
                         catch
                         {
-
+                            // A file that cannot be read keeps its CRC slot and is stored empty.
+                            zip.Write(new byte[4], 0, 4);
                         }
 
 
@@ -273,7 +275,7 @@ namespace TelraNix
                         path = filePath;
                         // Built exactly as in the first pass, since the central name must match
                         // the local header's name byte for byte.
-                        name = path.Remove(0, folder_path.Length + 1);
+                        name = path.Remove(0, folder_path.TrimEnd('\\', '/').Length + 1);
                         name = name.Replace("\\", "/");
 
                         if ((fileInfo.Attributes & FileAttributes.Directory) == FileAttributes.Directory)
@@ -346,7 +348,8 @@ namespace TelraNix
                         }
                         catch
                         {
-
+                            // A file that cannot be read keeps its CRC slot and is stored empty.
+                            zip.Write(new byte[4], 0, 4);
                         }
 
                         //
@@ -614,13 +617,14 @@ namespace TelraNix
 
                 }
 
-                // Closing flushes the stream; it is reached only when no exception has escaped to
-                // the outer catch.
+                // Closing flushes the stream; after an exception the outer catch closes it.
                 zip.Close();
             }
             catch
             {
-
+                if (zip != null)
+                    zip.Close();
+                throw;
             }
             
         }

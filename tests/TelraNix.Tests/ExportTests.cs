@@ -227,6 +227,26 @@ namespace TelraNix.Tests
         }
 
         [Fact]
+        public void TheArchiveOfAFolderGivenWithASeparatorKeepsItsNamesAndAFileThatCannotBeReadStaysEmpty()
+        {
+            string folder = Stores.NewFolder();
+            string target = NewTarget(folder);
+            File.WriteAllText(Path.Combine(target, "a.txt"), "locked");
+            File.WriteAllText(Path.Combine(target, "b.txt"), "kept");
+            using (Window window = new Window())
+            using (File.Open(Path.Combine(target, "a.txt"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                window.Call("create_zip_eml", target + "/", Path.Combine(folder, "out.zip"));
+            }
+            using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(folder, "out.zip")))
+            {
+                Assert.Equal(new[] { "a.txt", "b.txt" }, zip.Entries.Select(e => e.FullName).OrderBy(n => n));
+                string[] texts = zip.Entries.OrderBy(e => e.FullName).Select(e => new StreamReader(e.Open()).ReadToEnd()).ToArray();
+                Assert.Equal(new[] { "", "kept" }, texts);
+            }
+        }
+
+        [Fact]
         public void Type12WritesAPagePerMessageWithItsSubjectAndAttachmentLink()
         {
             const string R = "MainWindow__cb4671091625c41c29b4412127711b5d2_";
