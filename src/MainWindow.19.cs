@@ -54,9 +54,14 @@ namespace TelraNix
 
                     string logFile = strTargetDirectory + "\\" + strFolder + "log" + ".htm";
 
-                    ReadFolderStructure(4, p.RootFolder, p, null, strTargetDirectory, srcMboxFiles[i].ToString(), "", null, null, null, null);
-
-                    p.Dispose();
+                    try
+                    {
+                        ReadFolderStructure(4, p.RootFolder, p, null, strTargetDirectory, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                    }
+                    finally
+                    {
+                        p.Dispose();
+                    }
 
                     if (bFail)
                         break;
@@ -123,6 +128,13 @@ namespace TelraNix
                     {
                         bFail = false;
 
+                        // The run is repeated once; a repeat that fails again gives the window back.
+                        if (taskComplete)
+                        {
+                            reset();
+                            return;
+                        }
+
                         taskComplete = true;
 
                         try
@@ -134,6 +146,8 @@ namespace TelraNix
                         }
 
                         ExportPSTtoMBOX();
+
+                        taskComplete = false;
                     }
                     catch
                     {
@@ -180,9 +194,14 @@ namespace TelraNix
                     Aspose.Email.Storage.Pst.PersonalStorage p = null;
                     p = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(srcMboxFiles[i].ToString());
 
-                    ReadFolderStructure(3, p.RootFolder, p, null, strTargetDirectory, srcMboxFiles[i].ToString(), "", null, null, null, null);
-
-                    p.Dispose();
+                    try
+                    {
+                        ReadFolderStructure(3, p.RootFolder, p, null, strTargetDirectory, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                    }
+                    finally
+                    {
+                        p.Dispose();
+                    }
 
                     if (bFail)
                         break;
@@ -247,6 +266,13 @@ namespace TelraNix
                     {
                         bFail = false;
 
+                        // The run is repeated once; a repeat that fails again gives the window back.
+                        if (taskComplete)
+                        {
+                            reset();
+                            return;
+                        }
+
                         taskComplete = true;
 
                         try
@@ -258,6 +284,8 @@ namespace TelraNix
                         }
 
                         ExportOLKtoMBOX();
+
+                        taskComplete = false;
                     }
                     catch
                     {
@@ -568,9 +596,11 @@ namespace TelraNix
 
                         newPstNode.Tag = strSourceDirectory;
 
+                        PersonalStorage srcPst1 = null;
+
                         try
                         {
-                            PersonalStorage srcPst1 = PersonalStorage.FromFile(s);
+                            srcPst1 = PersonalStorage.FromFile(s);
 
                             treeView1.Invoke(new EventHandler(added), newPstNode, EventArgs.Empty);
 
@@ -586,6 +616,9 @@ namespace TelraNix
                         }
                         catch (Exception ex)
                         {
+                            if (srcPst1 != null)
+                                srcPst1.Dispose();
+
                             string msg = ex.Message + "\n The file might be in-use or invalid one - please try again to cleanout the folder!";
 
                             DialogResult result = System.Windows.Forms.MessageBox.Show(msg, CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -643,8 +676,9 @@ namespace TelraNix
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message, CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 

@@ -8,7 +8,7 @@
  * CompleteMessage and LogPath drive the finish. A normal finish logs success, calls CleanUp, shows
  * a top-most message and opens the detail log and the output path (xdg-open), while an abort
  * clears AbortMessage, sets RetryMessage, tries to remove the destination and calls the same
- * method again.
+ * method again, once.
  */
 using System;
 using System.IO;
@@ -69,8 +69,14 @@ namespace TelraNix
                         // root folder, the store itself, the target folder and the source path,
                         // and Dispose releases the file before the next one is opened.
                         pstNew = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
-                        ReadFolderStructure(2, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
-                        pstNew.Dispose();
+                        try
+                        {
+                            ReadFolderStructure(2, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                        }
+                        finally
+                        {
+                            pstNew.Dispose();
+                        }
                         // AbortMessage is checked only between files, so an abort raised during
                         // ReadFolderStructure still lets the current store be disposed first.
                         if (AbortMessage)
@@ -144,6 +150,12 @@ namespace TelraNix
                         // Clearing AbortMessage lets the restarted run pass its per-file checks,
                         // and RetryMessage is set to true before the batch begins again.
                         AbortMessage = false;
+                        // The run is repeated once; a repeat that fails again gives the window back.
+                        if (RetryMessage)
+                        {
+                            CleanUp();
+                            return;
+                        }
                         RetryMessage = true;
                         try
                         {
@@ -158,6 +170,7 @@ namespace TelraNix
                         // The restart begins again from the first file in srcMboxFiles. If it
                         // throws, CleanUp runs instead of the outer message box.
                         Start_Mbox_to_PST();
+                        RetryMessage = false;
                     }
                     catch
                     {
@@ -236,7 +249,7 @@ namespace TelraNix
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
                     // Each file runs in its own try block, so an exception on one source is
-                    // swallowed and the loop moves on to the next file.
+                    // logged and the loop moves on to the next file.
                     try
                     {
                         log_message("开始进行MBOX到PST的转换: " + srcMboxFiles[i]);
@@ -267,8 +280,14 @@ namespace TelraNix
 
                             PersonalStorage pstNew = null;
                             pstNew = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
-                            ReadFolderStructure(22, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
-                            pstNew.Dispose();
+                            try
+                            {
+                                ReadFolderStructure(22, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                            }
+                            finally
+                            {
+                                pstNew.Dispose();
+                            }
                             if (AbortMessage)
                                 break;
                         }
@@ -277,17 +296,20 @@ namespace TelraNix
                             break;
                         }
                     }
-                    catch
+                    catch (Exception Ex)
                     {
-
+                        // The source is left out: its failure is logged and raises the second notice.
+                        CompleteMessage = true;
+                        log_message(srcMboxFiles[i] + ": " + Ex.Message);
                     }
                 }
 
                 if (!AbortMessage)
                 {
-                    // LSuccess becomes true only when the zip was created and every file under the
-                    // destination was appended. It decides the path named in the message, the
-                    // folder opened at the end and whether the destination is deleted.
+                    // LSuccess becomes true only when the zip was created, every file under the
+                    // destination was appended and the zip was written. It decides the path named
+                    // in the message, the folder opened at the end and whether the destination is
+                    // deleted.
                     bool LSuccess = false;
                     // The zip goes beside the destination, which is deleted once it is zipped.
                     string PSTZipPath = txt_DSTPath.Text.Remove(txt_DSTPath.Text.LastIndexOfAny(new[] { '\\', '/' }) + 1) + "Converted to PST.zip";
@@ -321,8 +343,10 @@ namespace TelraNix
                             }
 
                             // WriteZipAndClose runs whenever unlocking succeeded, even if NewZip
-                            // or AppendFiles failed, and its result does not change LSuccess.
+                            // or AppendFiles failed; a zip it could not write clears LSuccess.
                             success = zip.WriteZipAndClose();
+                            if (success == false)
+                                LSuccess = false;
 
                             if (LSuccess == true)
                             {
@@ -431,6 +455,12 @@ namespace TelraNix
                         // call. Because the skeleton steps check for existing items, any that
                         // survive the non-recursive delete are kept and not rewritten.
                         AbortMessage = false;
+                        // The run is repeated once; a repeat that fails again gives the window back.
+                        if (RetryMessage)
+                        {
+                            CleanUp();
+                            return;
+                        }
                         RetryMessage = true;
                         try
                         {
@@ -440,6 +470,7 @@ namespace TelraNix
                         {
                         }
                         Start_EML_to_PST();
+                        RetryMessage = false;
                     }
                     catch
                     {
@@ -487,8 +518,14 @@ namespace TelraNix
                         pstNew = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
                         // Only this mode argument differs from the other direct conversion; output
                         // placement follows chk_CreateFolder exactly as it does there.
-                        ReadFolderStructure(16, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
-                        pstNew.Dispose();
+                        try
+                        {
+                            ReadFolderStructure(16, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                        }
+                        finally
+                        {
+                            pstNew.Dispose();
+                        }
                         if (AbortMessage)
                             break;
                     }
@@ -552,6 +589,12 @@ namespace TelraNix
                     try
                     {
                         AbortMessage = false;
+                        // The run is repeated once; a repeat that fails again gives the window back.
+                        if (RetryMessage)
+                        {
+                            CleanUp();
+                            return;
+                        }
                         RetryMessage = true;
                         try
                         {
@@ -561,6 +604,7 @@ namespace TelraNix
                         {
                         }
                         Start_Mbox_to_Type16();
+                        RetryMessage = false;
                     }
                     catch
                     {
@@ -607,8 +651,14 @@ namespace TelraNix
                         pstNew = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
                         // Mode 17 is the only input that differs from the other direct
                         // conversions; the store is disposed before the abort check as elsewhere.
-                        ReadFolderStructure(17, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
-                        pstNew.Dispose();
+                        try
+                        {
+                            ReadFolderStructure(17, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                        }
+                        finally
+                        {
+                            pstNew.Dispose();
+                        }
                         if (AbortMessage)
                             break;
                     }
@@ -668,6 +718,12 @@ namespace TelraNix
                     try
                     {
                         AbortMessage = false;
+                        // The run is repeated once; a repeat that fails again gives the window back.
+                        if (RetryMessage)
+                        {
+                            CleanUp();
+                            return;
+                        }
                         RetryMessage = true;
                         try
                         {
@@ -677,6 +733,7 @@ namespace TelraNix
                         {
                         }
                         Start_Mbox_to_Type17();
+                        RetryMessage = false;
                     }
                     catch
                     {

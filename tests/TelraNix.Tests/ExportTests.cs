@@ -196,6 +196,19 @@ namespace TelraNix.Tests
         }
 
         [Fact]
+        public void Type22KeepsTheTargetWhenItsZipCannotBeWritten()
+        {
+            string folder = Stores.NewFolder();
+            string target = NewTarget(folder);
+            Directory.CreateDirectory(Path.Combine(folder, "Converted to PST.zip"));
+            using (Window window = Prepare(22, target, Source(folder)))
+            {
+                window.Call("Start_EML_to_PST");
+            }
+            Assert.True(File.Exists(Path.Combine(target, "InfoStore", "in.pst", "in.pst")));
+        }
+
+        [Fact]
         public void Type29WritesTheContactsPageAndArchivesTheTargetAsAReadableZip64()
         {
             string folder = Stores.NewFolder();
