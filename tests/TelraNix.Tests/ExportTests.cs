@@ -237,6 +237,19 @@ namespace TelraNix.Tests
         }
 
         [Fact]
+        public void Type22KeepsTheTargetWhenItsZipCannotBeWritten()
+        {
+            string folder = Stores.NewFolder();
+            string target = NewTarget(folder);
+            Directory.CreateDirectory(Path.Combine(folder, "Converted to PST.zip"));
+            using (Window window = Prepare(22, target, Source(folder)))
+            {
+                window.Call("Start_EML_to_PST");
+            }
+            Assert.True(File.Exists(Path.Combine(target, "InfoStore", "in.pst", "in.pst")));
+        }
+
+        [Fact]
         public void Type29WritesTheContactsPageAndArchivesTheTargetAsAReadableZip64()
         {
             string folder = Stores.NewFolder();
@@ -264,6 +277,26 @@ namespace TelraNix.Tests
                     Assert.Contains("33874" + "31737" + "Lovelace" + "33921", page);
                     Assert.Contains("31560ada@example.com31560", page);
                 }
+            }
+        }
+
+        [Fact]
+        public void TheArchiveOfAFolderGivenWithASeparatorKeepsItsNamesAndAFileThatCannotBeReadStaysEmpty()
+        {
+            string folder = Stores.NewFolder();
+            string target = NewTarget(folder);
+            File.WriteAllText(Path.Combine(target, "a.txt"), "locked");
+            File.WriteAllText(Path.Combine(target, "b.txt"), "kept");
+            using (Window window = new Window())
+            using (File.Open(Path.Combine(target, "a.txt"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                window.Call("create_zip_eml", target + "/", Path.Combine(folder, "out.zip"));
+            }
+            using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(folder, "out.zip")))
+            {
+                Assert.Equal(new[] { "a.txt", "b.txt" }, zip.Entries.Select(e => e.FullName).OrderBy(n => n));
+                string[] texts = zip.Entries.OrderBy(e => e.FullName).Select(e => new StreamReader(e.Open()).ReadToEnd()).ToArray();
+                Assert.Equal(new[] { "", "kept" }, texts);
             }
         }
 
