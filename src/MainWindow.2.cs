@@ -147,6 +147,7 @@ namespace TelraNix
                         {
                             statusText = string.Empty;
                             pauseRequested = false;
+                            CompleteMessage = false;
                             // The progress bar counts one step per source file, so its maximum
                             // equals the number of files selected. It is assigned before the zero
                             // check, which leaves the maximum at 0 if the run is refused.
