@@ -497,13 +497,9 @@ namespace TelraNix
                     if (flag3)
                     {
                         flag5 = imap.Login(loginName, c5b3c36f87d39afbc354092068c3fee9c);
-                        bool flag6 = flag5;
-                        if (flag6)
-                        {
-                            // The test session is closed only after a successful login. The
-                            // fallback attempts below disconnect after any successful connect.
-                            imap.Disconnect();
-                        }
+                        // The test session is closed after the login, whether or not it succeeded,
+                        // as the fallback attempts below do after any successful connect.
+                        imap.Disconnect();
                     }
                     bool flag7 = flag3 && flag5;
                     if (!flag7)

@@ -184,6 +184,7 @@ namespace TelraNix {
                         }
                         _objImapClient.Dispose();
                     } catch {
+                        _objImapClient?.Dispose();
                         // Every type except LOTUS gives up at this point with a warning chosen by
                         // type, calls BlockUI and returns without starting the thread. LOTUS gets
                         // one more host.
@@ -222,6 +223,7 @@ namespace TelraNix {
                                 }
                                 _objImapClient.Dispose();
                             } catch {
+                                _objImapClient?.Dispose();
                                 // When this last LOTUS host also fails, the LOTUS branch of the
                                 // chain below shows NORMAL_LIB_03.
                                 MessageBoxButtons _btnMsgBox = MessageBoxButtons.OK;
@@ -351,7 +353,8 @@ namespace TelraNix {
 
             } catch (Exception) {
                 // An exception anywhere in the first attempt counts as a failed attempt rather
-                // than leaving the method.
+                // than leaving the method; a session it opened is closed first.
+                try { imap?.Disconnect(); } catch { }
                 bConnect = true;
             }
             // The second attempt uses the same host change as the Aspose fallback: POP3 and LOTUS
@@ -402,6 +405,7 @@ namespace TelraNix {
                     } else
                         bConnect = true;
                 } catch {
+                    try { imap?.Disconnect(); } catch { }
                     bConnect = true;
                 }
             }
@@ -445,6 +449,7 @@ namespace TelraNix {
                     } else
                         bConnect = true;
                 } catch {
+                    try { imap?.Disconnect(); } catch { }
                     bConnect = true;
                 }
             }

@@ -86,7 +86,7 @@ namespace TelraNix
 							objActualDatabase = c03f1b69573969c92fd8271f69164aa5a.GetDatabase("", notesFilePath, true);
 
 							c7d6846a51509e4a317dd58793d61cd16 = objActualDatabase.CreateFromTemplate("", c0d76363cedd665e1c233e2d46f8f05ac, true, 0);
-							c7d6846a51509e4a317dd58793d61cd16.GrantAccess("-Default-", ACLLEVEL.ACLLEVEL_READER); //Grant Reader level access to the default entry
+							c7d6846a51509e4a317dd58793d61cd16.GrantAccess("-Default-", ACLLEVEL.ACLLEVEL_NOACCESS); //The default entry gets no access to the personal mail
 							storage = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
 							ReadFolderStructure(10, storage.RootFolder, storage, null, "", srcMboxFiles[i].ToString(), "", null, null,null,null);
 							storage.Dispose();
@@ -100,6 +100,7 @@ namespace TelraNix
 						}
 						catch
 						{
+							if (storage != null) storage.Dispose();
 							TopMostMessageBox.Show("Some error occured. Kindly ensure that you have enough permission to create a mail database. ", ce47e7baa2be70da5f2542222153791f1, System.Windows.Forms.MessageBoxButtons.OK);
 							interfaceButtonControl();
 							return;

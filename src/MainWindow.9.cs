@@ -73,6 +73,7 @@ namespace TelraNix
                     }
                     catch { }
 
+                    PersonalStorage srcStore = null;
                     try
                     {
 
@@ -84,8 +85,6 @@ namespace TelraNix
 
                         string strRootFolderName = string.Empty;
                         string destFolder = string.Empty;
-
-                        PersonalStorage srcStore = null;
 
                         // The file name is the text after the last backslash. A path without one
                         // leaves strRootFolderName empty, so destFolder then ends in a backslash.
@@ -242,8 +241,8 @@ namespace TelraNix
                         c22a7e301512360f38007e7c9863c6889 = srcMboxFiles[i].ToString();
                         srcStore = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
                         // Walks the source store from its root, passing 11 and the resolved parent
-                        // folder. The store is disposed right after, and only when the walk
-                        // returns normally.
+                        // folder. The store is disposed right after, or by the catch below when
+                        // the walk throws.
                         ReadFolderStructure(11, srcStore.RootFolder, srcStore, null, "", srcMboxFiles[i].ToString(), "", cc6eb3bd4e74436bec56f97dcf69f7359, null, null, null);
 
                         srcStore.Dispose();
@@ -256,6 +255,7 @@ namespace TelraNix
                     }
                     catch (Exception ex)
                     {
+                        if (srcStore != null) srcStore.Dispose();
                         // A failure on one file stops the whole run: the remaining files are
                         // skipped, and no final report or log is shown.
                         MessageBox.Show(ex.Message);
@@ -385,6 +385,7 @@ namespace TelraNix
                     }
                     catch { }
 
+                    PersonalStorage srcStore = null;
                     try
                     {
 
@@ -395,8 +396,6 @@ namespace TelraNix
 
                         string strRootFolderName = string.Empty;
                         string destFolder = string.Empty;
-
-                        PersonalStorage srcStore = null;
 
                         int iFileExt = srcMboxFiles[i].ToString().LastIndexOf('\\');
 
@@ -539,6 +538,7 @@ namespace TelraNix
                     }
                     catch (Exception ex)
                     {
+                        if (srcStore != null) srcStore.Dispose();
                         MessageBox.Show(ex.Message);
                         f_TelvaRen_000_TCSM_EnableButtonsWhenAllTasksAreFinisht();
                         return;

@@ -97,6 +97,28 @@ namespace TelraNix.Tests
             }
         }
 
+        [Theory]
+        [InlineData(20, "in.ost")]
+        [InlineData(24, "in.pst")]
+        public void ASecondCopyOfAStoreFindsItsTargetFolderAndAddsTheItemsAgain(int type, string store)
+        {
+            string folder = Stores.NewFolder();
+            string root = NewMailboxRoot(folder);
+            string sources = Directory.CreateDirectory(Path.Combine(folder, "src")).FullName;
+            Stores.Make(sources, store, "Inbox/a.eml", Stores.Message("One"));
+            string target = null;
+            for (int run = 0; run < 2; run++)
+            {
+                using (Window window = Prepare(type, sources, "admin@example.com", "secret", "mail.example.com"))
+                {
+                    Run(window);
+                    target = window.Get<TextBox>("textBoxPSTTarget").Text;
+                }
+            }
+
+            Assert.Equal(new[] { "One", "One" }, Subjects(Path.Combine(root, "admin@example.com", target, "in", "Inbox")));
+        }
+
         [Fact]
         public void MappingCopiesEachUsersStoreIntoTheMailboxMatchedOrChosenInTheMenu()
         {

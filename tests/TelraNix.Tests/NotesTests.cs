@@ -54,7 +54,7 @@ namespace TelraNix.Tests
             }
 
             string database = Path.Combine(target, "in.nsf");
-            Assert.Contains("-Default-=ACLLEVEL_READER", File.ReadAllText(Path.Combine(database, "acl.txt")));
+            Assert.Contains("-Default-=ACLLEVEL_NOACCESS", File.ReadAllText(Path.Combine(database, "acl.txt"))); // personal mail, not for every user
             Assert.Equal(2, Directory.GetFiles(Path.Combine(database, "Inbox"), "*.txt").Length);
             Assert.Single(Directory.GetFiles(Path.Combine(database, "Inbox", "Old"), "*.txt"));
             Assert.Contains("Subject: Four", File.ReadAllText(Directory.GetFiles(Path.Combine(database, "Sent"), "*.txt").Single()));
