@@ -405,6 +405,8 @@ namespace TelraNix
 									}
 									else
 									{
+										destinationpath += "/" + fileName; //A throw-away folder, as with the Chilkat client: the target folder itself keeps its mail
+										imapteststorage.CreateFolder(destinationpath);
 										imapteststorage.DeleteFolder(destinationpath);
 										destinationpath = ""; //Reset the destination path											
 									}
@@ -470,6 +472,8 @@ namespace TelraNix
 											}
 											else
 											{
+												destinationpath += "/" + fileName; //A throw-away folder, as with the Chilkat client: the target folder itself keeps its mail
+												imapmailbox.CreateFolder(destinationpath);
 												imapmailbox.DeleteFolder(destinationpath);
 												destinationpath = ""; //Reset the destination folder path
 											}

@@ -78,6 +78,36 @@ namespace TelraNix.Tests
             }
         }
 
+        [Fact]
+        public void IntoTheMailboxRootTheItemsGoToTheRootAndTheTargetFolderKeepsItsMail()
+        {
+            string folder = Stores.NewFolder();
+            string subject = "root" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Stores.Make(folder, subject + ".pst", "Inbox/a.eml", Stores.Message(subject));
+            var kept = new MimeKit.MimeMessage();
+            kept.Subject = "kept" + subject;
+            kept.Body = new MimeKit.TextPart("plain") { Text = "kept" };
+            using (ImapClient server = Server()) // the run's target folder (the time stamp, 4734 here) holds mail of its own
+            {
+                IMailFolder target = server.GetFolders(server.PersonalNamespaces[0]).FirstOrDefault(f => f.FullName == "4734" && !f.Attributes.HasFlag(FolderAttributes.NoSelect)) ?? server.GetFolder(server.PersonalNamespaces[0]).Create("4734", true);
+                target.Append(kept);
+            }
+            using (var window = new Window())
+            {
+                window.Get<CheckBox>("checkBoxTopLevel").Checked = true;
+                Run(window, folder, false, Password);
+            }
+
+            using (ImapClient server = Server())
+            {
+                server.Inbox.Open(FolderAccess.ReadOnly);
+                Assert.Single(server.Inbox.Search(MailKit.Search.SearchQuery.SubjectContains(subject)));
+                IMailFolder target = server.GetFolder("4734");
+                target.Open(FolderAccess.ReadOnly);
+                Assert.Single(target.Search(MailKit.Search.SearchQuery.SubjectContains(kept.Subject)));
+            }
+        }
+
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
