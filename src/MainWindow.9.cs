@@ -128,7 +128,7 @@ namespace TelraNix
 
                                 destFolder3 = destFolder3.Substring(strSourceDirectory.Length + 1);
 
-                                int iPos = destFolder3.IndexOf('\\');
+                                int iPos = destFolder3.IndexOfAny(new[] { '\\', '/' });
                                 if (iPos != -1)
                                 {
                                     destFolder3 = destFolder3.Substring(0, iPos);
@@ -142,15 +142,9 @@ namespace TelraNix
                                 {
                                     try
                                     {
-                                        // Matches when either string starts with the other,
-                                        // ignoring case, so "user1" matches both "User1" and
-                                        // "user1archive". The second test counts the folder name's
-                                        // length within the entry. An entry that is shorter than
-                                        // the name and is not its prefix therefore throws, and the
-                                        // empty catch skips that entry.
-                                        if ((destFolder3.IndexOf(cd27b843925c3bf4fb23d5a08341cfe7b[i2], 0, (destFolder3.Length),
-                                            StringComparison.OrdinalIgnoreCase) == 0) || (cd27b843925c3bf4fb23d5a08341cfe7b[i2].IndexOf(destFolder3, 0, (destFolder3.Length),
-                                            StringComparison.OrdinalIgnoreCase) == 0))
+                                        // Matches the whole user folder name, ignoring case, so
+                                        // "user1" matches "User1" but not "user10".
+                                        if (string.Equals(destFolder3, cd27b843925c3bf4fb23d5a08341cfe7b[i2], StringComparison.OrdinalIgnoreCase))
                                         {
 
                                             strMailboxAddress2 = c472e618f79b2e4f0c8547405b5fc4dff[i2];
@@ -430,7 +424,7 @@ namespace TelraNix
                                 // becomes "user2".
                                 destFolder3 = destFolder3.Substring(strSourceDirectory.Length + 1);
 
-                                int iPos = destFolder3.IndexOf('\\');
+                                int iPos = destFolder3.IndexOfAny(new[] { '\\', '/' });
                                 if (iPos != -1)
                                 {
                                     destFolder3 = destFolder3.Substring(0, iPos);
@@ -440,11 +434,8 @@ namespace TelraNix
                                 {
                                     try
                                     {
-                                        // Prefix match in either direction, ignoring case; an
-                                        // entry that throws is skipped, and the first match wins.
-                                        if ((destFolder3.IndexOf(cd27b843925c3bf4fb23d5a08341cfe7b[i2], 0, (destFolder3.Length),
-                                            StringComparison.OrdinalIgnoreCase) == 0) || (cd27b843925c3bf4fb23d5a08341cfe7b[i2].IndexOf(destFolder3, 0, (destFolder3.Length),
-                                            StringComparison.OrdinalIgnoreCase) == 0))
+                                        // The whole user folder name must match, ignoring case.
+                                        if (string.Equals(destFolder3, cd27b843925c3bf4fb23d5a08341cfe7b[i2], StringComparison.OrdinalIgnoreCase))
                                         {
 
                                             strMailboxAddress2 = c472e618f79b2e4f0c8547405b5fc4dff[i2];

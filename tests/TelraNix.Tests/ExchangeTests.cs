@@ -159,6 +159,40 @@ namespace TelraNix.Tests
         }
 
         [Fact]
+        public void MappingTellsApartUsersWhoseNamesBeginAlike()
+        {
+            string folder = Stores.NewFolder();
+            string root = NewMailboxRoot(folder);
+            string sources = Directory.CreateDirectory(Path.Combine(folder, "src")).FullName;
+            foreach (string user in new[] { "ann", "anna" })
+            {
+                Directory.CreateDirectory(Path.Combine(root, user + "@example.com"));
+                Stores.Make(Directory.CreateDirectory(Path.Combine(sources, user)).FullName, user + ".pst", "Inbox/a.eml", Stores.Message("For " + user));
+            }
+            using (Window window = Prepare(23, sources, "admin@example.com", "secret", "mail.example.com"))
+            {
+                window.Get<CheckBox>("checkBoxPdfPageNumbering").Checked = true;
+                Run(window);
+
+                // The shorter name first, each row given its own mailbox.
+                var users = window.Get<System.Collections.Generic.List<string>>("nUserName");
+                users.Sort(StringComparer.Ordinal);
+                var grid = window.Get<DataGridView>("lstAllUserData");
+                for (int row = 0; row < users.Count; row++)
+                {
+                    grid.Rows[row].Cells[0].Value = users[row];
+                    grid.Rows[row].Cells[1].Value = users[row] + "," + users[row] + "@example.com";
+                }
+                window.Call("btnProc_Click", window.Get<Button>("btnCompare"), EventArgs.Empty);
+                WaitForCopy(window);
+
+                string target = window.Get<TextBox>("textBoxPSTTarget").Text;
+                Assert.Equal(new[] { "For ann" }, Subjects(Path.Combine(root, "ann@example.com", target, "ann", "Inbox")));
+                Assert.Equal(new[] { "For anna" }, Subjects(Path.Combine(root, "anna@example.com", target, "anna", "Inbox")));
+            }
+        }
+
+        [Fact]
         public void ABlankServerStopsTheExchangeSignInWithAMessageAndTheWindowStaysUsable()
         {
             string folder = Stores.NewFolder();
