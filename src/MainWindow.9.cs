@@ -73,6 +73,7 @@ namespace TelraNix
                     }
                     catch { }
 
+                    PersonalStorage srcStore = null;
                     try
                     {
 
@@ -84,8 +85,6 @@ namespace TelraNix
 
                         string strRootFolderName = string.Empty;
                         string destFolder = string.Empty;
-
-                        PersonalStorage srcStore = null;
 
                         // The file name is the text after the last backslash. A path without one
                         // leaves strRootFolderName empty, so destFolder then ends in a backslash.
@@ -129,7 +128,7 @@ namespace TelraNix
 
                                 destFolder3 = destFolder3.Substring(strSourceDirectory.Length + 1);
 
-                                int iPos = destFolder3.IndexOf('\\');
+                                int iPos = destFolder3.IndexOfAny(new[] { '\\', '/' });
                                 if (iPos != -1)
                                 {
                                     destFolder3 = destFolder3.Substring(0, iPos);
@@ -143,15 +142,9 @@ namespace TelraNix
                                 {
                                     try
                                     {
-                                        // Matches when either string starts with the other,
-                                        // ignoring case, so "user1" matches both "User1" and
-                                        // "user1archive". The second test counts the folder name's
-                                        // length within the entry. An entry that is shorter than
-                                        // the name and is not its prefix therefore throws, and the
-                                        // empty catch skips that entry.
-                                        if ((destFolder3.IndexOf(cd27b843925c3bf4fb23d5a08341cfe7b[i2], 0, (destFolder3.Length),
-                                            StringComparison.OrdinalIgnoreCase) == 0) || (cd27b843925c3bf4fb23d5a08341cfe7b[i2].IndexOf(destFolder3, 0, (destFolder3.Length),
-                                            StringComparison.OrdinalIgnoreCase) == 0))
+                                        // Matches the whole user folder name, ignoring case, so
+                                        // "user1" matches "User1" but not "user10".
+                                        if (string.Equals(destFolder3, cd27b843925c3bf4fb23d5a08341cfe7b[i2], StringComparison.OrdinalIgnoreCase))
                                         {
 
                                             strMailboxAddress2 = c472e618f79b2e4f0c8547405b5fc4dff[i2];
@@ -242,8 +235,8 @@ namespace TelraNix
                         c22a7e301512360f38007e7c9863c6889 = srcMboxFiles[i].ToString();
                         srcStore = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
                         // Walks the source store from its root, passing 11 and the resolved parent
-                        // folder. The store is disposed right after, and only when the walk
-                        // returns normally.
+                        // folder. The store is disposed right after, or by the catch below when
+                        // the walk throws.
                         ReadFolderStructure(11, srcStore.RootFolder, srcStore, null, "", srcMboxFiles[i].ToString(), "", cc6eb3bd4e74436bec56f97dcf69f7359, null, null, null);
 
                         srcStore.Dispose();
@@ -256,6 +249,7 @@ namespace TelraNix
                     }
                     catch (Exception ex)
                     {
+                        if (srcStore != null) srcStore.Dispose();
                         // A failure on one file stops the whole run: the remaining files are
                         // skipped, and no final report or log is shown.
                         MessageBox.Show(ex.Message);
@@ -385,6 +379,7 @@ namespace TelraNix
                     }
                     catch { }
 
+                    PersonalStorage srcStore = null;
                     try
                     {
 
@@ -395,8 +390,6 @@ namespace TelraNix
 
                         string strRootFolderName = string.Empty;
                         string destFolder = string.Empty;
-
-                        PersonalStorage srcStore = null;
 
                         int iFileExt = srcMboxFiles[i].ToString().LastIndexOf('\\');
 
@@ -431,7 +424,7 @@ namespace TelraNix
                                 // becomes "user2".
                                 destFolder3 = destFolder3.Substring(strSourceDirectory.Length + 1);
 
-                                int iPos = destFolder3.IndexOf('\\');
+                                int iPos = destFolder3.IndexOfAny(new[] { '\\', '/' });
                                 if (iPos != -1)
                                 {
                                     destFolder3 = destFolder3.Substring(0, iPos);
@@ -441,11 +434,8 @@ namespace TelraNix
                                 {
                                     try
                                     {
-                                        // Prefix match in either direction, ignoring case; an
-                                        // entry that throws is skipped, and the first match wins.
-                                        if ((destFolder3.IndexOf(cd27b843925c3bf4fb23d5a08341cfe7b[i2], 0, (destFolder3.Length),
-                                            StringComparison.OrdinalIgnoreCase) == 0) || (cd27b843925c3bf4fb23d5a08341cfe7b[i2].IndexOf(destFolder3, 0, (destFolder3.Length),
-                                            StringComparison.OrdinalIgnoreCase) == 0))
+                                        // The whole user folder name must match, ignoring case.
+                                        if (string.Equals(destFolder3, cd27b843925c3bf4fb23d5a08341cfe7b[i2], StringComparison.OrdinalIgnoreCase))
                                         {
 
                                             strMailboxAddress2 = c472e618f79b2e4f0c8547405b5fc4dff[i2];
@@ -539,6 +529,7 @@ namespace TelraNix
                     }
                     catch (Exception ex)
                     {
+                        if (srcStore != null) srcStore.Dispose();
                         MessageBox.Show(ex.Message);
                         f_TelvaRen_000_TCSM_EnableButtonsWhenAllTasksAreFinisht();
                         return;
