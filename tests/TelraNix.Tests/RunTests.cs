@@ -70,6 +70,23 @@ namespace TelraNix.Tests
         }
 
         [Fact]
+        public void TheCleanRunAfterAFailedOneShowsNoErrorNotice()
+        {
+            string folder = Stores.NewFolder();
+            Stores.Make(folder, "a.pst", "Inbox/1.eml", Stores.Message("One"));
+            using (Window window = Open(folder, 12))
+            {
+                window.Process();
+                window.Set("systemPath", Path.Combine(folder, "no templates") + "/");
+                Run(window, Path.Combine(folder, "out1"));
+                Assert.Equal(2, window.BoxesAnswered);
+                window.Set("systemPath", Path.Combine(Path.GetDirectoryName(typeof(RunTests).Assembly.Location), "Templates") + "/");
+                Run(window, Path.Combine(folder, "out2"));
+                Assert.Equal(3, window.BoxesAnswered);
+            }
+        }
+
+        [Fact]
         public void TheTypeChosenAfterProcessIsTheOneThatRuns()
         {
             string folder = Stores.NewFolder();
