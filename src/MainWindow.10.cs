@@ -10,7 +10,7 @@ namespace TelraNix
 	{
 		private void SelectModeTexts(ref string firstText, ref string secondText, ref string thirdText, ref string fourthText, ref string fifthText, ref string sixthText, ref string seventhText)
 		{
-			bool flag = this.cdc1bde1c8cad0b27ef0ccef0f5ba0ad6 == 0;
+			bool flag = this.languageIndex == 0;
 			if (flag) 
 			{
 				firstText = EncodedStrings.Decode(29989);
@@ -23,7 +23,7 @@ namespace TelraNix
 			}
 			else
 			{
-				flag = this.cdc1bde1c8cad0b27ef0ccef0f5ba0ad6 == 1;
+				flag = this.languageIndex == 1;
 				if (flag) 
 				{
 					firstText = EncodedStrings.Decode(30162);
@@ -35,7 +35,7 @@ namespace TelraNix
 				}
 				else
 				{
-					flag = this.cdc1bde1c8cad0b27ef0ccef0f5ba0ad6 == 2;
+					flag = this.languageIndex == 2;
 					if (flag) 
 					{
 						firstText = EncodedStrings.Decode(30322);
@@ -47,7 +47,7 @@ namespace TelraNix
 					}
 					else
 					{
-						flag = this.cdc1bde1c8cad0b27ef0ccef0f5ba0ad6 == 3;
+						flag = this.languageIndex == 3;
 						if (flag) 
 						{
 							firstText = EncodedStrings.Decode(30454);
@@ -59,7 +59,7 @@ namespace TelraNix
 						}
 						else
 						{
-							flag = this.cdc1bde1c8cad0b27ef0ccef0f5ba0ad6 == 4;
+							flag = this.languageIndex == 4;
 							if (flag) 
 							{
 								firstText = EncodedStrings.Decode(30624);
@@ -71,7 +71,7 @@ namespace TelraNix
 							}
 							else
 							{
-								flag = this.cdc1bde1c8cad0b27ef0ccef0f5ba0ad6 == 5;
+								flag = this.languageIndex == 5;
 								if (flag) 
 								{
 									firstText = EncodedStrings.Decode(30705);
@@ -83,7 +83,7 @@ namespace TelraNix
 								}
 								else
 								{
-									flag = this.cdc1bde1c8cad0b27ef0ccef0f5ba0ad6 == 6;
+									flag = this.languageIndex == 6;
 									if (flag) 
 									{
 										firstText = EncodedStrings.Decode(30781);

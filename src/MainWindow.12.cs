@@ -1,11 +1,11 @@
 /*
  * Converts each mailbox file in srcMboxFiles into the output data file named by
- * caef3fc98599cdb3c0803b2792a0c612d, and copies files with leading and trailing bytes added. When
+ * textBoxPSTTarget, and copies files with leading and trailing bytes added. When
  * cd49de54587fc8d67abcc6fb22c87ddf9 is unchecked, actionStart creates one combined output and
  * gives each source its own subfolder. When it is checked, each source gets a new output with a
- * free numbered name. The output storage c0777ef5a4c9f06f0b03e4499f3e2a258 and its path
+ * free numbered name. The output storage pst and its path
  * cdfd4b14dd60ebd43231e70698d2f41f6 are form fields shared across the loop, the cleanup and the
- * restart. The restart runs when ca7a4ae8b7c827e628abe0e66351cfed3 is raised during a copy. FMove
+ * restart. The restart runs when rerunRequested is raised during a copy. FMove
  * stands apart and consumes its source file.
  */
 using System;
@@ -35,11 +35,11 @@ namespace TelraNix
                 // restart can delete it.
                 if (!cd49de54587fc8d67abcc6fb22c87ddf9.Checked)
                 {
-                    cdfd4b14dd60ebd43231e70698d2f41f6 = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    cdfd4b14dd60ebd43231e70698d2f41f6 = textBoxPSTTarget.Text;
                     c4ef78a660e1cf006e76a83614cb90534 = cdfd4b14dd60ebd43231e70698d2f41f6;
-                    c3197ff09122e4414c710ea266c0532f5 = cf6364d580e047234bcdf2cded2263b62.FileName;
-                    c0777ef5a4c9f06f0b03e4499f3e2a258 = PersonalStorage.Create(caef3fc98599cdb3c0803b2792a0c612d.Text.Trim(), FileFormatVersion.Unicode);
-                    c0777ef5a4c9f06f0b03e4499f3e2a258.Store.ChangeDisplayName(c3197ff09122e4414c710ea266c0532f5);
+                    c3197ff09122e4414c710ea266c0532f5 = saveFilePDFDialog.FileName;
+                    pst = PersonalStorage.Create(textBoxPSTTarget.Text.Trim(), FileFormatVersion.Unicode);
+                    pst.Store.ChangeDisplayName(c3197ff09122e4414c710ea266c0532f5);
                 }
 
                 // The per-mailbox outputs of this pass, all removed by a restart.
@@ -51,9 +51,9 @@ namespace TelraNix
                 {
                     try
                     {
-                        this.InsertEmlStreamInPstFile(JESTUtilities._totalItemsPath + srcMboxFiles[i]);
+                        this.WriteLog(JESTUtilities._totalItemsPath + srcMboxFiles[i]);
 
-                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                        if (pauseRequested)
                         {
                             break;
                         }
@@ -81,18 +81,18 @@ namespace TelraNix
                         {
                             // The previous per-mailbox output is disposed before the next one is
                             // created, so only one output is open at a time.
-                            if (c0777ef5a4c9f06f0b03e4499f3e2a258 != null)
+                            if (pst != null)
                             {
-                                c0777ef5a4c9f06f0b03e4499f3e2a258.Dispose();
+                                pst.Dispose();
                             }
 
-                            string otherPath = caef3fc98599cdb3c0803b2792a0c612d.Text.Substring(0, caef3fc98599cdb3c0803b2792a0c612d.Text.Length - 4);
+                            string otherPath = textBoxPSTTarget.Text.Substring(0, textBoxPSTTarget.Text.Length - 4);
                             otherPath += Resources._splitReferenceCharacter + mailboxName + Resources._pstExtension;
                             //Max number of separate pst files = 100
                             string baseName = mailboxName;
                             for (int loopcount = 0; loopcount < 100 && File.Exists(otherPath); loopcount++)
                             {
-                                otherPath = caef3fc98599cdb3c0803b2792a0c612d.Text.Substring(0, caef3fc98599cdb3c0803b2792a0c612d.Text.Length - 4);
+                                otherPath = textBoxPSTTarget.Text.Substring(0, textBoxPSTTarget.Text.Length - 4);
                                 // The clean name is tried first, then with separator S "InboxS0",
                                 // "InboxS1", until no file with that path exists or 100 tries pass.
                                 mailboxName = baseName + Resources._splitReferenceCharacter + loopcount.ToString();
@@ -101,7 +101,7 @@ namespace TelraNix
 
                             // The display name joins the dialog file name with the final, suffixed
                             // mailbox name.
-                            string pdn = cf6364d580e047234bcdf2cded2263b62.FileName + Resources._splitReferenceCharacter + mailboxName;
+                            string pdn = saveFilePDFDialog.FileName + Resources._splitReferenceCharacter + mailboxName;
 
                             cdfd4b14dd60ebd43231e70698d2f41f6 = otherPath;
 
@@ -109,12 +109,12 @@ namespace TelraNix
 
                             c3197ff09122e4414c710ea266c0532f5 = pdn;
 
-                            c0777ef5a4c9f06f0b03e4499f3e2a258 = PersonalStorage.Create(otherPath.Trim(), FileFormatVersion.Unicode);
+                            pst = PersonalStorage.Create(otherPath.Trim(), FileFormatVersion.Unicode);
                             splitOutputs.Add(otherPath.Trim());
 
-                            c0777ef5a4c9f06f0b03e4499f3e2a258.Store.ChangeDisplayName(pdn);
+                            pst.Store.ChangeDisplayName(pdn);
 
-                            dstPstFolder = c0777ef5a4c9f06f0b03e4499f3e2a258.RootFolder;
+                            dstPstFolder = pst.RootFolder;
                         }
                         else
                         {
@@ -123,12 +123,12 @@ namespace TelraNix
                                 // If adding the subfolder fails, the index is appended and the add
                                 // is tried once more. A second "Inbox" at i = 3 becomes "InboxS3".
                                 // A second failure skips the source.
-                                dstPstFolder = c0777ef5a4c9f06f0b03e4499f3e2a258.RootFolder.AddSubFolder(mailboxName);
+                                dstPstFolder = pst.RootFolder.AddSubFolder(mailboxName);
                             }
                             catch //probably dupe key.. attempt to find a unique key
                             {
                                 mailboxName = mailboxName + Resources._splitReferenceCharacter + i.ToString();
-                                dstPstFolder = c0777ef5a4c9f06f0b03e4499f3e2a258.RootFolder.AddSubFolder(mailboxName);
+                                dstPstFolder = pst.RootFolder.AddSubFolder(mailboxName);
                             }
                         }
 
@@ -140,7 +140,7 @@ namespace TelraNix
                         // can open.
                         try
                         {
-                            ReadFolderStructure(0, srcMboxPst.RootFolder, srcMboxPst, c0777ef5a4c9f06f0b03e4499f3e2a258 == null ? dstPstFolder : dstPstFolder, "", srcMboxFiles[i].ToString(), "", null, null, null, null);
+                            ReadFolderStructure(0, srcMboxPst.RootFolder, srcMboxPst, pst == null ? dstPstFolder : dstPstFolder, "", srcMboxFiles[i].ToString(), "", null, null, null, null);
                         }
                         finally
                         {
@@ -149,7 +149,7 @@ namespace TelraNix
 
                         // A flag raised during the copy stops the remaining sources. The code
                         // after the loop then deletes the output and restarts the pass.
-                        if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                        if (rerunRequested)
                         {
                             //error must have occurred.. break the loop
                             break;
@@ -157,28 +157,28 @@ namespace TelraNix
                     }
                     catch (System.Exception err)
                     {
-                        cbe69d7d0b961c04648363dcf653a110c = true;
-                        InsertEmlStreamInPstFile(srcMboxFiles[i] + ": " + err.Message);
+                        itemsFailed = true;
+                        WriteLog(srcMboxFiles[i] + ": " + err.Message);
                     }
                 }
 
                 // Disposes the last open output so the file is closed before it is deleted on
                 // restart.
-                if (c0777ef5a4c9f06f0b03e4499f3e2a258 != null)
+                if (pst != null)
                 {
-                    c0777ef5a4c9f06f0b03e4499f3e2a258.Dispose();
+                    pst.Dispose();
                 }
 
-                // Clears the error flag, sets c4f6b24ec3824c0e5e96f2a49ac14604e, deletes the file
+                // Clears the error flag, sets rerunning, deletes the file
                 // at cdfd4b14dd60ebd43231e70698d2f41f6 and, in split mode, every per-mailbox file
                 // of this pass, and runs a whole new pass. The pass repeats each time the flag is
                 // raised again. Errors here are swallowed, so no final message appears.
-                if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                if (rerunRequested)
                 {
                     try
                     {
-                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
-                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        rerunRequested = false;
+                        rerunning = true;
 
                         File.Delete(cdfd4b14dd60ebd43231e70698d2f41f6);
                         splitOutputs.ForEach(File.Delete);
@@ -193,7 +193,7 @@ namespace TelraNix
                 else
                 {
                     string endMessage;
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    if (pauseRequested)
                     {
                         endMessage = Resources._outputH_TXT;
                     }
@@ -203,7 +203,7 @@ namespace TelraNix
                     }
 
                     //get the dst path
-                    string dstLocationName = caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+                    string dstLocationName = textBoxPSTTarget.Text.Trim();
                    
                     // In split mode, or when c58b3f17aa7895f20d8743c8ca0402cd3 is checked, the
                     // reported location drops the last four characters and adds
@@ -223,14 +223,14 @@ namespace TelraNix
                     try
                     {
                         string urnasd4 = Resources._slash_costel + dstLocationName;
-                        InsertEmlStreamInPstFile(urnasd4);
-                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                        WriteLog(urnasd4);
+                        if (pauseRequested)
                         {
-                            InsertEmlStreamInPstFile(Resources.__);
+                            WriteLog(Resources.__);
                         }
                         else
                         {
-                            InsertEmlStreamInPstFile(Resources._zecComiterYo_);
+                            WriteLog(Resources._zecComiterYo_);
                         }
                     }
                     catch
@@ -239,14 +239,14 @@ namespace TelraNix
                     }
 
                     string directoryLost = string.Empty;
-                    int backslashPlace = caef3fc98599cdb3c0803b2792a0c612d.Text.LastIndexOf('\\');
+                    int backslashPlace = textBoxPSTTarget.Text.LastIndexOf('\\');
 
                     // Keeps the text up to and including the last backslash: "D:\out\mail.pst"
                     // gives "D:\out\". Without a backslash the value stays empty, Directory.Exists
                     // returns false, and no window opens.
                     if (backslashPlace != -1)
                     {
-                        directoryLost = caef3fc98599cdb3c0803b2792a0c612d.Text.Substring(0);
+                        directoryLost = textBoxPSTTarget.Text.Substring(0);
                         directoryLost = directoryLost.Remove(backslashPlace + 1);
                     }
 
@@ -255,19 +255,19 @@ namespace TelraNix
                    
                     //show the final message
                     
-                    TelraNix.MainWindow.TopMostMessageBox.Show(endMessage, ce47e7baa2be70da5f2542222153791f1);
+                    TelraNix.MainWindow.TopMostMessageBox.Show(endMessage, messageCaption);
                     
                     // An extra message follows the first only when
-                    // cbe69d7d0b961c04648363dcf653a110c is set.
-                    if (cbe69d7d0b961c04648363dcf653a110c)
+                    // itemsFailed is set.
+                    if (itemsFailed)
                     {
                         endMessage = Resources._errSuspect_TXT;
-                        DialogResult drs = TelraNix.MainWindow.TopMostMessageBox.Show(endMessage, ce47e7baa2be70da5f2542222153791f1);
+                        DialogResult drs = TelraNix.MainWindow.TopMostMessageBox.Show(endMessage, messageCaption);
                     }
 
                     // Explorer opens on this path only if it exists as a file. The output's parent
                     // folder is opened separately below.
-                    string bunveg = c6492e39bf7aaa64307ad46e30ffbfda6 + Resources._theLighthousesDaughter;
+                    string bunveg = LogPath + Resources._theLighthousesDaughter;
 
                     if (File.Exists(bunveg))
                     {

@@ -1,7 +1,7 @@
 /*
  * Fills an HTML template with one contact's details and writes the result to an output file,
  * counting each contact written. The template is read again on every call from a path built on the
- * field c98efb3a8ef037a74444d89743b902993, so changes made for one contact never carry over to the
+ * field systemPath, so changes made for one contact never carry over to the
  * next. Each detail is placed by finding a start and end marker in the text, cutting out both
  * markers and everything between them, and inserting a rebuilt block at the same position. Every
  * field has its own try block, so a missing value or marker skips only that field. The counter
@@ -31,10 +31,10 @@ namespace TelraNix
             // unchanged.
             try
             {
-                // The template path is the field c98efb3a8ef037a74444d89743b902993 followed by two
+                // The template path is the field systemPath followed by two
                 // more pieces, joined by plain concatenation rather than Path.Combine, so no
                 // separator is added between them.
-                string path = this.c98efb3a8ef037a74444d89743b902993 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x1889) + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b65);
+                string path = this.systemPath + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x1889) + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b65);
                 byte[] buffer = File.ReadAllBytes(path);
                 // GetString keeps a leading byte order mark as a U+FEFF character in text, so it is
                 // trimmed: no copy written or appended later carries that character.

@@ -261,7 +261,7 @@ namespace TelraNix
             for (int i = 0; i < length; i++)
             {
                 //26 letters in the alfabet
-                char ch = Convert.ToChar(Convert.ToInt32(Math.Floor(26 * c26785304fb4f3c8370eaf944528f17e5.NextDouble() + 65)));
+                char ch = Convert.ToChar(Convert.ToInt32(Math.Floor(26 * myrandom.NextDouble() + 65)));
                 builder.Append(ch);
             }
             return builder.ToString().ToUpper();
@@ -483,7 +483,7 @@ namespace TelraNix
 
         /// <summary>
         /// Appends one line to CBWriter.txt and creates the file on first use. The path joins
-        /// c6492e39bf7aaa64307ad46e30ffbfda6 and the file name directly, so that value must already
+        /// LogPath and the file name directly, so that value must already
         /// end with a directory separator for the log to land inside that folder. Any failure is
         /// swallowed, so logging never throws to the caller.
         /// </summary>
@@ -493,7 +493,7 @@ namespace TelraNix
             {
                 FileStream myCBwriter = null;
                 FileInfo CBwriter;
-                string path = c6492e39bf7aaa64307ad46e30ffbfda6 + @"CBWriter.txt";
+                string path = LogPath + @"CBWriter.txt";
                 CBwriter = new FileInfo(path);
                 // Create makes a new empty file. FileMode.Append opens an existing file positioned
                 // at its end, so earlier lines are kept.

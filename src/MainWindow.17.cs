@@ -2,12 +2,12 @@
  * Runs batch exports that open each selected mailbox storage file with Aspose.Email's
  * PersonalStorage and hand its root folder to ReadFolderStructure with an integer mode: 1, 5, 18,
  * 19 or 23. Every exporter walks srcMboxFiles in order, writes either into the target folder or
- * into a subfolder per file depending on cfe04840ba638b015a17f38ac169c9dc4, and disposes the
+ * into a subfolder per file depending on combineFilesCheckBox, and disposes the
  * storage before opening the next file. Two shared flags steer control:
- * cfc5d0d269fe89d1e4ee3b0b4ca213321 ends the loop before a file and picks the final message, while
- * ca7a4ae8b7c827e628abe0e66351cfed3 ends the loop after a file and sends control to a retry branch
+ * pauseRequested ends the loop before a file and picks the final message, while
+ * rerunRequested ends the loop after a file and sends control to a retry branch
  * instead of the completion steps. On completion each exporter hands log lines to
- * c9c361b30de9e0be31987134be32bdb1a, calls ca3117364052e0e5ac1b86d32016a557f, shows messages and
+ * WriteLog, calls EnableControls, shows messages and
  * starts a process on the log file and on the target folder; the mode-23 exporter first moves,
  * archives and deletes folders.
  */
@@ -37,7 +37,7 @@ namespace TelraNix
     {
         /// <summary>
         /// Exports every file in srcMboxFiles with mode 18. The method can re-enter itself through
-        /// its retry branch: when ca7a4ae8b7c827e628abe0e66351cfed3 is set after a file, it clears
+        /// its retry branch: when rerunRequested is set after a file, it clears
         /// that flag and calls itself, so the whole list is processed again from index 0 rather
         /// than from the file that set the flag.
         /// </summary>
@@ -46,17 +46,17 @@ namespace TelraNix
             try
             {
                 // With an empty srcMboxFiles the body never runs, and control falls to the check
-                // of ca7a4ae8b7c827e628abe0e66351cfed3 below with whatever value that field
+                // of rerunRequested below with whatever value that field
                 // already holds.
                 for (int fileIndex = 0; fileIndex < srcMboxFiles.Count; fileIndex++)
                 {
-                    // The line for each file is handed to c9c361b30de9e0be31987134be32bdb1a before
+                    // The line for each file is handed to WriteLog before
                     // the stop check, so the file at which the loop stops still gets its line.
-                    c9c361b30de9e0be31987134be32bdb1a(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
-                    // Checked before the file is opened: once cfc5d0d269fe89d1e4ee3b0b4ca213321 is
+                    WriteLog(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
+                    // Checked before the file is opened: once pauseRequested is
                     // true no later file is touched, and the same flag later chooses between the
                     // two completion messages.
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    if (pauseRequested)
                     {
                         break;
                     }
@@ -77,13 +77,13 @@ namespace TelraNix
                     // When the box is checked, every file writes straight into the target folder
                     // and nothing is created here, so the outputs of different source files share
                     // one folder.
-                    if (cfe04840ba638b015a17f38ac169c9dc4.Checked)
+                    if (combineFilesCheckBox.Checked)
                     {
-                        outputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                        outputFolder = textBoxPSTTarget.Text;
                     }
                     else
                     {
-                        outputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + fileName;
+                        outputFolder = textBoxPSTTarget.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + fileName;
                         // CreateDirectory returns without error if the folder already exists and
                         // creates any missing parents, so a rerun over the same files reuses the
                         // folder. The subfolder keeps the full file name, extension included.
@@ -108,36 +108,36 @@ namespace TelraNix
                     // Checked only after a file has been fully handed to ReadFolderStructure. A
                     // true value skips the remaining files and selects the retry branch instead of
                     // the completion steps.
-                    if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                    if (rerunRequested)
                     {
                         break;
                     }
                 }
 
                 // The completion path, taken when the loop ran to the end or was stopped by
-                // cfc5d0d269fe89d1e4ee3b0b4ca213321.
-                if (!ca7a4ae8b7c827e628abe0e66351cfed3)
+                // pauseRequested.
+                if (!rerunRequested)
                 {
                     string message;
-                    // One of two texts is chosen by whether cfc5d0d269fe89d1e4ee3b0b4ca213321
+                    // One of two texts is chosen by whether pauseRequested
                     // stopped the loop. Either way, the text for 26457 and the trimmed target
                     // folder are appended next.
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    if (pauseRequested)
                         message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26349);
                     else
                         message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26388);
-                    message += string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26457), caef3fc98599cdb3c0803b2792a0c612d.Text.Trim());
+                    message += string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26457), textBoxPSTTarget.Text.Trim());
 
                     // Logging sits in an empty catch, so a failure here cannot keep the completion
                     // message from being shown.
                     try
                     {
-                        string logLine = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26524) + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
-                        c9c361b30de9e0be31987134be32bdb1a(logLine);
-                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
-                            c9c361b30de9e0be31987134be32bdb1a(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26563));
+                        string logLine = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26524) + textBoxPSTTarget.Text.Trim();
+                        WriteLog(logLine);
+                        if (pauseRequested)
+                            WriteLog(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26563));
                         else
-                            c9c361b30de9e0be31987134be32bdb1a(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26618));
+                            WriteLog(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26618));
                     }
                     catch
                     {
@@ -145,24 +145,24 @@ namespace TelraNix
 
                     // The target text is read once here, untrimmed, and reused for the Exists
                     // check at the end, while the message and the log line use the trimmed text.
-                    string targetFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
-                    // ca3117364052e0e5ac1b86d32016a557f is also called from the retry branch's
+                    string targetFolder = textBoxPSTTarget.Text;
+                    // EnableControls is also called from the retry branch's
                     // catch, so it runs whether a run completes or a retry fails.
-                    ca3117364052e0e5ac1b86d32016a557f();
-                    MainWindow.TopMostMessageBox.Show(message, ce47e7baa2be70da5f2542222153791f1);
+                    EnableControls();
+                    MainWindow.TopMostMessageBox.Show(message, messageCaption);
                     // A second message is shown, after the first one, only when
-                    // cbe69d7d0b961c04648363dcf653a110c is true.
-                    if (cbe69d7d0b961c04648363dcf653a110c)
+                    // itemsFailed is true.
+                    if (itemsFailed)
                     {
                         message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26703);
-                        MainWindow.TopMostMessageBox.Show(message, ce47e7baa2be70da5f2542222153791f1);
+                        MainWindow.TopMostMessageBox.Show(message, messageCaption);
                     }
 
-                    // The log path is c6492e39bf7aaa64307ad46e30ffbfda6 followed by the text for
+                    // The log path is LogPath followed by the text for
                     // 4705. Each Process.Start below passes the path as the argument of the
                     // program named by entry 26929, and an Exists check means a missing log or
                     // folder is simply skipped.
-                    string logFile = c6492e39bf7aaa64307ad46e30ffbfda6 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4705);
+                    string logFile = LogPath + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4705);
                     if (System.IO.File.Exists(logFile))
                     {
                         System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), logFile);
@@ -178,16 +178,16 @@ namespace TelraNix
                     // otherwise the new run would break after its first file and recurse again.
                     try
                     {
-                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
-                        // c4f6b24ec3824c0e5e96f2a49ac14604e is set and not cleared here, so it
+                        rerunRequested = false;
+                        // rerunning is set and not cleared here, so it
                         // stays true for the rerun and afterwards.
-                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        rerunning = true;
                         try
                         {
                             // Directory.Delete without the recursive flag removes only an empty
                             // folder. If the folder holds anything, the exception is swallowed and
                             // the rerun starts with the folder as it is.
-                            System.IO.Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
+                            System.IO.Directory.Delete(textBoxPSTTarget.Text);
                         }
                         catch
                         {
@@ -201,7 +201,7 @@ namespace TelraNix
                     {
                         // Reached only when the flag reset or the recursive call itself throws;
                         // the completion steps are then skipped.
-                        ca3117364052e0e5ac1b86d32016a557f();
+                        EnableControls();
                     }
                 }
             }
@@ -210,7 +210,7 @@ namespace TelraNix
                 // Any other exception, such as from FromFile, CreateDirectory or
                 // ReadFolderStructure, ends the batch with only its message shown, and the
                 // remaining files are not processed.
-                ca3117364052e0e5ac1b86d32016a557f();
+                EnableControls();
                 System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }
@@ -225,10 +225,10 @@ namespace TelraNix
             {
                 for (int fileIndex = 0; fileIndex < srcMboxFiles.Count; fileIndex++)
                 {
-                    c9c361b30de9e0be31987134be32bdb1a(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
+                    WriteLog(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
                     // As in the other exporters, a stop request is honoured only between files,
                     // never in the middle of one.
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    if (pauseRequested)
                     {
                         break;
                     }
@@ -244,13 +244,13 @@ namespace TelraNix
                     string outputFolder = string.Empty;
                     // With the box unchecked, the per-file folder is created on every pass,
                     // including passes that follow a retry.
-                    if (cfe04840ba638b015a17f38ac169c9dc4.Checked)
+                    if (combineFilesCheckBox.Checked)
                     {
-                        outputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                        outputFolder = textBoxPSTTarget.Text;
                     }
                     else
                     {
-                        outputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + fileName;
+                        outputFolder = textBoxPSTTarget.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + fileName;
                         System.IO.Directory.CreateDirectory(outputFolder);
                     }
 
@@ -266,7 +266,7 @@ namespace TelraNix
                         storage.Dispose();
                     }
 
-                    if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                    if (rerunRequested)
                     {
                         break;
                     }
@@ -274,38 +274,38 @@ namespace TelraNix
 
                 // The completion steps below are the same as in ExportFilesAsType18, so a change
                 // to the messages, log lines or opened paths has to be made in every exporter.
-                if (!ca7a4ae8b7c827e628abe0e66351cfed3)
+                if (!rerunRequested)
                 {
                     string message;
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    if (pauseRequested)
                         message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26349);
                     else
                         message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26388);
-                    message += string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26457), caef3fc98599cdb3c0803b2792a0c612d.Text.Trim());
+                    message += string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26457), textBoxPSTTarget.Text.Trim());
 
                     try
                     {
-                        string logLine = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26524) + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
-                        c9c361b30de9e0be31987134be32bdb1a(logLine);
-                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
-                            c9c361b30de9e0be31987134be32bdb1a(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26563));
+                        string logLine = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26524) + textBoxPSTTarget.Text.Trim();
+                        WriteLog(logLine);
+                        if (pauseRequested)
+                            WriteLog(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26563));
                         else
-                            c9c361b30de9e0be31987134be32bdb1a(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26618));
+                            WriteLog(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26618));
                     }
                     catch
                     {
                     }
 
-                    string targetFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
-                    ca3117364052e0e5ac1b86d32016a557f();
-                    MainWindow.TopMostMessageBox.Show(message, ce47e7baa2be70da5f2542222153791f1);
-                    if (cbe69d7d0b961c04648363dcf653a110c)
+                    string targetFolder = textBoxPSTTarget.Text;
+                    EnableControls();
+                    MainWindow.TopMostMessageBox.Show(message, messageCaption);
+                    if (itemsFailed)
                     {
                         message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26703);
-                        MainWindow.TopMostMessageBox.Show(message, ce47e7baa2be70da5f2542222153791f1);
+                        MainWindow.TopMostMessageBox.Show(message, messageCaption);
                     }
 
-                    string logFile = c6492e39bf7aaa64307ad46e30ffbfda6 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4705);
+                    string logFile = LogPath + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4705);
                     if (System.IO.File.Exists(logFile))
                     {
                         System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), logFile);
@@ -321,11 +321,11 @@ namespace TelraNix
                     {
                         // The flag is cleared first; the recursive call below would otherwise stop
                         // after its first file again.
-                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
-                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        rerunRequested = false;
+                        rerunning = true;
                         try
                         {
-                            System.IO.Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
+                            System.IO.Directory.Delete(textBoxPSTTarget.Text);
                         }
                         catch
                         {
@@ -335,15 +335,15 @@ namespace TelraNix
                     }
                     catch
                     {
-                        ca3117364052e0e5ac1b86d32016a557f();
+                        EnableControls();
                     }
                 }
             }
             catch (System.Exception ex)
             {
                 // Shows only the exception message; no log line is handed to
-                // c9c361b30de9e0be31987134be32bdb1a for this failure.
-                ca3117364052e0e5ac1b86d32016a557f();
+                // WriteLog for this failure.
+                EnableControls();
                 System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }
@@ -353,7 +353,7 @@ namespace TelraNix
         /// folder, archives the target folder and deletes a work folder before the usual completion
         /// steps. Unlike the other exporters, each file is processed inside its own try, so a
         /// failing file is skipped and the loop continues. Its retry branch calls
-        /// ca802de8fc32149c700b44939307d81cf rather than itself.
+        /// ExportFilesAsType23 rather than itself.
         /// </summary>
         private void ExportFilesAsType23()
         {
@@ -361,13 +361,13 @@ namespace TelraNix
             {
                 for (int fileIndex = 0; fileIndex < srcMboxFiles.Count; fileIndex++)
                 {
-                    c9c361b30de9e0be31987134be32bdb1a(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
+                    WriteLog(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
                     // A break inside this try still leaves the for loop. Any exception is logged
                     // and raises the error notice in the catch below, and the loop moves on to the
                     // next file.
                     try
                     {
-                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                        if (pauseRequested)
                         {
                             break;
                         }
@@ -385,9 +385,9 @@ namespace TelraNix
                         // the subfolder named by entry 46501. Otherwise the subfolder is the text
                         // for 46562 followed by the file name, for example that text plus
                         // archive.pst.
-                        if (cfe04840ba638b015a17f38ac169c9dc4.Checked)
+                        if (combineFilesCheckBox.Checked)
                         {
-                            outputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + '\\' + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46501);
+                            outputFolder = textBoxPSTTarget.Text + '\\' + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46501);
                             // The folder is created only when it is missing, so files from several
                             // sources can add to the shared subfolder.
                             if (!System.IO.Directory.Exists(outputFolder))
@@ -397,7 +397,7 @@ namespace TelraNix
                         }
                         else
                         {
-                            outputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + '\\' + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46562) + fileName;
+                            outputFolder = textBoxPSTTarget.Text + '\\' + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46562) + fileName;
                             if (!System.IO.Directory.Exists(outputFolder))
                             {
                                 System.IO.Directory.CreateDirectory(outputFolder);
@@ -418,33 +418,33 @@ namespace TelraNix
 
                         // Unlike the stop flag, this check runs inside the per-file try, but its
                         // break still ends the loop.
-                        if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                        if (rerunRequested)
                         {
                             break;
                         }
                     }
                     catch (System.Exception ex)
                     {
-                        cbe69d7d0b961c04648363dcf653a110c = true;
-                        c9c361b30de9e0be31987134be32bdb1a(srcMboxFiles[fileIndex] + ": " + ex.Message);
+                        itemsFailed = true;
+                        WriteLog(srcMboxFiles[fileIndex] + ": " + ex.Message);
                     }
                 }
 
                 // The folder steps run only when no retry is pending, and each has its own empty
                 // catch, so a failed move does not block the archive step and a failed archive
                 // does not block the deletion.
-                if (!ca7a4ae8b7c827e628abe0e66351cfed3)
+                if (!rerunRequested)
                 {
                     try
                     {
-                        // c4b37481612d606a9ccc77c0627443bd1 is called with -3 before the move and
+                        // UpdateStatus is called with -3 before the move and
                         // with -2 before the deletion.
-                        c4b37481612d606a9ccc77c0627443bd1(-3);
+                        UpdateStatus(-3);
                         // Both paths are the target text, a backslash and a string-table entry.
                         // FMove receives the path built from 46625 first and the one from 46694
                         // second.
-                        string movedFrom = caef3fc98599cdb3c0803b2792a0c612d.Text + '\\' + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46625);
-                        string movedTo = caef3fc98599cdb3c0803b2792a0c612d.Text + '\\' + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46694);
+                        string movedFrom = textBoxPSTTarget.Text + '\\' + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46625);
+                        string movedTo = textBoxPSTTarget.Text + '\\' + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46694);
                         FMove(movedFrom, movedTo);
                     }
                     catch
@@ -458,9 +458,9 @@ namespace TelraNix
                         string timeStamp = System.DateTime.Now.ToString(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4734));
                         string archiveName = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46757) + timeStamp + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46806);
                         // The archive path lies inside the same folder that is passed as the first
-                        // argument to c8095a463ec29f3a4b7b12e136476b49a.
-                        string archivePath = caef3fc98599cdb3c0803b2792a0c612d.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + archiveName;
-                        create_zip_eml(caef3fc98599cdb3c0803b2792a0c612d.Text, archivePath);
+                        // argument to create_zip_eml.
+                        string archivePath = textBoxPSTTarget.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + archiveName;
+                        create_zip_eml(textBoxPSTTarget.Text, archivePath);
                     }
                     catch
                     {
@@ -468,8 +468,8 @@ namespace TelraNix
 
                     try
                     {
-                        string workFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46815);
-                        c4b37481612d606a9ccc77c0627443bd1(-2);
+                        string workFolder = textBoxPSTTarget.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46815);
+                        UpdateStatus(-2);
                         // With recursive set to true, the folder and everything in it are removed.
                         // A missing or locked folder throws, and the exception is swallowed.
                         System.IO.Directory.Delete(workFolder, true);
@@ -479,38 +479,38 @@ namespace TelraNix
                     }
 
                     // The steps from here on match the other exporters: choose the message, log,
-                    // call ca3117364052e0e5ac1b86d32016a557f, show the message, then open the log
+                    // call EnableControls, show the message, then open the log
                     // and the target folder.
                     string message;
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    if (pauseRequested)
                         message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26349);
                     else
                         message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26388);
-                    message += string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26457), caef3fc98599cdb3c0803b2792a0c612d.Text.Trim());
+                    message += string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26457), textBoxPSTTarget.Text.Trim());
 
                     try
                     {
-                        string logLine = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26524) + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
-                        c9c361b30de9e0be31987134be32bdb1a(logLine);
-                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
-                            c9c361b30de9e0be31987134be32bdb1a(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26563));
+                        string logLine = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26524) + textBoxPSTTarget.Text.Trim();
+                        WriteLog(logLine);
+                        if (pauseRequested)
+                            WriteLog(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26563));
                         else
-                            c9c361b30de9e0be31987134be32bdb1a(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26618));
+                            WriteLog(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26618));
                     }
                     catch
                     {
                     }
 
-                    string targetFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
-                    ca3117364052e0e5ac1b86d32016a557f();
-                    MainWindow.TopMostMessageBox.Show(message, ce47e7baa2be70da5f2542222153791f1);
-                    if (cbe69d7d0b961c04648363dcf653a110c)
+                    string targetFolder = textBoxPSTTarget.Text;
+                    EnableControls();
+                    MainWindow.TopMostMessageBox.Show(message, messageCaption);
+                    if (itemsFailed)
                     {
                         message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26703);
-                        MainWindow.TopMostMessageBox.Show(message, ce47e7baa2be70da5f2542222153791f1);
+                        MainWindow.TopMostMessageBox.Show(message, messageCaption);
                     }
 
-                    string logFile = c6492e39bf7aaa64307ad46e30ffbfda6 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4705);
+                    string logFile = LogPath + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4705);
                     if (System.IO.File.Exists(logFile))
                     {
                         System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), logFile);
@@ -524,24 +524,24 @@ namespace TelraNix
                 {
                     try
                     {
-                        // The flag is cleared and c4f6b24ec3824c0e5e96f2a49ac14604e is set, as in
+                        // The flag is cleared and rerunning is set, as in
                         // the other retry branches.
-                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
-                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        rerunRequested = false;
+                        rerunning = true;
                         try
                         {
-                            System.IO.Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
+                            System.IO.Directory.Delete(textBoxPSTTarget.Text);
                         }
                         catch
                         {
                         }
                         // Unlike the other exporters, the retry goes to
-                        // ca802de8fc32149c700b44939307d81cf rather than back into this method.
+                        // ExportFilesAsType23 rather than back into this method.
                         ExportFilesAsType23();
                     }
                     catch
                     {
-                        ca3117364052e0e5ac1b86d32016a557f();
+                        EnableControls();
                     }
                 }
             }
@@ -549,7 +549,7 @@ namespace TelraNix
             {
                 // Per-file errors never reach this catch; only failures in the completion or retry
                 // steps outside their own empty catches do.
-                ca3117364052e0e5ac1b86d32016a557f();
+                EnableControls();
                 System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }
@@ -564,8 +564,8 @@ namespace TelraNix
             {
                 for (int fileIndex = 0; fileIndex < srcMboxFiles.Count; fileIndex++)
                 {
-                    c9c361b30de9e0be31987134be32bdb1a(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    WriteLog(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
+                    if (pauseRequested)
                     {
                         break;
                     }
@@ -581,13 +581,13 @@ namespace TelraNix
                     string outputFolder = string.Empty;
                     // Checked once per file, so toggling the box during a run changes where later
                     // files go.
-                    if (cfe04840ba638b015a17f38ac169c9dc4.Checked)
+                    if (combineFilesCheckBox.Checked)
                     {
-                        outputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                        outputFolder = textBoxPSTTarget.Text;
                     }
                     else
                     {
-                        outputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + fileName;
+                        outputFolder = textBoxPSTTarget.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + fileName;
                         System.IO.Directory.CreateDirectory(outputFolder);
                     }
 
@@ -603,46 +603,46 @@ namespace TelraNix
                         storage.Dispose();
                     }
 
-                    if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                    if (rerunRequested)
                     {
                         break;
                     }
                 }
 
                 // Reached with the flag false, either after the last file or after a break caused
-                // by cfc5d0d269fe89d1e4ee3b0b4ca213321.
-                if (!ca7a4ae8b7c827e628abe0e66351cfed3)
+                // by pauseRequested.
+                if (!rerunRequested)
                 {
                     string message;
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    if (pauseRequested)
                         message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26349);
                     else
                         message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26388);
-                    message += string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26457), caef3fc98599cdb3c0803b2792a0c612d.Text.Trim());
+                    message += string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26457), textBoxPSTTarget.Text.Trim());
 
                     try
                     {
-                        string logLine = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26524) + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
-                        c9c361b30de9e0be31987134be32bdb1a(logLine);
-                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
-                            c9c361b30de9e0be31987134be32bdb1a(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26563));
+                        string logLine = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26524) + textBoxPSTTarget.Text.Trim();
+                        WriteLog(logLine);
+                        if (pauseRequested)
+                            WriteLog(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26563));
                         else
-                            c9c361b30de9e0be31987134be32bdb1a(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26618));
+                            WriteLog(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26618));
                     }
                     catch
                     {
                     }
 
-                    string targetFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
-                    ca3117364052e0e5ac1b86d32016a557f();
-                    MainWindow.TopMostMessageBox.Show(message, ce47e7baa2be70da5f2542222153791f1);
-                    if (cbe69d7d0b961c04648363dcf653a110c)
+                    string targetFolder = textBoxPSTTarget.Text;
+                    EnableControls();
+                    MainWindow.TopMostMessageBox.Show(message, messageCaption);
+                    if (itemsFailed)
                     {
                         message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26703);
-                        MainWindow.TopMostMessageBox.Show(message, ce47e7baa2be70da5f2542222153791f1);
+                        MainWindow.TopMostMessageBox.Show(message, messageCaption);
                     }
 
-                    string logFile = c6492e39bf7aaa64307ad46e30ffbfda6 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4705);
+                    string logFile = LogPath + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4705);
                     if (System.IO.File.Exists(logFile))
                     {
                         System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), logFile);
@@ -658,11 +658,11 @@ namespace TelraNix
                     {
                         // Clearing the flag before the recursive call keeps the rerun from taking
                         // this branch again straight after its first file.
-                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
-                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        rerunRequested = false;
+                        rerunning = true;
                         try
                         {
-                            System.IO.Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
+                            System.IO.Directory.Delete(textBoxPSTTarget.Text);
                         }
                         catch
                         {
@@ -672,21 +672,21 @@ namespace TelraNix
                     }
                     catch
                     {
-                        ca3117364052e0e5ac1b86d32016a557f();
+                        EnableControls();
                     }
                 }
             }
             catch (System.Exception ex)
             {
                 // Shows only the exception message; files after the failing one are not processed.
-                ca3117364052e0e5ac1b86d32016a557f();
+                EnableControls();
                 System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }
 
         /// <summary>
         /// Creates a SautinSoft PdfVision instance, then runs the common per-file loop with mode 5.
-        /// The instance is kept in ca16b0754c35f08cf3d674eba095482d5, and every call, retries
+        /// The instance is kept in pdfConvertor, and every call, retries
         /// included, replaces it with a new one.
         /// </summary>
         private void ExportFilesAsPdf()
@@ -697,11 +697,11 @@ namespace TelraNix
                 // throws, the field keeps whatever it held before.
                 try
                 {
-                    ca16b0754c35f08cf3d674eba095482d5 = new SautinSoft.PdfVision();
+                    pdfConvertor = new SautinSoft.PdfVision();
                     // The Serial value comes from entry 46826, and PageSize.Auto is set on the
                     // same instance before any file is opened.
-                    ca16b0754c35f08cf3d674eba095482d5.Serial = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46826);
-                    ca16b0754c35f08cf3d674eba095482d5.PageStyle.PageSize.Auto();
+                    pdfConvertor.Serial = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46826);
+                    pdfConvertor.PageStyle.PageSize.Auto();
                 }
                 catch
                 {
@@ -709,10 +709,10 @@ namespace TelraNix
 
                 for (int fileIndex = 0; fileIndex < srcMboxFiles.Count; fileIndex++)
                 {
-                    c9c361b30de9e0be31987134be32bdb1a(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
+                    WriteLog(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
                     // A stop request is honoured here only between files, as in the other
                     // exporters.
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    if (pauseRequested)
                     {
                         break;
                     }
@@ -726,13 +726,13 @@ namespace TelraNix
                     }
 
                     string outputFolder = string.Empty;
-                    if (cfe04840ba638b015a17f38ac169c9dc4.Checked)
+                    if (combineFilesCheckBox.Checked)
                     {
-                        outputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                        outputFolder = textBoxPSTTarget.Text;
                     }
                     else
                     {
-                        outputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + fileName;
+                        outputFolder = textBoxPSTTarget.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + fileName;
                         System.IO.Directory.CreateDirectory(outputFolder);
                     }
 
@@ -750,45 +750,45 @@ namespace TelraNix
 
                     // When set, the remaining files are skipped, and the retry below builds a
                     // fresh PdfVision instance on re-entry.
-                    if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                    if (rerunRequested)
                     {
                         break;
                     }
                 }
 
                 // The completion steps are the same as in the other exporters.
-                if (!ca7a4ae8b7c827e628abe0e66351cfed3)
+                if (!rerunRequested)
                 {
                     string message;
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    if (pauseRequested)
                         message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26349);
                     else
                         message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26388);
-                    message += string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26457), caef3fc98599cdb3c0803b2792a0c612d.Text.Trim());
+                    message += string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26457), textBoxPSTTarget.Text.Trim());
 
                     try
                     {
-                        string logLine = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26524) + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
-                        c9c361b30de9e0be31987134be32bdb1a(logLine);
-                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
-                            c9c361b30de9e0be31987134be32bdb1a(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26563));
+                        string logLine = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26524) + textBoxPSTTarget.Text.Trim();
+                        WriteLog(logLine);
+                        if (pauseRequested)
+                            WriteLog(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26563));
                         else
-                            c9c361b30de9e0be31987134be32bdb1a(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26618));
+                            WriteLog(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26618));
                     }
                     catch
                     {
                     }
 
-                    string targetFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
-                    ca3117364052e0e5ac1b86d32016a557f();
-                    MainWindow.TopMostMessageBox.Show(message, ce47e7baa2be70da5f2542222153791f1);
-                    if (cbe69d7d0b961c04648363dcf653a110c)
+                    string targetFolder = textBoxPSTTarget.Text;
+                    EnableControls();
+                    MainWindow.TopMostMessageBox.Show(message, messageCaption);
+                    if (itemsFailed)
                     {
                         message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26703);
-                        MainWindow.TopMostMessageBox.Show(message, ce47e7baa2be70da5f2542222153791f1);
+                        MainWindow.TopMostMessageBox.Show(message, messageCaption);
                     }
 
-                    string logFile = c6492e39bf7aaa64307ad46e30ffbfda6 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4705);
+                    string logFile = LogPath + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4705);
                     if (System.IO.File.Exists(logFile))
                     {
                         System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), logFile);
@@ -800,15 +800,15 @@ namespace TelraNix
                 }
                 else
                 {
-                    // The retry branch resets the flag, marks c4f6b24ec3824c0e5e96f2a49ac14604e,
+                    // The retry branch resets the flag, marks rerunning,
                     // and tries to remove the target folder if it is empty.
                     try
                     {
-                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
-                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        rerunRequested = false;
+                        rerunning = true;
                         try
                         {
-                            System.IO.Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
+                            System.IO.Directory.Delete(textBoxPSTTarget.Text);
                         }
                         catch
                         {
@@ -819,7 +819,7 @@ namespace TelraNix
                     }
                     catch
                     {
-                        ca3117364052e0e5ac1b86d32016a557f();
+                        EnableControls();
                     }
                 }
             }
@@ -827,7 +827,7 @@ namespace TelraNix
             {
                 // Exceptions from FromFile, CreateDirectory or ReadFolderStructure end the batch
                 // here, with only the message shown.
-                ca3117364052e0e5ac1b86d32016a557f();
+                EnableControls();
                 System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }

@@ -21,9 +21,9 @@ namespace TelraNix
             {
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
-                    WriteErrorLog("Method 4 - Source: " + srcMboxFiles[i]);
+                    WriteLog("Method 4 - Source: " + srcMboxFiles[i]);
 
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    if (pauseRequested)
                     {
                         break;
                     }
@@ -35,13 +35,13 @@ namespace TelraNix
                     }
 
                     string strDestFolder = string.Empty;
-                    if (cfe04840ba638b015a17f38ac169c9dc4.Checked == true)
+                    if (combineFilesCheckBox.Checked == true)
                     {
-                        strDestFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                        strDestFolder = textBoxPSTTarget.Text;
                     }
                     else
                     {
-                        strDestFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + @"\" + folderName; //destination folder is same as source folder name
+                        strDestFolder = textBoxPSTTarget.Text + @"\" + folderName; //destination folder is same as source folder name
                         DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
                     }
                     PersonalStorage sourcePst = null;
@@ -54,16 +54,16 @@ namespace TelraNix
                     {
                         sourcePst.Dispose();
                     }
-                    if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                    if (rerunRequested)
                     {
                         break;
                     }
                 }
-                if (ca7a4ae8b7c827e628abe0e66351cfed3 == false)
+                if (rerunRequested == false)
                 {
                     string strText;
 
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                    if (pauseRequested == true)
                     {
                         strText = "Processing Complete - Note: selected 'set output folder' had no impact and source folder path" + Environment.NewLine + Environment.NewLine;
                     }
@@ -71,34 +71,34 @@ namespace TelraNix
                     {
                         strText = "Processing Complete" + Environment.NewLine + Environment.NewLine;
                     }
-                    strText = strText + "Results can be found in:  " + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+                    strText = strText + "Results can be found in:  " + textBoxPSTTarget.Text.Trim();
 
                     try
                     {
-                        string sLogText = "Output folder: " + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
-                        WriteErrorLog(sLogText);
-                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                        string sLogText = "Output folder: " + textBoxPSTTarget.Text.Trim();
+                        WriteLog(sLogText);
+                        if (pauseRequested == true)
                         {
-                            WriteErrorLog("Processing stopped");
+                            WriteLog("Processing stopped");
                         }
                         else
                         {
-                            WriteErrorLog("Processing finished");
+                            WriteLog("Processing finished");
                         }
                     }
                     catch { }
 
-                    string sOutputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    string sOutputFolder = textBoxPSTTarget.Text;
                     EnableControls();
-                    MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+                    MainWindow.TopMostMessageBox.Show(strText, messageCaption);
 
-                    if (cbe69d7d0b961c04648363dcf653a110c == true)
+                    if (itemsFailed == true)
                     {
                         strText = "Error Messages - Note: if you do not know what these are ignore them." + Environment.NewLine + Environment.NewLine;
-                        MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+                        MainWindow.TopMostMessageBox.Show(strText, messageCaption);
                     }
 
-                    string sFilePath = c6492e39bf7aaa64307ad46e30ffbfda6 + @"\" + "emailProcErrors.log";
+                    string sFilePath = LogPath + @"\" + "emailProcErrors.log";
                     if (File.Exists(sFilePath))
                     {
                         System.Diagnostics.Process.Start(Properties.Resources._explorer_, sFilePath);
@@ -112,11 +112,11 @@ namespace TelraNix
                 {
                     try
                     {
-                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
-                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        rerunRequested = false;
+                        rerunning = true;
                         try
                         {
-                            Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
+                            Directory.Delete(textBoxPSTTarget.Text);
 
                         }
                         catch { }
@@ -144,19 +144,19 @@ namespace TelraNix
             {
                 try
                 {
-                    ca4a67a86cca3965f6f8ce017937fad14 = new UseOffice();
-                    ca4a67a86cca3965f6f8ce017937fad14.Serial = "YOUR-USEOFFICE-SERIAL";
+                    objOffice = new UseOffice();
+                    objOffice.Serial = "YOUR-USEOFFICE-SERIAL";
                 }
                 catch { }
                 int returnCode;
 
                 try
                 {
-                    returnCode = ca4a67a86cca3965f6f8ce017937fad14.InitWord();
+                    returnCode = objOffice.InitWord();
                     if (returnCode == 4)
                     {
                         String strText = "Failed setting up out 'Convert MSG to PDF' process. Please check to ensure you have a valid MS word setup and it is activated." + Environment.NewLine + Environment.NewLine;
-                        System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+                        System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
                         return;
                     }
                 }
@@ -164,9 +164,9 @@ namespace TelraNix
 
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
-                    WriteErrorLog("Method 7 - Source: " + srcMboxFiles[i]);
+                    WriteLog("Method 7 - Source: " + srcMboxFiles[i]);
 
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    if (pauseRequested)
                     {
                         break;
                     }
@@ -178,13 +178,13 @@ namespace TelraNix
                     }
 
                     string strDestFolder = string.Empty;
-                    if (cfe04840ba638b015a17f38ac169c9dc4.Checked == true)
+                    if (combineFilesCheckBox.Checked == true)
                     {
-                        strDestFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                        strDestFolder = textBoxPSTTarget.Text;
                     }
                     else
                     {
-                        strDestFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + @"\" + folderName; //destination folder is same as source folder name
+                        strDestFolder = textBoxPSTTarget.Text + @"\" + folderName; //destination folder is same as source folder name
                         DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
                     }
 
@@ -199,7 +199,7 @@ namespace TelraNix
                         sourcePst.Dispose();
                     }
 
-                    if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                    if (rerunRequested)
                     {
                         break;
                     }
@@ -207,17 +207,17 @@ namespace TelraNix
 
                 try
                 {
-                    ca4a67a86cca3965f6f8ce017937fad14.CloseWord();
+                    objOffice.CloseWord();
                 }
                 catch
                 {
                 }
 
-                if (ca7a4ae8b7c827e628abe0e66351cfed3 == false)
+                if (rerunRequested == false)
                 {
                     string strText;
 
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    if (pauseRequested)
                     {
                         strText = "Processing Complete - Note: selected 'set output folder' had no impact and source folder path" + Environment.NewLine + Environment.NewLine;
                     }
@@ -225,34 +225,34 @@ namespace TelraNix
                     {
                         strText = "Processing Complete" + Environment.NewLine + Environment.NewLine;
                     }
-                    strText = strText + "Results can be found in:  " + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+                    strText = strText + "Results can be found in:  " + textBoxPSTTarget.Text.Trim();
 
                     try
                     {
-                        string sLogText = "Output folder: " + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
-                        WriteErrorLog(sLogText);
-                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                        string sLogText = "Output folder: " + textBoxPSTTarget.Text.Trim();
+                        WriteLog(sLogText);
+                        if (pauseRequested == true)
                         {
-                            WriteErrorLog("Processing stopped");
+                            WriteLog("Processing stopped");
                         }
                         else
                         {
-                            WriteErrorLog("Processing finished");
+                            WriteLog("Processing finished");
                         }
                     }
                     catch { }
 
-                    string sOutputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    string sOutputFolder = textBoxPSTTarget.Text;
                     EnableControls();
-                    System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+                    System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
 
-                    if (cbe69d7d0b961c04648363dcf653a110c == true)
+                    if (itemsFailed == true)
                     {
                         strText = "Error Messages - Note: if you do not know what these are ignore them." + Environment.NewLine + Environment.NewLine;
-                        MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+                        MainWindow.TopMostMessageBox.Show(strText, messageCaption);
                     }
 
-                    string sFilePath = c6492e39bf7aaa64307ad46e30ffbfda6 + @"\" + "emailProcErrors.log";
+                    string sFilePath = LogPath + @"\" + "emailProcErrors.log";
                     if (File.Exists(sFilePath))
                     {
                         System.Diagnostics.Process.Start(Properties.Resources._explorer_, sFilePath);
@@ -266,11 +266,11 @@ namespace TelraNix
                 {
                     try
                     {
-                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
-                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        rerunRequested = false;
+                        rerunning = true;
                         try
                         {
-                            Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
+                            Directory.Delete(textBoxPSTTarget.Text);
 
                         }
                         catch { }
@@ -297,19 +297,19 @@ namespace TelraNix
             {
                 try
                 {
-                    ca4a67a86cca3965f6f8ce017937fad14 = new UseOffice();
-                    ca4a67a86cca3965f6f8ce017937fad14.Serial = "YOUR-USEOFFICE-SERIAL";
+                    objOffice = new UseOffice();
+                    objOffice.Serial = "YOUR-USEOFFICE-SERIAL";
                 }
                 catch { }
                 int returnCode;
 
                 try
                 {
-                    returnCode = ca4a67a86cca3965f6f8ce017937fad14.InitWord();
+                    returnCode = objOffice.InitWord();
                     if (returnCode == 4)
                     {
                         String strText = "Failed setting up out 'Convert MSG to PDF' process. Please check to ensure you have a valid MS word setup and it is activated." + Environment.NewLine + Environment.NewLine;
-                        System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+                        System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
 
                         return;
                     }
@@ -318,9 +318,9 @@ namespace TelraNix
 
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
-                    WriteErrorLog("Method 8 - Source: " + srcMboxFiles[i]);
+                    WriteLog("Method 8 - Source: " + srcMboxFiles[i]);
 
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    if (pauseRequested)
                     {
                         break;
                     }
@@ -332,13 +332,13 @@ namespace TelraNix
                     }
 
                     string strDestFolder = string.Empty;
-                    if (cfe04840ba638b015a17f38ac169c9dc4.Checked == true)
+                    if (combineFilesCheckBox.Checked == true)
                     {
-                        strDestFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                        strDestFolder = textBoxPSTTarget.Text;
                     }
                     else
                     {
-                        strDestFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + @"\" + folderName; //destination folder is same as source folder name
+                        strDestFolder = textBoxPSTTarget.Text + @"\" + folderName; //destination folder is same as source folder name
                         DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
                     }
 
@@ -353,7 +353,7 @@ namespace TelraNix
                         sourcePst.Dispose();
                     }
 
-                    if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                    if (rerunRequested)
                     {
                         break;
                     }
@@ -361,17 +361,17 @@ namespace TelraNix
 
                 try
                 {
-                    ca4a67a86cca3965f6f8ce017937fad14.CloseWord();
+                    objOffice.CloseWord();
                 }
                 catch
                 {
                 }
 
-                if (ca7a4ae8b7c827e628abe0e66351cfed3 == false)
+                if (rerunRequested == false)
                 {
                     string strText;
 
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                    if (pauseRequested == true)
                     {
                         strText = "Processing Complete - Note: selected 'set output folder' had no impact and source folder path" + Environment.NewLine + Environment.NewLine;
                     }
@@ -379,34 +379,34 @@ namespace TelraNix
                     {
                         strText = "Processing Complete" + Environment.NewLine + Environment.NewLine;
                     }
-                    strText = strText + "Results can be found in:  " + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+                    strText = strText + "Results can be found in:  " + textBoxPSTTarget.Text.Trim();
 
                     try
                     {
-                        string sLogText = "Output folder: " + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
-                        WriteErrorLog(sLogText);
-                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                        string sLogText = "Output folder: " + textBoxPSTTarget.Text.Trim();
+                        WriteLog(sLogText);
+                        if (pauseRequested == true)
                         {
-                            WriteErrorLog("Processing stopped");
+                            WriteLog("Processing stopped");
                         }
                         else
                         {
-                            WriteErrorLog("Processing finished");
+                            WriteLog("Processing finished");
                         }
                     }
                     catch { }
 
-                    string sOutputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    string sOutputFolder = textBoxPSTTarget.Text;
                     EnableControls();
-                    System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+                    System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
 
-                    if (cbe69d7d0b961c04648363dcf653a110c == true)
+                    if (itemsFailed == true)
                     {
                         strText = "Error Messages - Note: if you do not know what these are ignore them." + Environment.NewLine + Environment.NewLine;
-                        MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+                        MainWindow.TopMostMessageBox.Show(strText, messageCaption);
                     }
 
-                    string sFilePath = c6492e39bf7aaa64307ad46e30ffbfda6 + @"\" + "emailProcErrors.log";
+                    string sFilePath = LogPath + @"\" + "emailProcErrors.log";
                     if (File.Exists(sFilePath))
                     {
                         System.Diagnostics.Process.Start(Properties.Resources._explorer_, sFilePath);
@@ -420,11 +420,11 @@ namespace TelraNix
                 {
                     try
                     {
-                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
-                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        rerunRequested = false;
+                        rerunning = true;
                         try
                         {
-                            Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
+                            Directory.Delete(textBoxPSTTarget.Text);
 
                         }
                         catch { }
@@ -451,19 +451,19 @@ namespace TelraNix
             {
                 try
                 {
-                    ca4a67a86cca3965f6f8ce017937fad14 = new UseOffice();
-                    ca4a67a86cca3965f6f8ce017937fad14.Serial = "YOUR-USEOFFICE-SERIAL";
+                    objOffice = new UseOffice();
+                    objOffice.Serial = "YOUR-USEOFFICE-SERIAL";
                 }
                 catch { }
                 int returnCode;
 
                 try
                 {
-                    returnCode = ca4a67a86cca3965f6f8ce017937fad14.InitWord();
+                    returnCode = objOffice.InitWord();
                     if (returnCode == 4)
                     {
                         String strText = "Failed setting up out 'Convert MSG to PDF' process. Please check to ensure you have a valid MS word setup and it is activated." + Environment.NewLine + Environment.NewLine;
-                        System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+                        System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
                         return;
                     }
                 }
@@ -471,9 +471,9 @@ namespace TelraNix
 
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
-                    WriteErrorLog("Method 20 - Source: " + srcMboxFiles[i]);
+                    WriteLog("Method 20 - Source: " + srcMboxFiles[i]);
 
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    if (pauseRequested)
                     {
                         break;
                     }
@@ -485,13 +485,13 @@ namespace TelraNix
                     }
 
                     string strDestFolder = string.Empty;
-                    if (cfe04840ba638b015a17f38ac169c9dc4.Checked == true)
+                    if (combineFilesCheckBox.Checked == true)
                     {
-                        strDestFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                        strDestFolder = textBoxPSTTarget.Text;
                     }
                     else
                     {
-                        strDestFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + @"\" + folderName; //destination folder is same as source folder name
+                        strDestFolder = textBoxPSTTarget.Text + @"\" + folderName; //destination folder is same as source folder name
                         DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
                     }
 
@@ -506,7 +506,7 @@ namespace TelraNix
                         sourcePst.Dispose();
                     }
 
-                    if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                    if (rerunRequested)
                     {
                         break;
                     }
@@ -514,17 +514,17 @@ namespace TelraNix
 
                 try
                 {
-                    ca4a67a86cca3965f6f8ce017937fad14.CloseWord();
+                    objOffice.CloseWord();
                 }
                 catch
                 {
                 }
 
-                if (ca7a4ae8b7c827e628abe0e66351cfed3 == false)
+                if (rerunRequested == false)
                 {
                     string strText;
 
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                    if (pauseRequested == true)
                     {
                         strText = "Processing Complete - Note: selected 'set output folder' had no impact and source folder path" + Environment.NewLine + Environment.NewLine;
                     }
@@ -532,34 +532,34 @@ namespace TelraNix
                     {
                         strText = "Processing Complete" + Environment.NewLine + Environment.NewLine;
                     }
-                    strText = strText + "Results can be found in:  " + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+                    strText = strText + "Results can be found in:  " + textBoxPSTTarget.Text.Trim();
 
                     try
                     {
-                        string sLogText = "Output folder: " + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
-                        WriteErrorLog(sLogText);
-                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                        string sLogText = "Output folder: " + textBoxPSTTarget.Text.Trim();
+                        WriteLog(sLogText);
+                        if (pauseRequested == true)
                         {
-                            WriteErrorLog("Processing stopped");
+                            WriteLog("Processing stopped");
                         }
                         else
                         {
-                            WriteErrorLog("Processing finished");
+                            WriteLog("Processing finished");
                         }
                     }
                     catch { }
 
-                    string sOutputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    string sOutputFolder = textBoxPSTTarget.Text;
                     EnableControls();
-                    System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+                    System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
 
-                    if (cbe69d7d0b961c04648363dcf653a110c == true)
+                    if (itemsFailed == true)
                     {
                         strText = "Error Messages - Note: if you do not know what these are ignore them." + Environment.NewLine + Environment.NewLine;
-                       MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+                       MainWindow.TopMostMessageBox.Show(strText, messageCaption);
                     }
 
-                    string sFilePath = c6492e39bf7aaa64307ad46e30ffbfda6 + @"\" + "emailProcErrors.log";
+                    string sFilePath = LogPath + @"\" + "emailProcErrors.log";
                     if (File.Exists(sFilePath))
                     {
                         System.Diagnostics.Process.Start(Properties.Resources._explorer_, sFilePath);
@@ -573,11 +573,11 @@ namespace TelraNix
                 {
                     try
                     {
-                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
-                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        rerunRequested = false;
+                        rerunning = true;
                         try
                         {
-                            Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
+                            Directory.Delete(textBoxPSTTarget.Text);
 
                         }
                         catch { }
@@ -607,7 +607,7 @@ namespace TelraNix
 
                 for (int n1 = 0; n1 < srcMboxFiles.Count; ++n1)
                 {
-                    WriteErrorLog("Method 12 - Source: " + srcMboxFiles[n1]);
+                    WriteLog("Method 12 - Source: " + srcMboxFiles[n1]);
 
                     try
                     {
@@ -635,7 +635,7 @@ namespace TelraNix
                     }
                     try
                     {
-                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                        if (pauseRequested)
                         {
                             break;
                         }
@@ -647,12 +647,12 @@ namespace TelraNix
                         if (i1 != -1)
                         {
                             strFolderName = srcMboxFiles[n1].ToString().Substring(i1 + 1);
-                            strDestFolder = caef3fc98599cdb3c0803b2792a0c612d.Text + @"\" + strFolderName + @"\";
+                            strDestFolder = textBoxPSTTarget.Text + @"\" + strFolderName + @"\";
 
                             if (!Directory.Exists(strDestFolder))
                             {
                                 DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
-                                c863e6c00ad2fdf9d3268319956b6605d = caef3fc98599cdb3c0803b2792a0c612d.Text + @"\" + strFolderName;
+                                c863e6c00ad2fdf9d3268319956b6605d = textBoxPSTTarget.Text + @"\" + strFolderName;
                             }
                         }
 
@@ -667,23 +667,23 @@ namespace TelraNix
                             sourcePst.Dispose();
                         }
 
-                        if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                        if (rerunRequested)
                         {
                             break;
                         }
                     }
                     catch (System.Exception ex)
                     {
-                        cbe69d7d0b961c04648363dcf653a110c = true;
-                        WriteErrorLog("Method 12 - Failed: " + srcMboxFiles[n1] + ": " + ex.Message);
+                        itemsFailed = true;
+                        WriteLog("Method 12 - Failed: " + srcMboxFiles[n1] + ": " + ex.Message);
                     }
                 }
 
-                if (ca7a4ae8b7c827e628abe0e66351cfed3 == false)
+                if (rerunRequested == false)
                 {
                     string strText;
 
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                    if (pauseRequested == true)
                     {
                         strText = "Processing Complete - Note: selected 'set output folder' had no impact and source folder path" + Environment.NewLine + Environment.NewLine;
                     }
@@ -692,8 +692,8 @@ namespace TelraNix
                         strText = "Processing Complete" + Environment.NewLine + Environment.NewLine;
                     }
 
-                    string sResultsFolder = caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
-                    if (c7b37f88abe17e624b86675cca90b53aa == 19)
+                    string sResultsFolder = textBoxPSTTarget.Text.Trim();
+                    if (conversionType == 19)
                     {
                         strText = strText + "PDF results can be found in:  " + sResultsFolder;
                     }
@@ -704,30 +704,30 @@ namespace TelraNix
 
                     try
                     {
-                        string sLogText = "Output folder: " + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
-                        WriteErrorLog(sLogText);
-                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                        string sLogText = "Output folder: " + textBoxPSTTarget.Text.Trim();
+                        WriteLog(sLogText);
+                        if (pauseRequested == true)
                         {
-                            WriteErrorLog("Processing stopped");
+                            WriteLog("Processing stopped");
                         }
                         else
                         {
-                            WriteErrorLog("Processing finished");
+                            WriteLog("Processing finished");
                         }
                     }
                     catch { }
 
-                    string sOutputFolder = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    string sOutputFolder = textBoxPSTTarget.Text;
                     EnableControls();
-                    System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+                    System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
 
-                    if (cbe69d7d0b961c04648363dcf653a110c == true)
+                    if (itemsFailed == true)
                     {
                         strText = "Error Messages - Note: if you do not know what these are ignore them." + Environment.NewLine + Environment.NewLine;
-                        System.Windows.Forms.DialogResult result2 = MainWindow.TopMostMessageBox.Show(strText, ce47e7baa2be70da5f2542222153791f1);
+                        System.Windows.Forms.DialogResult result2 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
                     }
 
-                    string sFilePath = c6492e39bf7aaa64307ad46e30ffbfda6 + @"\" + "emailProcErrors.log";
+                    string sFilePath = LogPath + @"\" + "emailProcErrors.log";
                     if (File.Exists(sFilePath))
                     {
                         System.Diagnostics.Process.Start(Properties.Resources._explorer_, sFilePath);
@@ -741,11 +741,11 @@ namespace TelraNix
                 {
                     try
                     {
-                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
-                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        rerunRequested = false;
+                        rerunning = true;
                         try
                         {
-                            Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
+                            Directory.Delete(textBoxPSTTarget.Text);
 
                         }
                         catch { }

@@ -26,9 +26,9 @@ namespace TelraNix
             {
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
-                    LogStatus("Loading MBOX File - " + srcMboxFiles[i]);
+                    WriteLog("Loading MBOX File - " + srcMboxFiles[i]);
 
-                    if (bComplete)
+                    if (pauseRequested)
                         break;
 
                     string strFolder = string.Empty;
@@ -42,10 +42,10 @@ namespace TelraNix
 
                     string strTargetDirectory = string.Empty;
                     if (combineFilesCheckBox.Checked)
-                        strTargetDirectory = textBoxTargetDir.Text;
+                        strTargetDirectory = textBoxPSTTarget.Text;
                     else
                     {
-                        strTargetDirectory = textBoxTargetDir.Text + "\\" + strFolder;
+                        strTargetDirectory = textBoxPSTTarget.Text + "\\" + strFolder;
                         DirectoryInfo targetDirInfo = Directory.CreateDirectory(strTargetDirectory);
                     }
 
@@ -63,54 +63,54 @@ namespace TelraNix
                         p.Dispose();
                     }
 
-                    if (bFail)
+                    if (rerunRequested)
                         break;
                 }
 
-                if (!bFail)
+                if (!rerunRequested)
                 {
                     string msg = string.Empty;
 
-                    if (bComplete == true)
+                    if (pauseRequested == true)
                         msg = "Conversion done! Total conversion of Mbox/Pst files...";
                     else
                         msg = "Conversion done! Total conversion of Mbox/Pst files...";
 
-                    msg = msg + "\n\nNotes:\nView the log file/s at: " + textBoxTargetDir.Text.Trim();
+                    msg = msg + "\n\nNotes:\nView the log file/s at: " + textBoxPSTTarget.Text.Trim();
 
                     try
                     {
-                        string filename = "Conversion_Log_" + textBoxTargetDir.Text.Trim();
+                        string filename = "Conversion_Log_" + textBoxPSTTarget.Text.Trim();
 
-                        LogStatus(filename);
+                        WriteLog(filename);
 
-                        if (bComplete == true)
+                        if (pauseRequested == true)
                         {
-                            LogStatus("Log File Path: \\Conversion_Log.htm");
+                            WriteLog("Log File Path: \\Conversion_Log.htm");
                         }
                         else
                         {
-                            LogStatus("Log File Path: \\Conversion_Log" + ".htm");
+                            WriteLog("Log File Path: \\Conversion_Log" + ".htm");
                         }
                     }
                     catch
                     {
                     }
 
-                    string comp = textBoxTargetDir.Text;
+                    string comp = textBoxPSTTarget.Text;
 
-                    reset();
+                    EnableControls();
 
-                    MainWindow.TopMostMessageBox.Show(msg, CAPTION);
+                    MainWindow.TopMostMessageBox.Show(msg, messageCaption);
 
-                    if (bCombineFiles)
+                    if (itemsFailed)
                     {
                         msg = "Note: All mails are combined in one .mbox file in each folder level. You can view the log file at the target directory.";
 
-                        DialogResult result2 = MainWindow.TopMostMessageBox.Show(msg, CAPTION);
+                        DialogResult result2 = MainWindow.TopMostMessageBox.Show(msg, messageCaption);
                     }
 
-                    string readmeFile = sWorkingDir + @"\help.chm";
+                    string readmeFile = LogPath + @"\help.chm";
 
                     if (File.Exists(readmeFile))
                     {
@@ -126,20 +126,20 @@ namespace TelraNix
                 {
                     try
                     {
-                        bFail = false;
+                        rerunRequested = false;
 
                         // The run is repeated once; a repeat that fails again gives the window back.
-                        if (taskComplete)
+                        if (rerunning)
                         {
-                            reset();
+                            EnableControls();
                             return;
                         }
 
-                        taskComplete = true;
+                        rerunning = true;
 
                         try
                         {
-                            System.IO.Directory.Delete(textBoxTargetDir.Text);
+                            System.IO.Directory.Delete(textBoxPSTTarget.Text);
                         }
                         catch
                         {
@@ -147,17 +147,17 @@ namespace TelraNix
 
                         ExportPSTtoMBOX();
 
-                        taskComplete = false;
+                        rerunning = false;
                     }
                     catch
                     {
-                        reset();
+                        EnableControls();
                     }
                 }
             }
             catch (Exception ex)
             {
-                reset();
+                EnableControls();
                 DialogResult result2 = MessageBox.Show(ex.Message);
             }
         }
@@ -171,9 +171,9 @@ namespace TelraNix
             {
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
-                    LogStatus("Loading MBOX File - " + srcMboxFiles[i]);
+                    WriteLog("Loading MBOX File - " + srcMboxFiles[i]);
 
-                    if (bComplete)
+                    if (pauseRequested)
                         break;
 
                     string strFolder = string.Empty;
@@ -188,7 +188,7 @@ namespace TelraNix
 
                     string strTargetDirectory = string.Empty;
 
-                    strTargetDirectory = textBoxTargetDir.Text + "\\" + strFolder;
+                    strTargetDirectory = textBoxPSTTarget.Text + "\\" + strFolder;
                     DirectoryInfo targetDirInfo = Directory.CreateDirectory(strTargetDirectory);
 
                     Aspose.Email.Storage.Pst.PersonalStorage p = null;
@@ -203,54 +203,54 @@ namespace TelraNix
                         p.Dispose();
                     }
 
-                    if (bFail)
+                    if (rerunRequested)
                         break;
                 }
 
-                if (!bFail)
+                if (!rerunRequested)
                 {
                     string msg = string.Empty;
 
-                    if (bComplete == true)
+                    if (pauseRequested == true)
                         msg = "Conversion done! Total conversion of Mbox/Pst files...";
                     else
                         msg = "Conversion done! Total conversion of Mbox/Pst files...";
 
-                    msg = msg + "\n\nNotes:\nView the log file/s at: " + textBoxTargetDir.Text.Trim();
+                    msg = msg + "\n\nNotes:\nView the log file/s at: " + textBoxPSTTarget.Text.Trim();
 
                     try
                     {
-                        string filename = "Conversion_Log_" + textBoxTargetDir.Text.Trim();
+                        string filename = "Conversion_Log_" + textBoxPSTTarget.Text.Trim();
 
-                        LogStatus(filename);
+                        WriteLog(filename);
 
-                        if (bComplete == true)
+                        if (pauseRequested == true)
                         {
-                            LogStatus("Log File Path: \\Conversion_Log.htm");
+                            WriteLog("Log File Path: \\Conversion_Log.htm");
                         }
                         else
                         {
-                            LogStatus("Log File Path: \\Conversion_Log" + ".htm");
+                            WriteLog("Log File Path: \\Conversion_Log" + ".htm");
                         }
                     }
                     catch
                     {
                     }
 
-                    string comp = textBoxTargetDir.Text;
+                    string comp = textBoxPSTTarget.Text;
 
-                    reset();
+                    EnableControls();
 
-                    DialogResult result = MainWindow.TopMostMessageBox.Show(msg, CAPTION);
+                    DialogResult result = MainWindow.TopMostMessageBox.Show(msg, messageCaption);
 
-                    if (bCombineFiles)
+                    if (itemsFailed)
                     {
                         msg = "Note: All mails are combined in one .mbox file in each folder level. You can view the log file at the target directory.";
 
-                        MainWindow.TopMostMessageBox.Show(msg, CAPTION);
+                        MainWindow.TopMostMessageBox.Show(msg, messageCaption);
                     }
 
-                    string readmeFile = sWorkingDir + @"\help.chm";
+                    string readmeFile = LogPath + @"\help.chm";
 
                     if (File.Exists(readmeFile))
                     {
@@ -264,20 +264,20 @@ namespace TelraNix
                 {
                     try
                     {
-                        bFail = false;
+                        rerunRequested = false;
 
                         // The run is repeated once; a repeat that fails again gives the window back.
-                        if (taskComplete)
+                        if (rerunning)
                         {
-                            reset();
+                            EnableControls();
                             return;
                         }
 
-                        taskComplete = true;
+                        rerunning = true;
 
                         try
                         {
-                            System.IO.Directory.Delete(textBoxTargetDir.Text);
+                            System.IO.Directory.Delete(textBoxPSTTarget.Text);
                         }
                         catch
                         {
@@ -285,17 +285,17 @@ namespace TelraNix
 
                         ExportOLKtoMBOX();
 
-                        taskComplete = false;
+                        rerunning = false;
                     }
                     catch
                     {
-                        reset();
+                        EnableControls();
                     }
                 }
             }
             catch (Exception ex)
             {
-                reset();
+                EnableControls();
                 DialogResult result2 = MessageBox.Show(ex.Message);
             }
         }
@@ -329,21 +329,21 @@ namespace TelraNix
 
                 try
                 {
-                    if (backgrndThread != null)
+                    if (workerThread != null)
                     {
-                        if (backgrndThread.IsAlive == true)
+                        if (workerThread.IsAlive == true)
                         {
-                            if (backgrndThread != null)
-                                backgrndThread.Suspend();
+                            if (workerThread != null)
+                                workerThread.Suspend();
 
                             strMsg = "Conversion is under process - cannot close the window at this time";
 
                             strBtn = MessageBoxButtons.OK;
 
-                            MessageBox.Show(strMsg, CAPTION, strBtn, MessageBoxIcon.Warning);
+                            MessageBox.Show(strMsg, messageCaption, strBtn, MessageBoxIcon.Warning);
 
-                            if (backgrndThread != null)
-                                backgrndThread.Resume();
+                            if (workerThread != null)
+                                workerThread.Resume();
 
                             e.Cancel = true;
 
@@ -359,7 +359,7 @@ namespace TelraNix
 
                 strBtn = MessageBoxButtons.YesNo;
 
-                DialogResult result = MessageBox.Show(strMsg, CAPTION, strBtn, MessageBoxIcon.Question);
+                DialogResult result = MessageBox.Show(strMsg, messageCaption, strBtn, MessageBoxIcon.Question);
 
                 if (result == DialogResult.Yes)
                 {
@@ -402,7 +402,7 @@ namespace TelraNix
                 srcMboxFiles.Add(path);
                 srcMboxSourceDirPath.Add(strSourceDirectory);
 
-                selectedPathGridView.Rows[selectedPathGridView.Rows.Add(store.Text, path)].Tag = store;
+                dataGridViewCubeFileDetails.Rows[dataGridViewCubeFileDetails.Rows.Add(store.Text, path)].Tag = store;
 
                 buttonClearFile.Enabled = true;
             }
@@ -432,10 +432,10 @@ namespace TelraNix
 
                 if (sch != (-1))
                 {
-                    textBoxTargetDir.Text = strSourceDirectory.Substring(0, sch);
+                    textBoxPSTTarget.Text = strSourceDirectory.Substring(0, sch);
                 }
                 else
-                    textBoxTargetDir.Text = strSourceDirectory;
+                    textBoxPSTTarget.Text = strSourceDirectory;
 
                 radioButton = "Directory";
 
@@ -449,7 +449,7 @@ namespace TelraNix
                 string strfile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
                 strfile = strfile + @"\TelraNix_Report" + fromDate;
 
-                textBoxTargetDir.Text = strfile;
+                textBoxPSTTarget.Text = strfile;
 
                 radioButton = "Directory";
 
@@ -472,7 +472,7 @@ namespace TelraNix
 
                     setLanguage();
 
-                    bool bStatus = initial();
+                    bool bStatus = ResetSettings();
                 }
             }
             catch
@@ -493,7 +493,7 @@ namespace TelraNix
 
                 if (!(result == DialogResult.Cancel))
                 {
-                    fileAdded = true;
+                    boolSourceFileOrDir = true;
 
                     string[] files = fileOpenDialog.FileNames;
 
@@ -514,7 +514,7 @@ namespace TelraNix
             }
             catch
             {
-                _infoLabel.Visible = false;
+                progressBar_Busy.Visible = false;
             }
         }
 
@@ -526,7 +526,7 @@ namespace TelraNix
 
             strMsg = "Selecting the attachment option activates the standalone tool. Do you want to enable the export attachment option?";
 
-            result = MessageBox.Show(strMsg, CAPTION, strButtons, MessageBoxIcon.Question);
+            result = MessageBox.Show(strMsg, messageCaption, strButtons, MessageBoxIcon.Question);
 
             if (result == DialogResult.Yes)
                 ExpAttchExtFuncDomino = true;
@@ -536,15 +536,15 @@ namespace TelraNix
 
         public void Add1(TreeNode treeNodes, string strSource, int iImage, int yImage)
         {
-            _msgLabel.Text = strSource + " - Processing";
+            lbl1.Text = strSource + " - Processing";
 
-            if (treeView1.Nodes.Count == 0)
+            if (treeViewOST.Nodes.Count == 0)
             {
-                newPstNode = treeView1.Nodes.Add(strSource, strSource, iImage, yImage);
+                newPstNode = treeViewOST.Nodes.Add(strSource, strSource, iImage, yImage);
 
-                treeView1.SelectedNode = treeView1.Nodes[0];
+                treeViewOST.SelectedNode = treeViewOST.Nodes[0];
 
-                treeView1.Focus();
+                treeViewOST.Focus();
             }
             else
             {
@@ -560,7 +560,7 @@ namespace TelraNix
                 }
             }
 
-            treeView1.ExpandAll();
+            treeViewOST.ExpandAll();
         }
 
         private void MapDir(string strDir, TreeNode rootNode)
@@ -592,7 +592,7 @@ namespace TelraNix
                             folderName = s.ToString().Substring(fch + 1);
                         }
 
-                        treeView1.Invoke(new Add(Add1), rootNode, folderName, 30, 30);
+                        treeViewOST.Invoke(new Add(Add1), rootNode, folderName, 30, 30);
 
                         newPstNode.Tag = strSourceDirectory;
 
@@ -602,7 +602,7 @@ namespace TelraNix
                         {
                             srcPst1 = PersonalStorage.FromFile(s);
 
-                            treeView1.Invoke(new EventHandler(added), newPstNode, EventArgs.Empty);
+                            treeViewOST.Invoke(new EventHandler(added), newPstNode, EventArgs.Empty);
 
                             if (srcPst1.RootFolder.DisplayName.Length == 0)
                                 rootDisplayName = "Outlook Data File";
@@ -621,7 +621,7 @@ namespace TelraNix
 
                             string msg = ex.Message + "\n The file might be in-use or invalid one - please try again to cleanout the folder!";
 
-                            DialogResult result = System.Windows.Forms.MessageBox.Show(msg, CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            DialogResult result = System.Windows.Forms.MessageBox.Show(msg, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
                     }
                 }
@@ -662,7 +662,7 @@ namespace TelraNix
 
                         if (bSearchVal == true)
                         {
-                            treeView1.Invoke(new Add(Add1), rootNode, folderName, 29, 28);
+                            treeViewOST.Invoke(new Add(Add1), rootNode, folderName, 29, 28);
 
                             newPstNode.Tag = strSourceDirectory;
 
@@ -678,7 +678,7 @@ namespace TelraNix
             }
             catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(ex.Message, CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                System.Windows.Forms.MessageBox.Show(ex.Message, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -730,7 +730,7 @@ namespace TelraNix
 
                     if (!(rootNode.Nodes.ContainsKey(s)))
                     {
-                        treeView1.Invoke(new Add(Add1), rootNode, s, foldImageno, foldImageno);
+                        treeViewOST.Invoke(new Add(Add1), rootNode, s, foldImageno, foldImageno);
 
                         newChild = newPstNode;
 

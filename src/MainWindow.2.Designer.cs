@@ -32,16 +32,16 @@ namespace TelraNix
                     c0d598106196a30912cfda20e147c1701++; //Increment the PST file counter (Will be used for naming new PST file)
 
                     //Reset and create new PST file
-                    c0777ef5a4c9f06f0b03e4499f3e2a258.Dispose();
+                    pst.Dispose();
                     string n = cdfd4b14dd60ebd43231e70698d2f41f6;
                     n = n.Remove(n.Length - 4, 4);
 
                     n = n + "_" + c0d598106196a30912cfda20e147c1701.ToString() + ".pst";
                     c4ef78a660e1cf006e76a83614cb90534 = n;
-                    c0777ef5a4c9f06f0b03e4499f3e2a258 = Aspose.Email.Storage.Pst.PersonalStorage.Create(n, Aspose.Email.Storage.Pst.FileFormatVersion.Unicode);
+                    pst = Aspose.Email.Storage.Pst.PersonalStorage.Create(n, Aspose.Email.Storage.Pst.FileFormatVersion.Unicode);
                     // Changing the Display Name of the Store
                     string DisName = c3197ff09122e4414c710ea266c0532f5 + "_" + c0d598106196a30912cfda20e147c1701.ToString();
-                    c0777ef5a4c9f06f0b03e4499f3e2a258.Store.ChangeDisplayName(DisName);
+                    pst.Store.ChangeDisplayName(DisName);
 
                     //creating write folder
                     string er = String.Empty;
@@ -54,14 +54,14 @@ namespace TelraNix
 
                     try
                     {
-                        Aspose.Email.Storage.Pst.FolderInfo addedSubFolder_write = c0777ef5a4c9f06f0b03e4499f3e2a258.RootFolder.AddSubFolder(er);
+                        Aspose.Email.Storage.Pst.FolderInfo addedSubFolder_write = pst.RootFolder.AddSubFolder(er);
                         folderInfo_Write = addedSubFolder_write;
                         c42cb9f95e6201f5adb1045ff86a3c5f6 = folderInfo_Write;
                     }
                     catch
                     {
                         // Without its top folder the new store's root takes the items.
-                        folderInfo_Write = c0777ef5a4c9f06f0b03e4499f3e2a258.RootFolder;
+                        folderInfo_Write = pst.RootFolder;
                         c42cb9f95e6201f5adb1045ff86a3c5f6 = folderInfo_Write;
                     }
 

@@ -4,7 +4,7 @@
  * the conversion chosen by conversionType. SetupMode can be called from any thread; it re-enters
  * itself on the UI thread before touching controls. buttonConvert_Click does double duty: once a
  * run starts, its text is set to a specific string-table entry, and later clicks compare against
- * that text to offer a pause instead of a new start. Types 19–28 run on backgroundWorkerPST, while
+ * that text to offer a pause instead of a new start. Types 19–28 run on backgroundWorkerUpload, while
  * the other types run on a dedicated workerThread. The worker reads the pauseRequested flag that
  * the pause branch writes.
  */
@@ -46,7 +46,7 @@ namespace TelraNix
                     {
                         tabControl.TabPages[0].Text = StringTable.Instance.Get(4400);
                         tabControl.TabPages.Remove(tabPageExtra);
-                        treeViewFiles.Visible = true;
+                        treeViewOST.Visible = true;
                         groupBoxEMLFilesTarget.Visible = true;
                         comboBoxEMLSource.Visible = false;
                         groupBoxPSTFilesSource.Visible = false;
@@ -68,16 +68,16 @@ namespace TelraNix
                         {
                             tabControl.TabPages[0].Text = StringTable.Instance.Get(4429);
                             checkBox2.Visible = true;
-                            treeViewFiles.Visible = false;
+                            treeViewOST.Visible = false;
                             groupBoxNSFFilesSource.Visible = false;
                             buttonConvert.Visible = true;
                             buttonConvert.Text = StringTable.Instance.Get(4458);
                             // For conversion types 22, 23 and 24, the alternative caption is used
-                            // only when checkBox1 is ticked; otherwise the default caption set
+                            // only when checkBoxMapUsers is ticked; otherwise the default caption set
                             // just above stays.
                             if (conversionType == 22 || conversionType == 23 || conversionType == 24)
                             {
-                                if (checkBox1.Checked)
+                                if (checkBoxMapUsers.Checked)
                                 {
                                     buttonConvert.Text = StringTable.Instance.Get(4475);
                                 }
@@ -99,7 +99,7 @@ namespace TelraNix
             string message = string.Empty;
             // The null check comes before Nodes.Count, so a missing tree falls through to the
             // later branches instead of throwing.
-            if (wizardStep + 1 == 4 && treeViewFiles != null && treeViewFiles.Nodes.Count == 0)
+            if (wizardStep + 1 == 4 && treeViewOST != null && treeViewOST.Nodes.Count == 0)
             {
                 tabControl.SelectedTab.Text = StringTable.Instance.Get(4492);
                 message = StringTable.Instance.Get(4521);
@@ -147,11 +147,11 @@ namespace TelraNix
                         {
                             statusText = string.Empty;
                             pauseRequested = false;
-                            CompleteMessage = false;
+                            itemsFailed = false;
                             // The progress bar counts one step per source file, so its maximum
                             // equals the number of files selected. It is assigned before the zero
                             // check, which leaves the maximum at 0 if the run is refused.
-                            progressBar.Maximum = srcMboxFiles.Count;
+                            progressBar1.Maximum = srcMboxFiles.Count;
                             // With no source files, the user is warned and no log entry, worker or
                             // UI lock is created.
                             if (srcMboxFiles.Count == 0)
@@ -163,10 +163,10 @@ namespace TelraNix
                             }
                             try
                             {
-                                // If the file at appFolder plus this string-table name already
+                                // If the file at LogPath plus this string-table name already
                                 // exists, two empty lines are written first, so this run's header
                                 // is set apart from the previous run's output.
-                                string initFile = appFolder + StringTable.Instance.Get(4705);
+                                string initFile = LogPath + StringTable.Instance.Get(4705);
                                 if (File.Exists(initFile))
                                 {
                                     WriteLog("");
@@ -219,13 +219,13 @@ namespace TelraNix
                             catch { }
                             // This is called whether or not the logging block above failed,
                             // because logging errors are swallowed by the empty catch.
-                            BugReport(-1);
+                            UpdateStatus(-1);
                             // Each run starts without the thread of an earlier run, so only a
                             // thread made below for this run is started, paused or waited for.
                             workerThread = null;
                             // Types 19–28 use an online mail account. The target name is a fresh
                             // timestamp, the login fields are locked and trimmed, the previous
-                            // client is cleared, and the job runs on backgroundWorkerPST instead
+                            // client is cleared, and the job runs on backgroundWorkerUpload instead
                             // of workerThread.
                             if (conversionType >= 19 && conversionType <= 28)
                             {
@@ -249,7 +249,7 @@ namespace TelraNix
                                 }
                                 catch { }
 
-                                backgroundWorkerPST.RunWorkerAsync();
+                                backgroundWorkerUpload.RunWorkerAsync();
                             }
                             else
                             {
@@ -260,7 +260,7 @@ namespace TelraNix
                                     // The chosen target kind selects one of two dispatch tables.
                                     // For the first kind, the target path is created as a
                                     // directory if it is missing. Type 17 is excluded because it
-                                    // builds its own folder under tempFolder below.
+                                    // builds its own folder under UserTempDirectory below.
                                     if (targetKind == StringTable.Instance.Get(6243))
                                     {
 
@@ -274,48 +274,48 @@ namespace TelraNix
                                         // match types 1–10, the thread chosen here is kept.
                                         if (conversionType == 2 || conversionType == 3)
                                         {
-                                            workerThread = new Thread(ConvertToMsgOrPst);
+                                            workerThread = new Thread(StartType2Or3Or11);
                                         }
                                         else if (conversionType == 1)
                                         {
-                                            workerThread = new Thread(MovePstToNotes);
+                                            workerThread = new Thread(ExportFilesAsType1);
                                         }
                                         else if (conversionType == 4)
                                         {
-                                            workerThread = new Thread(ConvertNotesToNotes);
+                                            workerThread = new Thread(ExportPSTtoMBOX);
                                         }
                                         else if (conversionType == 5)
                                         {
-                                            workerThread = new Thread(ConvertNotesToHtml);
+                                            workerThread = new Thread(ExportFilesAsPdf);
                                         }
                                         else if (conversionType == 6 || conversionType == 7)
                                         {
-                                            workerThread = new Thread(ConvertFilesToNotes);
+                                            workerThread = new Thread(StartProcessingMethod6Or7);
                                         }
                                         else if (conversionType == 8)
                                         {
-                                            workerThread = new Thread(ConvertEmlToEml);
+                                            workerThread = new Thread(StartProcessingMethod8);
                                         }
                                         else if (conversionType == 9)
                                         {
-                                            workerThread = new Thread(MoveEmlToPst);
+                                            workerThread = new Thread(StartConversion);
                                         }
                                         else if (conversionType == 10)
                                         {
-                                            workerThread = new Thread(MovePstToEml);
+                                            workerThread = new Thread(DominoTransfer);
                                         }
 
                                         if (conversionType == 11)
                                         {
-                                            workerThread = new Thread(ConvertToMsgOrPst);
+                                            workerThread = new Thread(StartType2Or3Or11);
                                         }
                                         else if (conversionType == 12)
                                         {
-                                            workerThread = new Thread(ConvertEmlToHtml);
+                                            workerThread = new Thread(StartProcessingMethod12);
                                         }
                                         else if (conversionType == 13)
                                         {
-                                            workerThread = new Thread(ConvertNotesToText);
+                                            workerThread = new Thread(ExportFilesAsType19);
                                         }
 
                                         else if (conversionType == 15)
@@ -331,11 +331,11 @@ namespace TelraNix
                                             backupFolder = backupFolder + StringTable.Instance.Get(6281) + sFileName + StringTable.Instance.Get(6284);
                                             textBoxPSTTarget.Text = textBoxPSTTarget.Text + StringTable.Instance.Get(6293);
                                             DirectoryInfo di = Directory.CreateDirectory(textBoxPSTTarget.Text);
-                                            workerThread = new Thread(ConvertEmlToNotesWithMove);
+                                            workerThread = new Thread(StartProcessingMethod20);
                                         }
                                         else if (conversionType == 16)
                                         {
-                                            workerThread = new Thread(ConvertNotesToPst);
+                                            workerThread = new Thread(Start_Mbox_to_Type16);
                                         }
                                         else if (conversionType == 17)
                                         {
@@ -357,35 +357,35 @@ namespace TelraNix
                                                 DialogResult result = MessageBox.Show(message, messageCaption, buttons, MessageBoxIcon.Exclamation);
                                                 return;
                                             }
-                                            // Failure to create tempFolder is ignored here;
+                                            // Failure to create UserTempDirectory is ignored here;
                                             // File.Create below then fails and the outer catch
                                             // reports it.
-                                            if (!Directory.Exists(tempFolder))
+                                            if (!Directory.Exists(UserTempDirectory))
                                             {
                                                 try
                                                 {
-                                                    DirectoryInfo di = Directory.CreateDirectory(tempFolder);
+                                                    DirectoryInfo di = Directory.CreateDirectory(UserTempDirectory);
                                                 }
                                                 catch { }
                                             }
                                             DateTime dt = DateTime.Now;
                                             string sFileName = dt.ToString(StringTable.Instance.Get(4734));
-                                            // reportPath first names a file (tempFolder,
+                                            // reportPath first names a file (UserTempDirectory,
                                             // separator, fixed prefix, timestamp), which is
                                             // created. It is then extended with a suffix and used
                                             // as a directory path, which becomes the target for
                                             // the worker.
-                                            reportPath = tempFolder + StringTable.Instance.Get(6281) + StringTable.Instance.Get(6496) + sFileName;
+                                            reportPath = UserTempDirectory + StringTable.Instance.Get(6281) + StringTable.Instance.Get(6496) + sFileName;
                                             FileStream fs = File.Create(reportPath);
                                             fs.Close();
-                                            reportPath = tempFolder + StringTable.Instance.Get(6281) + StringTable.Instance.Get(6496) + sFileName + StringTable.Instance.Get(6515);
+                                            reportPath = UserTempDirectory + StringTable.Instance.Get(6281) + StringTable.Instance.Get(6496) + sFileName + StringTable.Instance.Get(6515);
                                             Directory.CreateDirectory(reportPath);
                                             textBoxPSTTarget.Text = reportPath;
-                                            workerThread = new Thread(ConvertEmlToHtmlTable);
+                                            workerThread = new Thread(Start_Mbox_to_Type17);
                                         }
                                         else if (conversionType == 18)
                                         {
-                                            workerThread = new Thread(ConvertNotesToExistingPst);
+                                            workerThread = new Thread(ExportFilesAsType18);
                                         }
                                         else if (conversionType == 29)
                                         {
@@ -415,9 +415,9 @@ namespace TelraNix
                                         // Unlike the first kind, it neither creates a target
                                         // directory nor disables the settings button.
                                         if (conversionType == 0)
-                                            workerThread = new Thread(ConvertNotesToEml);
+                                            workerThread = new Thread(actionStart);
                                         else if (conversionType == 14)
-                                            workerThread = new Thread(RestoreStartDates);
+                                            workerThread = new Thread(Start_EML_to_PST);
 
                                         if (workerThread != null)
                                         {
@@ -433,7 +433,7 @@ namespace TelraNix
                                 }
                                 else
                                 {
-                                    BugReport(-2);
+                                    UpdateStatus(-2);
                                     UpdateLicenseQuestions();
                                     message = StringTable.Instance.Get(6537);
                                     MessageBoxButtons buttons = MessageBoxButtons.OK;

@@ -32,12 +32,12 @@ namespace TelraNix
             }
             try
             {
-                if (this.c976e6d2051d2b1677879936071fd7ddd == false)
+                if (this.boolSourceFileOrDir == false)
                 {
                     bool __IsEmpty__ = true;
                     try
                     {
-                        if (this.c9f549f5e8d218cf6af2f58c69a6a7728 != null && this.c9f549f5e8d218cf6af2f58c69a6a7728.Nodes.Count > 0)
+                        if (this.treeViewOST != null && this.treeViewOST.Nodes.Count > 0)
                             __IsEmpty__ = false;
                     }
                     catch
@@ -46,15 +46,15 @@ namespace TelraNix
                     TreeNode __TmpKey__ = null;
                     if (__IsEmpty__ == true)
                     {
-                        this.c9f549f5e8d218cf6af2f58c69a6a7728.Invoke(new Add(this.Add1), null, Environment.MachineName, 0, 0);
-                        __TmpKey__ = this.c284f77a25064b475f81ce565146d22aa;
+                        this.treeViewOST.Invoke(new Add(this.Add1), null, Environment.MachineName, 0, 0);
+                        __TmpKey__ = this.newPstNode;
                     }
                     else
                     {
-                        __TmpKey__ = this.c9f549f5e8d218cf6af2f58c69a6a7728.Nodes[0];
+                        __TmpKey__ = this.treeViewOST.Nodes[0];
                     }
-                    this.c9f549f5e8d218cf6af2f58c69a6a7728.Invoke(new Add(this.Add1), __TmpKey__, strSourceDirectory, 29, 28);
-                    __TmpKey__ = this.c284f77a25064b475f81ce565146d22aa;
+                    this.treeViewOST.Invoke(new Add(this.Add1), __TmpKey__, strSourceDirectory, 29, 28);
+                    __TmpKey__ = this.newPstNode;
                     __TmpKey__.Tag = strSourceDirectory;
                     MapDir(strSourceDirectory, __TmpKey__);
                     FillTree2();
@@ -62,7 +62,7 @@ namespace TelraNix
                 else
                 {
                     string __SourceDirectory__ = string.Empty;
-                    string[] __SelectedFiles__ = this.c348ee113ef55ae988be9e416ee6b7a37.FileNames;
+                    string[] __SelectedFiles__ = this.fileOpenDialog.FileNames;
                     int __Count__ = __SelectedFiles__.Length;
                     if (__SelectedFiles__.Length > 0)
                     {
@@ -75,7 +75,7 @@ namespace TelraNix
                             bool __IsEmpty__ = true;
                             try
                             {
-                                if (this.c9f549f5e8d218cf6af2f58c69a6a7728 != null && this.c9f549f5e8d218cf6af2f58c69a6a7728.Nodes.Count > 0)
+                                if (this.treeViewOST != null && this.treeViewOST.Nodes.Count > 0)
                                     __IsEmpty__ = false;
                             }
                             catch
@@ -84,15 +84,15 @@ namespace TelraNix
                             TreeNode __TmpKey__ = null;
                             if (__IsEmpty__ == true)
                             {
-                                this.c9f549f5e8d218cf6af2f58c69a6a7728.Invoke(new Add(this.Add1), null, Environment.MachineName, 0, 0);
-                                __TmpKey__ = this.c284f77a25064b475f81ce565146d22aa;
+                                this.treeViewOST.Invoke(new Add(this.Add1), null, Environment.MachineName, 0, 0);
+                                __TmpKey__ = this.newPstNode;
                             }
                             else
                             {
-                                __TmpKey__ = this.c9f549f5e8d218cf6af2f58c69a6a7728.Nodes[0];
+                                __TmpKey__ = this.treeViewOST.Nodes[0];
                             }
-                            this.c9f549f5e8d218cf6af2f58c69a6a7728.Invoke(new Add(this.Add1), __TmpKey__, strSourceDirectory, 29, 28);
-                            __TmpKey__ = this.c284f77a25064b475f81ce565146d22aa;
+                            this.treeViewOST.Invoke(new Add(this.Add1), __TmpKey__, strSourceDirectory, 29, 28);
+                            __TmpKey__ = this.newPstNode;
                             __TmpKey__.Tag = strSourceDirectory;
                             foreach (var __FileName__ in __SelectedFiles__)
                             {
@@ -109,18 +109,18 @@ namespace TelraNix
                                     if (__check__ == ".pstx")
                                         __Name__ = __Name__.Replace(".pstx", "");
                                 }
-                                this.c9f549f5e8d218cf6af2f58c69a6a7728.Invoke(new Add(this.Add1), __TmpKey__, __Name__, 30, 30);
-                                TreeNode __ArchiveNode__ = this.c284f77a25064b475f81ce565146d22aa;
+                                this.treeViewOST.Invoke(new Add(this.Add1), __TmpKey__, __Name__, 30, 30);
+                                TreeNode __ArchiveNode__ = this.newPstNode;
                                 __ArchiveNode__.Tag = strSourceDirectory;
                                 PersonalStorage __Pst__ = null;
                                 try
                                 {
                                     __Pst__ = PersonalStorage.FromFile(__SourceDirectory__);
-                                    this.c9f549f5e8d218cf6af2f58c69a6a7728.Invoke(new EventHandler(this.added), __ArchiveNode__, EventArgs.Empty);
+                                    this.treeViewOST.Invoke(new EventHandler(this.added), __ArchiveNode__, EventArgs.Empty);
                                     if (__Pst__.RootFolder.DisplayName.Length == 0)
-                                        cbef8a5b1ce9d06a3ee78443c67b88160 = "ROOT";
+                                        rootDisplayName = "ROOT";
                                     else
-                                        cbef8a5b1ce9d06a3ee78443c67b88160 = __Pst__.RootFolder.DisplayName;
+                                        rootDisplayName = __Pst__.RootFolder.DisplayName;
                                     MakeTreeViewMenu(__Pst__.RootFolder, __Pst__, __ArchiveNode__, 6);
                                     __Pst__.Dispose();
                                 }
@@ -128,12 +128,12 @@ namespace TelraNix
                                 {
                                     __Pst__?.Dispose();
                                     string __message__ = __ex__.Message + " : ";
-                                    DialogResult __result__ = MessageBox.Show(__message__, ce47e7baa2be70da5f2542222153791f1, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                    DialogResult __result__ = MessageBox.Show(__message__, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 }
                             }
                         }
-                        c348ee113ef55ae988be9e416ee6b7a37.FileName = __SelectedFiles__[0];
-                        ccb0569d75e48c52af1d2131913be369b = c348ee113ef55ae988be9e416ee6b7a37.FileName;
+                        fileOpenDialog.FileName = __SelectedFiles__[0];
+                        ccb0569d75e48c52af1d2131913be369b = fileOpenDialog.FileName;
                         FillTree2();
                     }
                 }
@@ -158,16 +158,16 @@ namespace TelraNix
                 if (folderInfo.DisplayName.Length == 0)
                     __FolderName__ = new object[] { _text_root_folder_name, "     ( ", folderInfo.ContentCount, _text_items_count_1 };
                 MakeTreeViewMenu(string.Concat(__FolderName__), node, folderInfo);
-                node = this.c284f77a25064b475f81ce565146d22aa;
+                node = this.newPstNode;
                 if (!folderInfo.HasSubFolders)
                 {
-                    cbef8a5b1ce9d06a3ee78443c67b88160 = string.Empty;
+                    rootDisplayName = string.Empty;
                 }
                 else
                 {
-                    cbef8a5b1ce9d06a3ee78443c67b88160 = folderInfo.DisplayName;
-                    if (cbef8a5b1ce9d06a3ee78443c67b88160 == c7c4763fa8a2642a74a8508b80d628f88)
-                        cbef8a5b1ce9d06a3ee78443c67b88160 = string.Empty;
+                    rootDisplayName = folderInfo.DisplayName;
+                    if (rootDisplayName == c7c4763fa8a2642a74a8508b80d628f88)
+                        rootDisplayName = string.Empty;
                     foreach (FolderInfo p_iterator in folderInfo.GetSubFolders())
                     {
                         try
@@ -198,25 +198,25 @@ namespace TelraNix
         {
             try
             {
-                if (c9f549f5e8d218cf6af2f58c69a6a7728.InvokeRequired == false)
+                if (treeViewOST.InvokeRequired == false)
                 {
-                    caa4b63cc419bcb01878ad3cbd6c80cb2.Visible = false;
+                    progressBar_Busy2.Visible = false;
                     c2195f7211fe6d5b4f89e65c63e2de70d = false;
-                    c6851bde25ca8eae5ad2c1a2d329da34f.Visible = false;
-                    this.c9f549f5e8d218cf6af2f58c69a6a7728.BringToFront();
-                    this.c9f549f5e8d218cf6af2f58c69a6a7728.Sort();
-                    if (c9f549f5e8d218cf6af2f58c69a6a7728.Nodes.Count > 0)
+                    progressBar_Busy.Visible = false;
+                    this.treeViewOST.BringToFront();
+                    this.treeViewOST.Sort();
+                    if (treeViewOST.Nodes.Count > 0)
                     {
-                        ccb0569d75e48c52af1d2131913be369b = c9f549f5e8d218cf6af2f58c69a6a7728.Nodes[0].FullPath;
-                        c9f549f5e8d218cf6af2f58c69a6a7728.ExpandAll();
-                        c9f549f5e8d218cf6af2f58c69a6a7728.SelectedNode = c9f549f5e8d218cf6af2f58c69a6a7728.Nodes[0];
-                        this.c9f549f5e8d218cf6af2f58c69a6a7728.Focus();
+                        ccb0569d75e48c52af1d2131913be369b = treeViewOST.Nodes[0].FullPath;
+                        treeViewOST.ExpandAll();
+                        treeViewOST.SelectedNode = treeViewOST.Nodes[0];
+                        this.treeViewOST.Focus();
                     }
                     else
                     {
                         ccb0569d75e48c52af1d2131913be369b = strSourceDirectory;
-                        c9f549f5e8d218cf6af2f58c69a6a7728.ExpandAll();
-                        this.c9f549f5e8d218cf6af2f58c69a6a7728.Focus();
+                        treeViewOST.ExpandAll();
+                        this.treeViewOST.Focus();
                     }
                 }
                 else
@@ -239,15 +239,15 @@ namespace TelraNix
         {
             if (e.RowIndex >= 0 && e.ColumnIndex == 2)
             {
-                cd29bb80ab842d0020377d61c04931914.Tag = e.RowIndex;
-                cd29bb80ab842d0020377d61c04931914.Show(Cursor.Position);
+                contextMenuMailboxes.Tag = e.RowIndex;
+                contextMenuMailboxes.Show(Cursor.Position);
             }
         }
         private void btnProc_Click(object sender, EventArgs e)
         {
             bool __NotSelected__ = true;
             c472e618f79b2e4f0c8547405b5fc4dff.Clear();
-            foreach (DataGridViewRow row in ca6126f130134b4eb59ce7d617c14cd5e.Rows)
+            foreach (DataGridViewRow row in lstAllUserData.Rows)
             {
                 try
                 {
@@ -279,70 +279,70 @@ namespace TelraNix
             {
                 string text = _text_info_select_srorage_file;
                 var button = MessageBoxButtons.OK;
-                var result = MessageBox.Show(text, ce47e7baa2be70da5f2542222153791f1, button, MessageBoxIcon.Exclamation);
+                var result = MessageBox.Show(text, messageCaption, button, MessageBoxIcon.Exclamation);
             }
             else
             {
-                cc7eba1b2f9d8af7b076a88271a202e85.Enabled = false;
-                c023c5a74cd2086410c711e7c8fe6c66c.SelectedIndex = 0;
-                if (c7b37f88abe17e624b86675cca90b53aa == 22)
+                btnCompare.Enabled = false;
+                tabControl.SelectedIndex = 0;
+                if (conversionType == 22)
                 {
-                    pst2PDF();
+                    StartOffice365Migration();
                 }
-                else if (c7b37f88abe17e624b86675cca90b53aa == 23 ||
-                         c7b37f88abe17e624b86675cca90b53aa == 24)
+                else if (conversionType == 23 ||
+                         conversionType == 24)
                 {
-                    pst2Text();
+                    StartExchangeMigration();
                 }
             }
         }
         private void buttonClose_Click(object sender, EventArgs e)
         {
-            c023c5a74cd2086410c711e7c8fe6c66c.SelectedIndex = 0;
-            c69a34650502641ee9721881b12cfe7f9.Visible = false;
-            cabe337d0c4e4cc3df4fbdd965820011e.Visible = false;
-            cabe337d0c4e4cc3df4fbdd965820011e.Text = "";
+            tabControl.SelectedIndex = 0;
+            lblServer.Visible = false;
+            caption.Visible = false;
+            caption.Text = "";
             c7c4763fa8a2642a74a8508b80d628f88 = "(ROOT)";
             c65ea228f3a3a497961eac41cbc1aa8a1.Enabled = false;
             c65ea228f3a3a497961eac41cbc1aa8a1.Visible = false;
             c27e2db9a7dc977470087efb95409626e.Visible = false;
-            c184ce6dfb3abcd2ff468a2390ada4c0e.Visible = false;
-            caef3fc98599cdb3c0803b2792a0c612d.Visible = false;
-            c38f46211e9a35fecf87d9524ef472884.Visible = false;
-            ce0a539d8a2bf190bd85ec3de9eedc9ff.Visible = true;
-            c373168faa2ab2c7c8dff6801d96adef7.Visible = true;
-            c1bd2daa3e0e54c6f901d4961a8b6c8ef.Visible = true;
-            cce7d4c3bd4964ed2d94eaf47a4104ae6.Visible = true;
-            c373168faa2ab2c7c8dff6801d96adef7.Enabled = true;
-            cce7d4c3bd4964ed2d94eaf47a4104ae6.Enabled = true;
-            ce954de314005e9962ade950e5f44bbef.Enabled = true;
-            cdc0459dd7a697ad0cd168852bfedea85.Enabled = true;
-            ce42f72b6d8786c025fcfbe290fb88339.Text = _text_close;
+            buttonBrowse.Visible = false;
+            textBoxPSTTarget.Visible = false;
+            buttonChooseFormat.Visible = false;
+            lblUserName.Visible = true;
+            textBoxLogin.Visible = true;
+            lblPassword.Visible = true;
+            textBoxPassword.Visible = true;
+            textBoxLogin.Enabled = true;
+            textBoxPassword.Enabled = true;
+            textBoxServer.Enabled = true;
+            textBoxPort.Enabled = true;
+            buttonConvert.Text = _text_close;
             ResetCompare();
         }
         private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string __tabPageName__ = c023c5a74cd2086410c711e7c8fe6c66c.SelectedTab.Text.Trim();
+            string __tabPageName__ = tabControl.SelectedTab.Text.Trim();
             if (__tabPageName__ == _tabPage)
             {
-                ce42f72b6d8786c025fcfbe290fb88339.Text = _text_cancel;
-                if (c7b37f88abe17e624b86675cca90b53aa == 22 ||
-                    c7b37f88abe17e624b86675cca90b53aa == 23 ||
-                    c7b37f88abe17e624b86675cca90b53aa == 24)
+                buttonConvert.Text = _text_cancel;
+                if (conversionType == 22 ||
+                    conversionType == 23 ||
+                    conversionType == 24)
                 {
-                    if (c9c81753cd1f328a6ca23cf3536476643.Checked == true)
+                    if (checkBoxMapUsers.Checked == true)
                     {
-                        ce42f72b6d8786c025fcfbe290fb88339.Text = _text_close;
+                        buttonConvert.Text = _text_close;
                     }
                 }
             }
         }
         private void checkBoxExportFullName_CheckedChanged(object sender, EventArgs e)
         {
-            if (c9c81753cd1f328a6ca23cf3536476643.Checked)
-                ce42f72b6d8786c025fcfbe290fb88339.Text = _text_close;
+            if (checkBoxMapUsers.Checked)
+                buttonConvert.Text = _text_close;
             else
-                ce42f72b6d8786c025fcfbe290fb88339.Text = _text_cancel;
+                buttonConvert.Text = _text_cancel;
         }
         private void checkBoxArchive_CheckedChanged(object sender, EventArgs e)
         {
@@ -359,7 +359,7 @@ namespace TelraNix
         {
             try
             {
-                DialogResult result = c348ee113ef55ae988be9e416ee6b7a37.ShowDialog();
+                DialogResult result = fileOpenDialog.ShowDialog();
                 if (!(result == DialogResult.Cancel))
                 {
                     if (this.c83ca0d479d9273fd4acb8cceaafb521a == true)
@@ -369,8 +369,8 @@ namespace TelraNix
                         buttonClearFile_Click(sender, e);
                     }
                     this.c83ca0d479d9273fd4acb8cceaafb521a = false;
-                    this.c976e6d2051d2b1677879936071fd7ddd = true;
-                    string[] __FileNames__ = c348ee113ef55ae988be9e416ee6b7a37.FileNames;
+                    this.boolSourceFileOrDir = true;
+                    string[] __FileNames__ = fileOpenDialog.FileNames;
                     int __Count__ = __FileNames__.Length;
                     if (__FileNames__.Length > 0)
                     {
@@ -378,43 +378,43 @@ namespace TelraNix
                         if (__LastIndex__ != -1)
                         {
                             string __Path__ = __FileNames__[0].Substring(0, __LastIndex__);
-                            ceab176dee031a1f026ae0ec4dbb965ac.Text = __Path__;
+                            textBoxSourceDir.Text = __Path__;
                         }
                     }
-                    cdbecdccd833e3e15a2e3ff895ffd0aa6 = 3;
-                    c023c5a74cd2086410c711e7c8fe6c66c.SelectedIndex = 0;
-                    DisableButtons(cdbecdccd833e3e15a2e3ff895ffd0aa6);
-                    if (cdbecdccd833e3e15a2e3ff895ffd0aa6 == 3)
+                    wizardStep = 3;
+                    tabControl.SelectedIndex = 0;
+                    SetupMode(wizardStep);
+                    if (wizardStep == 3)
                     {
                         this.c2195f7211fe6d5b4f89e65c63e2de70d = false;
-                        if (c9f549f5e8d218cf6af2f58c69a6a7728 != null && c9f549f5e8d218cf6af2f58c69a6a7728.Nodes.Count == 0)
+                        if (treeViewOST != null && treeViewOST.Nodes.Count == 0)
                         {
                             if (cb422e0ce435d1ab633a26243941ccc1e != null)
                                 cb422e0ce435d1ab633a26243941ccc1e.Nodes.Clear();
-                            if (c9f549f5e8d218cf6af2f58c69a6a7728 != null)
-                                c9f549f5e8d218cf6af2f58c69a6a7728.Nodes.Clear();
+                            if (treeViewOST != null)
+                                treeViewOST.Nodes.Clear();
                         }
-                        cd27b843925c3bf4fb23d5a08341cfe7b.Clear();
-                        c6851bde25ca8eae5ad2c1a2d329da34f.Visible = true;
-                        caa4b63cc419bcb01878ad3cbd6c80cb2.Visible = true;
-                        cd6cded40fa2a3227bb6af63e9dbecd32.RunWorkerAsync();
+                        nUserName.Clear();
+                        progressBar_Busy.Visible = true;
+                        progressBar_Busy2.Visible = true;
+                        backgroundWorkerFileSelect.RunWorkerAsync();
                     }
                 }
             }
             catch
             {
-                c6851bde25ca8eae5ad2c1a2d329da34f.Visible = false;
+                progressBar_Busy.Visible = false;
             }
         }
         private void btnSelectFolder_Click(object sender, EventArgs e)
         {
             try
             {
-                if (cdbecdccd833e3e15a2e3ff895ffd0aa6 == 4 && !(c9f549f5e8d218cf6af2f58c69a6a7728 == null || c9f549f5e8d218cf6af2f58c69a6a7728.Nodes.Count <= 0))
+                if (wizardStep == 4 && !(treeViewOST == null || treeViewOST.Nodes.Count <= 0))
                 {
-                    cdbecdccd833e3e15a2e3ff895ffd0aa6 = 3;
-                    c023c5a74cd2086410c711e7c8fe6c66c.SelectedIndex = 0;
-                    DisableButtons(cdbecdccd833e3e15a2e3ff895ffd0aa6);
+                    wizardStep = 3;
+                    tabControl.SelectedIndex = 0;
+                    SetupMode(wizardStep);
                 }
                 else
                 {
@@ -422,40 +422,40 @@ namespace TelraNix
                     FolderBrowserDialog fsd = folderSelect;
                     if (e is DragEventArgs || fsd.ShowDialog(this) == DialogResult.OK)
                     {
-                        if (c976e6d2051d2b1677879936071fd7ddd == true)
+                        if (boolSourceFileOrDir == true)
                         {
                             if (cb422e0ce435d1ab633a26243941ccc1e != null)
                                 cb422e0ce435d1ab633a26243941ccc1e.Nodes.Clear();
                             buttonClearFile_Click(sender, e);
                         }
-                        ceab176dee031a1f026ae0ec4dbb965ac.Text = fsd.SelectedPath;
-                        c976e6d2051d2b1677879936071fd7ddd = false;
+                        textBoxSourceDir.Text = fsd.SelectedPath;
+                        boolSourceFileOrDir = false;
                         c83ca0d479d9273fd4acb8cceaafb521a = true;
                         strSourceDirectory = fsd.SelectedPath;
-                        cdbecdccd833e3e15a2e3ff895ffd0aa6 = 3;
-                        c023c5a74cd2086410c711e7c8fe6c66c.SelectedIndex = 0;
-                        DisableButtons(cdbecdccd833e3e15a2e3ff895ffd0aa6);
-                        if (cdbecdccd833e3e15a2e3ff895ffd0aa6 == 3)
+                        wizardStep = 3;
+                        tabControl.SelectedIndex = 0;
+                        SetupMode(wizardStep);
+                        if (wizardStep == 3)
                         {
                             this.c2195f7211fe6d5b4f89e65c63e2de70d = false;
-                            if (c9f549f5e8d218cf6af2f58c69a6a7728 != null && c9f549f5e8d218cf6af2f58c69a6a7728.Nodes.Count == 0)
+                            if (treeViewOST != null && treeViewOST.Nodes.Count == 0)
                             {
                                 if (cb422e0ce435d1ab633a26243941ccc1e != null)
                                     cb422e0ce435d1ab633a26243941ccc1e.Nodes.Clear();
-                                if (c9f549f5e8d218cf6af2f58c69a6a7728 != null)
-                                    c9f549f5e8d218cf6af2f58c69a6a7728.Nodes.Clear();
+                                if (treeViewOST != null)
+                                    treeViewOST.Nodes.Clear();
                             }
-                            cd27b843925c3bf4fb23d5a08341cfe7b.Clear();
-                            c6851bde25ca8eae5ad2c1a2d329da34f.Visible = true;
-                            caa4b63cc419bcb01878ad3cbd6c80cb2.Visible = true;
-                            cd6cded40fa2a3227bb6af63e9dbecd32.RunWorkerAsync();
+                            nUserName.Clear();
+                            progressBar_Busy.Visible = true;
+                            progressBar_Busy2.Visible = true;
+                            backgroundWorkerFileSelect.RunWorkerAsync();
                         }
                     }
                 }
             }
             catch
             {
-                c6851bde25ca8eae5ad2c1a2d329da34f.Visible = false;
+                progressBar_Busy.Visible = false;
             }
         }
     }

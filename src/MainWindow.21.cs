@@ -25,11 +25,11 @@ namespace TelraNix
             {
                 Message = qlist.qlist_list[48250];
                 buttons = MessageBoxButtons.OK;
-                result = MessageBox.Show(Message, Mtitle, buttons, MessageBoxIcon.Exclamation);
+                result = MessageBox.Show(Message, messageCaption, buttons, MessageBoxIcon.Exclamation);
 
-                iComboConvertFile = 3;
-                cboDataType.SelectedIndex = 0;
-                cboDataType_SelectedIndexChanged(iComboConvertFile);
+                wizardStep = 3;
+                tabControl.SelectedIndex = 0;
+                SetupMode(wizardStep);
 
                 return false;
             }
@@ -39,7 +39,7 @@ namespace TelraNix
                 srcMboxFiles.Clear();
                 srcMboxSourceDirPath.Clear();
 
-                strSourceDirectory = txtSrc.Text;
+                strSourceDirectory = textBoxSourceDir.Text;
 
                 ListSelectedPath = strFullPathSelectedItem2;
                 for (int i = 0; i < ListSelectedPath.Count; i++)
@@ -124,32 +124,32 @@ namespace TelraNix
 
                 }
 
-                cboDataType.SelectedIndex = 0;
+                tabControl.SelectedIndex = 0;
 
-                lblSumProccessed.Text = qlist.qlist_list[4458];
+                buttonConvert.Text = qlist.qlist_list[4458];
 
-                lblImageFileType.Visible = false;
-                lblPageSize.Visible = false;
-                cboImageFileType.Visible = false;
-                cboPageSize.Visible = false;
-                lblStoreConfidential.Visible = false;
-                cbStoreConfidential.Visible = false;
+                labelServer.Visible = false;
+                labelPort.Visible = false;
+                textBoxServer.Visible = false;
+                textBoxPort.Visible = false;
+                labelMapUsers.Visible = false;
+                checkBoxMapUsers.Visible = false;
 
-                txtEmailSaveAs.Text = "";
+                textBoxPSTTarget.Text = "";
                     
-                browseEml.Enabled = true;
+                buttonBrowse.Enabled = true;
                 UseOriginalFolderStructure.Checked = false;
 
-                btnSettings.Visible = false;
+                buttonSettings.Visible = false;
                 cbUseFromList_FWdMsg.Visible = false;
                 chkEncrypt.Visible = false;
                 lnkPassword.Visible = false;
                 chkEncrypt.Enabled = false;
                 lnkPassword.Enabled = false;
 
-                iDataTypeTask = iTask;
+                conversionType = iTask;
 
-                switch (iDataTypeTask)
+                switch (conversionType)
                 {
                     case 0:
                         lblDataTypeNotes.Text = qlist.qlist_list[7574];
@@ -240,21 +240,21 @@ namespace TelraNix
 
 
                 //Save to
-                if (iDataTypeTask == 0)
+                if (conversionType == 0)
                 {
-                    lblSaveType.Visible = true;
-                    txtEmailSaveAs.Visible = true;
-                    browseEml.Visible = true;
+                    labelTarget.Visible = true;
+                    textBoxPSTTarget.Visible = true;
+                    buttonBrowse.Visible = true;
 
                     lblSelectFolderNotes.Visible = false;
                     lblSelectFolder.Visible = false;
                     txtSelectFolder.Visible = false;
                     btnSelectFolder.Visible = false;
 
-                    lblImageFileType.Visible = false;
-                    lblPageSize.Visible = false;
-                    cboImageFileType.Visible = false;
-                    cboPageSize.Visible = false;
+                    labelServer.Visible = false;
+                    labelPort.Visible = false;
+                    textBoxServer.Visible = false;
+                    textBoxPort.Visible = false;
 
                     chkEncrypt.Visible = true;
                     lnkPassword.Visible = true;
@@ -266,17 +266,17 @@ namespace TelraNix
                     lnkSettingsAttachments.Visible = false;
                     lnkSettingsAttachments.Enabled = false;
 
-                    txtEmailSaveAs.Text = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
+                    textBoxPSTTarget.Text = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
 
-                    ofdSave.InitialDirectory = txtEmailSaveAs.Text;
-                    strExtFileType = qlist.qlist_list[6524];
+                    saveFilePDFDialog.InitialDirectory = textBoxPSTTarget.Text;
+                    targetKind = qlist.qlist_list[6524];
                     string strNow = DateTime.Now.ToString("yyyyMMddHHmm");
 
                     string strDefaultFileName = qlist.qlist_list[18026] + strNow;
-                    ofdSave.FileName = strDefaultFileName;
-                    ofdSave.Filter = "All Files (*.*)|*.*";
+                    saveFilePDFDialog.FileName = strDefaultFileName;
+                    saveFilePDFDialog.Filter = "All Files (*.*)|*.*";
 
-                    txtEmailSaveAs.Text = txtEmailSaveAs.Text + @"\" + strDefaultFileName + ".000";
+                    textBoxPSTTarget.Text = textBoxPSTTarget.Text + @"\" + strDefaultFileName + ".000";
 
                     chkEncryptExport.Visible = true;
                     lnkPasswordExport.Visible = true;
@@ -289,7 +289,7 @@ namespace TelraNix
                 {
                     chkEncrypt.Visible = false;
                     lnkPassword.Visible = false;
-                    btnConvert.Enabled = true;
+                    buttonConvert.Enabled = true;
 
                     chkEncryptExport.Visible = false;
                     lnkPasswordExport.Visible = false;
@@ -298,9 +298,9 @@ namespace TelraNix
                     lnkPasswordExport.Enabled = false;
                     lblPasswordExport.Enabled = false;
 
-                    if (iDataTypeTask == 19 || iDataTypeTask == 20 || iDataTypeTask == 21 || iDataTypeTask == 22 || iDataTypeTask == 23 || iDataTypeTask == 24 || iDataTypeTask == 25 || iDataTypeTask == 26 || iDataTypeTask == 27 || iDataTypeTask == 28)
+                    if (conversionType == 19 || conversionType == 20 || conversionType == 21 || conversionType == 22 || conversionType == 23 || conversionType == 24 || conversionType == 25 || conversionType == 26 || conversionType == 27 || conversionType == 28)
                     {
-                        switch (iDataTypeTask)
+                        switch (conversionType)
                         {
                             case 19 : lblSelectFolderNotes.Text = qlist.qlist_list[18056];
                                 cbUseFromList_FWdMsg.Visible = true;
@@ -326,11 +326,11 @@ namespace TelraNix
                                 lnkPassword.Visible = true;
                                 chkEncrypt.Enabled = true;
                                 lnkPassword.Enabled = chkEncrypt.Checked;
-                                cbStoreConfidential.Visible = true;
-                                lblStoreConfidential.Visible = true;
-                                lblStoreConfidential.Text = qlist.qlist_list[18275];
-                                if (cbStoreConfidential.Checked)
-                                    lblSumProccessed.Text = qlist.qlist_list[4475];
+                                checkBoxMapUsers.Visible = true;
+                                labelMapUsers.Visible = true;
+                                labelMapUsers.Text = qlist.qlist_list[18275];
+                                if (checkBoxMapUsers.Checked)
+                                    buttonConvert.Text = qlist.qlist_list[4475];
                                 break;
                             case 23 : lblProgBarNotes.Text = qlist.qlist_list[18150];
                                 lblLinkLocationNotes.Text = qlist.qlist_list[18181];
@@ -340,11 +340,11 @@ namespace TelraNix
                                 lnkPassword.Visible = true;
                                 chkEncrypt.Enabled = true;
                                 lnkPassword.Enabled = chkEncrypt.Checked;
-                                cbStoreConfidential.Visible = true;
-                                lblStoreConfidential.Visible = true;
-                                lblStoreConfidential.Text = qlist.qlist_list[7726];
-                                if (cbStoreConfidential.Checked)
-                                    lblSumProccessed.Text = qlist.qlist_list[4475];
+                                checkBoxMapUsers.Visible = true;
+                                labelMapUsers.Visible = true;
+                                labelMapUsers.Text = qlist.qlist_list[7726];
+                                if (checkBoxMapUsers.Checked)
+                                    buttonConvert.Text = qlist.qlist_list[4475];
                                 break;
                             case 24 : lblProgBarNotes.Text = qlist.qlist_list[18150];
                                 lblLinkLocationNotes.Text = qlist.qlist_list[18181];
@@ -354,11 +354,11 @@ namespace TelraNix
                                 lnkPassword.Visible = true;
                                 chkEncrypt.Enabled = true;
                                 lnkPassword.Enabled = chkEncrypt.Checked;
-                                cbStoreConfidential.Visible = true;
-                                lblStoreConfidential.Visible = true;
-                                lblStoreConfidential.Text = qlist.qlist_list[7726];
-                                if (cbStoreConfidential.Checked)
-                                    lblSumProccessed.Text = qlist.qlist_list[4475];
+                                checkBoxMapUsers.Visible = true;
+                                labelMapUsers.Visible = true;
+                                labelMapUsers.Text = qlist.qlist_list[7726];
+                                if (checkBoxMapUsers.Checked)
+                                    buttonConvert.Text = qlist.qlist_list[4475];
                                 break;
                             case 25 : lblSelectFolderNotes.Text = qlist.qlist_list[18493];
                                 cbUseFromList_FWdMsg.Visible = true;
@@ -390,21 +390,21 @@ namespace TelraNix
                                 break;
                         }
 
-                        strExtFileType = qlist.qlist_list[6243];
+                        targetKind = qlist.qlist_list[6243];
 
                         UseOriginalFolderStructure.Visible = false;
                         lblAttachments.Visible = false;
                         lnkSettingsAttachments.Visible = false;
                         lnkSettingsAttachments.Enabled = false;
 
-                        if (iDataTypeTask == 20 || iDataTypeTask == 22 || iDataTypeTask == 23 || iDataTypeTask == 24)
-                            btnSettings.Visible = false;
+                        if (conversionType == 20 || conversionType == 22 || conversionType == 23 || conversionType == 24)
+                            buttonSettings.Visible = false;
                         else
-                            btnSettings.Visible = true;
+                            buttonSettings.Visible = true;
 
-                        lblSaveType.Visible = false;
-                        txtEmailSaveAs.Visible = false;
-                        browseEml.Visible = false;
+                        labelTarget.Visible = false;
+                        textBoxPSTTarget.Visible = false;
+                        buttonBrowse.Visible = false;
 
                         lblSelectFolderNotes.Visible = true;
                         lblSelectFolder.Visible = true;
@@ -412,72 +412,72 @@ namespace TelraNix
                         btnSelectFolder.Visible = true;
 
                         string strNow = DateTime.Now.ToString("yyyyMMddHHmm");
-                        txtEmailSaveAs.Text = strNow;
+                        textBoxPSTTarget.Text = strNow;
 
-                        if (iDataTypeTask == 22)
+                        if (conversionType == 22)
                         {
-                            cbStoreConfidential.Enabled = true;
+                            checkBoxMapUsers.Enabled = true;
                         }
-                        else if (iDataTypeTask == 23 || iDataTypeTask == 24)
+                        else if (conversionType == 23 || conversionType == 24)
                         {
-                            lblImageFileType.Visible = true;
-                            lblImageFileType.Text = qlist.qlist_list[18671];
-                            cboImageFileType.Visible = true;
-                            lblPageSize.Visible = false;
-                            cboPageSize.Visible = false;
-                            cbStoreConfidential.Enabled = true;
+                            labelServer.Visible = true;
+                            labelServer.Text = qlist.qlist_list[18671];
+                            textBoxServer.Visible = true;
+                            labelPort.Visible = false;
+                            textBoxPort.Visible = false;
+                            checkBoxMapUsers.Enabled = true;
                         }
-                        else if (iDataTypeTask == 28)
+                        else if (conversionType == 28)
                         {
-                            lblImageFileType.Visible = true;
-                            lblImageFileType.Text = qlist.qlist_list[18698];
-                            lblPageSize.Visible = true;
-                            cboImageFileType.Visible = true;
-                            cboPageSize.Visible = true;
+                            labelServer.Visible = true;
+                            labelServer.Text = qlist.qlist_list[18698];
+                            labelPort.Visible = true;
+                            textBoxServer.Visible = true;
+                            textBoxPort.Visible = true;
                         }
                         else
                         {
-                            lblImageFileType.Visible = false;
-                            lblPageSize.Visible = false;
-                            cboImageFileType.Visible = false;
-                            cboPageSize.Visible = false;
+                            labelServer.Visible = false;
+                            labelPort.Visible = false;
+                            textBoxServer.Visible = false;
+                            textBoxPort.Visible = false;
                         }
                     }
                     else
                     {
-                        if (iDataTypeTask == 14)
+                        if (conversionType == 14)
                         {
                             lblDataTypeNotes.Text = qlist.qlist_list[9722];
 
-                            lblSaveType.Visible = true;
-                            txtEmailSaveAs.Visible = true;
-                            browseEml.Visible = true;
+                            labelTarget.Visible = true;
+                            textBoxPSTTarget.Visible = true;
+                            buttonBrowse.Visible = true;
 
                             lblSelectFolderNotes.Visible = false;
                             lblSelectFolder.Visible = false;
                             txtSelectFolder.Visible = false;
                             btnSelectFolder.Visible = false;
 
-                            lblImageFileType.Visible = false;
-                            lblPageSize.Visible = false;
-                            cboImageFileType.Visible = false;
-                            cboPageSize.Visible = false;
+                            labelServer.Visible = false;
+                            labelPort.Visible = false;
+                            textBoxServer.Visible = false;
+                            textBoxPort.Visible = false;
 
                             UseOriginalFolderStructure.Visible = false;
                             lblAttachments.Visible = false;
                             lnkSettingsAttachments.Visible = false;
                             lnkSettingsAttachments.Enabled = false;
 
-                            txtEmailSaveAs.Text = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
-                            ofdSave.InitialDirectory = txtEmailSaveAs.Text;
-                            strExtFileType = qlist.qlist_list[6524];
+                            textBoxPSTTarget.Text = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
+                            saveFilePDFDialog.InitialDirectory = textBoxPSTTarget.Text;
+                            targetKind = qlist.qlist_list[6524];
                             string strNow = DateTime.Now.ToString("yyyyMMddHHmm");
 
                             string strDefaultFileName = qlist.qlist_list[18026] + strNow;
-                            ofdSave.FileName = strDefaultFileName;
-                            ofdSave.Filter = qlist.qlist_list[18729];
+                            saveFilePDFDialog.FileName = strDefaultFileName;
+                            saveFilePDFDialog.Filter = qlist.qlist_list[18729];
 
-                            txtEmailSaveAs.Text = txtEmailSaveAs.Text + @"\" + strDefaultFileName + qlist.qlist_list[18760];
+                            textBoxPSTTarget.Text = textBoxPSTTarget.Text + @"\" + strDefaultFileName + qlist.qlist_list[18760];
                         }
                         else
                         {
@@ -485,26 +485,26 @@ namespace TelraNix
                             lnkSettingsAttachments.Visible = true;
                             lnkSettingsAttachments.Enabled = true;
 
-                            lblSaveType.Visible = true;
-                            txtEmailSaveAs.Visible = true;
-                            browseEml.Visible = true;
+                            labelTarget.Visible = true;
+                            textBoxPSTTarget.Visible = true;
+                            buttonBrowse.Visible = true;
 
                             lblSelectFolderNotes.Visible = false;
                             lblSelectFolder.Visible = false;
                             txtSelectFolder.Visible = false;
                             btnSelectFolder.Visible = false;
 
-                            lblImageFileType.Visible = false;
-                            lblPageSize.Visible = false;
-                            cboImageFileType.Visible = false;
-                            cboPageSize.Visible = false;
+                            labelServer.Visible = false;
+                            labelPort.Visible = false;
+                            textBoxServer.Visible = false;
+                            textBoxPort.Visible = false;
 
-                            if (iDataTypeTask == 17)
+                            if (conversionType == 17)
                             {
                                 lblDataTypeNotes.Text = qlist.qlist_list[9773];
                                 UseOriginalFolderStructure.Visible = false;
                                 blSetOlkOrNormDir = false;
-                                browseEml.Visible = false;
+                                buttonBrowse.Visible = false;
 
                                 lblAttachments.Visible = false;
                                 lnkSettingsAttachments.Visible = false;
@@ -517,11 +517,11 @@ namespace TelraNix
                                 {
                                     Message = qlist.qlist_list[6308];
                                     buttons = MessageBoxButtons.OK;
-                                    result = MessageBox.Show(Message, Mtitle, buttons, MessageBoxIcon.Exclamation);
+                                    result = MessageBox.Show(Message, messageCaption, buttons, MessageBoxIcon.Exclamation);
                                     return true;
                                 }
 
-                                strExtFileType = qlist.qlist_list[6243];
+                                targetKind = qlist.qlist_list[6243];
 
                                 DirectoryInfo dirLocalFileCache = new DirectoryInfo(strLocalFileCache);
                                 string strOlkDirectory = string.Empty;
@@ -539,19 +539,19 @@ namespace TelraNix
                                     blSetOlkOrNormDir = true;
                                     strOlkDirectory += qlist.qlist_list[18829];
                                     strOlkDirPath = strOlkDirectory;
-                                    txtEmailSaveAs.Text = strOlkDirPath;
+                                    textBoxPSTTarget.Text = strOlkDirPath;
                                 }
                                 else
                                 {
                                     Message = qlist.qlist_list[18868];
                                     buttons = MessageBoxButtons.OK;
-                                    result = MessageBox.Show(Message, Mtitle, buttons, MessageBoxIcon.Exclamation);
+                                    result = MessageBox.Show(Message, messageCaption, buttons, MessageBoxIcon.Exclamation);
                                     return true;
                                 }
                             }
                             else
                             {
-                                if (iDataTypeTask == 5 || iDataTypeTask == 12 || iDataTypeTask == 15 || iDataTypeTask == 17)
+                                if (conversionType == 5 || conversionType == 12 || conversionType == 15 || conversionType == 17)
                                 {
                                     lblAttachments.Visible = false;
                                     lnkSettingsAttachments.Visible = false;
@@ -566,26 +566,26 @@ namespace TelraNix
                                     UseOriginalFolderStructure.Visible = true;
                                 }
 
-                                if (iDataTypeTask == 16)
+                                if (conversionType == 16)
                                     UseOriginalFolderStructure.Visible = false;
 
                                 if (UseOriginalFolderStructure.Checked)
                                 {
                                     int iDirLocation = strSourceDirectory.ToString().LastIndexOf('\\');
                                     if (iDirLocation != -1)
-                                        txtEmailSaveAs.Text = strSourceDirectory.Substring(0, iDirLocation);
+                                        textBoxPSTTarget.Text = strSourceDirectory.Substring(0, iDirLocation);
                                     else
-                                        txtEmailSaveAs.Text = strSourceDirectory;
-                                    strExtFileType = qlist.qlist_list[6243];
-                                    browseEml.Enabled = false;
+                                        textBoxPSTTarget.Text = strSourceDirectory;
+                                    targetKind = qlist.qlist_list[6243];
+                                    buttonBrowse.Enabled = false;
                                 }
                                 else
                                 {
                                     string strNow = DateTime.Now.ToString("yyyyMMddHHmm");
                                     string strDefaultPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
                                     strDefaultPath += qlist.qlist_list[19036] + strNow;
-                                    txtEmailSaveAs.Text = strDefaultPath;
-                                    strExtFileType = qlist.qlist_list[6243];
+                                    textBoxPSTTarget.Text = strDefaultPath;
+                                    targetKind = qlist.qlist_list[6243];
                                 }
                             }
                         }

@@ -20,9 +20,9 @@ namespace TelraNix
             // The root's text is the machine name, so every FullPath begins with it and a
             // separator.
             cb422e0ce435d1ab633a26243941ccc1e = new TreeNode(Environment.MachineName, 0, 0);
-            TreeNode theFirstTreeNode = new TreeNode(ceab176dee031a1f026ae0ec4dbb965ac.Text, 2, 2)
-            { Tag = ceab176dee031a1f026ae0ec4dbb965ac.Text };
-            theFirstTreeNode.Text = ceab176dee031a1f026ae0ec4dbb965ac.Text;
+            TreeNode theFirstTreeNode = new TreeNode(textBoxSourceDir.Text, 2, 2)
+            { Tag = textBoxSourceDir.Text };
+            theFirstTreeNode.Text = textBoxSourceDir.Text;
 
             // An empty child makes the tree show an expand marker before any real children exist.
             TreeNode tn = theFirstTreeNode.Nodes.Add("");
@@ -77,9 +77,9 @@ namespace TelraNix
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (c41e1477f604c53394c4a108e2afb722c != null))
+            if (disposing && (components != null))
             {
-                c41e1477f604c53394c4a108e2afb722c.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -131,7 +131,7 @@ namespace TelraNix
         {
             var unblocked = unblockPFDLL();
             LoadVersionInfo();
-            c69ad31896580e6bf3976f45e1c207cf6.ShowDropDown();
+            toolStripButtonFileOptionsMenu.ShowDropDown();
             BypassCertificateError();
         }
     }

@@ -1,9 +1,9 @@
 /*
  * Sets up the main window's controls on load according to the output type chosen in
- * comboBoxSelFile. MainWindow_Load copies that index into iConvertType and resets a common set of
+ * comboBoxSelFile. MainWindow_Load copies that index into conversionType and resets a common set of
  * controls. It then takes exactly one branch: index 0 or 14, indexes 19 to 28, index 17, or all
  * other types. Each branch shows or hides the destination, password, attachment-name and PDF
- * controls, and fills textBoxFromAddress with a time-stamped desktop path, a bare stamp or a
+ * controls, and fills textBoxPSTTarget with a time-stamped desktop path, a bare stamp or a
  * located folder. All visible wording comes from the CueCubeDll string table by number. A separate
  * handler records the conversion-type choice in iSelectType.
  */
@@ -24,40 +24,40 @@ namespace TelraNix
             // Baseline state shared by every branch: PDF and attachment-name controls are hidden,
             // the zip option is cleared and the browse button is enabled. Each branch below then
             // changes only what differs for its type.
-            labelEMLAttName.Visible = false;
-            textBoxEMLAttName.Visible = false;
-            labelPdfOptMargins.Visible = false;
-            checkBoxPdfPageNumbering.Visible = false;
-            textBoxFromAddress.Text = "";
-            buttonDestOpt.Enabled = true;
-            checkBoxAppendToZip.Checked = false;
+            labelServer.Visible = false;
+            textBoxServer.Visible = false;
+            labelMapUsers.Visible = false;
+            checkBoxMapUsers.Visible = false;
+            textBoxPSTTarget.Text = "";
+            buttonBrowse.Enabled = true;
+            UseOriginalFolderStructure.Checked = false;
             checkBoxPwdRequired.Visible = false;
             checkBoxPdfPortrait.Visible = false;
             cbMsgContainerType.Visible = false;
             CbSingleEmails.Visible = false;
             cbMsgContainerType.Enabled = false;
             CbSingleEmails.Enabled = false;
-            // iConvertType is a form field, so the chosen index stays available after this method
+            // conversionType is a form field, so the chosen index stays available after this method
             // returns. Every branch below tests it.
-            iConvertType = comboBoxSelFile.SelectedIndex;
-            strExtFileType = iConvertType == 0 || iConvertType == 14 ? qlist.qlist_list[6524] : qlist.qlist_list[6243];
+            conversionType = comboBoxSelFile.SelectedIndex;
+            targetKind = conversionType == 0 || conversionType == 14 ? qlist.qlist_list[6524] : qlist.qlist_list[6243];
 
             // Index 0 suggests a single .eml file on the desktop and keeps the source-path
             // controls rather than the destination boxes.
-            if (iConvertType == 0)
+            if (conversionType == 0)
             {
-                labelMoreOpt.Visible = true;
-                textBoxFromAddress.Visible = true;
-                buttonDestOpt.Visible = true;
-                labelDestInfo.Visible = false;
-                textBoxDest.Visible = false;
-                labelDestOpt.Visible = false;
-                textBoxDestOpt.Visible = false;
-                labelEMLAttName.Visible = false;
-                labelEMLPwd.Visible = false;
-                textBoxEMLAttName.Visible = false;
-                textBoxEMLPwd.Visible = false;
-                checkBoxAppendToZip.Visible = false;
+                labelTarget.Visible = true;
+                textBoxPSTTarget.Visible = true;
+                buttonBrowse.Visible = true;
+                lblUserName.Visible = false;
+                textBoxLogin.Visible = false;
+                lblPassword.Visible = false;
+                textBoxPassword.Visible = false;
+                labelServer.Visible = false;
+                labelPort.Visible = false;
+                textBoxServer.Visible = false;
+                textBoxPort.Visible = false;
+                UseOriginalFolderStructure.Visible = false;
                 labelConvType.Visible = false;
                 comboBoxConvType.Visible = false;
                 comboBoxConvType.Enabled = false;
@@ -67,18 +67,18 @@ namespace TelraNix
                 // then hour, minute and second joined by hyphens. The save dialog gets the same
                 // folder and name, so browsing starts at the suggestion. strDestFileName keeps
                 // only the prefix.
-                textBoxFromAddress.Text = System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-                saveFileDialog1.InitialDirectory = textBoxFromAddress.Text;
+                textBoxPSTTarget.Text = System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                saveFilePDFDialog.InitialDirectory = textBoxPSTTarget.Text;
                 strDestFileName = @"CubeOst_";
                 DateTime dt = DateTime.Now;
                 string strDateTime = dt.ToString(@"yyyyMMdd_HH-mm-ss");
                 string strFileName = @"CubeOst_" + strDateTime;
 
-                saveFileDialog1.FileName = strFileName;
-                saveFileDialog1.Filter = @"EML files (*.eml)|*.eml";
+                saveFilePDFDialog.FileName = strFileName;
+                saveFilePDFDialog.Filter = @"EML files (*.eml)|*.eml";
                 // The text box holds the full path (folder, backslash, name and ".eml"), while the
                 // dialog's FileName has no extension; the filter supplies .eml.
-                textBoxFromAddress.Text = textBoxFromAddress.Text + @"\" + strFileName + ".eml";
+                textBoxPSTTarget.Text = textBoxPSTTarget.Text + @"\" + strFileName + ".eml";
                 return;
             }
 
@@ -89,147 +89,147 @@ namespace TelraNix
 
             // Types 19 to 28 use the destination and destination-option boxes instead of the
             // source path. Each type sets its own destination caption.
-            if ((iConvertType >= 19) && (iConvertType <= 28))
+            if ((conversionType >= 19) && (conversionType <= 28))
             {
-                if (iConvertType == 19) labelDestInfo.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18056);
-                else if (iConvertType == 20) labelDestInfo.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(9232);
-                else if (iConvertType == 21) labelDestInfo.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18105);
-                else if (iConvertType == 22)
+                if (conversionType == 19) lblUserName.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18056);
+                else if (conversionType == 20) lblUserName.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(9232);
+                else if (conversionType == 21) lblUserName.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18105);
+                else if (conversionType == 22)
                 {
                     // Types 22, 23 and 24 share the PDF setup: the tab and group are renamed, and
                     // portrait, page-numbering and margin controls are shown. Their margin
                     // captions differ: 22 uses entry 18275, while 23 and 24 use 7726.
                     tabPageOptions.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18150);
                     groupBoxOptions.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18181);
-                    labelDestInfo.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18230);
+                    lblUserName.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18230);
                     checkBoxPdfPortrait.Visible = true;
-                    checkBoxPdfPageNumbering.Visible = true;
-                    labelPdfOptMargins.Visible = true;
-                    labelPdfOptMargins.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18275);
+                    checkBoxMapUsers.Visible = true;
+                    labelMapUsers.Visible = true;
+                    labelMapUsers.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18275);
 
                     // The button caption changes only if page numbering is already checked at load
                     // time. This method does not react to later clicks.
-                    if (checkBoxPdfPageNumbering.Checked == true) buttonConvert.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(4475);
+                    if (checkBoxMapUsers.Checked == true) buttonConvert.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(4475);
                 }
-                else if (iConvertType == 23)
+                else if (conversionType == 23)
                 {
                     tabPageOptions.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18150);
                     groupBoxOptions.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18181);
-                    labelDestInfo.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18409);
+                    lblUserName.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18409);
                     checkBoxPdfPortrait.Visible = true;
-                    checkBoxPdfPageNumbering.Visible = true;
-                    labelPdfOptMargins.Visible = true;
-                    labelPdfOptMargins.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(7726);
+                    checkBoxMapUsers.Visible = true;
+                    labelMapUsers.Visible = true;
+                    labelMapUsers.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(7726);
 
-                    if (checkBoxPdfPageNumbering.Checked == true) buttonConvert.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(4475);
+                    if (checkBoxMapUsers.Checked == true) buttonConvert.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(4475);
                 }
-                else if (iConvertType == 24)
+                else if (conversionType == 24)
                 {
                     tabPageOptions.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18150);
                     groupBoxOptions.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18181);
-                    labelDestInfo.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18446);
+                    lblUserName.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18446);
                     checkBoxPdfPortrait.Visible = true;
-                    checkBoxPdfPageNumbering.Visible = true;
-                    labelPdfOptMargins.Visible = true;
-                    labelPdfOptMargins.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(7726);
+                    checkBoxMapUsers.Visible = true;
+                    labelMapUsers.Visible = true;
+                    labelMapUsers.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(7726);
 
-                    if (checkBoxPdfPageNumbering.Checked == true) buttonConvert.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(4475);
+                    if (checkBoxMapUsers.Checked == true) buttonConvert.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(4475);
                 }
-                else if (iConvertType == 25) labelDestInfo.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18493);
-                else if (iConvertType == 26) labelDestInfo.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18546);
-                else if (iConvertType == 27) labelDestInfo.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18591);
-                else if (iConvertType == 28) labelDestInfo.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18628);
+                else if (conversionType == 25) lblUserName.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18493);
+                else if (conversionType == 26) lblUserName.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18546);
+                else if (conversionType == 27) lblUserName.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18591);
+                else if (conversionType == 28) lblUserName.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18628);
 
-                // Emptied because these types take their destination from textBoxDest, not from a
+                // Emptied because these types take their destination from textBoxLogin, not from a
                 // generated file name.
                 strDestFileName = @"";
-                checkBoxAppendToZip.Visible = false;
+                UseOriginalFolderStructure.Visible = false;
                 labelConvType.Visible = false;
                 comboBoxConvType.Visible = false;
                 comboBoxConvType.Enabled = false;
 
                 // The password checkbox is hidden for 20, 22, 23 and 24 and shown for 19, 21 and
                 // 25 to 28.
-                if ((iConvertType == 20) || (iConvertType == 22) || (iConvertType == 23) || (iConvertType == 24)) checkBoxPwdRequired.Visible = false;
+                if ((conversionType == 20) || (conversionType == 22) || (conversionType == 23) || (conversionType == 24)) checkBoxPwdRequired.Visible = false;
                 else checkBoxPwdRequired.Visible = true;
 
-                labelMoreOpt.Visible = false;
-                textBoxFromAddress.Visible = false;
-                buttonDestOpt.Visible = false;
-                labelDestInfo.Visible = true;
-                textBoxDest.Visible = true;
-                labelDestOpt.Visible = true;
-                textBoxDestOpt.Visible = true;
+                labelTarget.Visible = false;
+                textBoxPSTTarget.Visible = false;
+                buttonBrowse.Visible = false;
+                lblUserName.Visible = true;
+                textBoxLogin.Visible = true;
+                lblPassword.Visible = true;
+                textBoxPassword.Visible = true;
 
-                // textBoxFromAddress is hidden in this branch, but it still receives the bare time
+                // textBoxPSTTarget is hidden in this branch, but it still receives the bare time
                 // stamp, with no folder, prefix or extension.
                 DateTime currentDate = DateTime.Now;
                 string daPath = currentDate.ToString(@"yyyyMMdd_HH-mm-ss");
-                textBoxFromAddress.Text = daPath;
+                textBoxPSTTarget.Text = daPath;
 
                 // Extra options per type: 22 only enables page numbering. 23 and 24 also show an
                 // attachment-name box. 28 shows both the attachment-name and password boxes, with
                 // a different caption. All other types in the range hide both.
-                if (iConvertType == 22)
+                if (conversionType == 22)
                 {
-                    checkBoxPdfPageNumbering.Enabled = true;
+                    checkBoxMapUsers.Enabled = true;
                 }
-                else if ((iConvertType == 23) || (iConvertType == 24))
+                else if ((conversionType == 23) || (conversionType == 24))
                 {
-                    labelEMLAttName.Visible = true;
-                    labelEMLAttName.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18671);
-                    textBoxEMLAttName.Visible = true;
-                    labelEMLPwd.Visible = false;
-                    textBoxEMLPwd.Visible = false;
-                    checkBoxPdfPageNumbering.Enabled = true;
+                    labelServer.Visible = true;
+                    labelServer.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18671);
+                    textBoxServer.Visible = true;
+                    labelPort.Visible = false;
+                    textBoxPort.Visible = false;
+                    checkBoxMapUsers.Enabled = true;
                 }
-                else if (iConvertType == 28)
+                else if (conversionType == 28)
                 {
-                    labelEMLAttName.Visible = true;
-                    labelEMLAttName.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18698);
-                    labelEMLPwd.Visible = true;
-                    textBoxEMLAttName.Visible = true;
-                    textBoxEMLPwd.Visible = true;
+                    labelServer.Visible = true;
+                    labelServer.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18698);
+                    labelPort.Visible = true;
+                    textBoxServer.Visible = true;
+                    textBoxPort.Visible = true;
                 }
                 else
                 {
-                    labelEMLAttName.Visible = false;
-                    labelEMLPwd.Visible = false;
-                    textBoxEMLAttName.Visible = false;
-                    textBoxEMLPwd.Visible = false;
+                    labelServer.Visible = false;
+                    labelPort.Visible = false;
+                    textBoxServer.Visible = false;
+                    textBoxPort.Visible = false;
                 }
                 return;
             }
 
             // Index 14 repeats the index 0 setup step for step: the same desktop .eml suggestion,
             // dialog folder, name and filter.
-            if (iConvertType == 14)
+            if (conversionType == 14)
             {
-                labelMoreOpt.Visible = true;
-                textBoxFromAddress.Visible=true;
-                buttonDestOpt.Visible=true;
-                labelDestInfo.Visible=false;
-                textBoxDest.Visible=false;
-                labelDestOpt.Visible=false;
-                textBoxDestOpt.Visible=false;
-                labelEMLAttName.Visible=false;
-                labelEMLPwd.Visible=false;
-                textBoxEMLAttName.Visible=false;
-                textBoxEMLPwd.Visible=false;
-                checkBoxAppendToZip.Visible=false;
+                labelTarget.Visible = true;
+                textBoxPSTTarget.Visible=true;
+                buttonBrowse.Visible=true;
+                lblUserName.Visible=false;
+                textBoxLogin.Visible=false;
+                lblPassword.Visible=false;
+                textBoxPassword.Visible=false;
+                labelServer.Visible=false;
+                labelPort.Visible=false;
+                textBoxServer.Visible=false;
+                textBoxPort.Visible=false;
+                UseOriginalFolderStructure.Visible=false;
                 labelConvType.Visible=false;	
                 comboBoxConvType.Visible = false;
                 comboBoxConvType.Enabled = false;
-                textBoxFromAddress.Text = System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-                saveFileDialog1.InitialDirectory=textBoxFromAddress.Text;
+                textBoxPSTTarget.Text = System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                saveFilePDFDialog.InitialDirectory=textBoxPSTTarget.Text;
                 strDestFileName=@"CubeOst_";
                 DateTime dt=DateTime.Now;
                 string strDateTime=dt.ToString(@"yyyyMMdd_HH-mm-ss");
                 string strFileName=@"CubeOst_"+strDateTime;
 
-                saveFileDialog1.FileName = strFileName;
-                saveFileDialog1.Filter=@"EML files (*.eml)|*.eml";
-                textBoxFromAddress.Text=textBoxFromAddress.Text+@"\"+strFileName+".eml";
+                saveFilePDFDialog.FileName = strFileName;
+                saveFilePDFDialog.Filter=@"EML files (*.eml)|*.eml";
+                textBoxPSTTarget.Text=textBoxPSTTarget.Text+@"\"+strFileName+".eml";
                 return;
             }
 
@@ -239,25 +239,25 @@ namespace TelraNix
             labelConvType.Visible = true;
             comboBoxConvType.Visible = true;
             comboBoxConvType.Enabled = true;
-            labelMoreOpt.Visible = true;
-            textBoxFromAddress.Visible = true;
-            buttonDestOpt.Visible = true;
-            labelDestInfo.Visible = false;
-            textBoxDest.Visible = false;
-            labelDestOpt.Visible = false;
-            textBoxDestOpt.Visible = false;
-            labelEMLAttName.Visible = false;
-            labelEMLPwd.Visible = false;
-            textBoxEMLAttName.Visible = false;
-            textBoxEMLPwd.Visible = false;
+            labelTarget.Visible = true;
+            textBoxPSTTarget.Visible = true;
+            buttonBrowse.Visible = true;
+            lblUserName.Visible = false;
+            textBoxLogin.Visible = false;
+            lblPassword.Visible = false;
+            textBoxPassword.Visible = false;
+            labelServer.Visible = false;
+            labelPort.Visible = false;
+            textBoxServer.Visible = false;
+            textBoxPort.Visible = false;
 
             // Type 17 searches for an existing folder instead of suggesting a file.
             // bDirectoryExists is cleared first, so it stays false on every early return below.
-            if (iConvertType == 17)
+            if (conversionType == 17)
             {
-                checkBoxAppendToZip.Visible = false;
+                UseOriginalFolderStructure.Visible = false;
                 bDirectoryExists = false;
-                buttonDestOpt.Visible = false;
+                buttonBrowse.Visible = false;
                 labelConvType.Visible = false;
                 comboBoxConvType.Visible = false;
                 comboBoxConvType.Enabled = false;
@@ -268,11 +268,11 @@ namespace TelraNix
                 strAppDataPath += CueCubeDll.Resources.Application.Words.GetStringTableEntry(18769);
 
                 // If the folder is missing, the user is warned and the method returns.
-                // textBoxFromAddress stays empty from the baseline reset, and bDirectoryExists
+                // textBoxPSTTarget stays empty from the baseline reset, and bDirectoryExists
                 // stays false.
                 if (Directory.Exists(strAppDataPath) == false)
                 {
-                    MessageBox.Show(CueCubeDll.Resources.Application.Words.GetStringTableEntry(6308), strFileNamePrefix, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(CueCubeDll.Resources.Application.Words.GetStringTableEntry(6308), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
 
@@ -301,46 +301,46 @@ namespace TelraNix
                     // value.
                     strProfilePath += CueCubeDll.Resources.Application.Words.GetStringTableEntry(18829);
                     strSourceFileName = strProfilePath;
-                    textBoxFromAddress.Text = strSourceFileName;
+                    textBoxPSTTarget.Text = strSourceFileName;
                 }
                 else
                 {
                     // No match: warn, leave bDirectoryExists false and the source box empty.
-                    MessageBox.Show(CueCubeDll.Resources.Application.Words.GetStringTableEntry(18868), strFileNamePrefix, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(CueCubeDll.Resources.Application.Words.GetStringTableEntry(18868), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
                 return;
             }
 
             // Types 5, 12 and 15 hide both the conversion-type selector and the zip option. All
             // other types here show them both.
-            if ((iConvertType == 5) || (iConvertType == 12) || (iConvertType == 15) || (iConvertType == 17))
+            if ((conversionType == 5) || (conversionType == 12) || (conversionType == 15) || (conversionType == 17))
             {
                 labelConvType.Visible = false; comboBoxConvType.Visible = false; comboBoxConvType.Enabled = false;
-                checkBoxAppendToZip.Visible = false;
+                UseOriginalFolderStructure.Visible = false;
             }
             else
             {
                 labelConvType.Visible = true; comboBoxConvType.Visible = true; comboBoxConvType.Enabled = true;
-                checkBoxAppendToZip.Visible = true;
+                UseOriginalFolderStructure.Visible = true;
             }
 
             // Type 16 keeps the conversion-type selector but hides the zip option.
-            if (iConvertType == 16) checkBoxAppendToZip.Visible = false;
+            if (conversionType == 16) UseOriginalFolderStructure.Visible = false;
 
             // When appending to a zip, the destination becomes the parent folder of
             // strSourceDirectory. For example, C:\Mail\Inbox gives C:\Mail, and a value with no
             // backslash is used unchanged. The browse button is disabled so this destination can't
             // be replaced.
-            if (checkBoxAppendToZip.Checked == true)
+            if (UseOriginalFolderStructure.Checked == true)
             {
                 int iPos = strSourceDirectory.ToString().LastIndexOf('\\');
                 if (iPos != -1)
                 {
-                    textBoxFromAddress.Text = strSourceDirectory.Substring(0, iPos);
+                    textBoxPSTTarget.Text = strSourceDirectory.Substring(0, iPos);
                 }
-                else textBoxFromAddress.Text = strSourceDirectory;
+                else textBoxPSTTarget.Text = strSourceDirectory;
                 strDestFileName = @"";
-                buttonDestOpt.Enabled = false;
+                buttonBrowse.Enabled = false;
             }
             else
             {
@@ -350,7 +350,7 @@ namespace TelraNix
                 string strDateTime = dt.ToString(@"yyyyMMdd_HH-mm-ss");
                 string strFileName = System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 strFileName = strFileName + @"\CubeOst_" + strDateTime;
-                textBoxFromAddress.Text = strFileName;
+                textBoxPSTTarget.Text = strFileName;
 
                 strDestFileName = "";
             }

@@ -39,7 +39,7 @@ namespace TelraNix
         {
             try
             {
-                if (!this.panelMain.InvokeRequired)
+                if (!this.InvokeRequired)
                 {
                     this.progressBar1.Visible = true;
                     this.lbl2.Visible = true;
@@ -62,15 +62,15 @@ namespace TelraNix
                             btnCompare.Enabled = false;
                             lstAllUserData.Rows.Clear();
                             lstAccounts.Clear();
-                            tstTivoliorOutlook.Items.Clear();
-                            // Only column 1's header changes with the run mode: iRunTab 22 uses
+                            contextMenuMailboxes.Items.Clear();
+                            // Only column 1's header changes with the run mode: conversionType 22 uses
                             // the plain email caption, 23 and 24 use the primary-email caption,
                             // and any other mode keeps the current header.
-                            if (iRunTab == 22)
+                            if (conversionType == 22)
                             {
                                 lstAllUserData.Columns[1].HeaderText = Resources.strEmail;
                             }
-                            else if (iRunTab == 23 || iRunTab == 24)
+                            else if (conversionType == 23 || conversionType == 24)
                             {
                                 lstAllUserData.Columns[1].HeaderText = Resources.strPrimary_Email;
                             }
@@ -88,13 +88,13 @@ namespace TelraNix
                             // SearchMails dialog instead of getting all of them listed. With fewer
                             // contacts the dialog is skipped and the fallback below lists every
                             // contact.
-                            if (searchContacts.Length >= 100)
+                            if (allContacts.Length >= 100)
                             {
-                                mails = new SearchMails(searchContacts, iRunTab);
+                                mails = new SearchMails(allContacts, conversionType);
                                 try
                                 {
-                                    mails.strMessageBoxCaption = strMessageBoxCaption;
-                                    mails.iListViewSelectedIndex = iRunTab;
+                                    mails.strMessageBoxCaption = messageCaption;
+                                    mails.iListViewSelectedIndex = conversionType;
                                 }
                                 catch { }
                                 DialogResult dlgAccountsSel = mails.ShowDialog();
@@ -133,18 +133,18 @@ namespace TelraNix
                             // address "u1" gives "user1,u1" plus emailDomain.
                             if (lstAccounts.Count == 0)
                             {
-                                for (int iSearch = 0; iSearch < searchContacts.Length; iSearch++)
+                                for (int iSearch = 0; iSearch < allContacts.Length; iSearch++)
                                 {
                                     try
                                     {
                                         // Contacts with no address, or whose first address is not
                                         // an Aspose MailAddress, throw here and are left out by
                                         // the catch.
-                                        addListEmail = ((Aspose.Email.MailAddress)searchContacts[iSearch].EmailAddresses[0]).Address;  // this is to make the emails listed in Search Screen the same as this
+                                        addListEmail = ((Aspose.Email.MailAddress)allContacts[iSearch].EmailAddresses[0]).Address;  // this is to make the emails listed in Search Screen the same as this
                                         strMyEmailAccount = addListEmail;
                                         ListViewItem lit = new System.Windows.Forms.ListViewItem();
                                         addListdomain = strMyEmailAccount.Split(',');
-                                        strEmail = searchContacts[iSearch].DisplayName + "," + addListdomain[0] + emailDomain;
+                                        strEmail = allContacts[iSearch].DisplayName + "," + addListdomain[0] + emailDomain;
                                         lstAccounts.Add(strEmail);
                                     }
                                     catch
@@ -153,15 +153,15 @@ namespace TelraNix
                                 }
                             }
                             // change tab and create a listview of nAccounts
-                            tabControl1.TabPages.Remove(tabCompare);
+                            tabControl.TabPages.Remove(tabCompare);
                             // Removing the page first and then inserting it at index 1 puts the
                             // compare tab in the second position whether or not it was already in
                             // the control, so SelectedIndex = 1 below always shows it.
-                            tabControl1.TabPages.Insert(1, tabCompare);
+                            tabControl.TabPages.Insert(1, tabCompare);
                             lbl2.Visible = false;
                             lbl2.Text = "";
                             progressBar1.Visible = false;
-                            tabControl1.SelectedIndex = 1; // Show Account tab
+                            tabControl.SelectedIndex = 1; // Show Account tab
                             btnCompare.Enabled = true;
                             for (int ix = 0; ix < nUserName.Count; ix++)
                             {
@@ -188,7 +188,7 @@ namespace TelraNix
                             {
                                 try
                                 {
-                                    tsTivoliOutlook = (ToolStripMenuItem)tstTivoliorOutlook.Items.Add(lstAccounts[iAddMenuItems]);
+                                    tsTivoliOutlook = (ToolStripMenuItem)contextMenuMailboxes.Items.Add(lstAccounts[iAddMenuItems]);
                                     tsTivoliOutlook.Click += new System.EventHandler(DynamicMenuItem_Click);
                                 }
                                 catch
@@ -303,7 +303,7 @@ namespace TelraNix
             {
                 // Shows or hides lbl1 and leaves its text unchanged. Called from a worker thread,
                 // it re-invokes itself on the UI thread with the same flag.
-                if (this.panelMain.InvokeRequired)
+                if (this.InvokeRequired)
                 {
                     ContextLabelDelegate developerDelegate = new ContextLabelDelegate(showContextLabel);
                     object[] p = new object[] { number };
@@ -337,7 +337,7 @@ namespace TelraNix
         {
             try
             {
-                if (!this.panelMain.InvokeRequired)
+                if (!this.InvokeRequired)
                 {
                     progressBar1.Visible = true;
                 }
@@ -391,7 +391,7 @@ namespace TelraNix
         {
             try
             {
-                if (!this.panelMain.InvokeRequired)
+                if (!this.InvokeRequired)
                 {
                     this.progressBar1.Visible = true;
                     this.lbl2.Visible = true;
@@ -461,7 +461,7 @@ namespace TelraNix
         {
             try
             {
-                if (!this.panelMain.InvokeRequired)
+                if (!this.InvokeRequired)
                 {
                     if (number == -1)
                     {
@@ -474,7 +474,7 @@ namespace TelraNix
                         lbl2.Visible = true;
                         // Mode 18 gets its own support text; every other mode shares the general
                         // one.
-                        if (iRunTab == 18)
+                        if (conversionType == 18)
                         {
                             lbl2.Text = Resources.strErrorConversionNotesContactSupport;
                         }
@@ -528,7 +528,7 @@ namespace TelraNix
                 else if (number == -2)
                 {
                     lbl2.Visible = true;
-                    if (iRunTab == 18)
+                    if (conversionType == 18)
                         lbl2.Text = Resources.strErrorConversionNotesContactSupport;
                     else
                         lbl2.Text = Resources.strErrorConversionContactSupport;
@@ -615,7 +615,7 @@ namespace TelraNix
         {
             try
             {
-                if (!this.panelMain.InvokeRequired)
+                if (!this.InvokeRequired)
                 {
                     caption.Text = progress;
                 }
@@ -643,7 +643,7 @@ namespace TelraNix
             {
                 // Uses Invoke with an empty argument array because RefreshingForm takes no
                 // parameters.
-                if (this.panelMain.InvokeRequired)
+                if (this.InvokeRequired)
                 {
                     RefreshingForm developerDelegate = new RefreshingForm(ResetCompare);
                     object obj = this.Invoke(developerDelegate, new object[0]);
@@ -659,7 +659,7 @@ namespace TelraNix
                     btnStartCompare.Enabled = true;
                     // In modes 22–24 with the archive option ticked, the continue button reads
                     // "Start" instead of "Continue".
-                    if (iRunTab == 22 || iRunTab == 23 || iRunTab == 24)
+                    if (conversionType == 22 || conversionType == 23 || conversionType == 24)
                     {
                         if (chkbxArchive.Checked)
                         {
@@ -669,7 +669,7 @@ namespace TelraNix
                     // Hides the two skip options for modes 0, 5, 12, 14, 15, 17 and 18 and shows
                     // them for all other modes. Modes 19–28 then hide them again in the next
                     // block.
-                    if (iRunTab == 0 || iRunTab == 5 || iRunTab == 12 || iRunTab == 14 || iRunTab == 15 || iRunTab == 17 || iRunTab == 18)
+                    if (conversionType == 0 || conversionType == 5 || conversionType == 12 || conversionType == 14 || conversionType == 15 || conversionType == 17 || conversionType == 18)
                     {
                         chkbxSkipUpdateSearchExisting.Visible = false;
                         chkbxSkipUMigrated.Visible = false;
@@ -685,8 +685,8 @@ namespace TelraNix
                     // and switch from the server picker to username and password login. Because
                     // this block runs after the skip-option block, these modes always end with the
                     // skip options hidden.
-                    if (iRunTab == 19 || iRunTab == 20 || iRunTab == 21 || iRunTab == 22 || iRunTab == 23
-                        || iRunTab == 24 || iRunTab == 25 || iRunTab == 26 || iRunTab == 27 || iRunTab == 28)
+                    if (conversionType == 19 || conversionType == 20 || conversionType == 21 || conversionType == 22 || conversionType == 23
+                        || conversionType == 24 || conversionType == 25 || conversionType == 26 || conversionType == 27 || conversionType == 28)
                     {
                         Client = null;
                         strConnectionName = Resources.strNotConnected;
@@ -697,11 +697,11 @@ namespace TelraNix
                         caption.Visible = false;
                         btnConnect.Visible = false;
                         lblUserName.Visible = true;
-                        txtUserName.Visible = true;
+                        textBoxLogin.Visible = true;
                         lblPassword.Visible = true;
-                        txtPassword.Visible = true;
-                        txtUserName.Enabled = true;
-                        txtPassword.Enabled = true;
+                        textBoxPassword.Visible = true;
+                        textBoxLogin.Enabled = true;
+                        textBoxPassword.Enabled = true;
                         btnLogin.Enabled = true;
                         btnLogout.Enabled = true;
                     }
@@ -740,10 +740,10 @@ namespace TelraNix
             // into it.
             if (item.Text == Resources.strNoAccountFound)
             {
-                lstAllUserData.Rows[(int) tstTivoliorOutlook.Tag].Cells[1].Value = "";
+                lstAllUserData.Rows[(int) contextMenuMailboxes.Tag].Cells[1].Value = "";
             }
             else
-                lstAllUserData.Rows[(int) tstTivoliorOutlook.Tag].Cells[1].Value = item.Text;
+                lstAllUserData.Rows[(int) contextMenuMailboxes.Tag].Cells[1].Value = item.Text;
         }
 
 

@@ -1,11 +1,11 @@
 /*
  * Checks the entered credentials, picks an IMAP host and port for the account type in iOption,
- * logs in, makes sure the folder named in txtFolder exists on the server, and then starts a worker
- * thread running processMainThread. GmailOption first calls Check_Connect_To_Server, which does
+ * logs in, makes sure the folder named in textBoxPSTTarget exists on the server, and then starts a worker
+ * thread running exchangeTransfer. GmailOption first calls Check_Connect_To_Server, which does
  * all of this with MailBee's Imap class, and only when that returns false repeats the same steps
- * with Aspose's ImapClient. Both paths write shared form state: strHost, iLidCode, strUserName,
- * strPassword and bTempFolderCall, with bFormatOption recording which library path succeeded. Each
- * path retries on alternate hosts for POP3 and LOTUS before it shows a warning and calls BlockUI.
+ * with Aspose's ImapClient. Both paths write shared form state: strHost, iPort, strUserName,
+ * strPassword and bTempFolderCall, with iImapLibrary recording which library path succeeded. Each
+ * path retries on alternate hosts for POP3 and LOTUS before it shows a warning and calls EnableControls.
  * StartThreadMain must run on the UI thread, so it re-invokes itself through the form when it is
  * called from another thread.
  */
@@ -34,20 +34,20 @@ namespace TelraNix {
             // Set again below only when this run's folder needed the prefix.
             this.bTempFolderCall = false;
             // A true result means MailBee already connected, logged in and prepared the folder, so
-            // the Aspose path is skipped entirely and bFormatOption is set to 1 to record that.
+            // the Aspose path is skipped entirely and iImapLibrary is set to 1 to record that.
             if (Check_Connect_To_Server()) {
-                bFormatOption = 1;
+                iImapLibrary = 1;
                 StartThreadMain();
                 return;
             }
             Aspose.Email.Clients.Imap.ImapClient _objImapClient = null;
             // Zero marks that the Aspose path is the one in use from here on.
-            bFormatOption = 0;
+            iImapLibrary = 0;
             try {
                 // Trim is used only for this emptiness test. The untrimmed text is what is stored
                 // into strUserName and strPassword below, so " user " passes the test and is sent
                 // with its spaces.
-                if ((this.txtTaiKhoan.Text.Trim() == string.Empty) || (this.txtMatKhau.Text.Trim() == string.Empty)) {
+                if ((this.textBoxLogin.Text.Trim() == string.Empty) || (this.textBoxPassword.Text.Trim() == string.Empty)) {
                     string _szMsg = string.Empty;
                     if (iOption == (int)OPTION.GMAIL) _szMsg = CaptionWindow.HOST_GMAIL_BLANK;
                     else if (iOption == (int)OPTION.LOTUS) _szMsg = CaptionWindow.HOST_LOTUS_BLANK;
@@ -56,67 +56,67 @@ namespace TelraNix {
                     else if (iOption == (int)OPTION.MSEXCHANGE) _szMsg = CaptionWindow.HOST_EXCHANGE_BLANK;
                     else if (iOption == (int)OPTION.COM_EXCHANGE) _szMsg = CaptionWindow.HOST_COM_EXCHANGE_BLANK;
                     MessageBoxButtons _btnMsgBox = MessageBoxButtons.OK;
-                    DialogResult _result = MessageBox.Show(_szMsg, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
-                    BlockUI();
+                    DialogResult _result = MessageBox.Show(_szMsg, messageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                    EnableControls();
                     return;
                 }
                 // Holds the target folder name. It may be replaced by a prefixed name if the
-                // server refuses to create it, and it is re-read from txtFolder before every
+                // server refuses to create it, and it is re-read from textBoxPSTTarget before every
                 // retry.
-                string szFolder = txtFolder.Text;
+                string szFolder = textBoxPSTTarget.Text;
                 try {
-                    ActiveOutlookApp(-1);
+                    UpdateStatus(-1);
                     string _folderName = string.Empty;
-                    // Each fixed host uses port 993 in iLidCode. GMAIL and IMAP share one host and
+                    // Each fixed host uses port 993 in iPort. GMAIL and IMAP share one host and
                     // one login suffix, and MSEXCHANGE uses its own suffix. POP3 and LOTUS use no
                     // suffix, so their login names are sent as typed.
                     if ((iOption == (int)OPTION.GMAIL) || (iOption == (int)OPTION.IMAP)) {
                         _folderName = CaptionWindow.FOLDER_GMAIL;
                         strHost = CaptionWindow.BASIC_HOST_GMAIL;
-                        this.iLidCode = 993;
+                        this.iPort = 993;
                     } else if (iOption == (int)OPTION.MSEXCHANGE) {
                         _folderName = CaptionWindow.FOLDER_IMAP;
                         strHost = CaptionWindow.BASIC_HOST_EXCHANGE;
-                        this.iLidCode = 993;
+                        this.iPort = 993;
                     } else if (iOption == (int)OPTION.POP3) {
                         _folderName = string.Empty;
                         strHost = CaptionWindow.BASIC_HOST_POP;
-                        this.iLidCode = 993;
+                        this.iPort = 993;
                     } else if (iOption == (int)OPTION.LOTUS) {
                         _folderName = string.Empty;
                         strHost = CaptionWindow.BASIC_HOST_LOTUS;
-                        this.iLidCode = 993;
+                        this.iPort = 993;
                     } else if (iOption == (int)OPTION.COM_EXCHANGE) {
                         // COM_EXCHANGE takes both host and port from the form, so it warns and
                         // stops when either field is blank. The server field is checked first, so
                         // its message wins when both are blank.
-                        if ((txtExchangeServerSoap.Text.Trim() == string.Empty) || (txtPortExchange.Text.Trim() == string.Empty)) {
+                        if ((textBoxServer.Text.Trim() == string.Empty) || (textBoxPort.Text.Trim() == string.Empty)) {
                             string _szMessage = string.Empty;
-                            if (txtExchangeServerSoap.Text.Trim() == string.Empty) _szMessage = CaptionWindow.EXCHANGE_SOAP_BLANK;
+                            if (textBoxServer.Text.Trim() == string.Empty) _szMessage = CaptionWindow.EXCHANGE_SOAP_BLANK;
                             else _szMessage = CaptionWindow.EXCHANGE_PORT_BLANK;
                             MessageBoxButtons _btnMsgBox = MessageBoxButtons.OK;
-                            DialogResult _result = MessageBox.Show(_szMessage, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
-                            BlockUI();
+                            DialogResult _result = MessageBox.Show(_szMessage, messageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                            EnableControls();
                             return;
                         }
                         _folderName = string.Empty;
-                        strHost = txtExchangeServerSoap.Text;
-                        // int.TryParse sets iLidCode to 0 when the text is not a whole number; for
+                        strHost = textBoxServer.Text;
+                        // int.TryParse sets iPort to 0 when the text is not a whole number; for
                         // example "99a" gives port 0 and the connection attempt then goes on with
                         // that value.
-                        int.TryParse(txtPortExchange.Text, out this.iLidCode);
+                        int.TryParse(textBoxPort.Text, out this.iPort);
                     }
-                    strUserName = txtTaiKhoan.Text;
-                    strPassword = txtMatKhau.Text;
+                    strUserName = textBoxLogin.Text;
+                    strPassword = textBoxPassword.Text;
                     string _folderOutlook = strUserName;
                     // The suffix is appended only when the lower-cased, trimmed login does not
                     // already contain it. For the types whose _folderName is empty, Contains
                     // returns true, so the login is used unchanged. _folderOutlook keeps the name
                     // actually used so it can be saved afterwards.
                     if (strUserName.ToLower().Trim().Contains(_folderName) == true) {
-                        _objImapClient = new ImapClient(strHost, iLidCode, _folderOutlook, strPassword);
+                        _objImapClient = new ImapClient(strHost, iPort, _folderOutlook, strPassword);
                     } else {
-                        _objImapClient = new ImapClient(strHost, iLidCode, _folderOutlook + _folderName, strPassword);
+                        _objImapClient = new ImapClient(strHost, iPort, _folderOutlook + _folderName, strPassword);
                         _folderOutlook = _folderOutlook + _folderName;
                     }
                     // Both limits are 40000 ms, that is 40 seconds, for the first host; the
@@ -137,7 +137,7 @@ namespace TelraNix {
                             szFolder = CaptionWindow.PREFIX_FOLDER + szFolder;//Check folder co dung ten ket xuat ko
                             _objImapClient.CreateFolder(szFolder);
                             //Doan nay kiem tra va noi chung ten folder
-                            CheckFolderNameExist(szFolder);
+                            setSourceDestfolderPath(szFolder);
                             this.bTempFolderCall = true;
                         }
                     }
@@ -155,17 +155,17 @@ namespace TelraNix {
                     // as typed, without the suffix.
                     if (iOption == (int)OPTION.POP3) {
                         strHost = CaptionWindow.BASIC_HOST_IMAP;
-                        this.iLidCode = 993;
+                        this.iPort = 993;
                     } else if (iOption == (int)OPTION.LOTUS) {
                         strHost = CaptionWindow.ALT_HOST_LOTUS;
-                        this.iLidCode = 993;
+                        this.iPort = 993;
                     }
                     try {
                         // Reset because the failed attempt may already have replaced szFolder with
                         // its prefixed form.
-                        szFolder = txtFolder.Text;
+                        szFolder = textBoxPSTTarget.Text;
                         _objImapClient?.Dispose();
-                        _objImapClient = new ImapClient(strHost, iLidCode, strUserName, strPassword);
+                        _objImapClient = new ImapClient(strHost, iPort, strUserName, strPassword);
                         // The fallback attempts allow 15 seconds each, against 40 for the first
                         // host.
                         _objImapClient.Timeout = 15000;
@@ -178,7 +178,7 @@ namespace TelraNix {
                                 szFolder = CaptionWindow.PREFIX_FOLDER + szFolder;
 
                                 _objImapClient.CreateFolder(szFolder);
-                                CheckFolderNameExist(szFolder);
+                                setSourceDestfolderPath(szFolder);
                                 this.bTempFolderCall = true;
                             }
                         }
@@ -186,27 +186,27 @@ namespace TelraNix {
                     } catch {
                         _objImapClient?.Dispose();
                         // Every type except LOTUS gives up at this point with a warning chosen by
-                        // type, calls BlockUI and returns without starting the thread. LOTUS gets
+                        // type, calls EnableControls and returns without starting the thread. LOTUS gets
                         // one more host.
                         if (iOption != (int)OPTION.LOTUS) {
                             MessageBoxButtons _btnMsgBox = MessageBoxButtons.OK;
                             if ((iOption == (int)OPTION.GMAIL) || (iOption == (int)OPTION.IMAP)) {
-                                DialogResult _result = MessageBox.Show(CaptionWindow.NORMAL_LIB_01, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                                DialogResult _result = MessageBox.Show(CaptionWindow.NORMAL_LIB_01, messageCaption, _btnMsgBox, MessageBoxIcon.Warning);
                             } else if (iOption == (int)OPTION.MSEXCHANGE) {
-                                DialogResult _result = MessageBox.Show(CaptionWindow.NORMAL_LIB_02, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                                DialogResult _result = MessageBox.Show(CaptionWindow.NORMAL_LIB_02, messageCaption, _btnMsgBox, MessageBoxIcon.Warning);
                             } else if ((iOption == (int)OPTION.POP3) || (iOption == (int)OPTION.LOTUS) || (iOption == (int)OPTION.COM_EXCHANGE)) {
-                                DialogResult _result = MessageBox.Show(CaptionWindow.NORMAL_LIB_03, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                                DialogResult _result = MessageBox.Show(CaptionWindow.NORMAL_LIB_03, messageCaption, _btnMsgBox, MessageBoxIcon.Warning);
                             }
-                            BlockUI();
+                            EnableControls();
                             return;
                         } else {
                             // The third and last host is used for LOTUS only, again on port 993.
                             strHost = CaptionWindow.ALT_HOST_LOTUS_2;
-                            this.iLidCode = 993;
+                            this.iPort = 993;
                             try {
-                                szFolder = txtFolder.Text;
+                                szFolder = textBoxPSTTarget.Text;
                                 _objImapClient?.Dispose();
-                                _objImapClient = new ImapClient(strHost, iLidCode, strUserName, strPassword);
+                                _objImapClient = new ImapClient(strHost, iPort, strUserName, strPassword);
                                 _objImapClient.Timeout = 15000;
                                 _objImapClient.ConnectionTimeout = 15000;
                                 ImapFolderInfo fi = _objImapClient.GetFolderInfo("Inbox");
@@ -217,7 +217,7 @@ namespace TelraNix {
                                         szFolder = CaptionWindow.PREFIX_FOLDER + szFolder;
 
                                         _objImapClient.CreateFolder(szFolder);
-                                        CheckFolderNameExist(szFolder);
+                                        setSourceDestfolderPath(szFolder);
                                         this.bTempFolderCall = true;
                                     }
                                 }
@@ -228,13 +228,13 @@ namespace TelraNix {
                                 // chain below shows NORMAL_LIB_03.
                                 MessageBoxButtons _btnMsgBox = MessageBoxButtons.OK;
                                 if ((iOption == (int)OPTION.GMAIL) || (iOption == (int)OPTION.IMAP)) {
-                                    DialogResult _result = MessageBox.Show(CaptionWindow.NORMAL_LIB_01, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                                    DialogResult _result = MessageBox.Show(CaptionWindow.NORMAL_LIB_01, messageCaption, _btnMsgBox, MessageBoxIcon.Warning);
                                 } else if (iOption == (int)OPTION.MSEXCHANGE) {
-                                    DialogResult _result = MessageBox.Show(CaptionWindow.NORMAL_LIB_02, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                                    DialogResult _result = MessageBox.Show(CaptionWindow.NORMAL_LIB_02, messageCaption, _btnMsgBox, MessageBoxIcon.Warning);
                                 } else if ((iOption == (int)OPTION.POP3) || (iOption == (int)OPTION.LOTUS) || (iOption == (int)OPTION.COM_EXCHANGE)) {
-                                    DialogResult _result = MessageBox.Show(CaptionWindow.NORMAL_LIB_03, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                                    DialogResult _result = MessageBox.Show(CaptionWindow.NORMAL_LIB_03, messageCaption, _btnMsgBox, MessageBoxIcon.Warning);
                                 }
-                                BlockUI();
+                                EnableControls();
                                 return;
                             }
                         }
@@ -244,12 +244,12 @@ namespace TelraNix {
                 // throwing.
                 StartThreadMain();
             } catch (Exception) {
-                // Any other exception on this path shows the generic warning and calls BlockUI, so
+                // Any other exception on this path shows the generic warning and calls EnableControls, so
                 // the thread is not started.
                 string _string = CaptionWindow.HOST_COMMON_LIB;
                 MessageBoxButtons _btnMsgBox = MessageBoxButtons.OK;
-                MessageBox.Show(_string, strMessageCaption, _btnMsgBox, MessageBoxIcon.Warning);
-                BlockUI();
+                MessageBox.Show(_string, messageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                EnableControls();
             }
         }
 
@@ -263,53 +263,53 @@ namespace TelraNix {
             bool bConnect = false;
             // Blank credentials return false at once; GmailOption then checks the same fields and
             // shows the warning.
-            if ((this.txtTaiKhoan.Text.Trim() == string.Empty) || (this.txtMatKhau.Text.Trim() == string.Empty)) {
+            if ((this.textBoxLogin.Text.Trim() == string.Empty) || (this.textBoxPassword.Text.Trim() == string.Empty)) {
                 return false;
             }
-            string szFolder = txtFolder.Text;
+            string szFolder = textBoxPSTTarget.Text;
             try {
-                ActiveOutlookApp(-1);
+                UpdateStatus(-1);
                 string _folderName = string.Empty;
                 // Uses the same host, port and suffix table as the Aspose path in GmailOption, so
                 // a change to one table must be repeated in the other.
                 if ((iOption == (int)OPTION.GMAIL) || (iOption == (int)OPTION.IMAP)) {
                     _folderName = CaptionWindow.FOLDER_GMAIL;
                     strHost = CaptionWindow.BASIC_HOST_GMAIL;
-                    this.iLidCode = 993;
+                    this.iPort = 993;
                 } else if (iOption == (int)OPTION.MSEXCHANGE) {
                     _folderName = CaptionWindow.FOLDER_IMAP;
                     strHost = CaptionWindow.BASIC_HOST_EXCHANGE;
-                    this.iLidCode = 993;
+                    this.iPort = 993;
                 } else if (iOption == (int)OPTION.POP3) {
                     _folderName = string.Empty;
                     strHost = CaptionWindow.BASIC_HOST_POP;
-                    this.iLidCode = 993;
+                    this.iPort = 993;
                 } else if (iOption == (int)OPTION.LOTUS) {
                     _folderName = string.Empty;
                     strHost = CaptionWindow.BASIC_HOST_LOTUS;
-                    this.iLidCode = 993;
+                    this.iPort = 993;
                 } else if (iOption == (int)OPTION.COM_EXCHANGE) {
                     // Blank settings: GmailOption checks them again and shows the warning.
-                    if ((txtExchangeServerSoap.Text.Trim() == string.Empty) || (txtPortExchange.Text.Trim() == string.Empty)) {
+                    if ((textBoxServer.Text.Trim() == string.Empty) || (textBoxPort.Text.Trim() == string.Empty)) {
                         return false;
                     }
                     _folderName = string.Empty;
-                    strHost = txtExchangeServerSoap.Text;
+                    strHost = textBoxServer.Text;
                     // As on the Aspose path, text that does not parse gives port 0.
-                    int.TryParse(txtPortExchange.Text, out this.iLidCode);
+                    int.TryParse(textBoxPort.Text, out this.iPort);
                 }
-                strUserName = txtTaiKhoan.Text;
-                strPassword = txtMatKhau.Text;
+                strUserName = textBoxLogin.Text;
+                strPassword = textBoxPassword.Text;
                 string _folderOutlook = strUserName;
 
                 imap = new MailBee.ImapMail.Imap();
                 // Connect reports failure through its return value, while thrown errors are caught
                 // by the handler around this attempt.
-                if (imap.Connect(strHost, iLidCode)) {
+                if (imap.Connect(strHost, iPort)) {
                     bool bConnect1 = false;
                     // Tests the textbox text, which equals _folderOutlook at this point, so the
                     // suffix rule matches the Aspose path.
-                    if (txtTaiKhoan.Text.ToLower().Trim().Contains(_folderName) == true) {
+                    if (textBoxLogin.Text.ToLower().Trim().Contains(_folderName) == true) {
                         bConnect1 = imap.Login(_folderOutlook, strPassword);
                     } else {
                         bConnect1 = imap.Login(_folderOutlook + _folderName, strPassword);
@@ -336,7 +336,7 @@ namespace TelraNix {
                                 if (bRet == true) {
                                     bConnect = false;
                                     //Doan nay kiem tra va noi chung ten folder
-                                    CheckFolderNameExist(szFolder);
+                                    setSourceDestfolderPath(szFolder);
                                     this.bTempFolderCall = true;
                                 }
                             }
@@ -362,20 +362,20 @@ namespace TelraNix {
             if (bConnect == true) {
                 if (iOption == (int)OPTION.POP3) {
                     strHost = CaptionWindow.BASIC_HOST_IMAP;
-                    iLidCode = 993;
+                    iPort = 993;
                 } else if (iOption == (int)OPTION.LOTUS) {
                     strHost = CaptionWindow.ALT_HOST_LOTUS;
-                    iLidCode = 993;
+                    iPort = 993;
                 }
                 // Cleared so that the result of this attempt alone decides whether another host is
                 // tried.
                 bConnect = false;
                 try {
-                    szFolder = txtFolder.Text;
+                    szFolder = textBoxPSTTarget.Text;
                     imap = new MailBee.ImapMail.Imap();
-                    if (imap.Connect(strHost, iLidCode)) {
+                    if (imap.Connect(strHost, iPort)) {
                         bool bConnect1 = false;
-                        // Logs in with strUserName, which here still holds txtTaiKhoan's text
+                        // Logs in with strUserName, which here still holds textBoxLogin's text
                         // without the suffix, because the first attempt failed before saving the
                         // suffixed name.
                         bConnect1 = imap.Login(strUserName, strPassword);
@@ -394,7 +394,7 @@ namespace TelraNix {
                                     if (bRet == true) {
                                         bConnect = false;
                                         //Doan nay kiem tra va noi chung ten folder
-                                        CheckFolderNameExist(szFolder);
+                                        setSourceDestfolderPath(szFolder);
                                         this.bTempFolderCall = true;
                                     }
                                 }
@@ -414,13 +414,13 @@ namespace TelraNix {
             if ((bConnect == true) && (iOption == (int)OPTION.LOTUS)) {
                 if (iOption == (int)OPTION.LOTUS) {
                     strHost = CaptionWindow.ALT_HOST_LOTUS_2;
-                    iLidCode = 993;
+                    iPort = 993;
                 }
                 bConnect = false;
                 try {
-                    szFolder = txtFolder.Text;
+                    szFolder = textBoxPSTTarget.Text;
                     imap = new MailBee.ImapMail.Imap();
-                    if (imap.Connect(strHost, iLidCode)) {
+                    if (imap.Connect(strHost, iPort)) {
                         bool bConnect1 = false;
                         bConnect1 = imap.Login(strUserName, strPassword);
                         if (bConnect1) {
@@ -438,7 +438,7 @@ namespace TelraNix {
                                     if (bRet == true) {
                                         bConnect = false;
                                         //Doan nay kiem tra va noi chung ten folder
-                                        CheckFolderNameExist(szFolder);
+                                        setSourceDestfolderPath(szFolder);
                                         this.bTempFolderCall = true;
                                     }
                                 }
@@ -465,33 +465,33 @@ namespace TelraNix {
         //------------ Xu ly cac thread ------------------
         private void StartThreadMain() {
             try {
-                // pnlMain.InvokeRequired tells whether this code runs on the thread that owns the
+                // InvokeRequired tells whether this code runs on the thread that owns the
                 // form. Controls may only be changed from that thread, so a call from elsewhere is
                 // sent back through Invoke, which waits until the UI thread has run it.
-                if (!this.pnlMain.InvokeRequired) {
-                    // btnConvertEP stays enabled and switches to the CANCEL caption while the
+                if (!this.InvokeRequired) {
+                    // buttonConvert stays enabled and switches to the CANCEL caption while the
                     // account, password and Exchange fields are locked for the run.
-                    this.btnConvertEP.Enabled = true;
-                    threadMain = new Thread(new ThreadStart(processMainThread));
-                    if (threadMain != null) {
-                        this.btnConvertEP.Text = CaptionWindow.CANCEL;
-                        btnChonDinhDang.Enabled = false;
-                        txtTaiKhoan.Enabled = false;
-                        txtMatKhau.Enabled = false;
-                        txtExchangeServerSoap.Enabled = false;
-                        txtPortExchange.Enabled = false;
+                    this.buttonConvert.Enabled = true;
+                    workerThread = new Thread(new ThreadStart(exchangeTransfer));
+                    if (workerThread != null) {
+                        this.buttonConvert.Text = CaptionWindow.CANCEL;
+                        buttonChooseFormat.Enabled = false;
+                        textBoxLogin.Enabled = false;
+                        textBoxPassword.Enabled = false;
+                        textBoxServer.Enabled = false;
+                        textBoxPort.Enabled = false;
                     }
-                    // The thread is created fresh on every start and stored in threadMain, so each
+                    // The thread is created fresh on every start and stored in workerThread, so each
                     // start replaces the stored reference.
-                    threadMain.Start();
+                    workerThread.Start();
                 } else {
                     startThreadMainDelegate d = new startThreadMainDelegate(StartThreadMain);
                     object _obj = this.Invoke(d);
                 }
             } catch {
-                // Any failure while setting up or starting the thread calls BlockUI instead of
+                // Any failure while setting up or starting the thread calls EnableControls instead of
                 // letting the exception leave the method.
-                BlockUI();
+                EnableControls();
             }
         }
 
@@ -508,29 +508,29 @@ namespace TelraNix {
         private delegate void startThreadAppointmentHandler();
 
         /// <summary>
-        /// Does exactly what StartThreadMain does, including running processMainThread on a new
+        /// Does exactly what StartThreadMain does, including running exchangeTransfer on a new
         /// thread and applying the same control changes, so the two must be kept in step.
         /// </summary>
         private void startThreadAppointmentDelegate() {
             try {
-                if (!this.pnlMain.InvokeRequired) {
-                    btnConvertEP.Enabled = true;
-                    threadMain = new Thread(new ThreadStart(processMainThread));
-                    if (threadMain != null) {
-                        btnConvertEP.Text = CaptionWindow.CANCEL;
-                        btnChonDinhDang.Enabled = false;
-                        txtTaiKhoan.Enabled = false;
-                        txtMatKhau.Enabled = false;
-                        txtExchangeServerSoap.Enabled = false;
-                        txtPortExchange.Enabled = false;
+                if (!this.InvokeRequired) {
+                    buttonConvert.Enabled = true;
+                    workerThread = new Thread(new ThreadStart(exchangeTransfer));
+                    if (workerThread != null) {
+                        buttonConvert.Text = CaptionWindow.CANCEL;
+                        buttonChooseFormat.Enabled = false;
+                        textBoxLogin.Enabled = false;
+                        textBoxPassword.Enabled = false;
+                        textBoxServer.Enabled = false;
+                        textBoxPort.Enabled = false;
                     }
-                    threadMain.Start();
+                    workerThread.Start();
                 } else {
                     startThreadAppointmentHandler d = new startThreadAppointmentHandler(startThreadAppointmentDelegate);
                     object _obj = this.Invoke(d);
                 }
             } catch {
-                BlockUI();
+                EnableControls();
             }
         }
         

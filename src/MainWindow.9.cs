@@ -1,11 +1,11 @@
 /*
  * Mirrors the folder tree of each source PST or OST file into Exchange through the EWS Client, one
  * file at a time. For every file it derives a base directory and builds a target folder name from
- * the text of caef3fc98599cdb3c0803b2792a0c612d plus the file name without its extension. It then
- * resolves the parent folder into cc6eb3bd4e74436bec56f97dcf69f7359, either in the mailbox already
- * held or, when c9c81753cd1f328a6ca23cf3536476643 is checked, in a mailbox chosen by matching the
- * file's first subfolder against cd27b843925c3bf4fb23d5a08341cfe7b. The opened store and that
- * folder go to ReadFolderStructure, which walks the tree. If ca7a4ae8b7c827e628abe0e66351cfed3 is
+ * the text of textBoxPSTTarget plus the file name without its extension. It then
+ * resolves the parent folder into selectedTargetFolder, either in the mailbox already
+ * held or, when checkBoxMapUsers is checked, in a mailbox chosen by matching the
+ * file's first subfolder against nUserName. The opened store and that
+ * folder go to ReadFolderStructure, which walks the tree. If rerunRequested is
  * set after a file, the loop stops and the whole method runs again; otherwise the result is
  * reported and the log opened.
  */
@@ -50,7 +50,7 @@ namespace TelraNix
                     try
                     {
 
-                        SingularLabelOutput(@"      serverDest: " + srcMboxFiles[i]);
+                        WriteLog(@"      serverDest: " + srcMboxFiles[i]);
 
                         strSourceDirectory = srcMboxSourceDirPath[i].ToString();
                         if (strSourceDirectory.Length == 0) //substring(start, end-start)
@@ -77,10 +77,10 @@ namespace TelraNix
                     try
                     {
 
-                        // When cfc5d0d269fe89d1e4ee3b0b4ca213321 is set, the loop ends before
+                        // When pauseRequested is set, the loop ends before
                         // another file is opened; the same flag later selects the "successful" and
                         // single-file messages.
-                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                        if (pauseRequested)
                             break;
 
                         string strRootFolderName = string.Empty;
@@ -104,19 +104,19 @@ namespace TelraNix
                         }
                         // Example: the text "Imported" and the file "a.pst" give "Imported\a", the
                         // folder placed under the mailbox root.
-                        destFolder = caef3fc98599cdb3c0803b2792a0c612d.Text.ToString() + @"\" + strRootFolderName;
+                        destFolder = textBoxPSTTarget.Text.ToString() + @"\" + strRootFolderName;
                         c4e1f6ea6ca5deda3d1ca63950df24885 = destFolder;
 
-                        // When c9c81753cd1f328a6ca23cf3536476643 is not checked, every file goes
-                        // to the mailbox already held in c83928f2293f0f67d0b19b8e79ef0622d. With
-                        // c56e99ae0b7367d6698cc93f9de753e14 checked, the mailbox root itself is
+                        // When checkBoxMapUsers is not checked, every file goes
+                        // to the mailbox already held in selectedTargetMailbox. With
+                        // checkBoxTopLevel checked, the mailbox root itself is
                         // the parent; otherwise destFolder is found or created under the root.
-                        if (!c9c81753cd1f328a6ca23cf3536476643.Checked)
+                        if (!checkBoxMapUsers.Checked)
                         {
-                            if (c56e99ae0b7367d6698cc93f9de753e14.Checked)
-                                cc6eb3bd4e74436bec56f97dcf69f7359 = Client.GetFolderInfo(c83928f2293f0f67d0b19b8e79ef0622d.RootUri);
-                            else if (!Client.FolderExists(c83928f2293f0f67d0b19b8e79ef0622d.RootUri, destFolder, out cc6eb3bd4e74436bec56f97dcf69f7359))
-                                cc6eb3bd4e74436bec56f97dcf69f7359 = Client.CreateFolder(c83928f2293f0f67d0b19b8e79ef0622d.RootUri, destFolder);
+                            if (checkBoxTopLevel.Checked)
+                                selectedTargetFolder = Client.GetFolderInfo(selectedTargetMailbox.RootUri);
+                            else if (!Client.FolderExists(selectedTargetMailbox.RootUri, destFolder, out selectedTargetFolder))
+                                selectedTargetFolder = Client.CreateFolder(selectedTargetMailbox.RootUri, destFolder);
                         }
                         else
                         {
@@ -134,17 +134,17 @@ namespace TelraNix
                                     destFolder3 = destFolder3.Substring(0, iPos);
                                 }
 
-                                // cd27b843925c3bf4fb23d5a08341cfe7b and
+                                // nUserName and
                                 // c472e618f79b2e4f0c8547405b5fc4dff are read by the same index,
                                 // and the first matching entry wins; with no match,
                                 // strMailboxAddress2 stays empty.
-                                for (int i2 = 0; i2 < cd27b843925c3bf4fb23d5a08341cfe7b.Count; i2++)
+                                for (int i2 = 0; i2 < nUserName.Count; i2++)
                                 {
                                     try
                                     {
                                         // Matches the whole user folder name, ignoring case, so
                                         // "user1" matches "User1" but not "user10".
-                                        if (string.Equals(destFolder3, cd27b843925c3bf4fb23d5a08341cfe7b[i2], StringComparison.OrdinalIgnoreCase))
+                                        if (string.Equals(destFolder3, nUserName[i2], StringComparison.OrdinalIgnoreCase))
                                         {
 
                                             strMailboxAddress2 = c472e618f79b2e4f0c8547405b5fc4dff[i2];
@@ -174,10 +174,10 @@ namespace TelraNix
                                     catch (Exception) { }
 
 
-                                    // c83928f2293f0f67d0b19b8e79ef0622d is a field, so the mailbox
+                                    // selectedTargetMailbox is a field, so the mailbox
                                     // chosen here stays in effect for later files and for the
                                     // repeated run.
-                                    c83928f2293f0f67d0b19b8e79ef0622d = Client.GetMailboxInfo(strMailboxAddress2);
+                                    selectedTargetMailbox = Client.GetMailboxInfo(strMailboxAddress2);
                                     string strMailboxAddress = strMailboxAddress2;
 
                                     // The source folder and target mailbox are logged only when
@@ -192,10 +192,10 @@ namespace TelraNix
                                             {
                                                 string tmpMessage = string.Empty;
                                                 tmpMessage = @"[WARN] Source folder" + @": " + destFolder3;
-                                                SingularLabelOutput(tmpMessage);
+                                                WriteLog(tmpMessage);
 
                                                 tmpMessage = @"[WARN] Target mailbox" + @": " + strMailboxAddress;
-                                                SingularLabelOutput(tmpMessage);
+                                                WriteLog(tmpMessage);
                                             }
 
                                             catch { }
@@ -211,18 +211,18 @@ namespace TelraNix
                                     continue;
                                 }
 
-                                // With c56e99ae0b7367d6698cc93f9de753e14 checked, the mailbox root
+                                // With checkBoxTopLevel checked, the mailbox root
                                 // is the parent. Otherwise destFolder is looked up under the root
                                 // and created only when FolderExists returns no folder.
-                                if (c56e99ae0b7367d6698cc93f9de753e14.Checked)
+                                if (checkBoxTopLevel.Checked)
                                 {
-                                    cc6eb3bd4e74436bec56f97dcf69f7359 = Client.GetFolderInfo(c83928f2293f0f67d0b19b8e79ef0622d.RootUri);
+                                    selectedTargetFolder = Client.GetFolderInfo(selectedTargetMailbox.RootUri);
                                 }
                                 else
                                 {
-                                    Client.FolderExists(c83928f2293f0f67d0b19b8e79ef0622d.RootUri, destFolder, out cc6eb3bd4e74436bec56f97dcf69f7359);
-                                    if (cc6eb3bd4e74436bec56f97dcf69f7359 == null)
-                                        cc6eb3bd4e74436bec56f97dcf69f7359 = Client.CreateFolder(c83928f2293f0f67d0b19b8e79ef0622d.RootUri, destFolder);
+                                    Client.FolderExists(selectedTargetMailbox.RootUri, destFolder, out selectedTargetFolder);
+                                    if (selectedTargetFolder == null)
+                                        selectedTargetFolder = Client.CreateFolder(selectedTargetMailbox.RootUri, destFolder);
 
                                 }
                             }
@@ -237,13 +237,13 @@ namespace TelraNix
                         // Walks the source store from its root, passing 11 and the resolved parent
                         // folder. The store is disposed right after, or by the catch below when
                         // the walk throws.
-                        ReadFolderStructure(11, srcStore.RootFolder, srcStore, null, "", srcMboxFiles[i].ToString(), "", cc6eb3bd4e74436bec56f97dcf69f7359, null, null, null);
+                        ReadFolderStructure(11, srcStore.RootFolder, srcStore, null, "", srcMboxFiles[i].ToString(), "", selectedTargetFolder, null, null, null);
 
                         srcStore.Dispose();
 
 
                         //All folders are created recursivly
-                        if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                        if (rerunRequested)
                             break;
 
                     }
@@ -253,62 +253,62 @@ namespace TelraNix
                         // A failure on one file stops the whole run: the remaining files are
                         // skipped, and no final report or log is shown.
                         MessageBox.Show(ex.Message);
-                        f_TelvaRen_000_TCSM_EnableButtonsWhenAllTasksAreFinisht();
+                        EnableControls();
                         return;
                     }
 
 
                 }
-                // c0777ef5a4c9f06f0b03e4499f3e2a258 is disposed after the loop, before either the
+                // pst is disposed after the loop, before either the
                 // report or the repeated run.
-                if (c0777ef5a4c9f06f0b03e4499f3e2a258 != null)
-                    c0777ef5a4c9f06f0b03e4499f3e2a258.Dispose();
+                if (pst != null)
+                    pst.Dispose();
 
-                // If ca7a4ae8b7c827e628abe0e66351cfed3 is still set, a file broke the loop early
+                // If rerunRequested is still set, a file broke the loop early
                 // and the run is repeated; otherwise the final report follows.
-                if (!ca7a4ae8b7c827e628abe0e66351cfed3)
+                if (!rerunRequested)
                 {
                     string strMessage = string.Empty;
 
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    if (pauseRequested)
                         strMessage = "The conversion was successful!";
                     else
                         strMessage = "The conversion has finished!";
 
                     // The reported target is the trimmed text of
-                    // caef3fc98599cdb3c0803b2792a0c612d, or empty when the mailbox root was used.
-                    string strTarget = caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
-                    if (c56e99ae0b7367d6698cc93f9de753e14.Checked)
+                    // textBoxPSTTarget, or empty when the mailbox root was used.
+                    string strTarget = textBoxPSTTarget.Text.Trim();
+                    if (checkBoxTopLevel.Checked)
                         strTarget = string.Empty;
 
                     strMessage += "\n\nTarget folder: " + strTarget;
 
                     try
                     {
-                        SingularLabelOutput("Target folder: " + strTarget);
+                        WriteLog("Target folder: " + strTarget);
 
-                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
-                            SingularLabelOutput("Single file conversion finished.");
+                        if (pauseRequested)
+                            WriteLog("Single file conversion finished.");
                         else
-                            SingularLabelOutput("Conversion of all files finished.");
+                            WriteLog("Conversion of all files finished.");
                     }
                     catch { }
 
                     // The buttons are re-enabled before the blocking message boxes are shown.
-                    f_TelvaRen_000_TCSM_EnableButtonsWhenAllTasksAreFinisht();
-                    TopMostMessageBox.Show(strMessage, ce47e7baa2be70da5f2542222153791f1);
+                    EnableControls();
+                    TopMostMessageBox.Show(strMessage, messageCaption);
 
-                    // When cbe69d7d0b961c04648363dcf653a110c is set, a second box points the user
+                    // When itemsFailed is set, a second box points the user
                     // to the log.
-                    if (cbe69d7d0b961c04648363dcf653a110c)
+                    if (itemsFailed)
                     {
                         strMessage = "Please check the log file for details.";
-                        TopMostMessageBox.Show(strMessage, ce47e7baa2be70da5f2542222153791f1);
+                        TopMostMessageBox.Show(strMessage, messageCaption);
                     }
 
-                    // The log is log.txt in the folder held in c6492e39bf7aaa64307ad46e30ffbfda6,
+                    // The log is log.txt in the folder held in LogPath,
                     // and Notepad opens it only if it exists.
-                    string strLogFile = c6492e39bf7aaa64307ad46e30ffbfda6 + @"\log.txt";
+                    string strLogFile = LogPath + @"\log.txt";
                     if (File.Exists(strLogFile))
                         Process.Start("notepad.exe", strLogFile);
                 }
@@ -318,17 +318,17 @@ namespace TelraNix
                     try
                     {
                         // The flag is cleared so the repeated run starts with it unset, and
-                        // c4f6b24ec3824c0e5e96f2a49ac14604e is set for that run. The recursive
+                        // rerunning is set for that run. The recursive
                         // call walks all files again from the first. It repeats, one call deeper
                         // each time, for as long as a pass ends with the flag set.
-                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
-                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        rerunRequested = false;
+                        rerunning = true;
                         EWSPST2Exch005RecursiveCopyDirStructure();
                     }
                     catch
                     {
                         // If the repeated run throws, the buttons are still re-enabled.
-                        f_TelvaRen_000_TCSM_EnableButtonsWhenAllTasksAreFinisht();
+                        EnableControls();
                     }
                 }
             }
@@ -336,7 +336,7 @@ namespace TelraNix
             {
                 //Inform user in case of an error
                 MessageBox.Show(x.Message);
-                f_TelvaRen_000_TCSM_EnableButtonsWhenAllTasksAreFinisht();
+                EnableControls();
             }
 
         }//End of method
@@ -356,7 +356,7 @@ namespace TelraNix
                     try
                     {
 
-                        SingularLabelOutput(@"      serverDest: " + srcMboxFiles[i]);
+                        WriteLog(@"      serverDest: " + srcMboxFiles[i]);
 
                         strSourceDirectory = srcMboxSourceDirPath[i].ToString();
                         if (strSourceDirectory.Length == 0) //substring(start, end-start)
@@ -383,9 +383,9 @@ namespace TelraNix
                     try
                     {
 
-                        // cfc5d0d269fe89d1e4ee3b0b4ca213321 ends the loop before another file is
+                        // pauseRequested ends the loop before another file is
                         // opened.
-                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                        if (pauseRequested)
                             break;
 
                         string strRootFolderName = string.Empty;
@@ -401,16 +401,16 @@ namespace TelraNix
                             // "b.ost".
                             strRootFolderName = strRootFolderName.Substring(0, (strRootFolderName.Length - 4));
                         }
-                        destFolder = caef3fc98599cdb3c0803b2792a0c612d.Text.ToString() + @"\" + strRootFolderName;
+                        destFolder = textBoxPSTTarget.Text.ToString() + @"\" + strRootFolderName;
                         c4e1f6ea6ca5deda3d1ca63950df24885 = destFolder;
 
                         //Check if a direct Injection into Exchange is possible
-                        if (!c9c81753cd1f328a6ca23cf3536476643.Checked)
+                        if (!checkBoxMapUsers.Checked)
                         {
-                            if (c56e99ae0b7367d6698cc93f9de753e14.Checked)
-                                cc6eb3bd4e74436bec56f97dcf69f7359 = Client.GetFolderInfo(c83928f2293f0f67d0b19b8e79ef0622d.RootUri);
-                            else if (!Client.FolderExists(c83928f2293f0f67d0b19b8e79ef0622d.RootUri, destFolder, out cc6eb3bd4e74436bec56f97dcf69f7359))
-                                cc6eb3bd4e74436bec56f97dcf69f7359 = Client.CreateFolder(c83928f2293f0f67d0b19b8e79ef0622d.RootUri, destFolder);
+                            if (checkBoxTopLevel.Checked)
+                                selectedTargetFolder = Client.GetFolderInfo(selectedTargetMailbox.RootUri);
+                            else if (!Client.FolderExists(selectedTargetMailbox.RootUri, destFolder, out selectedTargetFolder))
+                                selectedTargetFolder = Client.CreateFolder(selectedTargetMailbox.RootUri, destFolder);
                         }
                         else
                         {
@@ -430,12 +430,12 @@ namespace TelraNix
                                     destFolder3 = destFolder3.Substring(0, iPos);
                                 }
 
-                                for (int i2 = 0; i2 < cd27b843925c3bf4fb23d5a08341cfe7b.Count; i2++)
+                                for (int i2 = 0; i2 < nUserName.Count; i2++)
                                 {
                                     try
                                     {
                                         // The whole user folder name must match, ignoring case.
-                                        if (string.Equals(destFolder3, cd27b843925c3bf4fb23d5a08341cfe7b[i2], StringComparison.OrdinalIgnoreCase))
+                                        if (string.Equals(destFolder3, nUserName[i2], StringComparison.OrdinalIgnoreCase))
                                         {
 
                                             strMailboxAddress2 = c472e618f79b2e4f0c8547405b5fc4dff[i2];
@@ -463,7 +463,7 @@ namespace TelraNix
 
                                     // The mailbox stays in the field for later files and for the
                                     // rerun; a failure here skips the file.
-                                    c83928f2293f0f67d0b19b8e79ef0622d = Client.GetMailboxInfo(strMailboxAddress2);
+                                    selectedTargetMailbox = Client.GetMailboxInfo(strMailboxAddress2);
                                     string strMailboxAddress = strMailboxAddress2;
 
                                     // The mailbox is logged only when it changes from the previous
@@ -476,10 +476,10 @@ namespace TelraNix
                                             {
                                                 string tmpMessage = string.Empty;
                                                 tmpMessage = @"[WARN] Source folder" + @": " + destFolder3;
-                                                SingularLabelOutput(tmpMessage);
+                                                WriteLog(tmpMessage);
 
                                                 tmpMessage = @"[WARN] Target mailbox" + @": " + strMailboxAddress;
-                                                SingularLabelOutput(tmpMessage);
+                                                WriteLog(tmpMessage);
                                             }
 
                                             catch
@@ -497,17 +497,17 @@ namespace TelraNix
                                 }
 
                                 //Determine the folder which is supposed to have its structure created
-                                if (c56e99ae0b7367d6698cc93f9de753e14.Checked)
+                                if (checkBoxTopLevel.Checked)
                                 {
-                                    cc6eb3bd4e74436bec56f97dcf69f7359 = Client.GetFolderInfo(c83928f2293f0f67d0b19b8e79ef0622d.RootUri);
+                                    selectedTargetFolder = Client.GetFolderInfo(selectedTargetMailbox.RootUri);
                                 }
                                 else
                                 {
                                     // Looks up destFolder under the mailbox root and creates it
                                     // only when no folder comes back.
-                                    bool blValue = Client.FolderExists(c83928f2293f0f67d0b19b8e79ef0622d.RootUri, destFolder, out cc6eb3bd4e74436bec56f97dcf69f7359);
-                                    if (cc6eb3bd4e74436bec56f97dcf69f7359 == null)
-                                        cc6eb3bd4e74436bec56f97dcf69f7359 = Client.CreateFolder(c83928f2293f0f67d0b19b8e79ef0622d.RootUri, destFolder);
+                                    bool blValue = Client.FolderExists(selectedTargetMailbox.RootUri, destFolder, out selectedTargetFolder);
+                                    if (selectedTargetFolder == null)
+                                        selectedTargetFolder = Client.CreateFolder(selectedTargetMailbox.RootUri, destFolder);
 
                                 }
                             }
@@ -518,12 +518,12 @@ namespace TelraNix
                         // Runs the same walk as the PST method, but with 24 as the first argument.
                         c22a7e301512360f38007e7c9863c6889 = srcMboxFiles[i].ToString();
                         srcStore = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
-                        ReadFolderStructure(24, srcStore.RootFolder, srcStore, null, "", srcMboxFiles[i].ToString(), "", cc6eb3bd4e74436bec56f97dcf69f7359, null, null, null);
+                        ReadFolderStructure(24, srcStore.RootFolder, srcStore, null, "", srcMboxFiles[i].ToString(), "", selectedTargetFolder, null, null, null);
                         srcStore.Dispose();
 
 
                         //All the folders gets now created recursivly
-                        if (ca7a4ae8b7c827e628abe0e66351cfed3)
+                        if (rerunRequested)
                             break;
 
                     }
@@ -531,53 +531,53 @@ namespace TelraNix
                     {
                         if (srcStore != null) srcStore.Dispose();
                         MessageBox.Show(ex.Message);
-                        f_TelvaRen_000_TCSM_EnableButtonsWhenAllTasksAreFinisht();
+                        EnableControls();
                         return;
                     }
 
 
                 }
-                // c0777ef5a4c9f06f0b03e4499f3e2a258 is disposed before the report or the rerun.
-                if (c0777ef5a4c9f06f0b03e4499f3e2a258 != null)
-                    c0777ef5a4c9f06f0b03e4499f3e2a258.Dispose();
+                // pst is disposed before the report or the rerun.
+                if (pst != null)
+                    pst.Dispose();
 
                 // A flag still set after the loop triggers the rerun instead of the report.
-                if (!ca7a4ae8b7c827e628abe0e66351cfed3)
+                if (!rerunRequested)
                 {
                     string strMessage = string.Empty;
 
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
+                    if (pauseRequested)
                         strMessage = "The conversion was successful!";
                     else
                         strMessage = "The conversion has finished!";
 
-                    string strTarget = caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
-                    if (c56e99ae0b7367d6698cc93f9de753e14.Checked)
+                    string strTarget = textBoxPSTTarget.Text.Trim();
+                    if (checkBoxTopLevel.Checked)
                         strTarget = string.Empty;
 
                     strMessage += "\n\nTarget folder: " + strTarget;
 
                     try
                     {
-                        SingularLabelOutput("Target folder: " + strTarget);
+                        WriteLog("Target folder: " + strTarget);
 
-                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321)
-                            SingularLabelOutput("Single file conversion finished.");
+                        if (pauseRequested)
+                            WriteLog("Single file conversion finished.");
                         else
-                            SingularLabelOutput("Conversion of all files finished.");
+                            WriteLog("Conversion of all files finished.");
                     }
                     catch { }
 
-                    f_TelvaRen_000_TCSM_EnableButtonsWhenAllTasksAreFinisht();
-                    TopMostMessageBox.Show(strMessage, ce47e7baa2be70da5f2542222153791f1);
+                    EnableControls();
+                    TopMostMessageBox.Show(strMessage, messageCaption);
 
-                    if (cbe69d7d0b961c04648363dcf653a110c)
+                    if (itemsFailed)
                     {
                         strMessage = "Please check the log file for details.";
-                        TopMostMessageBox.Show(strMessage, ce47e7baa2be70da5f2542222153791f1);
+                        TopMostMessageBox.Show(strMessage, messageCaption);
                     }
 
-                    string strLogFile = c6492e39bf7aaa64307ad46e30ffbfda6 + @"\log.txt";
+                    string strLogFile = LogPath + @"\log.txt";
                     if (File.Exists(strLogFile))
                         Process.Start("notepad.exe", strLogFile);
                 }
@@ -587,14 +587,14 @@ namespace TelraNix
                     try
                     {
                         // The flag is cleared before the recursive rerun, which starts again from
-                        // the first file with c4f6b24ec3824c0e5e96f2a49ac14604e set.
-                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
-                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        // the first file with rerunning set.
+                        rerunRequested = false;
+                        rerunning = true;
                         EWSPST2Exch005RecursiveCopyDirStructure2();
                     }
                     catch
                     {
-                        f_TelvaRen_000_TCSM_EnableButtonsWhenAllTasksAreFinisht();
+                        EnableControls();
                     }
                 }
             }
@@ -603,7 +603,7 @@ namespace TelraNix
                 //Inform user in case of an error
                 System.Windows.Forms.DialogResult TDRV = MessageBox.Show(x.Message);
                 // An error outside the per-file handling is shown, and the buttons are re-enabled.
-                f_TelvaRen_000_TCSM_EnableButtonsWhenAllTasksAreFinisht();
+                EnableControls();
             }
 
         }//End of method

@@ -6,7 +6,7 @@ namespace TelraNix
     /// <summary>
     /// Controls that the conversion code uses beside the ones InitializeComponent builds: the
     /// conversion page (type, target, account, options, run button), the source page and the
-    /// account compare page. Names under which other parts reach the same control forward to it.
+    /// account compare page.
     /// </summary>
     public partial class MainWindow
     {
@@ -15,19 +15,19 @@ namespace TelraNix
         private ComboBox comboBoxSelFile;
         private Label labelConvType;
         private ComboBox comboBoxConvType;
-        private Label labelMoreOpt;
+        private Label labelTarget;
         private TextBox textBoxPSTTarget;
-        private Button buttonDestOpt;
+        private Button buttonBrowse;
         private Label lblUserName;
         private TextBox textBoxLogin;
         private Label lblPassword;
         private TextBox textBoxPassword;
-        private Label labelEMLAttName;
-        private TextBox txtExchangeServerSoap;
-        private Label labelEMLPwd;
-        private TextBox txtPortExchange;
-        private Label labelPdfOptMargins;
-        private CheckBox checkBoxPdfPageNumbering;
+        private Label labelServer;
+        private TextBox textBoxServer;
+        private Label labelPort;
+        private TextBox textBoxPort;
+        private Label labelMapUsers;
+        private CheckBox checkBoxMapUsers;
         private CheckBox checkBoxPdfPortrait;
         private CheckBox checkBoxPwdRequired;
         private CheckBox cbMsgContainerType;
@@ -63,7 +63,7 @@ namespace TelraNix
         private Button buttonOptions;
         private Button buttonSettings;
         private Button buttonClose;
-        private Button btnChonDinhDang;
+        private Button buttonChooseFormat;
         private TabPage tabPageExtra;
         private GroupBox groupBoxPSTFilesSource;
         private TextBox textBoxSourceDir;
@@ -80,7 +80,7 @@ namespace TelraNix
         private GroupBox groupBoxNSFFilesTarget;
         private TabPage tabCompare;
         private DataGridView lstAllUserData;
-        private ContextMenuStrip tstTivoliorOutlook;
+        private ContextMenuStrip contextMenuMailboxes;
         private Button btnCompare;
         private Button btnContinueCompare;
         private Button btnStartCompare;
@@ -110,79 +110,6 @@ namespace TelraNix
         private ToolStripMenuItem c217545f343a563143cd3d2884ecd768b;
         private ToolStripMenuItem cc48a1fa61377c0737e1be06a5b8952a6;
 
-        // Other names of the same controls.
-        private TextBox caef3fc98599cdb3c0803b2792a0c612d => this.textBoxPSTTarget;
-        private TextBox textBoxFromAddress => this.textBoxPSTTarget;
-        private TextBox txtEmailSaveAs => this.textBoxPSTTarget;
-        private TextBox txt_DSTPath => this.textBoxPSTTarget;
-        private TextBox textBoxTargetDir => this.textBoxPSTTarget;
-        private TextBox txtFilePath => this.textBoxPSTTarget;
-        private TextBox txtFolder => this.textBoxPSTTarget;
-        private TextBox ceab176dee031a1f026ae0ec4dbb965ac => this.textBoxSourceDir;
-        private TextBox txtSrc => this.textBoxSourceDir;
-        private TreeView c9f549f5e8d218cf6af2f58c69a6a7728 => this.treeViewOST;
-        private TreeView treeView1 => this.treeViewOST;
-        private TreeView treeViewFiles => this.treeViewOST;
-        private OpenFileDialog c348ee113ef55ae988be9e416ee6b7a37 => this.fileOpenDialog;
-        private FolderBrowserDialog c85dcc85fd7783ed909b0791096a28f1c => this.folderSelect;
-        private SaveFileDialog cf6364d580e047234bcdf2cded2263b62 => this.saveFilePDFDialog;
-        private SaveFileDialog saveFileDialog1 => this.saveFilePDFDialog;
-        private SaveFileDialog ofdSave => this.saveFilePDFDialog;
-        private ProgressBar c6851bde25ca8eae5ad2c1a2d329da34f => this.progressBar_Busy;
-        private ProgressBar _infoLabel => this.progressBar_Busy;
-        private ProgressBar caa4b63cc419bcb01878ad3cbd6c80cb2 => this.progressBar_Busy2;
-        private System.ComponentModel.BackgroundWorker cd6cded40fa2a3227bb6af63e9dbecd32 => this.backgroundWorkerFileSelect;
-        private System.ComponentModel.BackgroundWorker backgroundWorkerPST => this.backgroundWorkerUpload;
-        private TabControl c023c5a74cd2086410c711e7c8fe6c66c => this.tabControl;
-        private TabControl cboDataType => this.tabControl;
-        private TextBox c373168faa2ab2c7c8dff6801d96adef7 => this.textBoxLogin;
-        private TextBox txtTaiKhoan => this.textBoxLogin;
-        private TextBox txtUserName => this.textBoxLogin;
-        private TextBox textBoxDest => this.textBoxLogin;
-        private TextBox cce7d4c3bd4964ed2d94eaf47a4104ae6 => this.textBoxPassword;
-        private TextBox txtMatKhau => this.textBoxPassword;
-        private TextBox txtPassword => this.textBoxPassword;
-        private TextBox textBoxDestOpt => this.textBoxPassword;
-        private Label ce0a539d8a2bf190bd85ec3de9eedc9ff => this.lblUserName;
-        private Label labelDestInfo => this.lblUserName;
-        private Label c1bd2daa3e0e54c6f901d4961a8b6c8ef => this.lblPassword;
-        private Label labelDestOpt => this.lblPassword;
-        private TextBox ce954de314005e9962ade950e5f44bbef => this.txtExchangeServerSoap;
-        private TextBox textBoxEMLAttName => this.txtExchangeServerSoap;
-        private TextBox cboImageFileType => this.txtExchangeServerSoap;
-        private Label lblImageFileType => this.labelEMLAttName;
-        private TextBox cdc0459dd7a697ad0cd168852bfedea85 => this.txtPortExchange;
-        private TextBox textBoxEMLPwd => this.txtPortExchange;
-        private TextBox cboPageSize => this.txtPortExchange;
-        private Label lblPageSize => this.labelEMLPwd;
-        private Button ce42f72b6d8786c025fcfbe290fb88339 => this.buttonConvert;
-        private Button btnConvertEP => this.buttonConvert;
-        private Button lblSumProccessed => this.buttonConvert;
-        private Button btnConvert => this.buttonConvert;
-        private Button browseEml => this.buttonDestOpt;
-        private Button c184ce6dfb3abcd2ff468a2390ada4c0e => this.buttonDestOpt;
-        private Button c38f46211e9a35fecf87d9524ef472884 => this.btnChonDinhDang;
-        private Label lblSaveType => this.labelMoreOpt;
-        private CheckBox cbStoreConfidential => this.checkBoxPdfPageNumbering;
-        private CheckBox c9c81753cd1f328a6ca23cf3536476643 => this.checkBoxPdfPageNumbering;
-        private Label lblStoreConfidential => this.labelPdfOptMargins;
-        private CheckBox checkBoxAppendToZip => this.UseOriginalFolderStructure;
-        private CheckBox cfe04840ba638b015a17f38ac169c9dc4 => this.combineFilesCheckBox;
-        private CheckBox chk_CreateFolder => this.combineFilesCheckBox;
-        private CheckBox c56e99ae0b7367d6698cc93f9de753e14 => this.checkBoxTopLevel;
-        private DataGridView ca6126f130134b4eb59ce7d617c14cd5e => this.lstAllUserData;
-        private ContextMenuStrip cd29bb80ab842d0020377d61c04931914 => this.tstTivoliorOutlook;
-        private Button cc7eba1b2f9d8af7b076a88271a202e85 => this.btnCompare;
-        private TextBox cabe337d0c4e4cc3df4fbdd965820011e => this.caption;
-        private Label c69a34650502641ee9721881b12cfe7f9 => this.lblServer;
-        private ProgressBar progressBar => this.progressBar1;
-        private Control panelMain => this;
-        private Control pnlMain => this;
-        private Control c1221bdf75ab6ff13ac3f53ba1df39a99 => this;
-        private Button btnSettings => this.buttonSettings;
-        private System.ComponentModel.IContainer c41e1477f604c53394c4a108e2afb722c => this.components;
-        private ToolStripSplitButton c69ad31896580e6bf3976f45e1c207cf6 => this.toolStripButtonFileOptionsMenu;
-        private Label _msgLabel => this.lbl1;
 
         /// <summary>
         /// Creates the conversion controls and places them on their pages. Runs right after
@@ -201,21 +128,21 @@ namespace TelraNix
             this.labelConvType = Make<Label>("labelConvType", "Kind");
             this.comboBoxConvType = Make<ComboBox>("comboBoxConvType", "");
             this.comboBoxConvType.Items.AddRange(new object[] { "0", "1" });
-            this.labelMoreOpt = Make<Label>("labelMoreOpt", "Save to");
+            this.labelTarget = Make<Label>("labelTarget", "Save to");
             this.textBoxPSTTarget = Make<TextBox>("textBoxPSTTarget", "");
             this.textBoxPSTTarget.Width = 420;
-            this.buttonDestOpt = Make<Button>("buttonDestOpt", "Browse...");
+            this.buttonBrowse = Make<Button>("buttonBrowse", "Browse...");
             this.lblUserName = Make<Label>("lblUserName", "Account");
             this.textBoxLogin = Make<TextBox>("textBoxLogin", "");
             this.lblPassword = Make<Label>("lblPassword", "Password");
             this.textBoxPassword = Make<TextBox>("textBoxPassword", "");
             this.textBoxPassword.UseSystemPasswordChar = true;
-            this.labelEMLAttName = Make<Label>("labelEMLAttName", "Server");
-            this.txtExchangeServerSoap = Make<TextBox>("txtExchangeServerSoap", "");
-            this.labelEMLPwd = Make<Label>("labelEMLPwd", "Port");
-            this.txtPortExchange = Make<TextBox>("txtPortExchange", "");
-            this.labelPdfOptMargins = Make<Label>("labelPdfOptMargins", "");
-            this.checkBoxPdfPageNumbering = Make<CheckBox>("checkBoxPdfPageNumbering", "Map users to mailboxes");
+            this.labelServer = Make<Label>("labelServer", "Server");
+            this.textBoxServer = Make<TextBox>("textBoxServer", "");
+            this.labelPort = Make<Label>("labelPort", "Port");
+            this.textBoxPort = Make<TextBox>("textBoxPort", "");
+            this.labelMapUsers = Make<Label>("labelMapUsers", "");
+            this.checkBoxMapUsers = Make<CheckBox>("checkBoxMapUsers", "Map users to mailboxes");
             this.checkBoxPdfPortrait = Make<CheckBox>("checkBoxPdfPortrait", "Portrait");
             this.checkBoxPwdRequired = Make<CheckBox>("checkBoxPwdRequired", "Password required");
             this.cbMsgContainerType = Make<CheckBox>("cbMsgContainerType", "Container type");
@@ -267,13 +194,13 @@ namespace TelraNix
             this.buttonSettings = Make<Button>("buttonSettings", "Settings");
             this.buttonClose = Make<Button>("buttonClose", "Close");
             this.buttonClose.Click += new EventHandler(this.buttonClose_Click);
-            this.btnChonDinhDang = Make<Button>("btnChonDinhDang", "Format");
+            this.buttonChooseFormat = Make<Button>("buttonChooseFormat", "Format");
             Flow(this.groupBoxOptions,
                 this.comboBoxSelFile, this.labelConvType, this.comboBoxConvType, Break(),
-                this.labelMoreOpt, this.textBoxPSTTarget, this.buttonDestOpt, this.btnChonDinhDang, Break(),
+                this.labelTarget, this.textBoxPSTTarget, this.buttonBrowse, this.buttonChooseFormat, Break(),
                 this.lblUserName, this.textBoxLogin, this.lblPassword, this.textBoxPassword, Break(),
-                this.labelEMLAttName, this.txtExchangeServerSoap, this.labelEMLPwd, this.txtPortExchange, Break(),
-                this.labelPdfOptMargins, this.checkBoxPdfPageNumbering, this.checkBoxPdfPortrait, this.checkBoxPwdRequired,
+                this.labelServer, this.textBoxServer, this.labelPort, this.textBoxPort, Break(),
+                this.labelMapUsers, this.checkBoxMapUsers, this.checkBoxPdfPortrait, this.checkBoxPwdRequired,
                 this.cbMsgContainerType, this.CbSingleEmails, this.UseOriginalFolderStructure, this.combineFilesCheckBox,
                 this.checkBoxTopLevel, this.cc79573d61a5f5df39457a30554bea7f8, this.cd49de54587fc8d67abcc6fb22c87ddf9,
                 this.c58b3f17aa7895f20d8743c8ca0402cd3, this.ca38b3ee766e4c7bd31f5afb8881491b7, this.c15c70c37291a758ebc56c56d50633c6e,
@@ -311,7 +238,7 @@ namespace TelraNix
             this.lstAllUserData.Columns.Add("User", "User");
             this.lstAllUserData.Columns.Add("Mailbox", "Mailbox");
             this.lstAllUserData.Columns.Add("Rating", "Rating");
-            this.tstTivoliorOutlook = new ContextMenuStrip(this.components);
+            this.contextMenuMailboxes = new ContextMenuStrip(this.components);
             this.btnCompare = Make<Button>("btnCompare", "Import");
             this.btnContinueCompare = Make<Button>("btnContinueCompare", "Continue");
             this.btnStartCompare = Make<Button>("btnStartCompare", "Start");
@@ -351,8 +278,8 @@ namespace TelraNix
 
             this.comboBoxSelFile.SelectedIndexChanged += new EventHandler(this.comboBoxSelFile_SelectedIndexChanged);
             this.comboBoxConvType.SelectedIndexChanged += new EventHandler(this.comboBoxEMLPwd_SelectedIndexChanged);
-            this.buttonDestOpt.Click += new EventHandler(this.cmdBrowse_Click);
-            this.checkBoxPdfPageNumbering.CheckedChanged += new EventHandler(this.checkBoxExportFullName_CheckedChanged);
+            this.buttonBrowse.Click += new EventHandler(this.cmdBrowse_Click);
+            this.checkBoxMapUsers.CheckedChanged += new EventHandler(this.checkBoxExportFullName_CheckedChanged);
             this.radioButtonSingleMBOX.CheckedChanged += new EventHandler(this.radioButtonSinglePST_CheckedChanged);
             this.buttonAddFiles.Click += new EventHandler(this.SelectArchive);
             this.btnSelectFolder.Click += new EventHandler(this.btnSelectFolder_Click);

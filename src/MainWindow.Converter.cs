@@ -3,11 +3,11 @@
  * opens every entry with Aspose.Email's PersonalStorage and hands its root folder to
  * ReadFolderStructure along with a numeric mode and an output folder. Start_EML_to_PST also first
  * lays down a packaged skeleton (Archive, Meta\Info, Meta\PkgInfo, InfoStore) and afterwards zips
- * the destination with Chilkat. All of them share form state: txt_DSTPath and chk_CreateFolder
- * decide where output goes, bLogInFile and AbortMessage steer the loop, and RetryMessage,
- * CompleteMessage and LogPath drive the finish. A normal finish logs success, calls CleanUp, shows
+ * the destination with Chilkat. All of them share form state: textBoxPSTTarget and combineFilesCheckBox
+ * decide where output goes, pauseRequested and rerunRequested steer the loop, and rerunning,
+ * itemsFailed and LogPath drive the finish. A normal finish logs success, calls EnableControls, shows
  * a top-most message and opens the detail log and the output path (xdg-open), while an abort
- * clears AbortMessage, sets RetryMessage, tries to remove the destination and calls the same
+ * clears rerunRequested, sets rerunning, tries to remove the destination and calls the same
  * method again, once.
  */
 using System;
@@ -24,7 +24,7 @@ namespace TelraNix
     public partial class MainWindow : System.Windows.Forms.Form
     {
         /// <summary>
-        /// Converts every file in srcMboxFiles with ReadFolderStructure mode 2 into txt_DSTPath,
+        /// Converts every file in srcMboxFiles with ReadFolderStructure mode 2 into textBoxPSTTarget,
         /// then runs either the finish or the restart steps; any exception that escapes to the
         /// outer catch is shown in a plain message box.
         /// </summary>
@@ -32,13 +32,13 @@ namespace TelraNix
         {
             try
             {
-                // Files are handled in list order. The loop stops early when bLogInFile is set,
+                // Files are handled in list order. The loop stops early when pauseRequested is set,
                 // before the current file is converted, so with it set no file is converted at
-                // all. It also stops when AbortMessage is raised after a file.
+                // all. It also stops when rerunRequested is raised after a file.
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
-                    log_message("开始进行MBOX到PST的转换: " + srcMboxFiles[i]);
-                    if (!bLogInFile)
+                    WriteLog("开始进行MBOX到PST的转换: " + srcMboxFiles[i]);
+                    if (!pauseRequested)
                     {
                         string Fname = "";
                         // Takes the source file name after the last backslash; for example
@@ -52,15 +52,15 @@ namespace TelraNix
                         }
 
                         string p_PathStore = "";
-                        // When chk_CreateFolder is checked every source writes straight into the
+                        // When combineFilesCheckBox is checked every source writes straight into the
                         // destination. Otherwise each source gets its own subfolder named after
                         // its file, and CreateDirectory leaves an already existing folder as it
                         // is.
-                        if (chk_CreateFolder.Checked)
-                            p_PathStore = txt_DSTPath.Text;
+                        if (combineFilesCheckBox.Checked)
+                            p_PathStore = textBoxPSTTarget.Text;
                         else
                         {
-                            p_PathStore = txt_DSTPath.Text + "\\" + Fname;
+                            p_PathStore = textBoxPSTTarget.Text + "\\" + Fname;
                             DirectoryInfo ddd = Directory.CreateDirectory(p_PathStore);
                         }
 
@@ -77,9 +77,9 @@ namespace TelraNix
                         {
                             pstNew.Dispose();
                         }
-                        // AbortMessage is checked only between files, so an abort raised during
+                        // rerunRequested is checked only between files, so an abort raised during
                         // ReadFolderStructure still lets the current store be disposed first.
-                        if (AbortMessage)
+                        if (rerunRequested)
                             break;
                     }
                     else
@@ -87,48 +87,48 @@ namespace TelraNix
                         break;
                     }
                 }
-                if (!AbortMessage)
+                if (!rerunRequested)
                 {
                     string szMessageBox;
-                    // The completion text starts with one of two phrasings picked by bLogInFile
+                    // The completion text starts with one of two phrasings picked by pauseRequested
                     // and always ends with the trimmed destination path.
-                    if (bLogInFile)
+                    if (pauseRequested)
                         szMessageBox = "Message(s) Parsed Into";
                     else
                         szMessageBox = "邮件已经转换为PST格式";
-                    szMessageBox += ".  " + txt_DSTPath.Text.Trim();
+                    szMessageBox += ".  " + textBoxPSTTarget.Text.Trim();
                     // Logging failures here are swallowed so they cannot stop the dialogs and
                     // launches that follow.
                     try
                     {
-                        string ExitStatisticsLog = "Successfully Completed " + txt_DSTPath.Text.Trim();
-                        log_message(ExitStatisticsLog);
-                        if (bLogInFile)
+                        string ExitStatisticsLog = "Successfully Completed " + textBoxPSTTarget.Text.Trim();
+                        WriteLog(ExitStatisticsLog);
+                        if (pauseRequested)
                         {
                             string[] LINES = new string[] { "+SUCCESS : " };
-                            log_message(String.Concat(LINES));
+                            WriteLog(String.Concat(LINES));
                         }
                         else
                         {
                             string[] LINES = new string[] { "+SUCCESS : " };
-                            log_message(String.Concat(LINES));
+                            WriteLog(String.Concat(LINES));
                         }
                     }
                     catch
                     {
                     }
 
-                    // The destination path is read before CleanUp is called, and this local copy
+                    // The destination path is read before EnableControls is called, and this local copy
                     // is what the final directory check uses.
-                    string DSTPathTemp = txt_DSTPath.Text;
-                    CleanUp();
-                    TopMostMessageBox.Show(szMessageBox, MainWindow_Title);
-                    // The second dialog appears only when CompleteMessage is set; its result is
+                    string DSTPathTemp = textBoxPSTTarget.Text;
+                    EnableControls();
+                    TopMostMessageBox.Show(szMessageBox, messageCaption);
+                    // The second dialog appears only when itemsFailed is set; its result is
                     // not read.
-                    if (CompleteMessage)
+                    if (itemsFailed)
                     {
                         szMessageBox = "日志结果是否有错误?";
-                        DialogResult res = TopMostMessageBox.Show(szMessageBox, MainWindow_Title);
+                        DialogResult res = TopMostMessageBox.Show(szMessageBox, messageCaption);
                     }
 
                     // The detail log lives under LogPath in an Excel subfolder, and each xdg-open
@@ -147,46 +147,46 @@ namespace TelraNix
                 {
                     try
                     {
-                        // Clearing AbortMessage lets the restarted run pass its per-file checks,
-                        // and RetryMessage is set to true before the batch begins again.
-                        AbortMessage = false;
+                        // Clearing rerunRequested lets the restarted run pass its per-file checks,
+                        // and rerunning is set to true before the batch begins again.
+                        rerunRequested = false;
                         // The run is repeated once; a repeat that fails again gives the window back.
-                        if (RetryMessage)
+                        if (rerunning)
                         {
-                            CleanUp();
+                            EnableControls();
                             return;
                         }
-                        RetryMessage = true;
+                        rerunning = true;
                         try
                         {
                             // Directory.Delete without the recursive flag removes the destination
                             // only when it is empty; any failure, such as a non-empty folder, is
                             // ignored and the restart goes ahead.
-                            Directory.Delete(txt_DSTPath.Text);
+                            Directory.Delete(textBoxPSTTarget.Text);
                         }
                         catch
                         {
                         }
                         // The restart begins again from the first file in srcMboxFiles. If it
-                        // throws, CleanUp runs instead of the outer message box.
+                        // throws, EnableControls runs instead of the outer message box.
                         Start_Mbox_to_PST();
-                        RetryMessage = false;
+                        rerunning = false;
                     }
                     catch
                     {
-                        CleanUp();
+                        EnableControls();
                     }
                 }
             }
             catch (Exception Ex)
             {
-                CleanUp();
+                EnableControls();
                 MessageBox.Show(Ex.Message);
             }
         }
 
         /// <summary>
-        /// Builds a packaged layout under txt_DSTPath, converts each source into its InfoStore
+        /// Builds a packaged layout under textBoxPSTTarget, converts each source into its InfoStore
         /// folder with ReadFolderStructure mode 22, then zips the whole destination and reports
         /// where the result ended up.
         /// </summary>
@@ -194,7 +194,7 @@ namespace TelraNix
         {
             try
             {
-                string szDSTPath = txt_DSTPath.Text;
+                string szDSTPath = textBoxPSTTarget.Text;
                 Directory.CreateDirectory(szDSTPath);
 
                 // Every skeleton item is created only when it is missing, so a restarted run
@@ -212,7 +212,7 @@ namespace TelraNix
                 }
 
                 // From here on szDSTPath points at the Meta folder, so Info and PkgInfo land in
-                // Meta. InfoStore is built from txt_DSTPath directly and sits beside Archive.
+                // Meta. InfoStore is built from textBoxPSTTarget directly and sits beside Archive.
                 szDSTPath += "\\Meta";
                 if (!Directory.Exists(szDSTPath))
                 {
@@ -239,7 +239,7 @@ namespace TelraNix
                 }
 
                 // InfoStore is the folder handed to the conversion loop as its output root.
-                string PSIFilePath = txt_DSTPath.Text + "\\InfoStore";
+                string PSIFilePath = textBoxPSTTarget.Text + "\\InfoStore";
                 if (!Directory.Exists(PSIFilePath))
                 {
                     DirectoryInfo ddd = Directory.CreateDirectory(PSIFilePath);
@@ -252,8 +252,8 @@ namespace TelraNix
                     // logged and the loop moves on to the next file.
                     try
                     {
-                        log_message("开始进行MBOX到PST的转换: " + srcMboxFiles[i]);
-                        if (!bLogInFile)
+                        WriteLog("开始进行MBOX到PST的转换: " + srcMboxFiles[i]);
+                        if (!pauseRequested)
                         {
                             string Fname = "";
                             int idx = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
@@ -266,7 +266,7 @@ namespace TelraNix
                             // Uses the same placement rule as the plain conversion, but rooted at
                             // InfoStore. A per-file folder is created and registered with
                             // RGE.WriteOPIM only when it does not exist yet.
-                            if (chk_CreateFolder.Checked)
+                            if (combineFilesCheckBox.Checked)
                                 p_PathStore = PSIFilePath;
                             else
                             {
@@ -288,7 +288,7 @@ namespace TelraNix
                             {
                                 pstNew.Dispose();
                             }
-                            if (AbortMessage)
+                            if (rerunRequested)
                                 break;
                         }
                         else
@@ -299,12 +299,12 @@ namespace TelraNix
                     catch (Exception Ex)
                     {
                         // The source is left out: its failure is logged and raises the second notice.
-                        CompleteMessage = true;
-                        log_message(srcMboxFiles[i] + ": " + Ex.Message);
+                        itemsFailed = true;
+                        WriteLog(srcMboxFiles[i] + ": " + Ex.Message);
                     }
                 }
 
-                if (!AbortMessage)
+                if (!rerunRequested)
                 {
                     // LSuccess becomes true only when the zip was created, every file under the
                     // destination was appended and the zip was written. It decides the path named
@@ -312,12 +312,12 @@ namespace TelraNix
                     // deleted.
                     bool LSuccess = false;
                     // The zip goes beside the destination, which is deleted once it is zipped.
-                    string PSTZipPath = txt_DSTPath.Text.Remove(txt_DSTPath.Text.LastIndexOfAny(new[] { '\\', '/' }) + 1) + "Converted to PST.zip";
+                    string PSTZipPath = textBoxPSTTarget.Text.Remove(textBoxPSTTarget.Text.LastIndexOfAny(new[] { '\\', '/' }) + 1) + "Converted to PST.zip";
                     try
                     {
-                        // display_counters is called with -1 before zipping starts and with -2
+                        // UpdateStatus is called with -1 before zipping starts and with -2
                         // only after a successful append.
-                        display_counters(-1);
+                        UpdateStatus(-1);
 
                         Chilkat.Zip zip = new Chilkat.Zip();
                         // UnlockComponent must succeed before any zip call runs; when it fails
@@ -332,7 +332,7 @@ namespace TelraNix
                                 // The wildcard under the destination, together with
                                 // RecurseSubDirs, adds every file and subfolder of the destination
                                 // to the archive.
-                                string RootDir = txt_DSTPath.Text + "\\*";
+                                string RootDir = textBoxPSTTarget.Text + "\\*";
 
                                 success = zip.AppendFiles(RootDir, RecurseSubDirs);
 
@@ -350,12 +350,12 @@ namespace TelraNix
 
                             if (LSuccess == true)
                             {
-                                display_counters(-2);
+                                UpdateStatus(-2);
                                 try
                                 {
                                     // After a successful append the destination tree is removed
                                     // recursively; a failure to delete it is ignored.
-                                    Directory.Delete(txt_DSTPath.Text, true);
+                                    Directory.Delete(textBoxPSTTarget.Text, true);
                                 }
                                 catch
                                 {
@@ -373,7 +373,7 @@ namespace TelraNix
                     }
 
                     string szMessageBox;
-                    if (bLogInFile)
+                    if (pauseRequested)
                         szMessageBox = "Message(s) Parsed Into";
                     else
                         szMessageBox = "邮件已经转换为PST格式";
@@ -383,7 +383,7 @@ namespace TelraNix
                     if (LSuccess == true)
                         szMessageBox += ".  " + PSTZipPath;
                     else
-                        szMessageBox += ".  " + txt_DSTPath.Text.Trim();
+                        szMessageBox += ".  " + textBoxPSTTarget.Text.Trim();
 
                     string DSTPathTemp = string.Empty;
                     if (LSuccess == true)
@@ -392,47 +392,47 @@ namespace TelraNix
                         // its trailing backslash; for "C:\Out\Job" the last backslash is at index
                         // 6, and Remove(7) leaves "C:\Out\". If the path has no separator,
                         // DSTPathTemp stays empty and the final directory launch is skipped.
-                        int idxF = txt_DSTPath.Text.LastIndexOfAny(new[] { '\\', '/' });
+                        int idxF = textBoxPSTTarget.Text.LastIndexOfAny(new[] { '\\', '/' });
                         if (idxF != -1)
                         {
-                            DSTPathTemp = txt_DSTPath.Text.Substring(0);
+                            DSTPathTemp = textBoxPSTTarget.Text.Substring(0);
                             DSTPathTemp = DSTPathTemp.Remove(idxF + 1);
                         }
                     }
                     else
                     {
-                        DSTPathTemp = txt_DSTPath.Text;
+                        DSTPathTemp = textBoxPSTTarget.Text;
                     }
 
                     try
                     {
                         string szLog = "Successfully Completed " + DSTPathTemp;
-                        log_message(szLog);
+                        WriteLog(szLog);
 
-                        if (bLogInFile)
+                        if (pauseRequested)
                         {
                             string[] LINES = new string[] { "+SUCCESS : " };
-                            log_message(String.Concat(LINES));
+                            WriteLog(String.Concat(LINES));
                         }
                         else
                         {
                             string[] LINES = new string[] { "+SUCCESS : " };
-                            log_message(String.Concat(LINES));
+                            WriteLog(String.Concat(LINES));
                         }
                     }
                     catch
                     {
                     }
 
-                    // CleanUp runs before the dialogs, and the paths they need are already held in
+                    // EnableControls runs before the dialogs, and the paths they need are already held in
                     // local variables.
-                    CleanUp();
+                    EnableControls();
 
-                    DialogResult dlResultF = TopMostMessageBox.Show(szMessageBox, MainWindow_Title);
-                    if (CompleteMessage)
+                    DialogResult dlResultF = TopMostMessageBox.Show(szMessageBox, messageCaption);
+                    if (itemsFailed)
                     {
                         szMessageBox = "日志结果是否有错误?";
-                        DialogResult res = TopMostMessageBox.Show(szMessageBox, MainWindow_Title);
+                        DialogResult res = TopMostMessageBox.Show(szMessageBox, messageCaption);
                     }
 
                     // Same finish as the other conversions, except that the folder check uses the
@@ -454,33 +454,33 @@ namespace TelraNix
                         // On abort the skeleton and the conversion start over through a recursive
                         // call. Because the skeleton steps check for existing items, any that
                         // survive the non-recursive delete are kept and not rewritten.
-                        AbortMessage = false;
+                        rerunRequested = false;
                         // The run is repeated once; a repeat that fails again gives the window back.
-                        if (RetryMessage)
+                        if (rerunning)
                         {
-                            CleanUp();
+                            EnableControls();
                             return;
                         }
-                        RetryMessage = true;
+                        rerunning = true;
                         try
                         {
-                            Directory.Delete(txt_DSTPath.Text);
+                            Directory.Delete(textBoxPSTTarget.Text);
                         }
                         catch
                         {
                         }
                         Start_EML_to_PST();
-                        RetryMessage = false;
+                        rerunning = false;
                     }
                     catch
                     {
-                        CleanUp();
+                        EnableControls();
                     }
                 }
             }
             catch (Exception Ex)
             {
-                CleanUp();
+                EnableControls();
                 MessageBox.Show(Ex.Message);
             }
         }
@@ -495,8 +495,8 @@ namespace TelraNix
             {
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
-                    log_message("开始进行MBOX到PST的转换: " + srcMboxFiles[i]);
-                    if (!bLogInFile)
+                    WriteLog("开始进行MBOX到PST的转换: " + srcMboxFiles[i]);
+                    if (!pauseRequested)
                     {
                         string Fname = "";
                         int idx = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
@@ -506,18 +506,18 @@ namespace TelraNix
                         }
 
                         string p_PathStore = "";
-                        if (chk_CreateFolder.Checked)
-                            p_PathStore = txt_DSTPath.Text;
+                        if (combineFilesCheckBox.Checked)
+                            p_PathStore = textBoxPSTTarget.Text;
                         else
                         {
-                            p_PathStore = txt_DSTPath.Text + "\\" + Fname;
+                            p_PathStore = textBoxPSTTarget.Text + "\\" + Fname;
                             DirectoryInfo ddd = Directory.CreateDirectory(p_PathStore);
                         }
 
                         PersonalStorage pstNew = null;
                         pstNew = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
                         // Only this mode argument differs from the other direct conversion; output
-                        // placement follows chk_CreateFolder exactly as it does there.
+                        // placement follows combineFilesCheckBox exactly as it does there.
                         try
                         {
                             ReadFolderStructure(16, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
@@ -526,7 +526,7 @@ namespace TelraNix
                         {
                             pstNew.Dispose();
                         }
-                        if (AbortMessage)
+                        if (rerunRequested)
                             break;
                     }
                     else
@@ -534,42 +534,42 @@ namespace TelraNix
                         break;
                     }
                 }
-                if (!AbortMessage)
+                if (!rerunRequested)
                 {
                     string szMessageBox;
-                    if (bLogInFile)
+                    if (pauseRequested)
                         szMessageBox = "Message(s) Parsed Into";
                     else
                         szMessageBox = "邮件已经转换为PST格式";
-                    szMessageBox += ".  " + txt_DSTPath.Text.Trim();
+                    szMessageBox += ".  " + textBoxPSTTarget.Text.Trim();
                     try
                     {
-                        string ExitStatisticsLog = "Successfully Completed " + txt_DSTPath.Text.Trim();
-                        log_message(ExitStatisticsLog);
-                        if (bLogInFile)
+                        string ExitStatisticsLog = "Successfully Completed " + textBoxPSTTarget.Text.Trim();
+                        WriteLog(ExitStatisticsLog);
+                        if (pauseRequested)
                         {
                             string[] LINES = new string[] { "+SUCCESS : " };
-                            log_message(String.Concat(LINES));
+                            WriteLog(String.Concat(LINES));
                         }
                         else
                         {
                             string[] LINES = new string[] { "+SUCCESS : " };
-                            log_message(String.Concat(LINES));
+                            WriteLog(String.Concat(LINES));
                         }
                     }
                     catch
                     {
                     }
 
-                    // The destination path is captured before CleanUp and used for the final
+                    // The destination path is captured before EnableControls and used for the final
                     // directory check.
-                    string DSTPathTemp = txt_DSTPath.Text;
-                    CleanUp();
-                    TopMostMessageBox.Show(szMessageBox, MainWindow_Title);
-                    if (CompleteMessage)
+                    string DSTPathTemp = textBoxPSTTarget.Text;
+                    EnableControls();
+                    TopMostMessageBox.Show(szMessageBox, messageCaption);
+                    if (itemsFailed)
                     {
                         szMessageBox = "日志结果是否有错误?";
-                        DialogResult res = TopMostMessageBox.Show(szMessageBox, MainWindow_Title);
+                        DialogResult res = TopMostMessageBox.Show(szMessageBox, messageCaption);
                     }
 
                     string LogPathE = LogPath + "\\Excel\\Log_Detail.xls";
@@ -588,33 +588,33 @@ namespace TelraNix
                     // the first file, with any delete failure ignored.
                     try
                     {
-                        AbortMessage = false;
+                        rerunRequested = false;
                         // The run is repeated once; a repeat that fails again gives the window back.
-                        if (RetryMessage)
+                        if (rerunning)
                         {
-                            CleanUp();
+                            EnableControls();
                             return;
                         }
-                        RetryMessage = true;
+                        rerunning = true;
                         try
                         {
-                            Directory.Delete(txt_DSTPath.Text);
+                            Directory.Delete(textBoxPSTTarget.Text);
                         }
                         catch
                         {
                         }
                         Start_Mbox_to_Type16();
-                        RetryMessage = false;
+                        rerunning = false;
                     }
                     catch
                     {
-                        CleanUp();
+                        EnableControls();
                     }
                 }
             }
             catch (Exception Ex)
             {
-                CleanUp();
+                EnableControls();
                 MessageBox.Show(Ex.Message);
             }
         }
@@ -628,8 +628,8 @@ namespace TelraNix
             {
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
-                    log_message("开始进行MBOX到PST的转换: " + srcMboxFiles[i]);
-                    if (!bLogInFile)
+                    WriteLog("开始进行MBOX到PST的转换: " + srcMboxFiles[i]);
+                    if (!pauseRequested)
                     {
                         string Fname = "";
                         int idx = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
@@ -639,11 +639,11 @@ namespace TelraNix
                         }
 
                         string p_PathStore = "";
-                        if (chk_CreateFolder.Checked)
-                            p_PathStore = txt_DSTPath.Text;
+                        if (combineFilesCheckBox.Checked)
+                            p_PathStore = textBoxPSTTarget.Text;
                         else
                         {
-                            p_PathStore = txt_DSTPath.Text + "\\" + Fname;
+                            p_PathStore = textBoxPSTTarget.Text + "\\" + Fname;
                             DirectoryInfo ddd = Directory.CreateDirectory(p_PathStore);
                         }
 
@@ -659,7 +659,7 @@ namespace TelraNix
                         {
                             pstNew.Dispose();
                         }
-                        if (AbortMessage)
+                        if (rerunRequested)
                             break;
                     }
                     else
@@ -667,42 +667,42 @@ namespace TelraNix
                         break;
                     }
                 }
-                if (!AbortMessage)
+                if (!rerunRequested)
                 {
                     string szMessageBox;
-                    if (bLogInFile)
+                    if (pauseRequested)
                         szMessageBox = "Message(s) Parsed Into";
                     else
                         szMessageBox = "邮件已经转换为PST格式";
-                    szMessageBox += ".  " + txt_DSTPath.Text.Trim();
+                    szMessageBox += ".  " + textBoxPSTTarget.Text.Trim();
                     try
                     {
-                        string ExitStatisticsLog = "Successfully Completed " + txt_DSTPath.Text.Trim();
-                        log_message(ExitStatisticsLog);
-                        if (bLogInFile)
+                        string ExitStatisticsLog = "Successfully Completed " + textBoxPSTTarget.Text.Trim();
+                        WriteLog(ExitStatisticsLog);
+                        if (pauseRequested)
                         {
                             string[] LINES = new string[] { "+SUCCESS : " };
-                            log_message(String.Concat(LINES));
+                            WriteLog(String.Concat(LINES));
                         }
                         else
                         {
                             string[] LINES = new string[] { "+SUCCESS : " };
-                            log_message(String.Concat(LINES));
+                            WriteLog(String.Concat(LINES));
                         }
                     }
                     catch
                     {
                     }
 
-                    // Captured before CleanUp runs and used for the output folder check after the
+                    // Captured before EnableControls runs and used for the output folder check after the
                     // dialogs.
-                    string DSTPathTemp = txt_DSTPath.Text;
-                    CleanUp();
-                    DialogResult dlResultF = TopMostMessageBox.Show(szMessageBox, MainWindow_Title);
-                    if (CompleteMessage)
+                    string DSTPathTemp = textBoxPSTTarget.Text;
+                    EnableControls();
+                    DialogResult dlResultF = TopMostMessageBox.Show(szMessageBox, messageCaption);
+                    if (itemsFailed)
                     {
                         szMessageBox = "日志结果是否有错误?";
-                        TopMostMessageBox.Show(szMessageBox, MainWindow_Title);
+                        TopMostMessageBox.Show(szMessageBox, messageCaption);
                     }
 
                     string LogPathE = LogPath + "\\Excel\\Log_Detail.xls";
@@ -717,27 +717,27 @@ namespace TelraNix
                     // flags and attempting to remove the destination.
                     try
                     {
-                        AbortMessage = false;
+                        rerunRequested = false;
                         // The run is repeated once; a repeat that fails again gives the window back.
-                        if (RetryMessage)
+                        if (rerunning)
                         {
-                            CleanUp();
+                            EnableControls();
                             return;
                         }
-                        RetryMessage = true;
+                        rerunning = true;
                         try
                         {
-                            Directory.Delete(txt_DSTPath.Text);
+                            Directory.Delete(textBoxPSTTarget.Text);
                         }
                         catch
                         {
                         }
                         Start_Mbox_to_Type17();
-                        RetryMessage = false;
+                        rerunning = false;
                     }
                     catch
                     {
-                        CleanUp();
+                        EnableControls();
                     }
                 }
             }
@@ -745,7 +745,7 @@ namespace TelraNix
             {
                 // Exceptions that escape both the loop and the finish steps end up here and are
                 // shown as a plain message.
-                CleanUp();
+                EnableControls();
                 DialogResult dlResultE = MessageBox.Show(Ex.Message);
             }
         }

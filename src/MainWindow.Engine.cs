@@ -6,9 +6,9 @@
  * subfolders; when the tree restricted the run (ListSelectedPath, 21.cs) only the checked folders
  * give items, else all do. Output folders take the default-folder names of the chosen language
  * (MapLocalizedFolderName). Items: named through HndInEmail (the pattern c0ac729e...), made unique
- * in their folder. An item that fails is logged and sets CompleteMessage; the stop flag ends the
+ * in their folder. An item that fails is logged and sets itemsFailed; the stop flag ends the
  * walk. Each folder's path and each item's subject and count go to the progress labels (5.cs).
- * The engine never asks for a rerun (AbortMessage): a source that cannot be read fails in
+ * The engine never asks for a rerun (rerunRequested): a source that cannot be read fails in
  * its caller's own try.
  *
  * Modes (the first argument, the caller's conversion type):
@@ -87,9 +87,9 @@ namespace TelraNix
             }
             if (mode == 10 && relativePath.Length > 0)
             {
-                this.c7d6846a51509e4a317dd58793d61cd16.EnableFolder(relativePath);
+                this.db.EnableFolder(relativePath);
             }
-            PersonalStorage written = this.c0777ef5a4c9f06f0b03e4499f3e2a258;
+            PersonalStorage written = this.pst;
             bool split = mode == 0 && this.c58b3f17aa7895f20d8743c8ca0402cd3.Checked;
             int count = 0;
             MboxrdStorageWriter mboxWriter = null;
@@ -147,7 +147,7 @@ namespace TelraNix
                     catch (Exception e)
                     {
                         this.ProgressCounter(-1);
-                        this.CompleteMessage = true;
+                        this.itemsFailed = true;
                         this.WriteLog("Item " + info.EntryId + " of " + sourcePath + " failed: " + e.Message);
                     }
                 }
@@ -176,7 +176,7 @@ namespace TelraNix
                 {
                     continue;
                 }
-                if (split && this.c0777ef5a4c9f06f0b03e4499f3e2a258 != written)
+                if (split && this.pst != written)
                 {
                     // A subfolder rolled over to a new store: find this folder again in it.
                     target = this.c42cb9f95e6201f5adb1045ff86a3c5f6;
@@ -184,7 +184,7 @@ namespace TelraNix
                     {
                         target = target.GetSubFolder(part) ?? target.AddSubFolder(part);
                     }
-                    written = this.c0777ef5a4c9f06f0b03e4499f3e2a258;
+                    written = this.pst;
                 }
                 if (mbox && sub.HasSubFolders)
                 {
@@ -258,7 +258,7 @@ namespace TelraNix
         /// </summary>
         private void WriteNotesDocument(MapiMessage message, string notesFolder)
         {
-            Domino.NotesDocument document = this.c7d6846a51509e4a317dd58793d61cd16.CreateDocument();
+            Domino.NotesDocument document = this.db.CreateDocument();
             document.ReplaceItemValue("Form", "Memo");
             document.ReplaceItemValue("Subject", message.Subject);
             document.ReplaceItemValue("From", message.SenderEmailAddress);
@@ -380,13 +380,13 @@ namespace TelraNix
             try
             {
                 var html = new StringBuilder("<!DOCTYPE html>\n<html><head><meta charset=\"utf-8\"><title>Export log</title></head><body><ul>\n");
-                string log = this.c6492e39bf7aaa64307ad46e30ffbfda6 + "CBWriter.txt";
+                string log = this.LogPath + "CBWriter.txt";
                 foreach (string line in File.Exists(log) ? File.ReadAllLines(log) : new string[0])
                 {
                     html.Append("<li>").Append(WebUtility.HtmlEncode(line)).Append("</li>\n");
                 }
                 html.Append("</ul></body></html>\n");
-                File.WriteAllText(this.c6492e39bf7aaa64307ad46e30ffbfda6 + "Export_Logs.html", html.ToString(), new UTF8Encoding(false));
+                File.WriteAllText(this.LogPath + "Export_Logs.html", html.ToString(), new UTF8Encoding(false));
             }
             catch
             {

@@ -1,7 +1,7 @@
 /*
  * Members that the parts of the window call but that no part held: the delegates, the run-state
- * fields of single parts, the message box over all windows, and the methods that one part calls
- * under another name than the part that does the work.
+ * fields of single parts, the message box over all windows, and the methods that start the work
+ * of each conversion type.
  */
 using System;
 using System.Collections.Generic;
@@ -73,7 +73,6 @@ namespace TelraNix
         private string c4e1f6ea6ca5deda3d1ca63950df24885;
         private string ca914ff76e93f7bad7b0d01220b35d222;
         private ExchangeMailboxInfo cb61ca3718b9f0f0c7f672209f22dfecc;
-        private ref Aspose.Email.PersonalInfo.Contact[] c69daf462124f163a1e44cb0e5905a1a8 => ref this.allContacts;
         private object c4eaef9e338c43dd8a4d6aaa25bd6ea2b;
         private string c0d76363cedd665e1c233e2d46f8f05ac;
         private bool ca7866d3d8aadd78cd0f0fbd62fbfd906;
@@ -143,16 +142,6 @@ namespace TelraNix
             public const string _totalItemsPath = "Items of ";
         }
 
-        // Log lines of the exporters go to the run log.
-        private void txtConsole(string text) => this.WriteLog(text);
-        private void c9c361b30de9e0be31987134be32bdb1a(string text) => this.WriteLog(text);
-        private void WriteErrorLog(string text) => this.WriteLog(text);
-        private void log_message(string text) => this.WriteLog(text);
-        private void LogStatus(string text) => this.WriteLog(text);
-        private void SingularLabelOutput(string text) => this.WriteLog(text);
-        private void putInLogFile(string text) => this.WriteLog(text);
-        private void InsertEmlStreamInPstFile(string text) => this.WriteLog(text);
-
         /// <summary>
         /// Undoes the lock that the start of a run put on the window: the run button gets its
         /// caption back and the buttons and account boxes are usable again.
@@ -172,18 +161,10 @@ namespace TelraNix
             this.buttonClose.Enabled = true;
             this.textBoxLogin.Enabled = true;
             this.textBoxPassword.Enabled = true;
-            this.txtExchangeServerSoap.Enabled = true;
-            this.btnChonDinhDang.Enabled = true;
+            this.textBoxServer.Enabled = true;
+            this.buttonChooseFormat.Enabled = true;
             this.UpdateStatus(-2);
         }
-
-        private void ca3117364052e0e5ac1b86d32016a557f() => this.EnableControls();
-        private void CleanUp() => this.EnableControls();
-        private void reset() => this.EnableControls();
-        private void interfaceButtonControl() => this.EnableControls();
-        private void f_TelvaRen_000_TCSM_EnableButtonsWhenAllTasksAreFinisht() => this.EnableControls();
-        private void FormUpdate() => this.EnableControls();
-        private void BlockUI() => this.EnableControls();
 
         /// <summary>
         /// As EnableControls, and removes the session's temporary folder. Never throws: it runs
@@ -232,18 +213,6 @@ namespace TelraNix
             }
         }
 
-        private void display_counters(int status) => this.UpdateStatus(status);
-        private void c4b37481612d606a9ccc77c0627443bd1(int status) => this.UpdateStatus(status);
-        private void updateProgress(int status) => this.UpdateStatus(status);
-        private void UpdateMailboxView(int status) => this.UpdateStatus(status);
-        private void ActiveOutlookApp(int status) => this.UpdateStatus(status);
-        private void BugReport(int status) => this.UpdateStatus(status);
-
-        private void UpdatePublicFolderView(int phase) => this.ProgressViaDelegate(phase);
-
-        private void DisableButtons(int mode) => this.SetupMode(mode);
-        private void cboDataType_SelectedIndexChanged(int mode) => this.SetupMode(mode);
-
         /// <summary>Sets the destination folder path: the server folder made for the run goes into the target box.</summary>
         private void setSourceDestfolderPath(string folder)
         {
@@ -252,22 +221,15 @@ namespace TelraNix
                 this.Invoke(new Action<string>(this.setSourceDestfolderPath), folder);
                 return;
             }
-            this.caef3fc98599cdb3c0803b2792a0c612d.Text = folder;
+            this.textBoxPSTTarget.Text = folder;
         }
 
-        private void CheckFolderNameExist(string folder) => this.setSourceDestfolderPath(folder);
-
         // Thread bodies of the online types.
-        private void processMainThread() => this.exchangeTransfer();
-
         private void IMAPGmailServerSettings()
         {
             this.workerThread = new Thread(this.exchangeTransfer);
             this.workerThread.Start();
         }
-
-        private void MigrateOffice365() => this.CopyStoresToMailbox();
-        private void MigrateExchangeServer() => this.CopyStoresToMailbox();
 
         // PST sources take mode 11, OST sources mode 24.
         private void CopyStoresToMailbox()
@@ -282,14 +244,8 @@ namespace TelraNix
             }
         }
 
-        private void pst2PDF() => this.StartOffice365Migration();
-        private void pst2Text() => this.StartExchangeMigration();
-
-        // Thread bodies of the offline conversion types (buttonConvert_Click).
-        private void ConvertNotesToEml() => this.actionStart();
-        private void MovePstToNotes() => this.ExportFilesAsType1();
-
-        private void ConvertToMsgOrPst()
+        // Thread bodies of the offline conversion types that share one dispatcher branch (buttonConvert_Click).
+        private void StartType2Or3Or11()
         {
             if (this.conversionType == 3)
             {
@@ -305,10 +261,7 @@ namespace TelraNix
             }
         }
 
-        private void ConvertNotesToNotes() => this.ExportPSTtoMBOX();
-        private void ConvertNotesToHtml() => this.ExportFilesAsPdf();
-
-        private void ConvertFilesToNotes()
+        private void StartProcessingMethod6Or7()
         {
             if (this.conversionType == 7)
             {
@@ -319,17 +272,6 @@ namespace TelraNix
                 this.StartProcessingMethod6();
             }
         }
-
-        private void ConvertEmlToEml() => this.StartProcessingMethod8();
-        private void MoveEmlToPst() => this.StartConversion();
-        private void MovePstToEml() => this.DominoTransfer();
-        private void ConvertEmlToHtml() => this.StartProcessingMethod12();
-        private void ConvertNotesToText() => this.ExportFilesAsType19();
-        private void ConvertEmlToNotesWithMove() => this.StartProcessingMethod20();
-        private void RestoreStartDates() => this.Start_EML_to_PST();
-        private void ConvertNotesToPst() => this.Start_Mbox_to_Type16();
-        private void ConvertEmlToHtmlTable() => this.Start_Mbox_to_Type17();
-        private void ConvertNotesToExistingPst() => this.ExportFilesAsType18();
 
         /// <summary>Shows the program's version in the about page.</summary>
         private void LoadVersionInfo()
@@ -405,8 +347,6 @@ namespace TelraNix
         {
             this.comboBoxSelFile_SelectedIndexChanged(this, EventArgs.Empty);
         }
-
-        private bool initial() => this.ResetSettings();
 
         /// <summary>Ends the program after the user confirmed quitting at the given wizard step.</summary>
         private void CloseApp(int step)

@@ -85,7 +85,6 @@ namespace TelraNix
 
 		private bool boolSourceFileOrDir = false;
 
-		private Thread threPstThread => this.workerThread;
 
 		private string UserName;
 
@@ -106,7 +105,6 @@ namespace TelraNix
 		/// </summary>
 		private bool boolCheckLogFile = false;
 
-		private TabControl tabControl1 => this.tabControl;
 
 		private TabPage tabPage2;
 
@@ -182,13 +180,10 @@ namespace TelraNix
 
 		private LinkLabel linkLabel6;
 
-		private FolderBrowserDialog folderBrowserDialog1 => this.folderSelect;
 
 		private SaveFileDialog saveDialogCsv;
 
-		private OpenFileDialog openFileDialog1 => this.fileOpenDialog;
 
-		private System.ComponentModel.BackgroundWorker backgroundWorker1 => this.backgroundWorkerUpload;
 
 		private Panel PSTToh5panel;
 
@@ -198,7 +193,6 @@ namespace TelraNix
 
 		private Label lblPSTPath;
 
-		private TextBox txtPSTPath => this.textBoxSourceDir;
 
 		private Label lblHtmlMessage;
 
@@ -216,7 +210,6 @@ namespace TelraNix
 
 		private Label lblselectedMailbox;
 
-		private ProgressBar progressBar2 => this.progressBar1;
 
 		private Panel panel11;
 
@@ -224,7 +217,6 @@ namespace TelraNix
 
 		private TextBox textBoxSelectedMailboxPath;
 
-		private TreeView PSTTreeView1 => this.treeViewOST;
 
 		private Label label51;
 
@@ -270,11 +262,8 @@ namespace TelraNix
 
 		private TabPage tabPage4;
 
-		private DataGridViewTextBoxColumn MboxSourcePath => this.Filename;
 
-		private DataGridViewTextBoxColumn MboxPath => this.FullPath;
 
-		private DataGridViewButtonColumn MboxSelectionSourceButton => this.RemoveColumn;
 
 		private ContextMenuStrip configImportLinkedPath;
 
@@ -288,7 +277,6 @@ namespace TelraNix
 
 		private GroupBox groupBox1;
 
-		private DataGridView selectedPathGridView => this.dataGridViewCubeFileDetails;
 
 		private CheckBox checkBoxTopLevel;
 
@@ -386,7 +374,6 @@ namespace TelraNix
 
 		private Label label8;
 
-		private CheckBox checkBox1 => this.checkBoxPdfPageNumbering;
 
 		private ComboBox comboBox1;
 
@@ -557,12 +544,12 @@ namespace TelraNix
 			bool flag = this.ProgramConfigSetting();
 			this.LoadImapToh5WebMail(this.verifyInternet);
 			// Columns are appended in this order, so the selection button column ends up at index
-			// 2 of selectedPathGridView.
-			this.selectedPathGridView.Columns.AddRange(new DataGridViewColumn[]
+			// 2 of dataGridViewCubeFileDetails.
+			this.dataGridViewCubeFileDetails.Columns.AddRange(new DataGridViewColumn[]
 			{
-				this.MboxSourcePath,
-				this.MboxPath,
-				this.MboxSelectionSourceButton
+				this.Filename,
+				this.FullPath,
+				this.RemoveColumn
 			});
 		}
 

@@ -1,7 +1,7 @@
 /*
  * Runs the export steps behind the main window. The worker handler calls the webmail, IMAP, Office
- * 365 or Exchange routine picked by the value in c7b37f88abe17e624b86675cca90b53aa. The browse
- * handler and ResetSettings write the output path into caef3fc98599cdb3c0803b2792a0c612d, and the
+ * 365 or Exchange routine picked by the value in conversionType. The browse
+ * handler and ResetSettings write the output path into textBoxPSTTarget, and the
  * later steps read it back. For each file in srcMboxFiles, StartConversion makes a folder under
  * that path, passes the mailbox root to ReadFolderStructure, packs the folder into a .tgz with
  * Chilkat and removes it. HndInEmail builds a file name from a message's subject, sender and time,
@@ -37,7 +37,7 @@ namespace TelraNix
             {
                 // Values 19, 21 and 25 through 28 share the webmail and IMAP path. Any value not
                 // listed in these branches, such as 0 or 14, does no work here.
-                if (c7b37f88abe17e624b86675cca90b53aa == 19 || c7b37f88abe17e624b86675cca90b53aa == 21 || c7b37f88abe17e624b86675cca90b53aa == 25 || c7b37f88abe17e624b86675cca90b53aa == 26 || c7b37f88abe17e624b86675cca90b53aa == 27 || c7b37f88abe17e624b86675cca90b53aa == 28)
+                if (conversionType == 19 || conversionType == 21 || conversionType == 25 || conversionType == 26 || conversionType == 27 || conversionType == 28)
                 {
                     // When cc79573d61a5f5df39457a30554bea7f8 is unchecked the webmail routine
                     // runs, and when it is checked the IMAP routine runs.
@@ -46,11 +46,11 @@ namespace TelraNix
                     else
                         IMAPOption();
                 }
-                else if (c7b37f88abe17e624b86675cca90b53aa == 20 || c7b37f88abe17e624b86675cca90b53aa == 22)
+                else if (conversionType == 20 || conversionType == 22)
                 {
                     Office365Option();
                 }
-                else if (c7b37f88abe17e624b86675cca90b53aa == 23 || c7b37f88abe17e624b86675cca90b53aa == 24)
+                else if (conversionType == 23 || conversionType == 24)
                 {
                     ExchangeServerOption();
                 }
@@ -67,19 +67,19 @@ namespace TelraNix
         {
             // Every value except 0 and 14 asks for a folder; those two ask for a single file
             // through the save dialog.
-            if (c7b37f88abe17e624b86675cca90b53aa != 0 && c7b37f88abe17e624b86675cca90b53aa != 14)
+            if (conversionType != 0 && conversionType != 14)
             {
-                if (c85dcc85fd7783ed909b0791096a28f1c.ShowDialog() == DialogResult.OK)
+                if (folderSelect.ShowDialog() == DialogResult.OK)
                 {
                     // The "hh" and "tt" parts give a 12-hour clock with an AM/PM marker. For
                     // example, 15:04:09 is written as 03-04-09 PM, so the name holds a space.
                     System.DateTime dateTime = System.DateTime.Now;
                     string formattedDate = dateTime.ToString("dd-MM-yyyy-hh-mm-ss tt");
-                    string dirName = c85dcc85fd7783ed909b0791096a28f1c.SelectedPath + @"\PST_Extracted_" + formattedDate;
+                    string dirName = folderSelect.SelectedPath + @"\PST_Extracted_" + formattedDate;
                     // The timestamped subfolder is created as soon as the folder is picked, before
                     // any export runs, so each confirmed browse leaves a new empty folder.
                     System.IO.DirectoryInfo dir1 = System.IO.Directory.CreateDirectory(dirName);
-                    caef3fc98599cdb3c0803b2792a0c612d.Text = dirName;
+                    textBoxPSTTarget.Text = dirName;
                     // Every confirmed choice sets c7c4763fa8a2642a74a8508b80d628f88 to the same
                     // value, whichever branch made it.
                     c7c4763fa8a2642a74a8508b80d628f88 = "browseFileSave";
@@ -87,37 +87,37 @@ namespace TelraNix
             }
             else
             {
-                if (c7b37f88abe17e624b86675cca90b53aa == 0)
+                if (conversionType == 0)
                 {
                     System.DateTime dateTime = System.DateTime.Now;
                     string formattedDate = dateTime.ToString("dd-MM-yyyy-hh-mm-ss tt");
                     string fileName = "Exported_EmailPDF_" + formattedDate;
                     // The file name is prefilled before the dialog opens so that it shows a fresh
                     // timestamped default.
-                    cf6364d580e047234bcdf2cded2263b62.FileName = fileName;
+                    saveFilePDFDialog.FileName = fileName;
 
-                    if (cf6364d580e047234bcdf2cded2263b62.ShowDialog() == DialogResult.OK)
+                    if (saveFilePDFDialog.ShowDialog() == DialogResult.OK)
                     {
-                        caef3fc98599cdb3c0803b2792a0c612d.Text = cf6364d580e047234bcdf2cded2263b62.FileName;
+                        textBoxPSTTarget.Text = saveFilePDFDialog.FileName;
                         c7c4763fa8a2642a74a8508b80d628f88 = "browseFileSave";
                         // The name is set back to the generated default after the user confirms,
                         // so the next browse offers that default again rather than the last typed
                         // name.
-                        cf6364d580e047234bcdf2cded2263b62.FileName = fileName;
+                        saveFilePDFDialog.FileName = fileName;
                     }
                 }
-                else if (c7b37f88abe17e624b86675cca90b53aa == 14)
+                else if (conversionType == 14)
                 {
                     System.DateTime dateTime = System.DateTime.Now;
                     string formattedDate = dateTime.ToString("dd-MM-yyyy-hh-mm-ss tt");
                         string fileName = "Exported_EmailPDF_" + formattedDate;
-                        cf6364d580e047234bcdf2cded2263b62.FileName = fileName;
+                        saveFilePDFDialog.FileName = fileName;
                         // Only value 14 widens the filter to all files, and that filter stays on
                         // the dialog for later browses.
-                        cf6364d580e047234bcdf2cded2263b62.Filter = "All Files (*)|*";
-                    if (cf6364d580e047234bcdf2cded2263b62.ShowDialog() == DialogResult.OK)
+                        saveFilePDFDialog.Filter = "All Files (*)|*";
+                    if (saveFilePDFDialog.ShowDialog() == DialogResult.OK)
                     {
-                        caef3fc98599cdb3c0803b2792a0c612d.Text = cf6364d580e047234bcdf2cded2263b62.FileName;
+                        textBoxPSTTarget.Text = saveFilePDFDialog.FileName;
                         c7c4763fa8a2642a74a8508b80d628f88 = "browseFileSave";
                     }
                 }
@@ -138,22 +138,22 @@ namespace TelraNix
                 c15c70c37291a758ebc56c56d50633c6e.SelectedIndex = 0;
                 // Setting the option value to 0 makes the browse handler take the save-file branch
                 // until another option is chosen.
-                c7b37f88abe17e624b86675cca90b53aa = 0;
+                conversionType = 0;
                 c65ea228f3a3a497961eac41cbc1aa8a1.Enabled = false;
                 c27e2db9a7dc977470087efb95409626e.Visible = false;
                 c65ea228f3a3a497961eac41cbc1aa8a1.Visible = false;
-                caef3fc98599cdb3c0803b2792a0c612d.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-                cf6364d580e047234bcdf2cded2263b62.InitialDirectory = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                textBoxPSTTarget.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                saveFilePDFDialog.InitialDirectory = textBoxPSTTarget.Text;
                 c7c4763fa8a2642a74a8508b80d628f88 = "browseFileSave";
 
                 // Sets default file name for PDF export
                 System.DateTime dateTime2 = System.DateTime.Now;
                 string dateTimeString3 = dateTime2.ToString("dd-MM-yyyy-hh-mm-ss tt");
                 string fileName = @"Exported_EmailPDF_" + dateTimeString3;
-                cf6364d580e047234bcdf2cded2263b62.FileName = fileName;
+                saveFilePDFDialog.FileName = fileName;
                 // With the Desktop path and the timestamped name, the output text becomes a full
                 // .pdf file path rather than a folder.
-                caef3fc98599cdb3c0803b2792a0c612d.Text = caef3fc98599cdb3c0803b2792a0c612d.Text + @"\" + fileName + @".pdf";
+                textBoxPSTTarget.Text = textBoxPSTTarget.Text + @"\" + fileName + @".pdf";
 
                 // Resets option controls
                 cd49de54587fc8d67abcc6fb22c87ddf9.Visible = true;
@@ -162,7 +162,7 @@ namespace TelraNix
                 this.cd49de54587fc8d67abcc6fb22c87ddf9.Enabled = true;
                 this.c58b3f17aa7895f20d8743c8ca0402cd3.Enabled = true;
                 this.ca38b3ee766e4c7bd31f5afb8881491b7.Enabled = true;
-                this.cfe04840ba638b015a17f38ac169c9dc4.Enabled = false;
+                this.combineFilesCheckBox.Enabled = false;
                 this.cbb83bd37124b45ce1a89c5a245a68a67.Visible = true;
                 this.c53dcf2eaabb5ab02df6eaafcee86cdea.Visible = true;
                 this.cbb83bd37124b45ce1a89c5a245a68a67.Enabled = true;
@@ -371,10 +371,10 @@ namespace TelraNix
                 // order.
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
-                    txtConsole(@"Processing Mailbox File : " + srcMboxFiles[i]);
+                    WriteLog(@"Processing Mailbox File : " + srcMboxFiles[i]);
                     // The stop flag is checked after the file is logged but before any work, so a
                     // stop request still logs the next file name.
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                    if (pauseRequested == true)
                     {
                         break;
                     }
@@ -385,7 +385,7 @@ namespace TelraNix
                     int tempIndex = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
                     outputDir = srcMboxFiles[i].ToString().Substring(tempIndex + 1);
                     string source = string.Empty;
-                    source = caef3fc98599cdb3c0803b2792a0c612d.Text + @"\" + outputDir;
+                    source = textBoxPSTTarget.Text + @"\" + outputDir;
                     System.IO.DirectoryInfo dir1 = System.IO.Directory.CreateDirectory(source);
 
                     // Reads the folder structure of the mailbox file
@@ -402,9 +402,9 @@ namespace TelraNix
                         personalStorage.Dispose();
                     }
 
-                    // The check on ca7a4ae8b7c827e628abe0e66351cfed3 after reading leaves the loop
+                    // The check on rerunRequested after reading leaves the loop
                     // early. The code after the loop then takes its restart branch.
-                    if (ca7a4ae8b7c827e628abe0e66351cfed3 == true)
+                    if (rerunRequested == true)
                     {
                         break;
                     }
@@ -431,7 +431,7 @@ namespace TelraNix
                                 if (ind != -1)
                                     outputDir = outputDir.Remove(ind, outputDir.Length - ind);
 
-                                string tgzPath = caef3fc98599cdb3c0803b2792a0c612d.Text + @"\" + outputDir + ".tgz";
+                                string tgzPath = textBoxPSTTarget.Text + @"\" + outputDir + ".tgz";
                                 success = tarENC.WriteTarGz(tgzPath);
                                 if (success == true)
                                 {
@@ -461,16 +461,16 @@ namespace TelraNix
 
                 // The summary and report run only when the restart flag is clear, including when
                 // the loop was stopped by the user.
-                if (ca7a4ae8b7c827e628abe0e66351cfed3 == false)
+                if (rerunRequested == false)
                 {
                     string strOut;
-                    if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
+                    if (pauseRequested == true)
                         strOut = "Conversion process has been stopped.";
                     else
                         strOut = "Conversion process completed successfully.";
-                    strOut += " Output location: " + caef3fc98599cdb3c0803b2792a0c612d.Text.Trim();
+                    strOut += " Output location: " + textBoxPSTTarget.Text.Trim();
 
-                    string str = caef3fc98599cdb3c0803b2792a0c612d.Text;
+                    string str = textBoxPSTTarget.Text;
                     // Removing the last path part moves up one level. For example,
                     // C:\Out\PST_Extracted_x becomes C:\Out, and that parent folder is the one
                     // reported and opened.
@@ -481,11 +481,11 @@ namespace TelraNix
                     }
                     try
                     {
-                        txtConsole(@"Application results have been stored in the designated location: " + str);
-                        if (cfc5d0d269fe89d1e4ee3b0b4ca213321 == true)
-                            txtConsole(@"Process stopped by user.");
+                        WriteLog(@"Application results have been stored in the designated location: " + str);
+                        if (pauseRequested == true)
+                            WriteLog(@"Process stopped by user.");
                         else
-                            txtConsole(@"Process completed.");
+                            WriteLog(@"Process completed.");
                     }
                     catch
                     {
@@ -496,20 +496,20 @@ namespace TelraNix
                     EnableControls();
                     generateHTMLReport();
 
-                    DialogResult dlgResult = MainWindow.TopMostMessageBox.Show(strOut, ce47e7baa2be70da5f2542222153791f1);
+                    DialogResult dlgResult = MainWindow.TopMostMessageBox.Show(strOut, messageCaption);
 
-                    // cbe69d7d0b961c04648363dcf653a110c is set outside this method; when it is
+                    // itemsFailed is set outside this method; when it is
                     // true, a second notice follows the summary.
-                    if (cbe69d7d0b961c04648363dcf653a110c == true)
+                    if (itemsFailed == true)
                     {
                         strOut = @"PDF file path not found. Please ensure that the file exists at the specified location.";
 
-                        MainWindow.TopMostMessageBox.Show(strOut, ce47e7baa2be70da5f2542222153791f1);
+                        MainWindow.TopMostMessageBox.Show(strOut, messageCaption);
                     }
 
-                    // The log path joins c6492e39bf7aaa64307ad46e30ffbfda6 with a forward slash
+                    // The log path joins LogPath with a forward slash
                     // and is opened only if the file exists.
-                    string outFolderPath = c6492e39bf7aaa64307ad46e30ffbfda6 + @"/Export_Logs.html";
+                    string outFolderPath = LogPath + @"/Export_Logs.html";
                     if (System.IO.File.Exists(outFolderPath) == true)
                         System.Diagnostics.Process.Start(Properties.Resources._explorer_, outFolderPath);
 
@@ -524,13 +524,13 @@ namespace TelraNix
                     {
                         // The flag is cleared before the recursive call so that the new run
                         // reaches the summary branch unless the flag is set again.
-                        ca7a4ae8b7c827e628abe0e66351cfed3 = false;
-                        c4f6b24ec3824c0e5e96f2a49ac14604e = true;
+                        rerunRequested = false;
+                        rerunning = true;
                         try
                         {
                             // Directory.Delete without the recursive flag removes only an empty
                             // folder. A folder that still holds files throws here and is kept.
-                            System.IO.Directory.Delete(caef3fc98599cdb3c0803b2792a0c612d.Text);
+                            System.IO.Directory.Delete(textBoxPSTTarget.Text);
                         }
                         catch
                         {

@@ -30,7 +30,7 @@ namespace TelraNix.Tests
             window.Process();
             window.Get<TextBox>("textBoxLogin").Text = login;
             window.Get<TextBox>("textBoxPassword").Text = password;
-            window.Get<TextBox>("txtExchangeServerSoap").Text = server;
+            window.Get<TextBox>("textBoxServer").Text = server;
             return window;
         }
 
@@ -93,7 +93,7 @@ namespace TelraNix.Tests
                 Run(window);
 
                 Assert.Equal(new[] { "One" }, Subjects(Path.Combine(root, "admin@example.com", window.Get<TextBox>("textBoxPSTTarget").Text, "in", "Inbox")));
-                Assert.True(window.Get<TextBox>("txtExchangeServerSoap").Enabled);
+                Assert.True(window.Get<TextBox>("textBoxServer").Enabled);
             }
         }
 
@@ -131,7 +131,7 @@ namespace TelraNix.Tests
             Stores.Make(Directory.CreateDirectory(Path.Combine(sources, "bob")).FullName, "b.pst", "Inbox/b.eml", Stores.Message("For Bob"));
             using (Window window = Prepare(23, sources, "admin@example.com", "secret", "mail.example.com"))
             {
-                window.Get<CheckBox>("checkBoxPdfPageNumbering").Checked = true;
+                window.Get<CheckBox>("checkBoxMapUsers").Checked = true;
                 Run(window);
 
                 // Signed in as user admin of domain example.com; the grid lists the user folders.
@@ -143,7 +143,7 @@ namespace TelraNix.Tests
                 Assert.NotEqual("robert,robert@example.com", rows["bob"].Cells[1].Value);
 
                 window.Call("dgvProf_CellMouseDown", grid, new DataGridViewCellEventArgs(2, rows["bob"].Index));
-                var menu = window.Get<ContextMenuStrip>("tstTivoliorOutlook");
+                var menu = window.Get<ContextMenuStrip>("contextMenuMailboxes");
                 menu.Items.Cast<ToolStripItem>().First(i => i.Text == "robert,robert@example.com").PerformClick();
                 menu.Close();
                 Assert.Equal("robert,robert@example.com", rows["bob"].Cells[1].Value);
@@ -171,7 +171,7 @@ namespace TelraNix.Tests
             }
             using (Window window = Prepare(23, sources, "admin@example.com", "secret", "mail.example.com"))
             {
-                window.Get<CheckBox>("checkBoxPdfPageNumbering").Checked = true;
+                window.Get<CheckBox>("checkBoxMapUsers").Checked = true;
                 Run(window);
 
                 // The shorter name first, each row given its own mailbox.

@@ -389,7 +389,7 @@ namespace TelraNix.Tests
             {
                 using (Window window = Prepare(8, target, folder + "\\in.pst"))
                 {
-                    window.Set("AbortMessage", true);
+                    window.Set("rerunRequested", true);
                     window.Call(method);
                     Assert.Equal(1, window.BoxesAnswered);
                 }
