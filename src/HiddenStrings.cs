@@ -42,17 +42,6 @@ namespace TelraNix
         }
     }
 
-    internal static class A
-    {
-        internal static class c6e863f8fec15ffade2a946d4e1323bb6
-        {
-            internal static string c80677780f19c7645576d1e3459834030(int id)
-            {
-                return Strings.Get(id);
-            }
-        }
-    }
-
     internal static class CueCubeDll
     {
         internal static class Resources

@@ -1,10 +1,10 @@
 /*
  * Converts each mailbox file in srcMboxFiles into the output data file named by
  * textBoxPSTTarget, and copies files with leading and trailing bytes added. When
- * cd49de54587fc8d67abcc6fb22c87ddf9 is unchecked, actionStart creates one combined output and
+ * checkBoxPstPerSource is unchecked, actionStart creates one combined output and
  * gives each source its own subfolder. When it is checked, each source gets a new output with a
  * free numbered name. The output storage pst and its path
- * cdfd4b14dd60ebd43231e70698d2f41f6 are form fields shared across the loop, the cleanup and the
+ * outputPstPath are form fields shared across the loop, the cleanup and the
  * restart. The restart runs when rerunRequested is raised during a copy. FMove
  * stands apart and consumes its source file.
  */
@@ -31,15 +31,15 @@ namespace TelraNix
             try
             {
                 // In combined mode the single output is created once, before the loop, from the
-                // text box path. Its path is kept in cdfd4b14dd60ebd43231e70698d2f41f6 so that a
+                // text box path. Its path is kept in outputPstPath so that a
                 // restart can delete it.
-                if (!cd49de54587fc8d67abcc6fb22c87ddf9.Checked)
+                if (!checkBoxPstPerSource.Checked)
                 {
-                    cdfd4b14dd60ebd43231e70698d2f41f6 = textBoxPSTTarget.Text;
-                    c4ef78a660e1cf006e76a83614cb90534 = cdfd4b14dd60ebd43231e70698d2f41f6;
-                    c3197ff09122e4414c710ea266c0532f5 = saveFilePDFDialog.FileName;
+                    outputPstPath = textBoxPSTTarget.Text;
+                    currentPstPath = outputPstPath;
+                    pstDisplayName = saveFilePDFDialog.FileName;
                     pst = PersonalStorage.Create(textBoxPSTTarget.Text.Trim(), FileFormatVersion.Unicode);
-                    pst.Store.ChangeDisplayName(c3197ff09122e4414c710ea266c0532f5);
+                    pst.Store.ChangeDisplayName(pstDisplayName);
                 }
 
                 // The per-mailbox outputs of this pass, all removed by a restart.
@@ -77,7 +77,7 @@ namespace TelraNix
 
                         FolderInfo dstPstFolder = null;
 
-                        if (cd49de54587fc8d67abcc6fb22c87ddf9.Checked)
+                        if (checkBoxPstPerSource.Checked)
                         {
                             // The previous per-mailbox output is disposed before the next one is
                             // created, so only one output is open at a time.
@@ -103,11 +103,11 @@ namespace TelraNix
                             // mailbox name.
                             string pdn = saveFilePDFDialog.FileName + Resources._splitReferenceCharacter + mailboxName;
 
-                            cdfd4b14dd60ebd43231e70698d2f41f6 = otherPath;
+                            outputPstPath = otherPath;
 
-                            c4ef78a660e1cf006e76a83614cb90534 = cdfd4b14dd60ebd43231e70698d2f41f6;
+                            currentPstPath = outputPstPath;
 
-                            c3197ff09122e4414c710ea266c0532f5 = pdn;
+                            pstDisplayName = pdn;
 
                             pst = PersonalStorage.Create(otherPath.Trim(), FileFormatVersion.Unicode);
                             splitOutputs.Add(otherPath.Trim());
@@ -132,7 +132,7 @@ namespace TelraNix
                             }
                         }
 
-                        c22a7e301512360f38007e7c9863c6889 = srcMboxFiles[i].ToString();
+                        currentSourcePath = srcMboxFiles[i].ToString();
                         srcMboxPst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
 
                         // Copies the source tree from depth 0, starting at its root, into
@@ -170,7 +170,7 @@ namespace TelraNix
                 }
 
                 // Clears the error flag, sets rerunning, deletes the file
-                // at cdfd4b14dd60ebd43231e70698d2f41f6 and, in split mode, every per-mailbox file
+                // at outputPstPath and, in split mode, every per-mailbox file
                 // of this pass, and runs a whole new pass. The pass repeats each time the flag is
                 // raised again. Errors here are swallowed, so no final message appears.
                 if (rerunRequested)
@@ -180,7 +180,7 @@ namespace TelraNix
                         rerunRequested = false;
                         rerunning = true;
 
-                        File.Delete(cdfd4b14dd60ebd43231e70698d2f41f6);
+                        File.Delete(outputPstPath);
                         splitOutputs.ForEach(File.Delete);
 
                         actionStart();
@@ -205,11 +205,11 @@ namespace TelraNix
                     //get the dst path
                     string dstLocationName = textBoxPSTTarget.Text.Trim();
                    
-                    // In split mode, or when c58b3f17aa7895f20d8743c8ca0402cd3 is checked, the
+                    // In split mode, or when checkBoxSplitPstBySize is checked, the
                     // reported location drops the last four characters and adds
                     // Resources._slashChar. "D:\out\mail.pst" becomes "D:\out\mail" plus that
                     // resource.
-                    if (cd49de54587fc8d67abcc6fb22c87ddf9.Checked || c58b3f17aa7895f20d8743c8ca0402cd3.Checked)
+                    if (checkBoxPstPerSource.Checked || checkBoxSplitPstBySize.Checked)
                     {                        
                         dstLocationName = dstLocationName.Substring(0, dstLocationName.Length - 4);
                         dstLocationName += Resources._slashChar;
@@ -292,7 +292,7 @@ namespace TelraNix
 
         /// <summary>
         /// Writes to destination a UTF-8 prefix built from Resources._bcc,
-        /// cd4e6fc7bdbcdda047cffd81e9c05012d and two Resources._onCSV_CHAR, then the whole source,
+        /// contactsWrittenCount and two Resources._onCSV_CHAR, then the whole source,
         /// then Resources._realSmall. FileMode.Create overwrites an existing destination. The
         /// source is deleted only if every step succeeds.
         /// </summary>
@@ -313,7 +313,7 @@ namespace TelraNix
                     {
                         using (BinaryWriter Writer = new BinaryWriter(FD))
                         {
-                            string footerString = Resources._bcc + cd4e6fc7bdbcdda047cffd81e9c05012d + Resources._onCSV_CHAR + Resources._onCSV_CHAR;
+                            string footerString = Resources._bcc + contactsWrittenCount + Resources._onCSV_CHAR + Resources._onCSV_CHAR;
                             Writer.Write(Encoding.UTF8.GetBytes(footerString));
                             while (true)
                             {

@@ -5,7 +5,7 @@
  * next. Each detail is placed by finding a start and end marker in the text, cutting out both
  * markers and everything between them, and inserting a rebuilt block at the same position. Every
  * field has its own try block, so a missing value or marker skips only that field. The counter
- * cd4e6fc7bdbcdda047cffd81e9c05012d rises only after a successful write.
+ * contactsWrittenCount rises only after a successful write.
  */
 using Aspose.Email.Mapi;
 using System;
@@ -34,7 +34,7 @@ namespace TelraNix
                 // The template path is the field systemPath followed by two
                 // more pieces, joined by plain concatenation rather than Path.Combine, so no
                 // separator is added between them.
-                string path = this.systemPath + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x1889) + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b65);
+                string path = this.systemPath + Strings.Get(0x1889) + Strings.Get(0x7b65);
                 byte[] buffer = File.ReadAllBytes(path);
                 // GetString keeps a leading byte order mark as a U+FEFF character in text, so it is
                 // trimmed: no copy written or appended later carries that character.
@@ -61,9 +61,9 @@ namespace TelraNix
                         {
                             // Every value inserted below first goes through this same Replace
                             // pair.
-                            bodyHtml = bodyHtml.Replace(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b80), A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b83));
-                            oldValue = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b8e);
-                            str3 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7bb7);
+                            bodyHtml = bodyHtml.Replace(Strings.Get(0x7b80), Strings.Get(0x7b83));
+                            oldValue = Strings.Get(0x7b8e);
+                            str3 = Strings.Get(0x7bb7);
                             // The start marker is searched from the beginning, so only its first
                             // occurrence is used. If it is absent, IndexOf returns -1 and the next
                             // search, starting at -1, throws before text is changed.
@@ -83,12 +83,12 @@ namespace TelraNix
                             string str4 = string.Empty;
                             // The notes get two Replace passes that the single-line fields below
                             // do not get.
-                            bodyHtml = bodyHtml.Replace(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7be4), A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7be7));
-                            bodyHtml = bodyHtml.Replace(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b4b), A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7bf0));
+                            bodyHtml = bodyHtml.Replace(Strings.Get(0x7be4), Strings.Get(0x7be7));
+                            bodyHtml = bodyHtml.Replace(Strings.Get(0x7b4b), Strings.Get(0x7bf0));
                             // The rebuilt block puts both markers back around the value, with a
                             // fixed piece after the start marker, so the markers are still in text
                             // after filling.
-                            str4 = oldValue + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7bf9) + bodyHtml + str3;
+                            str4 = oldValue + Strings.Get(0x7bf9) + bodyHtml + str3;
                             // Inserting at startIndex puts the block exactly where the removed
                             // span began.
                             text = text.Insert(startIndex, str4);
@@ -103,19 +103,19 @@ namespace TelraNix
                         string body = contact.Body;
                         if (body.Length > 0)
                         {
-                            body = body.Replace(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b80), A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b83));
-                            oldValue = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7c26);
-                            str3 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7c59);
+                            body = body.Replace(Strings.Get(0x7b80), Strings.Get(0x7b83));
+                            oldValue = Strings.Get(0x7c26);
+                            str3 = Strings.Get(0x7c59);
                             int num3 = text.IndexOf(oldValue, 0);
                             int num4 = text.IndexOf(str3, num3);
                             num4 += str3.Length;
                             text = text.Remove(num3, num4 - num3);
                             string str5 = string.Empty;
-                            body = body.Replace(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7be4), A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7be7));
-                            body = body.Replace(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b4b), A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7bf0));
+                            body = body.Replace(Strings.Get(0x7be4), Strings.Get(0x7be7));
+                            body = body.Replace(Strings.Get(0x7b4b), Strings.Get(0x7bf0));
                             // The block has the same shape as the HTML notes: start marker, the
                             // shared fixed piece, the value, then the end marker.
-                            str5 = oldValue + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7bf9) + body + str3;
+                            str5 = oldValue + Strings.Get(0x7bf9) + body + str3;
                             text = text.Insert(num3, str5);
                         }
                     }
@@ -137,9 +137,9 @@ namespace TelraNix
                     string str6 = contact.PhysicalAddresses.WorkAddress.City;
                     if (str6.Length > 0)
                     {
-                        str6 = str6.Replace(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b80), A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b83));
-                        string str7 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7c90);
-                        string str8 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7cc7);
+                        str6 = str6.Replace(Strings.Get(0x7b80), Strings.Get(0x7b83));
+                        string str7 = Strings.Get(0x7c90);
+                        string str8 = Strings.Get(0x7cc7);
                         // Each search starts at index 0 in text that earlier fields have already
                         // changed. If an earlier inserted value contains this field's marker text,
                         // that copy is found first, so field order matters when values can contain
@@ -151,7 +151,7 @@ namespace TelraNix
                         string str9 = string.Empty;
                         // The block keeps the same start marker, the fixed piece shared with the
                         // notes, and the same end marker, so the marker pair stays in place.
-                        str9 = str7 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7bf9) + str6 + str8;
+                        str9 = str7 + Strings.Get(0x7bf9) + str6 + str8;
                         text = text.Insert(startIndex, str9);
                     }
                 }
@@ -166,15 +166,15 @@ namespace TelraNix
                     string companyName = contact.ProfessionalInfo.CompanyName;
                     if (companyName.Length > 0)
                     {
-                        companyName = companyName.Replace(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b80), A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b83));
-                        string str11 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7d02);
-                        string str12 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7d3f);
+                        companyName = companyName.Replace(Strings.Get(0x7b80), Strings.Get(0x7b83));
+                        string str11 = Strings.Get(0x7d02);
+                        string str12 = Strings.Get(0x7d3f);
                         int num7 = text.IndexOf(str11, 0);
                         int num8 = text.IndexOf(str12, num7);
                         num8 += str12.Length;
                         text = text.Remove(num7, num8 - num7);
                         string str13 = string.Empty;
-                        str13 = str11 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7bf9) + companyName + str12;
+                        str13 = str11 + Strings.Get(0x7bf9) + companyName + str12;
                         text = text.Insert(num7, str13);
                     }
                 }
@@ -188,15 +188,15 @@ namespace TelraNix
                     string countryCode = contact.PhysicalAddresses.WorkAddress.Country;
                     if (countryCode.Length > 0)
                     {
-                        countryCode = countryCode.Replace(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b80), A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b83));
-                        string str15 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7d80);
-                        string str16 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7dbd);
+                        countryCode = countryCode.Replace(Strings.Get(0x7b80), Strings.Get(0x7b83));
+                        string str15 = Strings.Get(0x7d80);
+                        string str16 = Strings.Get(0x7dbd);
                         int num9 = text.IndexOf(str15, 0);
                         int num10 = text.IndexOf(str16, num9);
                         num10 += str16.Length;
                         text = text.Remove(num9, num10 - num9);
                         string str17 = string.Empty;
-                        str17 = str15 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7bf9) + countryCode + str16;
+                        str17 = str15 + Strings.Get(0x7bf9) + countryCode + str16;
                         text = text.Insert(num9, str17);
                     }
                 }
@@ -210,15 +210,15 @@ namespace TelraNix
                     string faxNumber = contact.ElectronicAddresses.BusinessFax.FaxNumber;
                     if (faxNumber.Length > 0)
                     {
-                        faxNumber = faxNumber.Replace(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b80), A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b83));
-                        string str19 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7dfe);
-                        string str20 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7e33);
+                        faxNumber = faxNumber.Replace(Strings.Get(0x7b80), Strings.Get(0x7b83));
+                        string str19 = Strings.Get(0x7dfe);
+                        string str20 = Strings.Get(0x7e33);
                         int num11 = text.IndexOf(str19, 0);
                         int num12 = text.IndexOf(str20, num11);
                         num12 += str20.Length;
                         text = text.Remove(num11, num12 - num11);
                         string str21 = string.Empty;
-                        str21 = str19 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7bf9) + faxNumber + str20;
+                        str21 = str19 + Strings.Get(0x7bf9) + faxNumber + str20;
                         text = text.Insert(num11, str21);
                     }
                 }
@@ -232,15 +232,15 @@ namespace TelraNix
                     string departmentName = contact.ProfessionalInfo.DepartmentName;
                     if (departmentName.Length > 0)
                     {
-                        departmentName = departmentName.Replace(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b80), A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b83));
-                        string str23 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7e6c);
-                        string str24 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7ea7);
+                        departmentName = departmentName.Replace(Strings.Get(0x7b80), Strings.Get(0x7b83));
+                        string str23 = Strings.Get(0x7e6c);
+                        string str24 = Strings.Get(0x7ea7);
                         int num13 = text.IndexOf(str23, 0);
                         int num14 = text.IndexOf(str24, num13);
                         num14 += str24.Length;
                         text = text.Remove(num13, num14 - num13);
                         string str25 = string.Empty;
-                        str25 = str23 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7bf9) + departmentName + str24;
+                        str25 = str23 + Strings.Get(0x7bf9) + departmentName + str24;
                         text = text.Insert(num13, str25);
                     }
                 }
@@ -253,15 +253,15 @@ namespace TelraNix
                     string workMobileTelephone = contact.Telephones.BusinessTelephoneNumber;
                     if (workMobileTelephone.Length > 0)
                     {
-                        workMobileTelephone = workMobileTelephone.Replace(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b80), A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b83));
-                        string str27 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7ee6);
-                        string str28 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7f1f);
+                        workMobileTelephone = workMobileTelephone.Replace(Strings.Get(0x7b80), Strings.Get(0x7b83));
+                        string str27 = Strings.Get(0x7ee6);
+                        string str28 = Strings.Get(0x7f1f);
                         int num15 = text.IndexOf(str27, 0);
                         int num16 = text.IndexOf(str28, num15);
                         num16 += str28.Length;
                         text = text.Remove(num15, num16 - num15);
                         string str29 = string.Empty;
-                        str29 = str27 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7bf9) + workMobileTelephone + str28;
+                        str29 = str27 + Strings.Get(0x7bf9) + workMobileTelephone + str28;
                         text = text.Insert(num15, str29);
                     }
                 }
@@ -275,15 +275,15 @@ namespace TelraNix
                     string stateOrProvince = contact.PhysicalAddresses.WorkAddress.StateOrProvince;
                     if (stateOrProvince.Length > 0)
                     {
-                        stateOrProvince = stateOrProvince.Replace(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b80), A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b83));
-                        string str31 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7f5c);
-                        string str32 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7f97);
+                        stateOrProvince = stateOrProvince.Replace(Strings.Get(0x7b80), Strings.Get(0x7b83));
+                        string str31 = Strings.Get(0x7f5c);
+                        string str32 = Strings.Get(0x7f97);
                         int num17 = text.IndexOf(str31, 0);
                         int num18 = text.IndexOf(str32, num17);
                         num18 += str32.Length;
                         text = text.Remove(num17, num18 - num17);
                         string str33 = string.Empty;
-                        str33 = str31 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7bf9) + stateOrProvince + str32;
+                        str33 = str31 + Strings.Get(0x7bf9) + stateOrProvince + str32;
                         text = text.Insert(num17, str33);
                     }
                 }
@@ -296,15 +296,15 @@ namespace TelraNix
                     string aPIAddress = contact.PhysicalAddresses.WorkAddress.Street;
                     if (aPIAddress.Length > 0)
                     {
-                        aPIAddress = aPIAddress.Replace(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b80), A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b83));
-                        string str35 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7fd6);
-                        string str36 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x801f);
+                        aPIAddress = aPIAddress.Replace(Strings.Get(0x7b80), Strings.Get(0x7b83));
+                        string str35 = Strings.Get(0x7fd6);
+                        string str36 = Strings.Get(0x801f);
                         int num19 = text.IndexOf(str35, 0);
                         int num20 = text.IndexOf(str36, num19);
                         num20 += str36.Length;
                         text = text.Remove(num19, num20 - num19);
                         string str37 = string.Empty;
-                        str37 = str35 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7bf9) + aPIAddress + str36;
+                        str37 = str35 + Strings.Get(0x7bf9) + aPIAddress + str36;
                         text = text.Insert(num19, str37);
                     }
                 }
@@ -317,15 +317,15 @@ namespace TelraNix
                     string str38 = contact.ProfessionalInfo.Title;
                     if (str38.Length > 0)
                     {
-                        str38 = str38.Replace(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b80), A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b83));
-                        string str39 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x806c);
-                        string str40 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x80a5);
+                        str38 = str38.Replace(Strings.Get(0x7b80), Strings.Get(0x7b83));
+                        string str39 = Strings.Get(0x806c);
+                        string str40 = Strings.Get(0x80a5);
                         int num21 = text.IndexOf(str39, 0);
                         int num22 = text.IndexOf(str40, num21);
                         num22 += str40.Length;
                         text = text.Remove(num21, num22 - num21);
                         string str41 = string.Empty;
-                        str41 = str39 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7bf9) + str38 + str40;
+                        str41 = str39 + Strings.Get(0x7bf9) + str38 + str40;
                         text = text.Insert(num21, str41);
                     }
                 }
@@ -338,9 +338,9 @@ namespace TelraNix
                     string email1Address = contact.ElectronicAddresses.Email1.EmailAddress;
                     if (email1Address.Length > 0)
                     {
-                        email1Address = email1Address.Replace(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b80), A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b83));
-                        string str43 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x80e2);
-                        string str44 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x8127);
+                        email1Address = email1Address.Replace(Strings.Get(0x7b80), Strings.Get(0x7b83));
+                        string str43 = Strings.Get(0x80e2);
+                        string str44 = Strings.Get(0x8127);
                         int num23 = text.IndexOf(str43, 0);
                         int num24 = text.IndexOf(str44, num23);
                         num24 += str44.Length;
@@ -349,9 +349,9 @@ namespace TelraNix
                         // str43, so that marker is gone from text after filling. The address is
                         // placed between two copies of the same piece and followed by more fixed
                         // pieces.
-                        string str45 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x8170) + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x81e1) + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x8236) + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b48) + email1Address + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b48) + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x1);
+                        string str45 = Strings.Get(0x8170) + Strings.Get(0x81e1) + Strings.Get(0x8236) + Strings.Get(0x7b48) + email1Address + Strings.Get(0x7b48) + Strings.Get(0x1);
                         // The block still ends with the end marker str44, as the other fields do.
-                        str45 = str45 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x8273) + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x82fb) + str44;
+                        str45 = str45 + Strings.Get(0x8273) + Strings.Get(0x82fb) + str44;
                         // Because the start marker is not restored, an e-mail address of a
                         // different length shifts later text but leaves the positions found by
                         // later fields correct, since each of them searches again from index 0.
@@ -368,15 +368,15 @@ namespace TelraNix
                     string givenName = contact.NameInfo.GivenName;
                     if (givenName.Length > 0)
                     {
-                        givenName = givenName.Replace(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b80), A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b83));
-                        string str47 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x8328);
-                        string str48 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x8359);
+                        givenName = givenName.Replace(Strings.Get(0x7b80), Strings.Get(0x7b83));
+                        string str47 = Strings.Get(0x8328);
+                        string str48 = Strings.Get(0x8359);
                         int num25 = text.IndexOf(str47, 0);
                         int num26 = text.IndexOf(str48, num25);
                         num26 += str48.Length;
                         text = text.Remove(num25, num26 - num25);
                         string str49 = string.Empty;
-                        str49 = str47 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7bf9) + givenName + str48;
+                        str49 = str47 + Strings.Get(0x7bf9) + givenName + str48;
                         text = text.Insert(num25, str49);
                     }
                 }
@@ -389,15 +389,15 @@ namespace TelraNix
                     string homeFaxNumber = contact.ElectronicAddresses.HomeFax.FaxNumber;
                     if (homeFaxNumber.Length > 0)
                     {
-                        homeFaxNumber = homeFaxNumber.Replace(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b80), A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b83));
-                        string str51 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x838e);
-                        string str52 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x83bb);
+                        homeFaxNumber = homeFaxNumber.Replace(Strings.Get(0x7b80), Strings.Get(0x7b83));
+                        string str51 = Strings.Get(0x838e);
+                        string str52 = Strings.Get(0x83bb);
                         int num27 = text.IndexOf(str51, 0);
                         int num28 = text.IndexOf(str52, num27);
                         num28 += str52.Length;
                         text = text.Remove(num27, num28 - num27);
                         string str53 = string.Empty;
-                        str53 = str51 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7bf9) + homeFaxNumber + str52;
+                        str53 = str51 + Strings.Get(0x7bf9) + homeFaxNumber + str52;
                         text = text.Insert(num27, str53);
                     }
                 }
@@ -411,15 +411,15 @@ namespace TelraNix
                     string homeTelephoneNumber = contact.Telephones.HomeTelephoneNumber;
                     if (homeTelephoneNumber.Length > 0)
                     {
-                        homeTelephoneNumber = homeTelephoneNumber.Replace(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b80), A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b83));
-                        string str55 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x83ec);
-                        string str56 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x841d);
+                        homeTelephoneNumber = homeTelephoneNumber.Replace(Strings.Get(0x7b80), Strings.Get(0x7b83));
+                        string str55 = Strings.Get(0x83ec);
+                        string str56 = Strings.Get(0x841d);
                         int num29 = text.IndexOf(str55, 0);
                         int num30 = text.IndexOf(str56, num29);
                         num30 += str56.Length;
                         text = text.Remove(num29, num30 - num29);
                         string str57 = string.Empty;
-                        str57 = str55 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7bf9) + homeTelephoneNumber + str56;
+                        str57 = str55 + Strings.Get(0x7bf9) + homeTelephoneNumber + str56;
                         text = text.Insert(num29, str57);
                     }
                 }
@@ -433,15 +433,15 @@ namespace TelraNix
                     string str58 = contact.NameInfo.Surname;
                     if (str58.Length > 0)
                     {
-                        str58 = str58.Replace(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b80), A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7b83));
-                        string str59 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x8452);
-                        string str60 = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x8481);
+                        str58 = str58.Replace(Strings.Get(0x7b80), Strings.Get(0x7b83));
+                        string str59 = Strings.Get(0x8452);
+                        string str60 = Strings.Get(0x8481);
                         int num31 = text.IndexOf(str59, 0);
                         int num32 = text.IndexOf(str60, num31);
                         num32 += str60.Length;
                         text = text.Remove(num31, num32 - num31);
                         string str61 = string.Empty;
-                        str61 = str59 + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(0x7bf9) + str58 + str60;
+                        str61 = str59 + Strings.Get(0x7bf9) + str58 + str60;
                         text = text.Insert(num31, str61);
                     }
                 }
@@ -463,7 +463,7 @@ namespace TelraNix
                         File.AppendAllText(outputFile, text);
                         // The counter is raised only after the append returns, so it counts
                         // contacts actually written.
-                        this.cd4e6fc7bdbcdda047cffd81e9c05012d++;
+                        this.contactsWrittenCount++;
                     }
                     else
                     {
@@ -472,7 +472,7 @@ namespace TelraNix
                         File.WriteAllBytes(outputFile, Encoding.UTF8.GetBytes(text));
                         // Both branches raise the same counter, so it does not tell apart the
                         // contact that created the file from the ones appended later.
-                        this.cd4e6fc7bdbcdda047cffd81e9c05012d++;
+                        this.contactsWrittenCount++;
                     }
                 }
                 catch

@@ -52,7 +52,7 @@ namespace TelraNix
                 {
                     // The line for each file is handed to WriteLog before
                     // the stop check, so the file at which the loop stops still gets its line.
-                    WriteLog(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
+                    WriteLog(string.Concat(Strings.Get(26011), srcMboxFiles[fileIndex]));
                     // Checked before the file is opened: once pauseRequested is
                     // true no later file is touched, and the same flag later chooses between the
                     // two completion messages.
@@ -83,7 +83,7 @@ namespace TelraNix
                     }
                     else
                     {
-                        outputFolder = textBoxPSTTarget.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + fileName;
+                        outputFolder = textBoxPSTTarget.Text + Strings.Get(6281) + fileName;
                         // CreateDirectory returns without error if the folder already exists and
                         // creates any missing parents, so a rerun over the same files reuses the
                         // folder. The subfolder keeps the full file name, extension included.
@@ -123,21 +123,21 @@ namespace TelraNix
                     // stopped the loop. Either way, the text for 26457 and the trimmed target
                     // folder are appended next.
                     if (pauseRequested)
-                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26349);
+                        message = Strings.Get(26349);
                     else
-                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26388);
-                    message += string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26457), textBoxPSTTarget.Text.Trim());
+                        message = Strings.Get(26388);
+                    message += string.Concat(Strings.Get(26457), textBoxPSTTarget.Text.Trim());
 
                     // Logging sits in an empty catch, so a failure here cannot keep the completion
                     // message from being shown.
                     try
                     {
-                        string logLine = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26524) + textBoxPSTTarget.Text.Trim();
+                        string logLine = Strings.Get(26524) + textBoxPSTTarget.Text.Trim();
                         WriteLog(logLine);
                         if (pauseRequested)
-                            WriteLog(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26563));
+                            WriteLog(Strings.Get(26563));
                         else
-                            WriteLog(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26618));
+                            WriteLog(Strings.Get(26618));
                     }
                     catch
                     {
@@ -154,7 +154,7 @@ namespace TelraNix
                     // itemsFailed is true.
                     if (itemsFailed)
                     {
-                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26703);
+                        message = Strings.Get(26703);
                         MainWindow.TopMostMessageBox.Show(message, messageCaption);
                     }
 
@@ -162,14 +162,14 @@ namespace TelraNix
                     // 4705. Each Process.Start below passes the path as the argument of the
                     // program named by entry 26929, and an Exists check means a missing log or
                     // folder is simply skipped.
-                    string logFile = LogPath + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4705);
+                    string logFile = LogPath + Strings.Get(4705);
                     if (System.IO.File.Exists(logFile))
                     {
-                        System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), logFile);
+                        System.Diagnostics.Process.Start(Strings.Get(26929), logFile);
                     }
                     if (System.IO.Directory.Exists(targetFolder))
                     {
-                        System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), targetFolder);
+                        System.Diagnostics.Process.Start(Strings.Get(26929), targetFolder);
                     }
                 }
                 else
@@ -225,7 +225,7 @@ namespace TelraNix
             {
                 for (int fileIndex = 0; fileIndex < srcMboxFiles.Count; fileIndex++)
                 {
-                    WriteLog(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
+                    WriteLog(string.Concat(Strings.Get(26011), srcMboxFiles[fileIndex]));
                     // As in the other exporters, a stop request is honoured only between files,
                     // never in the middle of one.
                     if (pauseRequested)
@@ -250,7 +250,7 @@ namespace TelraNix
                     }
                     else
                     {
-                        outputFolder = textBoxPSTTarget.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + fileName;
+                        outputFolder = textBoxPSTTarget.Text + Strings.Get(6281) + fileName;
                         System.IO.Directory.CreateDirectory(outputFolder);
                     }
 
@@ -278,19 +278,19 @@ namespace TelraNix
                 {
                     string message;
                     if (pauseRequested)
-                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26349);
+                        message = Strings.Get(26349);
                     else
-                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26388);
-                    message += string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26457), textBoxPSTTarget.Text.Trim());
+                        message = Strings.Get(26388);
+                    message += string.Concat(Strings.Get(26457), textBoxPSTTarget.Text.Trim());
 
                     try
                     {
-                        string logLine = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26524) + textBoxPSTTarget.Text.Trim();
+                        string logLine = Strings.Get(26524) + textBoxPSTTarget.Text.Trim();
                         WriteLog(logLine);
                         if (pauseRequested)
-                            WriteLog(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26563));
+                            WriteLog(Strings.Get(26563));
                         else
-                            WriteLog(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26618));
+                            WriteLog(Strings.Get(26618));
                     }
                     catch
                     {
@@ -301,18 +301,18 @@ namespace TelraNix
                     MainWindow.TopMostMessageBox.Show(message, messageCaption);
                     if (itemsFailed)
                     {
-                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26703);
+                        message = Strings.Get(26703);
                         MainWindow.TopMostMessageBox.Show(message, messageCaption);
                     }
 
-                    string logFile = LogPath + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4705);
+                    string logFile = LogPath + Strings.Get(4705);
                     if (System.IO.File.Exists(logFile))
                     {
-                        System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), logFile);
+                        System.Diagnostics.Process.Start(Strings.Get(26929), logFile);
                     }
                     if (System.IO.Directory.Exists(targetFolder))
                     {
-                        System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), targetFolder);
+                        System.Diagnostics.Process.Start(Strings.Get(26929), targetFolder);
                     }
                 }
                 else
@@ -361,7 +361,7 @@ namespace TelraNix
             {
                 for (int fileIndex = 0; fileIndex < srcMboxFiles.Count; fileIndex++)
                 {
-                    WriteLog(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
+                    WriteLog(string.Concat(Strings.Get(26011), srcMboxFiles[fileIndex]));
                     // A break inside this try still leaves the for loop. Any exception is logged
                     // and raises the error notice in the catch below, and the loop moves on to the
                     // next file.
@@ -387,7 +387,7 @@ namespace TelraNix
                         // archive.pst.
                         if (combineFilesCheckBox.Checked)
                         {
-                            outputFolder = textBoxPSTTarget.Text + '\\' + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46501);
+                            outputFolder = textBoxPSTTarget.Text + '\\' + Strings.Get(46501);
                             // The folder is created only when it is missing, so files from several
                             // sources can add to the shared subfolder.
                             if (!System.IO.Directory.Exists(outputFolder))
@@ -397,7 +397,7 @@ namespace TelraNix
                         }
                         else
                         {
-                            outputFolder = textBoxPSTTarget.Text + '\\' + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46562) + fileName;
+                            outputFolder = textBoxPSTTarget.Text + '\\' + Strings.Get(46562) + fileName;
                             if (!System.IO.Directory.Exists(outputFolder))
                             {
                                 System.IO.Directory.CreateDirectory(outputFolder);
@@ -443,8 +443,8 @@ namespace TelraNix
                         // Both paths are the target text, a backslash and a string-table entry.
                         // FMove receives the path built from 46625 first and the one from 46694
                         // second.
-                        string movedFrom = textBoxPSTTarget.Text + '\\' + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46625);
-                        string movedTo = textBoxPSTTarget.Text + '\\' + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46694);
+                        string movedFrom = textBoxPSTTarget.Text + '\\' + Strings.Get(46625);
+                        string movedTo = textBoxPSTTarget.Text + '\\' + Strings.Get(46694);
                         FMove(movedFrom, movedTo);
                     }
                     catch
@@ -455,11 +455,11 @@ namespace TelraNix
                     {
                         // The archive name is entry 46757, then the current local time formatted
                         // with entry 4734, then entry 46806.
-                        string timeStamp = System.DateTime.Now.ToString(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4734));
-                        string archiveName = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46757) + timeStamp + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46806);
+                        string timeStamp = System.DateTime.Now.ToString(Strings.Get(4734));
+                        string archiveName = Strings.Get(46757) + timeStamp + Strings.Get(46806);
                         // The archive path lies inside the same folder that is passed as the first
                         // argument to create_zip_eml.
-                        string archivePath = textBoxPSTTarget.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + archiveName;
+                        string archivePath = textBoxPSTTarget.Text + Strings.Get(6281) + archiveName;
                         create_zip_eml(textBoxPSTTarget.Text, archivePath);
                     }
                     catch
@@ -468,7 +468,7 @@ namespace TelraNix
 
                     try
                     {
-                        string workFolder = textBoxPSTTarget.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46815);
+                        string workFolder = textBoxPSTTarget.Text + Strings.Get(6281) + Strings.Get(46815);
                         UpdateStatus(-2);
                         // With recursive set to true, the folder and everything in it are removed.
                         // A missing or locked folder throws, and the exception is swallowed.
@@ -483,19 +483,19 @@ namespace TelraNix
                     // and the target folder.
                     string message;
                     if (pauseRequested)
-                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26349);
+                        message = Strings.Get(26349);
                     else
-                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26388);
-                    message += string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26457), textBoxPSTTarget.Text.Trim());
+                        message = Strings.Get(26388);
+                    message += string.Concat(Strings.Get(26457), textBoxPSTTarget.Text.Trim());
 
                     try
                     {
-                        string logLine = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26524) + textBoxPSTTarget.Text.Trim();
+                        string logLine = Strings.Get(26524) + textBoxPSTTarget.Text.Trim();
                         WriteLog(logLine);
                         if (pauseRequested)
-                            WriteLog(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26563));
+                            WriteLog(Strings.Get(26563));
                         else
-                            WriteLog(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26618));
+                            WriteLog(Strings.Get(26618));
                     }
                     catch
                     {
@@ -506,18 +506,18 @@ namespace TelraNix
                     MainWindow.TopMostMessageBox.Show(message, messageCaption);
                     if (itemsFailed)
                     {
-                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26703);
+                        message = Strings.Get(26703);
                         MainWindow.TopMostMessageBox.Show(message, messageCaption);
                     }
 
-                    string logFile = LogPath + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4705);
+                    string logFile = LogPath + Strings.Get(4705);
                     if (System.IO.File.Exists(logFile))
                     {
-                        System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), logFile);
+                        System.Diagnostics.Process.Start(Strings.Get(26929), logFile);
                     }
                     if (System.IO.Directory.Exists(targetFolder))
                     {
-                        System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), targetFolder);
+                        System.Diagnostics.Process.Start(Strings.Get(26929), targetFolder);
                     }
                 }
                 else
@@ -564,7 +564,7 @@ namespace TelraNix
             {
                 for (int fileIndex = 0; fileIndex < srcMboxFiles.Count; fileIndex++)
                 {
-                    WriteLog(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
+                    WriteLog(string.Concat(Strings.Get(26011), srcMboxFiles[fileIndex]));
                     if (pauseRequested)
                     {
                         break;
@@ -587,7 +587,7 @@ namespace TelraNix
                     }
                     else
                     {
-                        outputFolder = textBoxPSTTarget.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + fileName;
+                        outputFolder = textBoxPSTTarget.Text + Strings.Get(6281) + fileName;
                         System.IO.Directory.CreateDirectory(outputFolder);
                     }
 
@@ -615,19 +615,19 @@ namespace TelraNix
                 {
                     string message;
                     if (pauseRequested)
-                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26349);
+                        message = Strings.Get(26349);
                     else
-                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26388);
-                    message += string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26457), textBoxPSTTarget.Text.Trim());
+                        message = Strings.Get(26388);
+                    message += string.Concat(Strings.Get(26457), textBoxPSTTarget.Text.Trim());
 
                     try
                     {
-                        string logLine = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26524) + textBoxPSTTarget.Text.Trim();
+                        string logLine = Strings.Get(26524) + textBoxPSTTarget.Text.Trim();
                         WriteLog(logLine);
                         if (pauseRequested)
-                            WriteLog(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26563));
+                            WriteLog(Strings.Get(26563));
                         else
-                            WriteLog(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26618));
+                            WriteLog(Strings.Get(26618));
                     }
                     catch
                     {
@@ -638,18 +638,18 @@ namespace TelraNix
                     MainWindow.TopMostMessageBox.Show(message, messageCaption);
                     if (itemsFailed)
                     {
-                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26703);
+                        message = Strings.Get(26703);
                         MainWindow.TopMostMessageBox.Show(message, messageCaption);
                     }
 
-                    string logFile = LogPath + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4705);
+                    string logFile = LogPath + Strings.Get(4705);
                     if (System.IO.File.Exists(logFile))
                     {
-                        System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), logFile);
+                        System.Diagnostics.Process.Start(Strings.Get(26929), logFile);
                     }
                     if (System.IO.Directory.Exists(targetFolder))
                     {
-                        System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), targetFolder);
+                        System.Diagnostics.Process.Start(Strings.Get(26929), targetFolder);
                     }
                 }
                 else
@@ -700,7 +700,7 @@ namespace TelraNix
                     pdfConvertor = new SautinSoft.PdfVision();
                     // The Serial value comes from entry 46826, and PageSize.Auto is set on the
                     // same instance before any file is opened.
-                    pdfConvertor.Serial = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(46826);
+                    pdfConvertor.Serial = Strings.Get(46826);
                     pdfConvertor.PageStyle.PageSize.Auto();
                 }
                 catch
@@ -709,7 +709,7 @@ namespace TelraNix
 
                 for (int fileIndex = 0; fileIndex < srcMboxFiles.Count; fileIndex++)
                 {
-                    WriteLog(string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26011), srcMboxFiles[fileIndex]));
+                    WriteLog(string.Concat(Strings.Get(26011), srcMboxFiles[fileIndex]));
                     // A stop request is honoured here only between files, as in the other
                     // exporters.
                     if (pauseRequested)
@@ -732,7 +732,7 @@ namespace TelraNix
                     }
                     else
                     {
-                        outputFolder = textBoxPSTTarget.Text + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(6281) + fileName;
+                        outputFolder = textBoxPSTTarget.Text + Strings.Get(6281) + fileName;
                         System.IO.Directory.CreateDirectory(outputFolder);
                     }
 
@@ -761,19 +761,19 @@ namespace TelraNix
                 {
                     string message;
                     if (pauseRequested)
-                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26349);
+                        message = Strings.Get(26349);
                     else
-                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26388);
-                    message += string.Concat(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26457), textBoxPSTTarget.Text.Trim());
+                        message = Strings.Get(26388);
+                    message += string.Concat(Strings.Get(26457), textBoxPSTTarget.Text.Trim());
 
                     try
                     {
-                        string logLine = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26524) + textBoxPSTTarget.Text.Trim();
+                        string logLine = Strings.Get(26524) + textBoxPSTTarget.Text.Trim();
                         WriteLog(logLine);
                         if (pauseRequested)
-                            WriteLog(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26563));
+                            WriteLog(Strings.Get(26563));
                         else
-                            WriteLog(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26618));
+                            WriteLog(Strings.Get(26618));
                     }
                     catch
                     {
@@ -784,18 +784,18 @@ namespace TelraNix
                     MainWindow.TopMostMessageBox.Show(message, messageCaption);
                     if (itemsFailed)
                     {
-                        message = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26703);
+                        message = Strings.Get(26703);
                         MainWindow.TopMostMessageBox.Show(message, messageCaption);
                     }
 
-                    string logFile = LogPath + A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4705);
+                    string logFile = LogPath + Strings.Get(4705);
                     if (System.IO.File.Exists(logFile))
                     {
-                        System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), logFile);
+                        System.Diagnostics.Process.Start(Strings.Get(26929), logFile);
                     }
                     if (System.IO.Directory.Exists(targetFolder))
                     {
-                        System.Diagnostics.Process.Start(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(26929), targetFolder);
+                        System.Diagnostics.Process.Start(Strings.Get(26929), targetFolder);
                     }
                 }
                 else

@@ -652,7 +652,7 @@ namespace TelraNix
                             if (!Directory.Exists(strDestFolder))
                             {
                                 DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
-                                c863e6c00ad2fdf9d3268319956b6605d = textBoxPSTTarget.Text + @"\" + strFolderName;
+                                perFileOutputFolder = textBoxPSTTarget.Text + @"\" + strFolderName;
                             }
                         }
 

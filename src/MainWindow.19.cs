@@ -576,7 +576,7 @@ namespace TelraNix
 
                 for (int i = 0; i < a.Length; i++)
                 {
-                    if (c2195f7211fe6d5b4f89e65c63e2de70d)
+                    if (stopTreeFill)
                         break;
 
                     s = a[i];

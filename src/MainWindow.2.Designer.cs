@@ -9,11 +9,11 @@ namespace TelraNix
             try
             {
                 //Get PST file size
-                System.IO.FileInfo fi = new System.IO.FileInfo(c4ef78a660e1cf006e76a83614cb90534);
+                System.IO.FileInfo fi = new System.IO.FileInfo(currentPstPath);
                 long fileSize = fi.Length;
                 long maxSize = 2147483648;//2 GB
 
-                switch (cb5209d9d902ac056ac07f7cb5ee27b6b)
+                switch (pstSizeLimitIndex)
                 {
                     case 0:
                         maxSize = 2147483648;//2 GB
@@ -27,28 +27,28 @@ namespace TelraNix
                 }
                 if (fileSize > maxSize)
                 {
-                    cb2f8723bf1c3b0bfbb59f4984f3fc1f8 = true;  //Current PST file has reached the size limit
+                    pstSizeLimitReached = true;  //Current PST file has reached the size limit
 
-                    c0d598106196a30912cfda20e147c1701++; //Increment the PST file counter (Will be used for naming new PST file)
+                    pstPartNumber++; //Increment the PST file counter (Will be used for naming new PST file)
 
                     //Reset and create new PST file
                     pst.Dispose();
-                    string n = cdfd4b14dd60ebd43231e70698d2f41f6;
+                    string n = outputPstPath;
                     n = n.Remove(n.Length - 4, 4);
 
-                    n = n + "_" + c0d598106196a30912cfda20e147c1701.ToString() + ".pst";
-                    c4ef78a660e1cf006e76a83614cb90534 = n;
+                    n = n + "_" + pstPartNumber.ToString() + ".pst";
+                    currentPstPath = n;
                     pst = Aspose.Email.Storage.Pst.PersonalStorage.Create(n, Aspose.Email.Storage.Pst.FileFormatVersion.Unicode);
                     // Changing the Display Name of the Store
-                    string DisName = c3197ff09122e4414c710ea266c0532f5 + "_" + c0d598106196a30912cfda20e147c1701.ToString();
+                    string DisName = pstDisplayName + "_" + pstPartNumber.ToString();
                     pst.Store.ChangeDisplayName(DisName);
 
                     //creating write folder
                     string er = String.Empty;
-                    int lastIndex = c22a7e301512360f38007e7c9863c6889.LastIndexOfAny(new[] { '\\', '/' });
+                    int lastIndex = currentSourcePath.LastIndexOfAny(new[] { '\\', '/' });
                     if (lastIndex != -1)
                     {
-                        er = c22a7e301512360f38007e7c9863c6889.Substring(lastIndex + 1);
+                        er = currentSourcePath.Substring(lastIndex + 1);
                         er = er.Substring(0, er.Length - 4);
                     }
 
@@ -56,13 +56,13 @@ namespace TelraNix
                     {
                         Aspose.Email.Storage.Pst.FolderInfo addedSubFolder_write = pst.RootFolder.AddSubFolder(er);
                         folderInfo_Write = addedSubFolder_write;
-                        c42cb9f95e6201f5adb1045ff86a3c5f6 = folderInfo_Write;
+                        rolloverTopFolder = folderInfo_Write;
                     }
                     catch
                     {
                         // Without its top folder the new store's root takes the items.
                         folderInfo_Write = pst.RootFolder;
-                        c42cb9f95e6201f5adb1045ff86a3c5f6 = folderInfo_Write;
+                        rolloverTopFolder = folderInfo_Write;
                     }
 
                     try
@@ -121,7 +121,7 @@ namespace TelraNix
             catch
             {
                 // Once the full store is closed the caller has no store to write to: it is told.
-                if (cb2f8723bf1c3b0bfbb59f4984f3fc1f8)
+                if (pstSizeLimitReached)
                 {
                     throw;
                 }

@@ -133,7 +133,7 @@ namespace TelraNix
                             }
                         }
                         fileOpenDialog.FileName = __SelectedFiles__[0];
-                        ccb0569d75e48c52af1d2131913be369b = fileOpenDialog.FileName;
+                        loadedSourcePath = fileOpenDialog.FileName;
                         FillTree2();
                     }
                 }
@@ -146,7 +146,7 @@ namespace TelraNix
         {
             try
             {
-                if (this.c2195f7211fe6d5b4f89e65c63e2de70d == true)
+                if (this.stopTreeFill == true)
                     return;
                 object[] __FolderName__ =
                 {
@@ -166,13 +166,13 @@ namespace TelraNix
                 else
                 {
                     rootDisplayName = folderInfo.DisplayName;
-                    if (rootDisplayName == c7c4763fa8a2642a74a8508b80d628f88)
+                    if (rootDisplayName == rootFolderName)
                         rootDisplayName = string.Empty;
                     foreach (FolderInfo p_iterator in folderInfo.GetSubFolders())
                     {
                         try
                         {
-                            if (this.c2195f7211fe6d5b4f89e65c63e2de70d == true)
+                            if (this.stopTreeFill == true)
                                 break;
                             try
                             {
@@ -201,20 +201,20 @@ namespace TelraNix
                 if (treeViewOST.InvokeRequired == false)
                 {
                     progressBar_Busy2.Visible = false;
-                    c2195f7211fe6d5b4f89e65c63e2de70d = false;
+                    stopTreeFill = false;
                     progressBar_Busy.Visible = false;
                     this.treeViewOST.BringToFront();
                     this.treeViewOST.Sort();
                     if (treeViewOST.Nodes.Count > 0)
                     {
-                        ccb0569d75e48c52af1d2131913be369b = treeViewOST.Nodes[0].FullPath;
+                        loadedSourcePath = treeViewOST.Nodes[0].FullPath;
                         treeViewOST.ExpandAll();
                         treeViewOST.SelectedNode = treeViewOST.Nodes[0];
                         this.treeViewOST.Focus();
                     }
                     else
                     {
-                        ccb0569d75e48c52af1d2131913be369b = strSourceDirectory;
+                        loadedSourcePath = strSourceDirectory;
                         treeViewOST.ExpandAll();
                         this.treeViewOST.Focus();
                     }
@@ -246,7 +246,7 @@ namespace TelraNix
         private void btnProc_Click(object sender, EventArgs e)
         {
             bool __NotSelected__ = true;
-            c472e618f79b2e4f0c8547405b5fc4dff.Clear();
+            chosenMailboxes.Clear();
             foreach (DataGridViewRow row in lstAllUserData.Rows)
             {
                 try
@@ -267,7 +267,7 @@ namespace TelraNix
                     // A menu entry reads "display name,address" (ProgressViaDelegate): the
                     // mailbox is the address.
                     __FolderName__ = __FolderName__.Substring(__FolderName__.LastIndexOf(',') + 1);
-                    c472e618f79b2e4f0c8547405b5fc4dff.Add(__FolderName__);
+                    chosenMailboxes.Add(__FolderName__);
                     if (__FolderName__ != _text_root_folder_name)
                     {
                         __NotSelected__ = false;
@@ -302,10 +302,10 @@ namespace TelraNix
             lblServer.Visible = false;
             caption.Visible = false;
             caption.Text = "";
-            c7c4763fa8a2642a74a8508b80d628f88 = "(ROOT)";
-            c65ea228f3a3a497961eac41cbc1aa8a1.Enabled = false;
-            c65ea228f3a3a497961eac41cbc1aa8a1.Visible = false;
-            c27e2db9a7dc977470087efb95409626e.Visible = false;
+            rootFolderName = "(ROOT)";
+            comboBoxConvSubType.Enabled = false;
+            comboBoxConvSubType.Visible = false;
+            labelConvSubType.Visible = false;
             buttonBrowse.Visible = false;
             textBoxPSTTarget.Visible = false;
             buttonChooseFormat.Visible = false;
@@ -346,14 +346,14 @@ namespace TelraNix
         }
         private void checkBoxArchive_CheckedChanged(object sender, EventArgs e)
         {
-            if (cbb83bd37124b45ce1a89c5a245a68a67.Checked)
-                c53dcf2eaabb5ab02df6eaafcee86cdea.Enabled = true;
+            if (checkBoxFileNaming.Checked)
+                comboBoxFileNamePattern.Enabled = true;
             else
-                c53dcf2eaabb5ab02df6eaafcee86cdea.Enabled = false;
+                comboBoxFileNamePattern.Enabled = false;
         }
         private void comboBoxSelectType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            c0ac729e4243c5f9577646f14d4d873e9 = c53dcf2eaabb5ab02df6eaafcee86cdea.SelectedIndex;
+            fileNamePattern = comboBoxFileNamePattern.SelectedIndex;
         }
         private void SelectArchive(object sender, EventArgs e)
         {
@@ -362,13 +362,13 @@ namespace TelraNix
                 DialogResult result = fileOpenDialog.ShowDialog();
                 if (!(result == DialogResult.Cancel))
                 {
-                    if (this.c83ca0d479d9273fd4acb8cceaafb521a == true)
+                    if (this.sourceIsFolder == true)
                     {
-                        if (cb422e0ce435d1ab633a26243941ccc1e != null)
-                            cb422e0ce435d1ab633a26243941ccc1e.Nodes.Clear();
+                        if (machineRootNode != null)
+                            machineRootNode.Nodes.Clear();
                         buttonClearFile_Click(sender, e);
                     }
-                    this.c83ca0d479d9273fd4acb8cceaafb521a = false;
+                    this.sourceIsFolder = false;
                     this.boolSourceFileOrDir = true;
                     string[] __FileNames__ = fileOpenDialog.FileNames;
                     int __Count__ = __FileNames__.Length;
@@ -386,11 +386,11 @@ namespace TelraNix
                     SetupMode(wizardStep);
                     if (wizardStep == 3)
                     {
-                        this.c2195f7211fe6d5b4f89e65c63e2de70d = false;
+                        this.stopTreeFill = false;
                         if (treeViewOST != null && treeViewOST.Nodes.Count == 0)
                         {
-                            if (cb422e0ce435d1ab633a26243941ccc1e != null)
-                                cb422e0ce435d1ab633a26243941ccc1e.Nodes.Clear();
+                            if (machineRootNode != null)
+                                machineRootNode.Nodes.Clear();
                             if (treeViewOST != null)
                                 treeViewOST.Nodes.Clear();
                         }
@@ -424,24 +424,24 @@ namespace TelraNix
                     {
                         if (boolSourceFileOrDir == true)
                         {
-                            if (cb422e0ce435d1ab633a26243941ccc1e != null)
-                                cb422e0ce435d1ab633a26243941ccc1e.Nodes.Clear();
+                            if (machineRootNode != null)
+                                machineRootNode.Nodes.Clear();
                             buttonClearFile_Click(sender, e);
                         }
                         textBoxSourceDir.Text = fsd.SelectedPath;
                         boolSourceFileOrDir = false;
-                        c83ca0d479d9273fd4acb8cceaafb521a = true;
+                        sourceIsFolder = true;
                         strSourceDirectory = fsd.SelectedPath;
                         wizardStep = 3;
                         tabControl.SelectedIndex = 0;
                         SetupMode(wizardStep);
                         if (wizardStep == 3)
                         {
-                            this.c2195f7211fe6d5b4f89e65c63e2de70d = false;
+                            this.stopTreeFill = false;
                             if (treeViewOST != null && treeViewOST.Nodes.Count == 0)
                             {
-                                if (cb422e0ce435d1ab633a26243941ccc1e != null)
-                                    cb422e0ce435d1ab633a26243941ccc1e.Nodes.Clear();
+                                if (machineRootNode != null)
+                                    machineRootNode.Nodes.Clear();
                                 if (treeViewOST != null)
                                     treeViewOST.Nodes.Clear();
                             }

@@ -19,14 +19,14 @@ namespace TelraNix
         {
             // The root's text is the machine name, so every FullPath begins with it and a
             // separator.
-            cb422e0ce435d1ab633a26243941ccc1e = new TreeNode(Environment.MachineName, 0, 0);
+            machineRootNode = new TreeNode(Environment.MachineName, 0, 0);
             TreeNode theFirstTreeNode = new TreeNode(textBoxSourceDir.Text, 2, 2)
             { Tag = textBoxSourceDir.Text };
             theFirstTreeNode.Text = textBoxSourceDir.Text;
 
             // An empty child makes the tree show an expand marker before any real children exist.
             TreeNode tn = theFirstTreeNode.Nodes.Add("");
-            int index = cb422e0ce435d1ab633a26243941ccc1e.Nodes.Add(theFirstTreeNode);
+            int index = machineRootNode.Nodes.Add(theFirstTreeNode);
 
             this.Invoke(new System.Windows.Forms.MethodInvoker(delegate ()
             {

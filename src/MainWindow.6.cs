@@ -78,7 +78,7 @@ namespace TelraNix
                         Client.UseSlashAsFolderSeparator = true;
                         // The account name is passed to GetMailboxInfo. The result is kept in
                         // selectedTargetMailbox and copied to
-                        // cb61ca3718b9f0f0c7f672209f22dfecc just below, so both fields refer to
+                        // signedInMailbox just below, so both fields refer to
                         // the same mailbox info.
                         selectedTargetMailbox = Client.GetMailboxInfo(textBoxLogin.Text);
                         if (Client == null)
@@ -89,7 +89,7 @@ namespace TelraNix
                             this.EnableControls();
                             return;
                         }
-                        cb61ca3718b9f0f0c7f672209f22dfecc = selectedTargetMailbox;
+                        signedInMailbox = selectedTargetMailbox;
                         // With the public-folder box ticked, a mailbox list that loads without
                         // error sets bFoldersLoaded to true, refreshes the view
                         // and returns without starting a copy. If GetMailboxes throws, the outer
@@ -262,7 +262,7 @@ namespace TelraNix
                                 this.EnableControls();
                                 return;
                             }
-                            cb61ca3718b9f0f0c7f672209f22dfecc = selectedTargetMailbox;
+                            signedInMailbox = selectedTargetMailbox;
                             // Same public-folder rule as the Office 365 path: a mailbox list that
                             // loads returns early, and a failure to load it is reported by the
                             // catch below.

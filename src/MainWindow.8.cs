@@ -76,16 +76,16 @@ namespace TelraNix
 
 						try
 						{
-							c4eaef9e338c43dd8a4d6aaa25bd6ea2b = null;
+							notesDbHandle = null;
 							db = null;
 
-                            c0d76363cedd665e1c233e2d46f8f05ac = textBoxPSTTarget.Text + "\\" + fileName + ".nsf"; //Get the destination storage path for each user with mbox file name
+                            notesDbPath = textBoxPSTTarget.Text + "\\" + fileName + ".nsf"; //Get the destination storage path for each user with mbox file name
 							string notesFilePath = @"iNotes\Mail\mail" + versionCode + ".ntf"; //Template used to create the mail database
 
 							NotesDatabase objActualDatabase;
 							objActualDatabase = session.GetDatabase("", notesFilePath, true);
 
-							db = objActualDatabase.CreateFromTemplate("", c0d76363cedd665e1c233e2d46f8f05ac, true, 0);
+							db = objActualDatabase.CreateFromTemplate("", notesDbPath, true, 0);
 							db.GrantAccess("-Default-", ACLLEVEL.ACLLEVEL_NOACCESS); //The default entry gets no access to the personal mail
 							storage = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
 							ReadFolderStructure(10, storage.RootFolder, storage, null, "", srcMboxFiles[i].ToString(), "", null, null,null,null);
@@ -94,7 +94,7 @@ namespace TelraNix
 							{
 								break;
 							}
-							c4eaef9e338c43dd8a4d6aaa25bd6ea2b = null;
+							notesDbHandle = null;
 							db = null;
 							objActualDatabase = null;
 						}
@@ -203,7 +203,7 @@ namespace TelraNix
 					try
 					{
 						WriteLog("Migrating mbox file : " + srcMboxFiles[i]);
-						if (cc79573d61a5f5df39457a30554bea7f8.Checked)
+						if (checkBoxChilkatImap.Checked)
 						{
 							Chilkat.Imap imap;
 							try
@@ -311,7 +311,7 @@ namespace TelraNix
 									if (success1 == true)
 									{
                                         ImapClient = imap;
-                                        c22a7e301512360f38007e7c9863c6889 = srcMboxFiles[i].ToString();
+                                        currentSourcePath = srcMboxFiles[i].ToString();
 										storage = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
 										ReadFolderStructure(21, storage.RootFolder, storage, null, destinationpath, srcMboxFiles[i].ToString(), "", selectedTargetFolder, null, imap, null);
 										storage.Dispose();  
@@ -423,7 +423,7 @@ namespace TelraNix
 									imapmailbox = new MailBee.ImapMail.Imap();
                                 	try
                                 	{
-                                    	if (ca7866d3d8aadd78cd0f0fbd62fbfd906)
+                                    	if (imapLogEnabled)
                                     	{
                                         	imapmailbox.Log.Enabled = true;
                                         	imapmailbox.Log.Filename = LogPath + "imap.log";
@@ -480,7 +480,7 @@ namespace TelraNix
 											ImapClientMBEEMailConverter = imapmailbox; //Global mailBee object
 											try
 											{
-                                    			if (ca7866d3d8aadd78cd0f0fbd62fbfd906)
+                                    			if (imapLogEnabled)
                                     			{
                                         			imapmailbox.Log.Enabled = true;
                                         			imapmailbox.Log.Filename = LogPath + "imap.log";
@@ -498,7 +498,7 @@ namespace TelraNix
 								{
 								}
 							}
-                            c22a7e301512360f38007e7c9863c6889 = srcMboxFiles[i].ToString();
+                            currentSourcePath = srcMboxFiles[i].ToString();
 							PersonalStorage storage = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
 							ReadFolderStructure(21, storage.RootFolder, storage, null, destinationpath, srcMboxFiles[i].ToString(), "", selectedTargetFolder,imapteststorage,null, imapmailbox);
 							storage.Dispose();

@@ -93,9 +93,9 @@ namespace TelraNix
                         if (iFileExt != -1)
                         {
                             strRootFolderName = srcMboxFiles[i].ToString().Substring(iFileExt + 1);
-                            // ca914ff76e93f7bad7b0d01220b35d222 keeps the file name with its
+                            // currentSourceFileName keeps the file name with its
                             // extension, taken before the extension is cut off.
-                            ca914ff76e93f7bad7b0d01220b35d222 = strRootFolderName;
+                            currentSourceFileName = strRootFolderName;
                             // Drops the last four characters, a four-character extension such as
                             // ".pst", so "a.pst" becomes "a". A name shorter than four characters
                             // throws, and the catch at the end of this loop body shows the message
@@ -105,7 +105,7 @@ namespace TelraNix
                         // Example: the text "Imported" and the file "a.pst" give "Imported\a", the
                         // folder placed under the mailbox root.
                         destFolder = textBoxPSTTarget.Text.ToString() + @"\" + strRootFolderName;
-                        c4e1f6ea6ca5deda3d1ca63950df24885 = destFolder;
+                        exchangeDestFolder = destFolder;
 
                         // When checkBoxMapUsers is not checked, every file goes
                         // to the mailbox already held in selectedTargetMailbox. With
@@ -135,7 +135,7 @@ namespace TelraNix
                                 }
 
                                 // nUserName and
-                                // c472e618f79b2e4f0c8547405b5fc4dff are read by the same index,
+                                // chosenMailboxes are read by the same index,
                                 // and the first matching entry wins; with no match,
                                 // strMailboxAddress2 stays empty.
                                 for (int i2 = 0; i2 < nUserName.Count; i2++)
@@ -147,7 +147,7 @@ namespace TelraNix
                                         if (string.Equals(destFolder3, nUserName[i2], StringComparison.OrdinalIgnoreCase))
                                         {
 
-                                            strMailboxAddress2 = c472e618f79b2e4f0c8547405b5fc4dff[i2];
+                                            strMailboxAddress2 = chosenMailboxes[i2];
                                             break;
                                         }
                                     }
@@ -231,8 +231,8 @@ namespace TelraNix
                         }
 
                         // Records the path of the file being read in
-                        // c22a7e301512360f38007e7c9863c6889 before the file is opened.
-                        c22a7e301512360f38007e7c9863c6889 = srcMboxFiles[i].ToString();
+                        // currentSourcePath before the file is opened.
+                        currentSourcePath = srcMboxFiles[i].ToString();
                         srcStore = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
                         // Walks the source store from its root, passing 11 and the resolved parent
                         // folder. The store is disposed right after, or by the catch below when
@@ -396,13 +396,13 @@ namespace TelraNix
                         if (iFileExt != -1)
                         {
                             strRootFolderName = srcMboxFiles[i].ToString().Substring(iFileExt + 1);
-                            ca914ff76e93f7bad7b0d01220b35d222 = strRootFolderName;
-                            // "b.ost" becomes "b", while ca914ff76e93f7bad7b0d01220b35d222 keeps
+                            currentSourceFileName = strRootFolderName;
+                            // "b.ost" becomes "b", while currentSourceFileName keeps
                             // "b.ost".
                             strRootFolderName = strRootFolderName.Substring(0, (strRootFolderName.Length - 4));
                         }
                         destFolder = textBoxPSTTarget.Text.ToString() + @"\" + strRootFolderName;
-                        c4e1f6ea6ca5deda3d1ca63950df24885 = destFolder;
+                        exchangeDestFolder = destFolder;
 
                         //Check if a direct Injection into Exchange is possible
                         if (!checkBoxMapUsers.Checked)
@@ -438,7 +438,7 @@ namespace TelraNix
                                         if (string.Equals(destFolder3, nUserName[i2], StringComparison.OrdinalIgnoreCase))
                                         {
 
-                                            strMailboxAddress2 = c472e618f79b2e4f0c8547405b5fc4dff[i2];
+                                            strMailboxAddress2 = chosenMailboxes[i2];
                                             break;
                                         }
                                     }
@@ -516,7 +516,7 @@ namespace TelraNix
                         }
 
                         // Runs the same walk as the PST method, but with 24 as the first argument.
-                        c22a7e301512360f38007e7c9863c6889 = srcMboxFiles[i].ToString();
+                        currentSourcePath = srcMboxFiles[i].ToString();
                         srcStore = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
                         ReadFolderStructure(24, srcStore.RootFolder, srcStore, null, "", srcMboxFiles[i].ToString(), "", selectedTargetFolder, null, null, null);
                         srcStore.Dispose();

@@ -34,15 +34,15 @@ namespace TelraNix
         private CheckBox CbSingleEmails;
         private CheckBox UseOriginalFolderStructure;
         private CheckBox combineFilesCheckBox;
-        private CheckBox cc79573d61a5f5df39457a30554bea7f8;
-        private CheckBox cd49de54587fc8d67abcc6fb22c87ddf9;
-        private CheckBox c58b3f17aa7895f20d8743c8ca0402cd3;
-        private ComboBox ca38b3ee766e4c7bd31f5afb8881491b7;
-        private ComboBox c15c70c37291a758ebc56c56d50633c6e;
-        private Label c27e2db9a7dc977470087efb95409626e;
-        private ComboBox c65ea228f3a3a497961eac41cbc1aa8a1;
-        private CheckBox cbb83bd37124b45ce1a89c5a245a68a67;
-        private ComboBox c53dcf2eaabb5ab02df6eaafcee86cdea;
+        private CheckBox checkBoxChilkatImap;
+        private CheckBox checkBoxPstPerSource;
+        private CheckBox checkBoxSplitPstBySize;
+        private ComboBox comboBoxPstSplitSize;
+        private ComboBox comboBoxFolderLanguage;
+        private Label labelConvSubType;
+        private ComboBox comboBoxConvSubType;
+        private CheckBox checkBoxFileNaming;
+        private ComboBox comboBoxFileNamePattern;
         private CheckBox cbUseFromList_FWdMsg;
         private CheckBox chkEncrypt;
         private LinkLabel lnkPassword;
@@ -150,25 +150,25 @@ namespace TelraNix
             this.UseOriginalFolderStructure = Make<CheckBox>("UseOriginalFolderStructure", "Keep folder structure");
             this.combineFilesCheckBox = Make<CheckBox>("combineFilesCheckBox", "No folder per source file");
             this.checkBoxTopLevel = Make<CheckBox>("checkBoxTopLevel", "Into the mailbox root");
-            this.cc79573d61a5f5df39457a30554bea7f8 = Make<CheckBox>("cc79573d61a5f5df39457a30554bea7f8", "IMAP");
-            this.cd49de54587fc8d67abcc6fb22c87ddf9 = Make<CheckBox>("cd49de54587fc8d67abcc6fb22c87ddf9", "One PST per source");
-            this.c58b3f17aa7895f20d8743c8ca0402cd3 = Make<CheckBox>("c58b3f17aa7895f20d8743c8ca0402cd3", "Split by size");
-            this.ca38b3ee766e4c7bd31f5afb8881491b7 = Make<ComboBox>("ca38b3ee766e4c7bd31f5afb8881491b7", "");
-            this.ca38b3ee766e4c7bd31f5afb8881491b7.Items.AddRange(new object[] { "2 GB", "5 GB", "10 GB" });
-            this.c15c70c37291a758ebc56c56d50633c6e = Make<ComboBox>("c15c70c37291a758ebc56c56d50633c6e", "");
-            this.c15c70c37291a758ebc56c56d50633c6e.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5", "6" });
-            this.c15c70c37291a758ebc56c56d50633c6e.SelectedIndex = 0;
-            this.c27e2db9a7dc977470087efb95409626e = Make<Label>("c27e2db9a7dc977470087efb95409626e", "");
-            this.c65ea228f3a3a497961eac41cbc1aa8a1 = Make<ComboBox>("c65ea228f3a3a497961eac41cbc1aa8a1", "");
-            this.c65ea228f3a3a497961eac41cbc1aa8a1.Items.AddRange(new object[] { "0", "1" });
-            this.cbb83bd37124b45ce1a89c5a245a68a67 = Make<CheckBox>("cbb83bd37124b45ce1a89c5a245a68a67", "Naming");
-            this.cbb83bd37124b45ce1a89c5a245a68a67.CheckedChanged += new EventHandler(this.checkBoxArchive_CheckedChanged);
-            this.c53dcf2eaabb5ab02df6eaafcee86cdea = Make<ComboBox>("c53dcf2eaabb5ab02df6eaafcee86cdea", "");
+            this.checkBoxChilkatImap = Make<CheckBox>("checkBoxChilkatImap", "IMAP");
+            this.checkBoxPstPerSource = Make<CheckBox>("checkBoxPstPerSource", "One PST per source");
+            this.checkBoxSplitPstBySize = Make<CheckBox>("checkBoxSplitPstBySize", "Split by size");
+            this.comboBoxPstSplitSize = Make<ComboBox>("comboBoxPstSplitSize", "");
+            this.comboBoxPstSplitSize.Items.AddRange(new object[] { "2 GB", "5 GB", "10 GB" });
+            this.comboBoxFolderLanguage = Make<ComboBox>("comboBoxFolderLanguage", "");
+            this.comboBoxFolderLanguage.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5", "6" });
+            this.comboBoxFolderLanguage.SelectedIndex = 0;
+            this.labelConvSubType = Make<Label>("labelConvSubType", "");
+            this.comboBoxConvSubType = Make<ComboBox>("comboBoxConvSubType", "");
+            this.comboBoxConvSubType.Items.AddRange(new object[] { "0", "1" });
+            this.checkBoxFileNaming = Make<CheckBox>("checkBoxFileNaming", "Naming");
+            this.checkBoxFileNaming.CheckedChanged += new EventHandler(this.checkBoxArchive_CheckedChanged);
+            this.comboBoxFileNamePattern = Make<ComboBox>("comboBoxFileNamePattern", "");
             for (int pattern = 0; pattern <= 9; pattern++)
             {
-                this.c53dcf2eaabb5ab02df6eaafcee86cdea.Items.Add(pattern.ToString());
+                this.comboBoxFileNamePattern.Items.Add(pattern.ToString());
             }
-            this.c53dcf2eaabb5ab02df6eaafcee86cdea.SelectedIndexChanged += new EventHandler(this.comboBoxSelectType_SelectedIndexChanged);
+            this.comboBoxFileNamePattern.SelectedIndexChanged += new EventHandler(this.comboBoxSelectType_SelectedIndexChanged);
             this.cbUseFromList_FWdMsg = Make<CheckBox>("cbUseFromList_FWdMsg", "Use sender list");
             this.chkEncrypt = Make<CheckBox>("chkEncrypt", "Encrypt");
             this.lnkPassword = Make<LinkLabel>("lnkPassword", "Password");
@@ -202,10 +202,10 @@ namespace TelraNix
                 this.labelServer, this.textBoxServer, this.labelPort, this.textBoxPort, Break(),
                 this.labelMapUsers, this.checkBoxMapUsers, this.checkBoxPdfPortrait, this.checkBoxPwdRequired,
                 this.cbMsgContainerType, this.CbSingleEmails, this.UseOriginalFolderStructure, this.combineFilesCheckBox,
-                this.checkBoxTopLevel, this.cc79573d61a5f5df39457a30554bea7f8, this.cd49de54587fc8d67abcc6fb22c87ddf9,
-                this.c58b3f17aa7895f20d8743c8ca0402cd3, this.ca38b3ee766e4c7bd31f5afb8881491b7, this.c15c70c37291a758ebc56c56d50633c6e,
-                this.c27e2db9a7dc977470087efb95409626e, this.c65ea228f3a3a497961eac41cbc1aa8a1, this.cbb83bd37124b45ce1a89c5a245a68a67,
-                this.c53dcf2eaabb5ab02df6eaafcee86cdea, this.cbUseFromList_FWdMsg, this.chkEncrypt, this.lnkPassword,
+                this.checkBoxTopLevel, this.checkBoxChilkatImap, this.checkBoxPstPerSource,
+                this.checkBoxSplitPstBySize, this.comboBoxPstSplitSize, this.comboBoxFolderLanguage,
+                this.labelConvSubType, this.comboBoxConvSubType, this.checkBoxFileNaming,
+                this.comboBoxFileNamePattern, this.cbUseFromList_FWdMsg, this.chkEncrypt, this.lnkPassword,
                 this.chkEncryptExport, this.lnkPasswordExport, this.lblPasswordExport, this.lblAttachments,
                 this.lnkSettingsAttachments, this.checkBox2, this.checkBox4, this.checkBox5, Break(),
                 this.lblDataTypeNotes, this.lblProgBarNotes, this.lblLinkLocationNotes, Break(),

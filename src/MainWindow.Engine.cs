@@ -5,7 +5,7 @@
  * Folders: the source's folders are walked depth first, each folder's items before its
  * subfolders; when the tree restricted the run (ListSelectedPath, 21.cs) only the checked folders
  * give items, else all do. Output folders take the default-folder names of the chosen language
- * (MapLocalizedFolderName). Items: named through HndInEmail (the pattern c0ac729e...), made unique
+ * (MapLocalizedFolderName). Items: named through HndInEmail (the pattern fileNamePattern), made unique
  * in their folder. An item that fails is logged and sets itemsFailed; the stop flag ends the
  * walk. Each folder's path and each item's subject and count go to the progress labels (5.cs).
  * The engine never asks for a rerun (rerunRequested): a source that cannot be read fails in
@@ -22,7 +22,7 @@
  *   5              PDF through PdfVision (pdfConvertor) of the header lines and body, as the
  *                  message files that 7, 8, 20 hand to UseOffice (objOffice) give.
  *   12             HTML pages (WriteMessageHtml); 23 contacts appended to contacts.html.
- *   10             Notes: each folder a Notes folder of the database c7d6846a... (DominoTransfer),
+ *   10             Notes: each folder a Notes folder of the database db (DominoTransfer),
  *                  each item a Memo document in it (WriteNotesDocument).
  *   21             IMAP upload: each folder is created on the server below outputFolder (levels
  *                  joined by '/', "" = the mailbox root) and each item appended to it through
@@ -90,7 +90,7 @@ namespace TelraNix
                 this.db.EnableFolder(relativePath);
             }
             PersonalStorage written = this.pst;
-            bool split = mode == 0 && this.c58b3f17aa7895f20d8743c8ca0402cd3.Checked;
+            bool split = mode == 0 && this.checkBoxSplitPstBySize.Checked;
             int count = 0;
             MboxrdStorageWriter mboxWriter = null;
             this.strProgressName = sourceName + " \\" + relativePath;
@@ -179,7 +179,7 @@ namespace TelraNix
                 if (split && this.pst != written)
                 {
                     // A subfolder rolled over to a new store: find this folder again in it.
-                    target = this.c42cb9f95e6201f5adb1045ff86a3c5f6;
+                    target = this.rolloverTopFolder;
                     foreach (string part in relativePath.Split(new[] { '\\' }, StringSplitOptions.RemoveEmptyEntries))
                     {
                         target = target.GetSubFolder(part) ?? target.AddSubFolder(part);
@@ -252,7 +252,7 @@ namespace TelraNix
         }
 
         /// <summary>
-        /// Writes one item as a Memo document of the Notes database c7d6846a... and puts it in the
+        /// Writes one item as a Memo document of the Notes database db and puts it in the
         /// Notes folder notesFolder ("" for the store's root: no folder). The attachments are
         /// embedded in the Body from files in a temporary folder.
         /// </summary>

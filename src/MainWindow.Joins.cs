@@ -32,26 +32,26 @@ namespace TelraNix
         private delegate void StartExchangeMigrationCallback();
 
         // Output store of the PST exporters (12.cs, 2.Designer.cs).
-        private string cdfd4b14dd60ebd43231e70698d2f41f6;
-        private string c4ef78a660e1cf006e76a83614cb90534;
-        private string c3197ff09122e4414c710ea266c0532f5;
-        private string c22a7e301512360f38007e7c9863c6889;
-        private int cb5209d9d902ac056ac07f7cb5ee27b6b => this.ca38b3ee766e4c7bd31f5afb8881491b7.SelectedIndex;
-        private bool cb2f8723bf1c3b0bfbb59f4984f3fc1f8;
-        private int c0d598106196a30912cfda20e147c1701;
-        private FolderInfo c42cb9f95e6201f5adb1045ff86a3c5f6;
-        private int cd4e6fc7bdbcdda047cffd81e9c05012d;
-        private string c863e6c00ad2fdf9d3268319956b6605d;
+        private string outputPstPath;
+        private string currentPstPath;
+        private string pstDisplayName;
+        private string currentSourcePath;
+        private int pstSizeLimitIndex => this.comboBoxPstSplitSize.SelectedIndex;
+        private bool pstSizeLimitReached;
+        private int pstPartNumber;
+        private FolderInfo rolloverTopFolder;
+        private int contactsWrittenCount;
+        private string perFileOutputFolder;
 
         // File-name pattern 0-9 of HndInEmail.
-        private int c0ac729e4243c5f9577646f14d4d873e9;
-        private string c7c4763fa8a2642a74a8508b80d628f88;
+        private int fileNamePattern;
+        private string rootFolderName;
 
         // Source tree (20.cs, 21.cs, 3.cs).
-        private TreeNode cb422e0ce435d1ab633a26243941ccc1e;
-        private string ccb0569d75e48c52af1d2131913be369b;
-        private bool c83ca0d479d9273fd4acb8cceaafb521a;
-        private bool c2195f7211fe6d5b4f89e65c63e2de70d;
+        private TreeNode machineRootNode;
+        private string loadedSourcePath;
+        private bool sourceIsFolder;
+        private bool stopTreeFill;
         private List<string> strSrcFiles_EMLNSF_From = new List<string>();
         private string strOlkDirPath;
         private bool blSetOlkOrNormDir;
@@ -69,13 +69,13 @@ namespace TelraNix
         private string _text_close = "Close";
 
         // Chosen mailbox per user row, paired by index with nUserName.
-        private List<string> c472e618f79b2e4f0c8547405b5fc4dff = new List<string>();
-        private string c4e1f6ea6ca5deda3d1ca63950df24885;
-        private string ca914ff76e93f7bad7b0d01220b35d222;
-        private ExchangeMailboxInfo cb61ca3718b9f0f0c7f672209f22dfecc;
-        private object c4eaef9e338c43dd8a4d6aaa25bd6ea2b;
-        private string c0d76363cedd665e1c233e2d46f8f05ac;
-        private bool ca7866d3d8aadd78cd0f0fbd62fbfd906;
+        private List<string> chosenMailboxes = new List<string>();
+        private string exchangeDestFolder;
+        private string currentSourceFileName;
+        private ExchangeMailboxInfo signedInMailbox;
+        private object notesDbHandle;
+        private string notesDbPath;
+        private bool imapLogEnabled;
 
         // Account compare page (5.cs).
         private List<string> lstAccounts = new List<string>();

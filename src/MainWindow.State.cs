@@ -49,7 +49,7 @@ namespace TelraNix
         private string rootDisplayName;
 
         // Mailbox language 0-6 of the default folder names.
-        private int languageIndex => this.c15c70c37291a758ebc56c56d50633c6e.SelectedIndex;
+        private int languageIndex => this.comboBoxFolderLanguage.SelectedIndex;
 
         // Folder of the HTML templates, ending with a separator.
         private string systemPath = Path.Combine(Application.StartupPath, "Templates") + Path.DirectorySeparatorChar;
@@ -62,7 +62,7 @@ namespace TelraNix
         private int iImapLibrary;
         private bool bTempFolderCall;
 
-        // User names paired by index with the chosen mailboxes (c472e618...).
+        // User names paired by index with the chosen mailboxes (chosenMailboxes).
         private List<string> nUserName = new List<string>();
 
         private ref bool c2367eb7acd963d228930fb8935cc8cd9 => ref this.boolCheckLogFile;

@@ -568,12 +568,12 @@ namespace TelraNix
 			// The stored string is UTF-8 encoded, XORed byte by byte with 10 in GetBytes, and
 			// decoded back. For ASCII input every result byte stays below 128, so it decodes to a
 			// string of the same length.
-			string s = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(3908);
+			string s = Strings.Get(3908);
 			byte[] bytes = Encoding.UTF8.GetBytes(s);
 			byte[] bytes2 = this.GetBytes(bytes, 10);
 			this.PCMSCP = Encoding.UTF8.GetString(bytes2);
 			// The XOR result is appended to a second stored prefix to form the full subkey path.
-			this.PCMSCP = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(3923) + this.PCMSCP;
+			this.PCMSCP = Strings.Get(3923) + this.PCMSCP;
 			try
 			{
 				// OpenSubKey opens the key read-only and returns null when it does not exist. In
@@ -588,7 +588,7 @@ namespace TelraNix
 					// working folder does not stop the temporary folder read.
 					try
 					{
-						value = registryKey.GetValue(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(3942));
+						value = registryKey.GetValue(Strings.Get(3942));
 						flag2 = value != null && value.ToString() != "";
 						if (flag2)
 						{
@@ -600,7 +600,7 @@ namespace TelraNix
 					}
 					try
 					{
-						value = registryKey.GetValue(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(3959));
+						value = registryKey.GetValue(Strings.Get(3959));
 						flag2 = value != null && value.ToString() != "";
 						if (flag2)
 						{
@@ -632,7 +632,7 @@ namespace TelraNix
 					}
 					// This read is outside the inner try blocks. An exception here jumps to the
 					// outer catch before any flag changes, so the trial edition is kept.
-					value = registryKey.GetValue(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(3974));
+					value = registryKey.GetValue(Strings.Get(3974));
 					flag2 = value != null && value.ToString() != "";
 					if (flag2)
 					{
@@ -642,7 +642,7 @@ namespace TelraNix
 						this.blnTrialVersion = false;
 						this.boolCheckLogFile = false;
 						this.boolVersionAllowed = false;
-						value = registryKey.GetValue(A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4001));
+						value = registryKey.GetValue(Strings.Get(4001));
 						flag2 = (value != null && value.ToString() != "");
 						if (flag2)
 						{
@@ -650,7 +650,7 @@ namespace TelraNix
 							text = value.ToString();
 							// First match: boolCheckLogFile stays false, giving the same flags as
 							// an unknown edition.
-							bool flag3 = text == A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4010);
+							bool flag3 = text == Strings.Get(4010);
 							if (flag3)
 							{
 								this.boolCheckLogFile = false;
@@ -659,7 +659,7 @@ namespace TelraNix
 							{
 								// Second match: only boolCheckLogFile is true, which selects the
 								// middle licensed title below.
-								bool flag4 = text == A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4013);
+								bool flag4 = text == Strings.Get(4013);
 								if (flag4)
 								{
 									this.boolCheckLogFile = true;
@@ -668,7 +668,7 @@ namespace TelraNix
 								{
 									// Third match: both flags are true, which selects the first
 									// licensed title below.
-									bool flag5 = text == A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4016);
+									bool flag5 = text == Strings.Get(4016);
 									if (flag5)
 									{
 										this.boolCheckLogFile = true;
@@ -688,29 +688,29 @@ namespace TelraNix
 			bool flag6 = this.blnTrialVersion;
 			if (flag6)
 			{
-				this.strExpiredVersion = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4019);
-				this.SoftwareVersion = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4060);
+				this.strExpiredVersion = Strings.Get(4019);
+				this.SoftwareVersion = Strings.Get(4060);
 			}
 			else
 			{
-				this.strExpiredVersion = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4019);
+				this.strExpiredVersion = Strings.Get(4019);
 				// Checked before boolCheckLogFile alone, because both flags true must win over
 				// only boolCheckLogFile true.
 				bool flag7 = this.boolCheckLogFile && this.boolVersionAllowed;
 				if (flag7)
 				{
-					this.SoftwareVersion = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4127);
+					this.SoftwareVersion = Strings.Get(4127);
 				}
 				else
 				{
 					bool flag8 = this.boolCheckLogFile;
 					if (flag8)
 					{
-						this.SoftwareVersion = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4220);
+						this.SoftwareVersion = Strings.Get(4220);
 					}
 					else
 					{
-						this.SoftwareVersion = A.c6e863f8fec15ffade2a946d4e1323bb6.c80677780f19c7645576d1e3459834030(4311);
+						this.SoftwareVersion = Strings.Get(4311);
 					}
 				}
 				// These two controls are hidden only in the licensed branch. Trial mode leaves

@@ -5,7 +5,7 @@
  * later steps read it back. For each file in srcMboxFiles, StartConversion makes a folder under
  * that path, passes the mailbox root to ReadFolderStructure, packs the folder into a .tgz with
  * Chilkat and removes it. HndInEmail builds a file name from a message's subject, sender and time,
- * using the pattern held in c0ac729e4243c5f9577646f14d4d873e9. Shared flags stop or restart the
+ * using the pattern held in fileNamePattern. Shared flags stop or restart the
  * run, and the last step calls generateHTMLReport and opens Export_Logs.html.
  */
 using System;
@@ -39,9 +39,9 @@ namespace TelraNix
                 // listed in these branches, such as 0 or 14, does no work here.
                 if (conversionType == 19 || conversionType == 21 || conversionType == 25 || conversionType == 26 || conversionType == 27 || conversionType == 28)
                 {
-                    // When cc79573d61a5f5df39457a30554bea7f8 is unchecked the webmail routine
+                    // When checkBoxChilkatImap is unchecked the webmail routine
                     // runs, and when it is checked the IMAP routine runs.
-                    if (cc79573d61a5f5df39457a30554bea7f8.Checked == false)
+                    if (checkBoxChilkatImap.Checked == false)
                         GmailOption();
                     else
                         IMAPOption();
@@ -80,9 +80,9 @@ namespace TelraNix
                     // any export runs, so each confirmed browse leaves a new empty folder.
                     System.IO.DirectoryInfo dir1 = System.IO.Directory.CreateDirectory(dirName);
                     textBoxPSTTarget.Text = dirName;
-                    // Every confirmed choice sets c7c4763fa8a2642a74a8508b80d628f88 to the same
+                    // Every confirmed choice sets rootFolderName to the same
                     // value, whichever branch made it.
-                    c7c4763fa8a2642a74a8508b80d628f88 = "browseFileSave";
+                    rootFolderName = "browseFileSave";
                 }
             }
             else
@@ -99,7 +99,7 @@ namespace TelraNix
                     if (saveFilePDFDialog.ShowDialog() == DialogResult.OK)
                     {
                         textBoxPSTTarget.Text = saveFilePDFDialog.FileName;
-                        c7c4763fa8a2642a74a8508b80d628f88 = "browseFileSave";
+                        rootFolderName = "browseFileSave";
                         // The name is set back to the generated default after the user confirms,
                         // so the next browse offers that default again rather than the last typed
                         // name.
@@ -118,7 +118,7 @@ namespace TelraNix
                     if (saveFilePDFDialog.ShowDialog() == DialogResult.OK)
                     {
                         textBoxPSTTarget.Text = saveFilePDFDialog.FileName;
-                        c7c4763fa8a2642a74a8508b80d628f88 = "browseFileSave";
+                        rootFolderName = "browseFileSave";
                     }
                 }
             }
@@ -129,22 +129,22 @@ namespace TelraNix
         {
             try
             {
-                // Index 0 in c53dcf2eaabb5ab02df6eaafcee86cdea pairs with setting
-                // c0ac729e4243c5f9577646f14d4d873e9 to 0 on the next line, which makes HndInEmail
+                // Index 0 in comboBoxFileNamePattern pairs with setting
+                // fileNamePattern to 0 on the next line, which makes HndInEmail
                 // use the subject-then-date pattern.
-                c53dcf2eaabb5ab02df6eaafcee86cdea.SelectedIndex = 0;
-                c0ac729e4243c5f9577646f14d4d873e9 = 0;
-                c65ea228f3a3a497961eac41cbc1aa8a1.SelectedIndex = 0;
-                c15c70c37291a758ebc56c56d50633c6e.SelectedIndex = 0;
+                comboBoxFileNamePattern.SelectedIndex = 0;
+                fileNamePattern = 0;
+                comboBoxConvSubType.SelectedIndex = 0;
+                comboBoxFolderLanguage.SelectedIndex = 0;
                 // Setting the option value to 0 makes the browse handler take the save-file branch
                 // until another option is chosen.
                 conversionType = 0;
-                c65ea228f3a3a497961eac41cbc1aa8a1.Enabled = false;
-                c27e2db9a7dc977470087efb95409626e.Visible = false;
-                c65ea228f3a3a497961eac41cbc1aa8a1.Visible = false;
+                comboBoxConvSubType.Enabled = false;
+                labelConvSubType.Visible = false;
+                comboBoxConvSubType.Visible = false;
                 textBoxPSTTarget.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 saveFilePDFDialog.InitialDirectory = textBoxPSTTarget.Text;
-                c7c4763fa8a2642a74a8508b80d628f88 = "browseFileSave";
+                rootFolderName = "browseFileSave";
 
                 // Sets default file name for PDF export
                 System.DateTime dateTime2 = System.DateTime.Now;
@@ -156,26 +156,26 @@ namespace TelraNix
                 textBoxPSTTarget.Text = textBoxPSTTarget.Text + @"\" + fileName + @".pdf";
 
                 // Resets option controls
-                cd49de54587fc8d67abcc6fb22c87ddf9.Visible = true;
-                c58b3f17aa7895f20d8743c8ca0402cd3.Visible = true;
-                ca38b3ee766e4c7bd31f5afb8881491b7.Visible = true;
-                this.cd49de54587fc8d67abcc6fb22c87ddf9.Enabled = true;
-                this.c58b3f17aa7895f20d8743c8ca0402cd3.Enabled = true;
-                this.ca38b3ee766e4c7bd31f5afb8881491b7.Enabled = true;
+                checkBoxPstPerSource.Visible = true;
+                checkBoxSplitPstBySize.Visible = true;
+                comboBoxPstSplitSize.Visible = true;
+                this.checkBoxPstPerSource.Enabled = true;
+                this.checkBoxSplitPstBySize.Enabled = true;
+                this.comboBoxPstSplitSize.Enabled = true;
                 this.combineFilesCheckBox.Enabled = false;
-                this.cbb83bd37124b45ce1a89c5a245a68a67.Visible = true;
-                this.c53dcf2eaabb5ab02df6eaafcee86cdea.Visible = true;
-                this.cbb83bd37124b45ce1a89c5a245a68a67.Enabled = true;
+                this.checkBoxFileNaming.Visible = true;
+                this.comboBoxFileNamePattern.Visible = true;
+                this.checkBoxFileNaming.Enabled = true;
 
-                // The enabled state of c53dcf2eaabb5ab02df6eaafcee86cdea follows the current
-                // checked state of cbb83bd37124b45ce1a89c5a245a68a67 and is not forced on.
-                if (this.cbb83bd37124b45ce1a89c5a245a68a67.Checked == true)
+                // The enabled state of comboBoxFileNamePattern follows the current
+                // checked state of checkBoxFileNaming and is not forced on.
+                if (this.checkBoxFileNaming.Checked == true)
                 {
-                    this.c53dcf2eaabb5ab02df6eaafcee86cdea.Enabled = true;
+                    this.comboBoxFileNamePattern.Enabled = true;
                 }
                 else
                 {
-                    this.c53dcf2eaabb5ab02df6eaafcee86cdea.Enabled = false;
+                    this.comboBoxFileNamePattern.Enabled = false;
                 }
 
                 // Hides menu items depending on the current state
@@ -209,7 +209,7 @@ namespace TelraNix
                     this.c94172f4ffeef86ea8b35567ea159e037.Visible = false;
                 }
 
-                ca38b3ee766e4c7bd31f5afb8881491b7.SelectedIndex = 0;
+                comboBoxPstSplitSize.SelectedIndex = 0;
             }
             catch
             {
@@ -222,7 +222,7 @@ namespace TelraNix
         // Builds the output file name of a message according to the selected naming option
         private string HndInEmail(Aspose.Email.Mapi.MapiMessage emailMessage, Aspose.Email.MailMessage mailMsg, int i)
         {
-            // If c0ac729e4243c5f9577646f14d4d873e9 holds a value outside 0 to 9, no branch matches
+            // If fileNamePattern holds a value outside 0 to 9, no branch matches
             // and this empty string is returned.
             string outFilePath = string.Empty;
             string str_Subject = string.Empty;
@@ -310,49 +310,49 @@ namespace TelraNix
                 secondValue = mailMsg.Date.Second.ToString();
             }
 
-            if (c0ac729e4243c5f9577646f14d4d873e9 == 0)
+            if (fileNamePattern == 0)
             {
                 // Pattern 0 gives subject_day-month-year. For example, subject Report on day 5 of
                 // month 3 starts as Report_5-3- followed by the year.
                 outFilePath = str_Subject + @"_" + dayValue + @"-" + monthValue + @"-" + yearValue;
             }
-            else if (c0ac729e4243c5f9577646f14d4d873e9 == 1)
+            else if (fileNamePattern == 1)
             {
                 outFilePath = str_From + @"_" + str_Subject + @"_" + yearValue + @"-" + monthValue + @"-" + dayValue;
             }
-            else if (c0ac729e4243c5f9577646f14d4d873e9 == 2)
+            else if (fileNamePattern == 2)
             {
                 outFilePath = str_From + @"_" + str_Subject + @"_" + dayValue + @"-" + monthValue + @"-" + yearValue;
             }
-            else if (c0ac729e4243c5f9577646f14d4d873e9 == 3)
+            else if (fileNamePattern == 3)
             {
                 outFilePath = dayValue + @"-" + monthValue + "-" + yearValue + "_" + str_From + @"_" + str_Subject;
             }
-            else if (c0ac729e4243c5f9577646f14d4d873e9 == 4)
+            else if (fileNamePattern == 4)
             {
                 // Pattern 4 puts a double underscore between the date and the time, then joins
                 // hour, minute and second with single underscores.
                 outFilePath = yearValue + @"-" + monthValue + "-" + dayValue + "__" + hourValue + @"_" + minuteValue + "_" + secondValue + "_" + str_From + @"_" + str_Subject;
             }
-            else if (c0ac729e4243c5f9577646f14d4d873e9 == 5)
+            else if (fileNamePattern == 5)
             {
                 // Patterns 5 and 6 join hour and minute with no separator; the minute is padded
                 // to two digits, so hour 1 with minute 23 gives 123 and hour 12 with minute 3 1203.
                 outFilePath = yearValue + @"-" + monthValue + "-" + dayValue + "-" + hourValue + minuteValue.PadLeft(2, '0');
             }
-            else if (c0ac729e4243c5f9577646f14d4d873e9 == 6)
+            else if (fileNamePattern == 6)
             {
                 outFilePath = str_From + @"_" + yearValue + @"-" + monthValue + "-" + dayValue + "-" + hourValue + minuteValue.PadLeft(2, '0');
             }
-            else if (c0ac729e4243c5f9577646f14d4d873e9 == 7)
+            else if (fileNamePattern == 7)
             {
                 outFilePath = monthValue + @"-" + dayValue + "-" + yearValue + "_" + str_Subject + @"_" + str_From;
             }
-            else if (c0ac729e4243c5f9577646f14d4d873e9 == 8)
+            else if (fileNamePattern == 8)
             {
                 outFilePath = yearValue + @"-" + monthValue + "-" + dayValue + "_" + str_From + @"_" + str_Subject;
             }
-            else if (c0ac729e4243c5f9577646f14d4d873e9 == 9)
+            else if (fileNamePattern == 9)
             {
                 // Pattern 9 uses only the index that the caller passes in, so the name is unique
                 // only if the caller's indexes are unique.

@@ -98,12 +98,12 @@ namespace TelraNix.Tests
                 File.WriteAllText(eml, Stores.Message("Hello: world"));
                 MapiMessage message = MapiMessage.FromFile(eml);
 
-                window.Get<ComboBox>("c53dcf2eaabb5ab02df6eaafcee86cdea").SelectedIndex = 3;
+                window.Get<ComboBox>("comboBoxFileNamePattern").SelectedIndex = 3;
                 string name = (string)window.Call("HndInEmail", message, message.ToMailMessage(), 0);
                 Assert.StartsWith("1-12-2026_", name);
                 Assert.EndsWith("_Hello_ world", name);
 
-                window.Set("c0ac729e4243c5f9577646f14d4d873e9", 10);
+                window.Set("fileNamePattern", 10);
                 Assert.Equal("", (string)window.Call("HndInEmail", message, message.ToMailMessage(), 0));
             }
         }

@@ -106,7 +106,7 @@ namespace TelraNix.Tests
                 File.WriteAllText(Path.Combine(folder, "all_a.pst"), "mine");
                 File.WriteAllText(Path.Combine(folder, "all_a_0.pst"), "mine");
                 window.Get<ArrayList>("srcMboxFiles").Add(Source(folder, "c.pst"));
-                window.Get<CheckBox>("cd49de54587fc8d67abcc6fb22c87ddf9").Checked = true;
+                window.Get<CheckBox>("checkBoxPstPerSource").Checked = true;
                 window.Call("actionStart");
             }
             using (PersonalStorage store = PersonalStorage.FromFile(Path.Combine(folder, "all_a_1.pst")))
@@ -147,10 +147,10 @@ namespace TelraNix.Tests
             using (Window window = new Window())
             {
                 window.Set("pst", PersonalStorage.Create(Path.Combine(folder, "open.pst"), FileFormatVersion.Unicode));
-                window.Set("c4ef78a660e1cf006e76a83614cb90534", full);
-                window.Set("cdfd4b14dd60ebd43231e70698d2f41f6", Path.Combine(folder, "missing", "all.pst"));
-                window.Set("c3197ff09122e4414c710ea266c0532f5", "Mail");
-                window.Set("c22a7e301512360f38007e7c9863c6889", Path.Combine(folder, "in.pst"));
+                window.Set("currentPstPath", full);
+                window.Set("outputPstPath", Path.Combine(folder, "missing", "all.pst"));
+                window.Set("pstDisplayName", "Mail");
+                window.Set("currentSourcePath", Path.Combine(folder, "in.pst"));
                 FolderInfo write = window.Get<PersonalStorage>("pst").RootFolder;
                 Assert.ThrowsAny<IOException>(() => window.Call("CheckPstSize", write, "", "Inbox", write));
             }

@@ -34,7 +34,7 @@ namespace TelraNix.Tests
         private static void Run(Window window, string folder, bool chilkat, string password)
         {
             Server().Dispose();
-            window.Get<CheckBox>("cc79573d61a5f5df39457a30554bea7f8").Checked = chilkat;
+            window.Get<CheckBox>("checkBoxChilkatImap").Checked = chilkat;
             window.Load(21, folder);
             window.Process();
             window.Get<TextBox>("textBoxLogin").Text = Account;

@@ -114,7 +114,7 @@ namespace TelraNix.Tests
                 "25961/Old/3.eml", Stores.Message("Three"), "Inbox/4.eml", Stores.Message("Four"));
             using (Window window = Open(folder, 6))
             {
-                window.Get<ComboBox>("c15c70c37291a758ebc56c56d50633c6e").SelectedIndex = 3;
+                window.Get<ComboBox>("comboBoxFolderLanguage").SelectedIndex = 3;
                 window.Process();
                 Run(window, Path.Combine(folder, "out"));
             }
