@@ -3,11 +3,11 @@
  * calling exporter announces (mode).
  *
  * Folders: the source's folders are walked depth first, each folder's items before its
- * subfolders; when the tree restricted the run (ListSelectedPath, 21.cs) only the checked folders
+ * subfolders; when the tree restricted the run (ListSelectedPath, MainWindow.CheckedSources.cs) only the checked folders
  * give items, else all do. Output folders take the default-folder names of the chosen language
  * (MapLocalizedFolderName). Items: named through HndInEmail (the pattern fileNamePattern), made unique
  * in their folder. An item that fails is logged and sets itemsFailed; the stop flag ends the
- * walk. Each folder's path and each item's subject and count go to the progress labels (5.cs).
+ * walk. Each folder's path and each item's subject and count go to the progress labels (MainWindow.AccountMatching.cs).
  * The engine never asks for a rerun (rerunRequested): a source that cannot be read fails in
  * its caller's own try.
  *

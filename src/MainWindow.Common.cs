@@ -31,7 +31,7 @@ namespace TelraNix
         private delegate void StartOffice365MigrationCallback();
         private delegate void StartExchangeMigrationCallback();
 
-        // Output store of the PST exporters (12.cs, 2.Designer.cs).
+        // Output store of the PST exporters (MainWindow.PstExport.cs, MainWindow.PstSplit.cs).
         private string outputPstPath;
         private string currentPstPath;
         private string pstDisplayName;
@@ -47,7 +47,7 @@ namespace TelraNix
         private int fileNamePattern;
         private string rootFolderName;
 
-        // Source tree (20.cs, 21.cs, 3.cs).
+        // Source tree (MainWindow.SourceTree.cs, MainWindow.CheckedSources.cs, MainWindow.Load.cs).
         private TreeNode machineRootNode;
         private string loadedSourcePath;
         private bool sourceIsFolder;
@@ -60,7 +60,7 @@ namespace TelraNix
         private string sDomino;
         private int HtmlHelpTopic;
 
-        // Captions of the account page (20.cs).
+        // Captions of the account page (MainWindow.SourceTree.cs).
         private string _tabPage = "Accounts";
         private string _text_items_count_1 = " )";
         private string _text_root_folder_name = "(ROOT)";
@@ -77,7 +77,7 @@ namespace TelraNix
         private string notesDbPath;
         private bool imapLogEnabled;
 
-        // Account compare page (5.cs).
+        // Account compare page (MainWindow.AccountMatching.cs).
         private List<string> lstAccounts = new List<string>();
         private string emailDomain = string.Empty;
         private string strProgressName = string.Empty;
@@ -88,7 +88,7 @@ namespace TelraNix
         private bool bLoggedIn;
         private int iFolderCount;
 
-        // Layout state (2.cs, 4.cs).
+        // Layout state (MainWindow.Run.cs, MainWindow.Layout.cs).
         private int iSelectType;
         private string strDestFileName;
         private string strSourceFileName;

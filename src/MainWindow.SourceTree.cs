@@ -418,7 +418,7 @@ namespace TelraNix
                 }
                 else
                 {
-                    // A folder dropped on the window (3.cs) stands for the dialog's choice.
+                    // A folder dropped on the window (MainWindow.Load.cs) stands for the dialog's choice.
                     FolderBrowserDialog fsd = folderSelect;
                     if (e is DragEventArgs || fsd.ShowDialog(this) == DialogResult.OK)
                     {
