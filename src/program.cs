@@ -73,12 +73,11 @@ namespace TelraNix
                 {
                     // The "hh" and "tt" parts give a 12-hour clock with an AM/PM marker. For
                     // example, 15:04:09 is written as 03-04-09 PM, so the name holds a space.
-                    System.DateTime dateTime = System.DateTime.Now;
-                    string formattedDate = dateTime.ToString("dd-MM-yyyy-hh-mm-ss tt");
+                    string formattedDate = System.DateTime.Now.ToString("dd-MM-yyyy-hh-mm-ss tt");
                     string dirName = folderSelect.SelectedPath + @"\PST_Extracted_" + formattedDate;
                     // The timestamped subfolder is created as soon as the folder is picked, before
                     // any export runs, so each confirmed browse leaves a new empty folder.
-                    System.IO.DirectoryInfo dir1 = System.IO.Directory.CreateDirectory(dirName);
+                    System.IO.Directory.CreateDirectory(dirName);
                     textBoxPSTTarget.Text = dirName;
                     // Every confirmed choice sets rootFolderName to the same
                     // value, whichever branch made it.
@@ -89,8 +88,7 @@ namespace TelraNix
             {
                 if (conversionType == 0)
                 {
-                    System.DateTime dateTime = System.DateTime.Now;
-                    string formattedDate = dateTime.ToString("dd-MM-yyyy-hh-mm-ss tt");
+                    string formattedDate = System.DateTime.Now.ToString("dd-MM-yyyy-hh-mm-ss tt");
                     string fileName = "Exported_EmailPDF_" + formattedDate;
                     // The file name is prefilled before the dialog opens so that it shows a fresh
                     // timestamped default.
@@ -108,8 +106,7 @@ namespace TelraNix
                 }
                 else if (conversionType == 14)
                 {
-                    System.DateTime dateTime = System.DateTime.Now;
-                    string formattedDate = dateTime.ToString("dd-MM-yyyy-hh-mm-ss tt");
+                    string formattedDate = System.DateTime.Now.ToString("dd-MM-yyyy-hh-mm-ss tt");
                         string fileName = "Exported_EmailPDF_" + formattedDate;
                         saveFilePDFDialog.FileName = fileName;
                         // Only value 14 widens the filter to all files, and that filter stays on
@@ -147,9 +144,8 @@ namespace TelraNix
                 rootFolderName = "browseFileSave";
 
                 // Sets default file name for PDF export
-                System.DateTime dateTime2 = System.DateTime.Now;
-                string dateTimeString3 = dateTime2.ToString("dd-MM-yyyy-hh-mm-ss tt");
-                string fileName = @"Exported_EmailPDF_" + dateTimeString3;
+                string formattedDate = System.DateTime.Now.ToString("dd-MM-yyyy-hh-mm-ss tt");
+                string fileName = @"Exported_EmailPDF_" + formattedDate;
                 saveFilePDFDialog.FileName = fileName;
                 // With the Desktop path and the timestamped name, the output text becomes a full
                 // .pdf file path rather than a folder.
@@ -386,7 +382,7 @@ namespace TelraNix
                     outputDir = srcMboxFiles[i].ToString().Substring(tempIndex + 1);
                     string source = string.Empty;
                     source = textBoxPSTTarget.Text + @"\" + outputDir;
-                    System.IO.DirectoryInfo dir1 = System.IO.Directory.CreateDirectory(source);
+                    System.IO.Directory.CreateDirectory(source);
 
                     // Reads the folder structure of the mailbox file
                     Aspose.Email.Storage.Pst.PersonalStorage personalStorage = null;
@@ -496,7 +492,7 @@ namespace TelraNix
                     EnableControls();
                     generateHTMLReport();
 
-                    DialogResult dlgResult = MainWindow.TopMostMessageBox.Show(strOut, messageCaption);
+                    MainWindow.TopMostMessageBox.Show(strOut, messageCaption);
 
                     // itemsFailed is set outside this method; when it is
                     // true, a second notice follows the summary.
@@ -515,7 +511,7 @@ namespace TelraNix
 
                     if (System.IO.Directory.Exists(str) == true)
                     {
-                        System.Diagnostics.Process pr = System.Diagnostics.Process.Start(Properties.Resources._explorer_, str);
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, str);
                     }
                 }
                 else
