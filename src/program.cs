@@ -216,11 +216,11 @@ namespace TelraNix
         }
 
         // Builds the output file name of a message according to the selected naming option
-        private string HndInEmail(Aspose.Email.Mapi.MapiMessage emailMessage, Aspose.Email.MailMessage mailMsg, int i)
+        private string HndInEmail(Aspose.Email.Mapi.MapiMessage emailMessage, Aspose.Email.MailMessage mailMsg, int itemIndex)
         {
             // If fileNamePattern holds a value outside 0 to 9, no branch matches
             // and this empty string is returned.
-            string outFilePath = string.Empty;
+            string fileName = string.Empty;
             string str_Subject = string.Empty;
             string str_From = string.Empty;
             string dayValue = string.Empty;
@@ -233,11 +233,11 @@ namespace TelraNix
             // Gets subject from email message
             try
             {
-                // If Subject is null, ToString throws, the catch swallows it, and the subject part
-                // stays empty in the name.
-                if (mailMsg.Subject.ToString().Length > 0)
+                // If Subject is null, reading its length throws, the catch swallows it, and the
+                // subject part stays empty in the name.
+                if (mailMsg.Subject.Length > 0)
                 {
-                    str_Subject = mailMsg.Subject.ToString();
+                    str_Subject = mailMsg.Subject;
                     // Each listed character becomes an underscore, so a subject of Re: Q? becomes
                     // Re_ Q_.
                     str_Subject = str_Subject.Replace(':', '_');
@@ -310,52 +310,52 @@ namespace TelraNix
             {
                 // Pattern 0 gives subject_day-month-year. For example, subject Report on day 5 of
                 // month 3 starts as Report_5-3- followed by the year.
-                outFilePath = str_Subject + @"_" + dayValue + @"-" + monthValue + @"-" + yearValue;
+                fileName = str_Subject + @"_" + dayValue + @"-" + monthValue + @"-" + yearValue;
             }
             else if (fileNamePattern == 1)
             {
-                outFilePath = str_From + @"_" + str_Subject + @"_" + yearValue + @"-" + monthValue + @"-" + dayValue;
+                fileName = str_From + @"_" + str_Subject + @"_" + yearValue + @"-" + monthValue + @"-" + dayValue;
             }
             else if (fileNamePattern == 2)
             {
-                outFilePath = str_From + @"_" + str_Subject + @"_" + dayValue + @"-" + monthValue + @"-" + yearValue;
+                fileName = str_From + @"_" + str_Subject + @"_" + dayValue + @"-" + monthValue + @"-" + yearValue;
             }
             else if (fileNamePattern == 3)
             {
-                outFilePath = dayValue + @"-" + monthValue + "-" + yearValue + "_" + str_From + @"_" + str_Subject;
+                fileName = dayValue + @"-" + monthValue + "-" + yearValue + "_" + str_From + @"_" + str_Subject;
             }
             else if (fileNamePattern == 4)
             {
                 // Pattern 4 puts a double underscore between the date and the time, then joins
                 // hour, minute and second with single underscores.
-                outFilePath = yearValue + @"-" + monthValue + "-" + dayValue + "__" + hourValue + @"_" + minuteValue + "_" + secondValue + "_" + str_From + @"_" + str_Subject;
+                fileName = yearValue + @"-" + monthValue + "-" + dayValue + "__" + hourValue + @"_" + minuteValue + "_" + secondValue + "_" + str_From + @"_" + str_Subject;
             }
             else if (fileNamePattern == 5)
             {
                 // Patterns 5 and 6 join hour and minute with no separator; the minute is padded
                 // to two digits, so hour 1 with minute 23 gives 123 and hour 12 with minute 3 1203.
-                outFilePath = yearValue + @"-" + monthValue + "-" + dayValue + "-" + hourValue + minuteValue.PadLeft(2, '0');
+                fileName = yearValue + @"-" + monthValue + "-" + dayValue + "-" + hourValue + minuteValue.PadLeft(2, '0');
             }
             else if (fileNamePattern == 6)
             {
-                outFilePath = str_From + @"_" + yearValue + @"-" + monthValue + "-" + dayValue + "-" + hourValue + minuteValue.PadLeft(2, '0');
+                fileName = str_From + @"_" + yearValue + @"-" + monthValue + "-" + dayValue + "-" + hourValue + minuteValue.PadLeft(2, '0');
             }
             else if (fileNamePattern == 7)
             {
-                outFilePath = monthValue + @"-" + dayValue + "-" + yearValue + "_" + str_Subject + @"_" + str_From;
+                fileName = monthValue + @"-" + dayValue + "-" + yearValue + "_" + str_Subject + @"_" + str_From;
             }
             else if (fileNamePattern == 8)
             {
-                outFilePath = yearValue + @"-" + monthValue + "-" + dayValue + "_" + str_From + @"_" + str_Subject;
+                fileName = yearValue + @"-" + monthValue + "-" + dayValue + "_" + str_From + @"_" + str_Subject;
             }
             else if (fileNamePattern == 9)
             {
                 // Pattern 9 uses only the index that the caller passes in, so the name is unique
                 // only if the caller's indexes are unique.
-                outFilePath = i.ToString();
+                fileName = itemIndex.ToString();
             }
 
-            return outFilePath;
+            return fileName;
         }
 
         // Reads each mailbox file, packs the extracted folders and reports the result
