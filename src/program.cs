@@ -378,11 +378,10 @@ namespace TelraNix
                     string outputDir = string.Empty;
                     // The mailbox file name is the text after the last separator, or the whole
                     // path when it has none.
-                    int tempIndex = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
-                    outputDir = srcMboxFiles[i].ToString().Substring(tempIndex + 1);
-                    string source = string.Empty;
-                    source = textBoxPSTTarget.Text + @"\" + outputDir;
-                    System.IO.Directory.CreateDirectory(source);
+                    int separatorIndex = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
+                    outputDir = srcMboxFiles[i].ToString().Substring(separatorIndex + 1);
+                    string workFolder = textBoxPSTTarget.Text + @"\" + outputDir;
+                    System.IO.Directory.CreateDirectory(workFolder);
 
                     // Reads the folder structure of the mailbox file
                     Aspose.Email.Storage.Pst.PersonalStorage personalStorage = null;
@@ -391,7 +390,7 @@ namespace TelraNix
                     personalStorage = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(srcMboxFiles[i].ToString());
                     try
                     {
-                        ReadFolderStructure(9, personalStorage.RootFolder, personalStorage, null, source, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                        ReadFolderStructure(9, personalStorage.RootFolder, personalStorage, null, workFolder, srcMboxFiles[i].ToString(), "", null, null, null, null);
                     }
                     finally
                     {
@@ -418,14 +417,14 @@ namespace TelraNix
                         if (success == true)
                         {
                             tarENC.WriteFormat = "gnu";
-                            success = tarENC.AddDirRoot(source);
+                            success = tarENC.AddDirRoot(workFolder);
                             if (success == true)
                             {
                                 // The extension is removed from the last dot, so mail.pst becomes
                                 // the archive mail.tgz beside the work folder.
-                                int ind = outputDir.LastIndexOf('.');
-                                if (ind != -1)
-                                    outputDir = outputDir.Remove(ind, outputDir.Length - ind);
+                                int dotIndex = outputDir.LastIndexOf('.');
+                                if (dotIndex != -1)
+                                    outputDir = outputDir.Remove(dotIndex, outputDir.Length - dotIndex);
 
                                 string tgzPath = textBoxPSTTarget.Text + @"\" + outputDir + ".tgz";
                                 success = tarENC.WriteTarGz(tgzPath);
@@ -437,7 +436,7 @@ namespace TelraNix
                                         // The work folder is deleted only after the .tgz is
                                         // written. If any archive step fails, the extracted files
                                         // stay in place.
-                                        System.IO.Directory.Delete(source, true);
+                                        System.IO.Directory.Delete(workFolder, true);
                                     }
                                     catch
                                     {
@@ -466,18 +465,18 @@ namespace TelraNix
                         strOut = "Conversion process completed successfully.";
                     strOut += " Output location: " + textBoxPSTTarget.Text.Trim();
 
-                    string str = textBoxPSTTarget.Text;
+                    string parentFolder = textBoxPSTTarget.Text;
                     // Removing the last path part moves up one level. For example,
                     // C:\Out\PST_Extracted_x becomes C:\Out, and that parent folder is the one
                     // reported and opened.
-                    int indx = str.LastIndexOf('\\');
-                    if (indx != -1)
+                    int separatorIndex = parentFolder.LastIndexOf('\\');
+                    if (separatorIndex != -1)
                     {
-                        str = str.Substring(0, indx);
+                        parentFolder = parentFolder.Substring(0, separatorIndex);
                     }
                     try
                     {
-                        WriteLog(@"Application results have been stored in the designated location: " + str);
+                        WriteLog(@"Application results have been stored in the designated location: " + parentFolder);
                         if (pauseRequested == true)
                             WriteLog(@"Process stopped by user.");
                         else
@@ -505,13 +504,13 @@ namespace TelraNix
 
                     // The log path joins LogPath with a forward slash
                     // and is opened only if the file exists.
-                    string outFolderPath = LogPath + @"/Export_Logs.html";
-                    if (System.IO.File.Exists(outFolderPath) == true)
-                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, outFolderPath);
+                    string logFilePath = LogPath + @"/Export_Logs.html";
+                    if (System.IO.File.Exists(logFilePath) == true)
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, logFilePath);
 
-                    if (System.IO.Directory.Exists(str) == true)
+                    if (System.IO.Directory.Exists(parentFolder) == true)
                     {
-                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, str);
+                        System.Diagnostics.Process.Start(Properties.Resources._explorer_, parentFolder);
                     }
                 }
                 else
