@@ -43,7 +43,7 @@ namespace TelraNix
         private int contactsWrittenCount;
         private string perFileOutputFolder;
 
-        // File-name pattern 0-9 of HndInEmail.
+        // File-name pattern 0-9 of BuildMessageFileName.
         private int fileNamePattern;
         private string rootFolderName;
 

@@ -5,7 +5,7 @@
  * Folders: the source's folders are walked depth first, each folder's items before its
  * subfolders; when the tree restricted the run (ListSelectedPath, MainWindow.CheckedSources.cs) only the checked folders
  * give items, else all do. Output folders take the default-folder names of the chosen language
- * (MapLocalizedFolderName). Items: named through HndInEmail (the pattern fileNamePattern), made unique
+ * (MapLocalizedFolderName). Items: named through BuildMessageFileName (the pattern fileNamePattern), made unique
  * in their folder. An item that fails is logged and sets itemsFailed; the stop flag ends the
  * walk. Each folder's path and each item's subject and count go to the progress labels (MainWindow.AccountMatching.cs).
  * The engine never asks for a rerun (rerunRequested): a source that cannot be read fails in
@@ -45,7 +45,7 @@ namespace TelraNix
 {
     public partial class MainWindow
     {
-        // Items read in this session: the index HndInEmail's pattern 9 names files by.
+        // Items read in this session: the index BuildMessageFileName's pattern 9 names files by.
         private int engineItemCount;
 
         // Folders (paths below the root) checked in the tree for the source being walked; null: all.
@@ -201,7 +201,7 @@ namespace TelraNix
         private void WriteItemFile(int mode, MapiMessage message, string folder)
         {
             Aspose.Email.MailMessage mail = message.ToMailMessage();
-            string name = this.HndInEmail(message, mail, this.engineItemCount).Trim();
+            string name = this.BuildMessageFileName(message, mail, this.engineItemCount).Trim();
             if (name.Length == 0)
             {
                 name = this.engineItemCount.ToString();

@@ -4,8 +4,8 @@
  * handler and ResetSettings write the output path into textBoxPSTTarget, and the
  * later steps read it back. For each file in srcMboxFiles, StartConversion makes a folder under
  * that path, passes the mailbox root to ReadFolderStructure, packs the folder into a .tgz with
- * Chilkat and removes it. HndInEmail builds a file name from a message's subject, sender and time,
- * using the pattern held in fileNamePattern. Shared flags stop or restart the
+ * Chilkat and removes it. BuildMessageFileName builds a file name from a message's subject,
+ * sender and time, using the pattern held in fileNamePattern. Shared flags stop or restart the
  * run, and the last step calls generateHTMLReport and opens Export_Logs.html.
  */
 using System;
@@ -127,7 +127,7 @@ namespace TelraNix
             try
             {
                 // Index 0 in comboBoxFileNamePattern pairs with setting
-                // fileNamePattern to 0 on the next line, which makes HndInEmail
+                // fileNamePattern to 0 on the next line, which makes BuildMessageFileName
                 // use the subject-then-date pattern.
                 comboBoxFileNamePattern.SelectedIndex = 0;
                 fileNamePattern = 0;
@@ -216,7 +216,7 @@ namespace TelraNix
         }
 
         // Builds the output file name of a message according to the selected naming option
-        private string HndInEmail(Aspose.Email.Mapi.MapiMessage emailMessage, Aspose.Email.MailMessage mailMsg, int itemIndex)
+        private string BuildMessageFileName(Aspose.Email.Mapi.MapiMessage emailMessage, Aspose.Email.MailMessage mailMsg, int itemIndex)
         {
             // If fileNamePattern holds a value outside 0 to 9, no branch matches
             // and this empty string is returned.

@@ -99,12 +99,12 @@ namespace TelraNix.Tests
                 MapiMessage message = MapiMessage.FromFile(eml);
 
                 window.Get<ComboBox>("comboBoxFileNamePattern").SelectedIndex = 3;
-                string name = (string)window.Call("HndInEmail", message, message.ToMailMessage(), 0);
+                string name = (string)window.Call("BuildMessageFileName", message, message.ToMailMessage(), 0);
                 Assert.StartsWith("1-12-2026_", name);
                 Assert.EndsWith("_Hello_ world", name);
 
                 window.Set("fileNamePattern", 10);
-                Assert.Equal("", (string)window.Call("HndInEmail", message, message.ToMailMessage(), 0));
+                Assert.Equal("", (string)window.Call("BuildMessageFileName", message, message.ToMailMessage(), 0));
             }
         }
 
