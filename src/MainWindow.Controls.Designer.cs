@@ -288,7 +288,7 @@ namespace TelraNix
             this.DragEnter += new DragEventHandler(this.MainWindow_DragEnter);
             this.DragDrop += new DragEventHandler(this.MainWindow_DragDrop);
             ToolStripMenuItem exitItem = new ToolStripMenuItem { Name = "exitToolStripMenuItem", Text = "Exit" };
-            exitItem.Click += new EventHandler(this.StartButton_MouseClick);
+            exitItem.Click += new EventHandler(this.exitToolStripMenuItem_Click);
             this.toolStripButtonFileOptionsMenu.DropDownItems.Add(exitItem);
             this.tabControl.TabPages.Add(this.tabPageOptions);
             this.comboBoxSelFile.SelectedIndex = 0;

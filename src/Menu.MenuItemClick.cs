@@ -1,7 +1,7 @@
 /*
- * Handles two menu actions. The start button either pauses the thread held in
+ * Handles two menu actions. The exit item either pauses the thread held in
  * workerThread while a warning is shown, or asks for confirmation before
- * closing when that field is null. The guide item opens a web address.
+ * closing when no thread is running. The guide item opens a web address.
  */
 using System;
 using System.Diagnostics;
@@ -11,7 +11,7 @@ namespace TelraNix
 {
     public partial class MainWindow
     {
-        private void StartButton_MouseClick(object sender, EventArgs e)
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (workerThread != null && workerThread.IsAlive)
             {
@@ -20,18 +20,14 @@ namespace TelraNix
                 if (workerThread != null && workerThread.IsAlive)
                     workerThread.Suspend();
 
-                string msg = ApplicationStrings.quit_question;
-                MessageBoxButtons messageBoxButtons = MessageBoxButtons.OK;
-                MessageBox.Show(msg, messageCaption, messageBoxButtons, MessageBoxIcon.Exclamation);
+                MessageBox.Show(ApplicationStrings.quit_question, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
                 if (workerThread != null && workerThread.IsAlive)
                     workerThread.Resume();
             }
             else
             {
-                string msg = ApplicationStrings.quit_confirmation;
-                MessageBoxButtons messageBoxButtons = MessageBoxButtons.YesNo;
-                DialogResult dr = MessageBox.Show(msg, messageCaption, messageBoxButtons, MessageBoxIcon.Question);
+                DialogResult dr = MessageBox.Show(ApplicationStrings.quit_confirmation, messageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 // Only a Yes answer decrements wizardStep and passes the
                 // new value to CloseApp; No changes nothing.
                 if (dr == DialogResult.Yes)
@@ -45,8 +41,7 @@ namespace TelraNix
         private void tutorialReferenceToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The shell opens the URL string with its default handler.
-            ProcessStartInfo sInfo = new ProcessStartInfo(ApplicationStrings.github_url);
-            Process.Start(sInfo);
+            Process.Start(new ProcessStartInfo(ApplicationStrings.github_url));
         }
     }
 }
