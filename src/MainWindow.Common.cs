@@ -225,7 +225,7 @@ namespace TelraNix
         }
 
         // Thread bodies of the online types.
-        private void IMAPGmailServerSettings()
+        private void StartTransferThread()
         {
             this.workerThread = new Thread(this.exchangeTransfer);
             this.workerThread.Start();
@@ -283,7 +283,7 @@ namespace TelraNix
         /// Removes the downloaded-file mark (the Zone.Identifier stream) from the program's
         /// libraries, so that they load without a security prompt. True when every mark is gone.
         /// </summary>
-        private bool unblockPFDLL()
+        private bool UnblockLibraries()
         {
             bool unblocked = true;
             foreach (string library in Directory.GetFiles(Application.StartupPath, "*.dll"))

@@ -129,7 +129,7 @@ namespace TelraNix
 
         private void MainWindow_Load(object sender, EventArgs e)
         {
-            var unblocked = unblockPFDLL();
+            var unblocked = UnblockLibraries();
             LoadVersionInfo();
             toolStripButtonFileOptionsMenu.ShowDropDown();
             BypassCertificateError();

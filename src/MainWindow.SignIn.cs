@@ -3,7 +3,7 @@
  * public-folder view or locks the form and runs the copy on a new thread. Office365Option and
  * ExchangeServerOption build an EWS client into Client, read mailbox info and pass on to
  * StartOffice365Migration or StartExchangeMigration. IMAPOption tests host, port and login with a
- * Chilkat IMAP object before calling IMAPGmailServerSettings. The Start methods move to the UI
+ * Chilkat IMAP object before calling StartTransferThread. The Start methods move to the UI
  * thread when needed, enable the stop control, disable the inputs and start
  * workerThread. Each failure shows a message box captioned
  * messageCaption.
@@ -355,7 +355,7 @@ namespace TelraNix
         /// Checks an IMAP source before setting up the copy. The value in
         /// conversionType picks the prompt, the host and port fields, and the
         /// message shown on failure. Only when connect and login both succeed does it go on to
-        /// IMAPGmailServerSettings.
+        /// StartTransferThread.
         /// </summary>
         public void IMAPOption()
         {
@@ -619,7 +619,7 @@ namespace TelraNix
                 // Reached only when connect and login succeeded on the first host or on one of the
                 // fallbacks. The verified host, port, login and password are left in the shared
                 // fields.
-                this.IMAPGmailServerSettings();
+                this.StartTransferThread();
             }
             catch (Exception)
             {
