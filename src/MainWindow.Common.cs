@@ -56,15 +56,15 @@ namespace TelraNix
         private string strOlkDirPath;
         private bool blSetOlkOrNormDir;
         private bool ExpAttchExtFuncDomino;
-        private string radioButton;
-        private string sDomino;
+        private string sourceMode;
+        private string sourceFileName;
         private int HtmlHelpTopic;
 
         // Captions of the account page (MainWindow.SourceTree.cs).
         private string _tabPage = "Accounts";
         private string _text_items_count_1 = " )";
         private string _text_root_folder_name = "(ROOT)";
-        private string _text_info_select_srorage_file = "Please choose a mailbox for at least one user.";
+        private string _text_info_select_storage_file = "Please choose a mailbox for at least one user.";
         private string _text_cancel = "Cancel";
         private string _text_close = "Close";
 
@@ -137,9 +137,9 @@ namespace TelraNix
             }
         }
 
-        private static class JESTUtilities
+        private static class LogTexts
         {
-            public const string _totalItemsPath = "Items of ";
+            public const string ItemsOfPrefix = "Items of ";
         }
 
         /// <summary>

@@ -183,7 +183,7 @@ namespace TelraNix
                     if (sourceCh != (-1))
                     {
                         strFolder = srcMboxFiles[i].ToString().Substring(sourceCh + 1);
-                        sDomino = strFolder;
+                        sourceFileName = strFolder;
                     }
 
                     string strTargetDirectory = string.Empty;
@@ -437,7 +437,7 @@ namespace TelraNix
                 else
                     textBoxPSTTarget.Text = strSourceDirectory;
 
-                radioButton = "Directory";
+                sourceMode = "Directory";
 
                 buttonAddFiles.Enabled = false;
             }
@@ -451,7 +451,7 @@ namespace TelraNix
 
                 textBoxPSTTarget.Text = strfile;
 
-                radioButton = "Directory";
+                sourceMode = "Directory";
 
                 buttonAddFiles.Enabled = true;
             }

@@ -51,7 +51,7 @@ namespace TelraNix
                 {
                     try
                     {
-                        this.WriteLog(JESTUtilities._totalItemsPath + srcMboxFiles[i]);
+                        this.WriteLog(LogTexts.ItemsOfPrefix + srcMboxFiles[i]);
 
                         if (pauseRequested)
                         {

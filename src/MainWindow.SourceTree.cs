@@ -277,7 +277,7 @@ namespace TelraNix
             }
             if (__NotSelected__ == true)
             {
-                string text = _text_info_select_srorage_file;
+                string text = _text_info_select_storage_file;
                 var button = MessageBoxButtons.OK;
                 var result = MessageBox.Show(text, messageCaption, button, MessageBoxIcon.Exclamation);
             }
