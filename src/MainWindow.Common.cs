@@ -1,5 +1,5 @@
 /*
- * Members that the parts of the window call but that no part held: the delegates, the run-state
+ * Members shared by the parts of the window: the delegates, the run-state
  * fields of single parts, the message box over all windows, and the methods that start the work
  * of each conversion type.
  */
@@ -224,7 +224,7 @@ namespace TelraNix
             this.textBoxPSTTarget.Text = folder;
         }
 
-        // Thread bodies of the online types.
+        // Thread start and thread body of the online types.
         private void StartTransferThread()
         {
             this.workerThread = new Thread(this.exchangeTransfer);

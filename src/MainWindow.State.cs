@@ -1,6 +1,5 @@
 /*
- * Run state of the window. Each piece of state is held once, under one name, by every part of
- * the window.
+ * Run state of the window, shared by all its parts.
  */
 using System.Collections.Generic;
 using System.IO;
@@ -22,7 +21,7 @@ namespace TelraNix
         // Stop after the current source file.
         private bool pauseRequested;
 
-        // Whole run to be repeated (set by the engine).
+        // Whole run to be repeated.
         private bool rerunRequested;
 
         // Set while a run is repeated.
