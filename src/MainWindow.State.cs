@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using Aspose.Email.Clients.Exchange;
-using Aspose.Email.Storage.Pst;
 
 namespace TelraNix
 {

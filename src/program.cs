@@ -9,10 +9,7 @@
  * run, and the last step calls generateHTMLReport and opens Export_Logs.html.
  */
 using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
-using System.IO;
 
 namespace TelraNix
 {
