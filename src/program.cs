@@ -502,10 +502,10 @@ namespace TelraNix
                     // The log path joins LogPath with a forward slash
                     // and is opened only if the file exists.
                     string logFilePath = LogPath + @"/Export_Logs.html";
-                    if (System.IO.File.Exists(logFilePath) == true)
+                    if (System.IO.File.Exists(logFilePath))
                         System.Diagnostics.Process.Start(Properties.Resources._explorer_, logFilePath);
 
-                    if (System.IO.Directory.Exists(parentFolder) == true)
+                    if (System.IO.Directory.Exists(parentFolder))
                     {
                         System.Diagnostics.Process.Start(Properties.Resources._explorer_, parentFolder);
                     }
