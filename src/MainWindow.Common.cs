@@ -213,11 +213,11 @@ namespace TelraNix
         }
 
         /// <summary>Sets the destination folder path: the server folder made for the run goes into the target box.</summary>
-        private void setSourceDestfolderPath(string folder)
+        private void setDestinationFolderPath(string folder)
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new Action<string>(this.setSourceDestfolderPath), folder);
+                this.Invoke(new Action<string>(this.setDestinationFolderPath), folder);
                 return;
             }
             this.textBoxPSTTarget.Text = folder;

@@ -137,7 +137,7 @@ namespace TelraNix {
                             szFolder = CaptionWindow.PREFIX_FOLDER + szFolder;//Check folder co dung ten ket xuat ko
                             _objImapClient.CreateFolder(szFolder);
                             //Doan nay kiem tra va noi chung ten folder
-                            setSourceDestfolderPath(szFolder);
+                            setDestinationFolderPath(szFolder);
                             this.bTempFolderCall = true;
                         }
                     }
@@ -178,7 +178,7 @@ namespace TelraNix {
                                 szFolder = CaptionWindow.PREFIX_FOLDER + szFolder;
 
                                 _objImapClient.CreateFolder(szFolder);
-                                setSourceDestfolderPath(szFolder);
+                                setDestinationFolderPath(szFolder);
                                 this.bTempFolderCall = true;
                             }
                         }
@@ -217,7 +217,7 @@ namespace TelraNix {
                                         szFolder = CaptionWindow.PREFIX_FOLDER + szFolder;
 
                                         _objImapClient.CreateFolder(szFolder);
-                                        setSourceDestfolderPath(szFolder);
+                                        setDestinationFolderPath(szFolder);
                                         this.bTempFolderCall = true;
                                     }
                                 }
@@ -336,7 +336,7 @@ namespace TelraNix {
                                 if (bRet == true) {
                                     bConnect = false;
                                     //Doan nay kiem tra va noi chung ten folder
-                                    setSourceDestfolderPath(szFolder);
+                                    setDestinationFolderPath(szFolder);
                                     this.bTempFolderCall = true;
                                 }
                             }
@@ -394,7 +394,7 @@ namespace TelraNix {
                                     if (bRet == true) {
                                         bConnect = false;
                                         //Doan nay kiem tra va noi chung ten folder
-                                        setSourceDestfolderPath(szFolder);
+                                        setDestinationFolderPath(szFolder);
                                         this.bTempFolderCall = true;
                                     }
                                 }
@@ -438,7 +438,7 @@ namespace TelraNix {
                                     if (bRet == true) {
                                         bConnect = false;
                                         //Doan nay kiem tra va noi chung ten folder
-                                        setSourceDestfolderPath(szFolder);
+                                        setDestinationFolderPath(szFolder);
                                         this.bTempFolderCall = true;
                                     }
                                 }

@@ -271,7 +271,7 @@ namespace TelraNix
 													if (success1 == true)
 													{
 														//Sets the destination folder path
-														setSourceDestfolderPath(destinationpath);
+														setDestinationFolderPath(destinationpath);
 														bTempFolderCall = true;
 														if (bTempFolderCall == true)
 														{
@@ -296,7 +296,7 @@ namespace TelraNix
 												if (success1 == true)
 												{
 													//Sets the destination folder path
-													setSourceDestfolderPath(destinationpath);
+													setDestinationFolderPath(destinationpath);
 													bTempFolderCall = true;
 
 													destinationpath = destinationpath + "." + fileName;
