@@ -8,14 +8,13 @@ using System.IO;
 using System.Net;
 using System.Net.Security;
 using System.Collections.Generic;
-using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 
 namespace TelraNix
 {
     public partial class MainWindow : Form
     {
-        private void myStartProcess()
+        private void BuildMachineRootNode()
         {
             // The root's text is the machine name, so every FullPath begins with it and a
             // separator.
@@ -25,8 +24,8 @@ namespace TelraNix
             theFirstTreeNode.Text = textBoxSourceDir.Text;
 
             // An empty child makes the tree show an expand marker before any real children exist.
-            TreeNode tn = theFirstTreeNode.Nodes.Add("");
-            int index = machineRootNode.Nodes.Add(theFirstTreeNode);
+            theFirstTreeNode.Nodes.Add("");
+            machineRootNode.Nodes.Add(theFirstTreeNode);
 
             this.Invoke(new System.Windows.Forms.MethodInvoker(delegate ()
             {
@@ -35,9 +34,9 @@ namespace TelraNix
 
         /// <summary>
         /// Returns checked node paths at any depth and appends each node's Tag text to
-        /// listMessageID, so the two lists stay in step; a null collection yields an empty list.
+        /// nodeTags, so the two lists stay in step; a null collection yields an empty list.
         /// </summary>
-        List<string> getAllCheckedLeaf(TreeNodeCollection _nodesCollection, List<string> listMessageID)
+        List<string> getAllCheckedLeaf(TreeNodeCollection _nodesCollection, List<string> nodeTags)
         {
             List<string> _listOfChecked = new List<string>();
             if (_nodesCollection != null)
@@ -58,7 +57,7 @@ namespace TelraNix
 
                             if ((attr & FileAttributes.Directory) != FileAttributes.Directory)
                             {
-                                listMessageID.Add((currentNode.Tag).ToString());
+                                nodeTags.Add(currentNode.Tag.ToString());
                                 _listOfChecked.Add(_subNodeName);
                             }
                         }
@@ -68,7 +67,7 @@ namespace TelraNix
                     }
                     // The recursion also covers unchecked nodes, so checked descendants of
                     // unchecked parents are found in depth-first order.
-                    _listOfChecked.AddRange(getAllCheckedLeaf(currentNode.Nodes, listMessageID));
+                    _listOfChecked.AddRange(getAllCheckedLeaf(currentNode.Nodes, nodeTags));
                 }
             }
 
@@ -110,7 +109,7 @@ namespace TelraNix
             // is stored and read by the folder selection as if the user had chosen it there.
             if (files.Length != 1)
             {
-                DialogResult dr = MessageBox.Show(this, ApplicationStrings.error_only_one_folder);
+                MessageBox.Show(this, ApplicationStrings.error_only_one_folder);
             }
             else
             {
@@ -120,7 +119,7 @@ namespace TelraNix
             }
         }
 
-        public static void BypassCertificateError()
+        public static void AcceptOnlyValidCertificates()
         {
             // A certificate is accepted only with no SSL policy errors, and each call adds another
             // handler.
@@ -132,7 +131,7 @@ namespace TelraNix
             var unblocked = unblockPFDLL();
             LoadVersionInfo();
             toolStripButtonFileOptionsMenu.ShowDropDown();
-            BypassCertificateError();
+            AcceptOnlyValidCertificates();
         }
     }
 }
