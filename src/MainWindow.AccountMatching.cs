@@ -10,20 +10,8 @@
 using System;
 using TelraNix.Properties;
 using System.IO;
-using System.Text;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Chilkat;
-using Aspose.Email;
-using System.Security.Cryptography.X509Certificates;
-using System.Linq;
-
-
-using MailBee.ImapMail;
-using MailBee;
-
-using System.Net.NetworkInformation;
-using SDT = System.Diagnostics.Trace;
 namespace TelraNix
 {
     public partial class MainWindow : System.Windows.Forms.Form
@@ -78,8 +66,8 @@ namespace TelraNix
                         else if (number == 1)
                         {
                             List<string> strUserName = new List<string>();
-                            List<string> strAccountsSelected = new List<string>();
-                            string strUserDomain;
+                            List<string> strDomainsSelected = new List<string>();
+                            string strUserPart;
                             string strEmail, strMyEmailAccount, addListEmail, strEmail2;
                             string[] addListdomain;
 
@@ -94,10 +82,10 @@ namespace TelraNix
                                 try
                                 {
                                     mails.strMessageBoxCaption = messageCaption;
-                                    mails.iListViewSelectedIndex = conversionType;
+                                    mails.iConversionType = conversionType;
                                 }
                                 catch { }
-                                DialogResult dlgAccountsSel = mails.ShowDialog();
+                                mails.ShowDialog();
 
                                 // Only button code 2 imports the selection. Any other way of
                                 // closing the dialog leaves lstAccounts empty, so the fallback
@@ -105,20 +93,20 @@ namespace TelraNix
                                 if (mails.iButtonPressed == 2)
                                 {
                                     strUserName = mails.strUserName;
-                                    strAccountsSelected = mails.strAccountsSelected;
+                                    strDomainsSelected = mails.strDomainsSelected;
 
                                     // add to lstAccounts
                                     for (int iAddtolist = 0; iAddtolist < strUserName.Count; iAddtolist++)
                                     {
                                         // Pairs the two dialog lists by index into user + "@" +
-                                        // account + emailDomain. If strAccountsSelected is shorter
+                                        // domain + emailDomain. If strDomainsSelected is shorter
                                         // than strUserName, the out-of-range index throws, and the
                                         // catch skips the extra users.
                                         try
                                         {
-                                            strMyEmailAccount = strAccountsSelected[iAddtolist];
-                                            strUserDomain = strUserName[iAddtolist];
-                                            strEmail2 = strUserDomain + "@" + strMyEmailAccount + emailDomain;
+                                            strMyEmailAccount = strDomainsSelected[iAddtolist];
+                                            strUserPart = strUserName[iAddtolist];
+                                            strEmail2 = strUserPart + "@" + strMyEmailAccount + emailDomain;
                                             lstAccounts.Add(strEmail2);
                                         }
                                         catch
@@ -142,7 +130,6 @@ namespace TelraNix
                                         // the catch.
                                         addListEmail = ((Aspose.Email.MailAddress)allContacts[iSearch].EmailAddresses[0]).Address;  // this is to make the emails listed in Search Screen the same as this
                                         strMyEmailAccount = addListEmail;
-                                        ListViewItem lit = new System.Windows.Forms.ListViewItem();
                                         addListdomain = strMyEmailAccount.Split(',');
                                         strEmail = allContacts[iSearch].DisplayName + "," + addListdomain[0] + emailDomain;
                                         lstAccounts.Add(strEmail);
@@ -180,7 +167,7 @@ namespace TelraNix
                                 {
                                 }
                             }
-                            ToolStripMenuItem tsTivoliOutlook = null;
+                            ToolStripMenuItem accountMenuItem = null;
                             // Each account becomes an entry in the context menu.
                             // DynamicMenuItem_Click writes the chosen entry into the row whose
                             // index is held in the menu's Tag.
@@ -188,8 +175,8 @@ namespace TelraNix
                             {
                                 try
                                 {
-                                    tsTivoliOutlook = (ToolStripMenuItem)contextMenuMailboxes.Items.Add(lstAccounts[iAddMenuItems]);
-                                    tsTivoliOutlook.Click += new System.EventHandler(DynamicMenuItem_Click);
+                                    accountMenuItem = (ToolStripMenuItem)contextMenuMailboxes.Items.Add(lstAccounts[iAddMenuItems]);
+                                    accountMenuItem.Click += new System.EventHandler(DynamicMenuItem_Click);
                                 }
                                 catch
                                 {
@@ -205,22 +192,22 @@ namespace TelraNix
                                 try
                                 {
                                     string strUserCompare = nUserName[iAutoMatch];
-                                    string tt;
+                                    string account;
                                     for (int ij = 0; ij < lstAccounts.Count; ij++)
                                     {
                                         try
                                         {
-                                            tt = lstAccounts[ij];
+                                            account = lstAccounts[ij];
                                             // Case-sensitive containment is tried first, then the
                                             // same test ignoring case, so "Sales" matches an entry
                                             // containing "sales".
-                                            if (tt.Contains(strUserCompare))
+                                            if (account.Contains(strUserCompare))
                                             {
-                                                lstAllUserData.Rows[iAutoMatch].Cells[1].Value = (object)tt;
+                                                lstAllUserData.Rows[iAutoMatch].Cells[1].Value = account;
                                             }
-                                            else if (tt.IndexOf(strUserCompare, 0, StringComparison.OrdinalIgnoreCase)!=-1)
+                                            else if (account.IndexOf(strUserCompare, 0, StringComparison.OrdinalIgnoreCase)!=-1)
                                             {
-                                                lstAllUserData.Rows[iAutoMatch].Cells[1].Value = (object)tt;
+                                                lstAllUserData.Rows[iAutoMatch].Cells[1].Value = account;
                                             }
                                             else
                                             {
@@ -239,15 +226,15 @@ namespace TelraNix
                                                 if (pos != -1)
                                                 {
                                                     strUserCompare = strUserCompare.Substring(0, pos);
-                                                    if(tt.Contains(strUserCompare))
+                                                    if(account.Contains(strUserCompare))
                                                     {
                                                         lstAllUserData.Rows[iAutoMatch].Cells[1].Value = 
-                                                            (object)tt;
+                                                            account;
                                                     }
-                                                    else if (tt.IndexOf(strUserCompare, 0, StringComparison.OrdinalIgnoreCase) != -1)
+                                                    else if (account.IndexOf(strUserCompare, 0, StringComparison.OrdinalIgnoreCase) != -1)
                                                     {
                                                         lstAllUserData.Rows[iAutoMatch].Cells[1].Value =
-                                                            (object)tt;
+                                                            account;
                                                      
                                                     }
                                                 }
@@ -283,7 +270,7 @@ namespace TelraNix
                     // completed before a later phase 1 call runs.
                     MainThreadSetLabelDelegate developerDelegate = new MainThreadSetLabelDelegate(ProgressViaDelegate);
                     object[] p = new object[] { number};
-                    object obj = this.Invoke(developerDelegate, p);
+                    this.Invoke(developerDelegate, p);
                 }
             }
             catch
@@ -296,8 +283,8 @@ namespace TelraNix
         /// <summary>
         /// showContextLabel
         /// </summary>
-        /// <param name="number"></param>
-        void showContextLabel(bool number)
+        /// <param name="visible"></param>
+        void showContextLabel(bool visible)
         {
             try
             {
@@ -306,12 +293,12 @@ namespace TelraNix
                 if (this.InvokeRequired)
                 {
                     ContextLabelDelegate developerDelegate = new ContextLabelDelegate(showContextLabel);
-                    object[] p = new object[] { number };
-                    object obj = this.Invoke(developerDelegate, p);
+                    object[] p = new object[] { visible };
+                    this.Invoke(developerDelegate, p);
                 }
                 else
                 {
-                    if (number == true)
+                    if (visible)
                     {
                         lbl1.Visible = true;
                     }
@@ -345,7 +332,7 @@ namespace TelraNix
                 {
                     ProgressDifferedDelegate differedDelegate = new ProgressDifferedDelegate(ProgressDiffered);
                     object[] p = new object[] { strDiffered };
-                    object obj = this.Invoke(differedDelegate, p);
+                    this.Invoke(differedDelegate, p);
                 }
             }
             catch
@@ -362,9 +349,7 @@ namespace TelraNix
                 else
                 {
                     lbl1.Visible = true;
-                    string lblString = string.Empty;
-                    lblString = Resources.strProgress + strDiffered + Resources.strandMore;
-                    string strLblText = lblString;
+                    string strLblText = Resources.strProgress + strDiffered + Resources.strandMore;
                     // Keeps only the last 80 characters and marks the cut with the "and more" text
                     // at the front. A 100-character string drops its first 20 characters, and the
                     // result is 80 characters plus the length of strandMore.
@@ -406,7 +391,7 @@ namespace TelraNix
                 {
                     ProgressCounterDelegate counterDelegate = new ProgressCounterDelegate(ProgressCounter);
                     object[] p = new object[] { number };
-                    object obj = this.Invoke(counterDelegate, p);
+                    this.Invoke(counterDelegate, p);
                 }
             }
             catch
@@ -418,7 +403,7 @@ namespace TelraNix
                 {
                     ProgressCounterDelegate counterDelegate = new ProgressCounterDelegate(ProgressCounter);
                     object[] p = new object[] { number };
-                    object obj = this.Invoke(counterDelegate, p);
+                    this.Invoke(counterDelegate, p);
                 }
                 else if (number == -1)
                 {
@@ -433,18 +418,14 @@ namespace TelraNix
                 else if (number == 1)
                 {
                     lbl2.Visible = true;
-                    string strText = string.Empty;
-                    strText = strText + strProgressName + Resources.strProgressOf + number.ToString() + Resources.strProgressItem;
-                    lbl2.Text = strText;
+                    lbl2.Text = strProgressName + Resources.strProgressOf + number.ToString() + Resources.strProgressItem;
                 }
                 else if (number != -2)
                 {
                     // For example, 5 gives strProgressName + strProgressOf + "5" +
                     // strProgressItems.
                     lbl2.Visible = true;
-                    string strText = string.Empty;
-                    strText = strText + strProgressName + Resources.strProgressOf + number.ToString() + Resources.strProgressItems;
-                    lbl2.Text = strText;
+                    lbl2.Text = strProgressName + Resources.strProgressOf + number.ToString() + Resources.strProgressItems;
                 }
             }
             catch
@@ -547,17 +528,13 @@ namespace TelraNix
                 else if (number == 1)
                 {
                     lbl2.Visible = true;
-                    string strText = string.Empty;
-                    strText = strText + Resources.strParsedOne + Resources.strParsedSuffix;
-                    lbl2.Text = strText;
+                    lbl2.Text = Resources.strParsedOne + Resources.strParsedSuffix;
                 }
                 else if (number > 1)
                 {
                     // For example, 42 gives strParsedCountPrefix + "42" + strParsedCountSuffix.
                     lbl2.Visible = true;
-                    string strText = string.Empty;
-                    strText = strText + Resources.strParsedCountPrefix + number.ToString() + Resources.strParsedCountSuffix;
-                    lbl2.Text = strText;
+                    lbl2.Text = Resources.strParsedCountPrefix + number.ToString() + Resources.strParsedCountSuffix;
                 }
             }
             catch
@@ -646,7 +623,7 @@ namespace TelraNix
                 if (this.InvokeRequired)
                 {
                     RefreshingForm developerDelegate = new RefreshingForm(ResetCompare);
-                    object obj = this.Invoke(developerDelegate, new object[0]);
+                    this.Invoke(developerDelegate, new object[0]);
                 }
                 else
                 {

@@ -13,19 +13,19 @@ namespace TelraNix
     public class SearchMails : Form
     {
         public string strMessageBoxCaption = string.Empty;
-        public int iListViewSelectedIndex;
+        public int iConversionType;
         public int iButtonPressed;
         public List<string> strUserName = new List<string>();
-        public List<string> strAccountsSelected = new List<string>();
+        public List<string> strDomainsSelected = new List<string>();
 
         private readonly Contact[] contacts;
         private readonly TextBox searchBox = new TextBox { Dock = DockStyle.Top };
         private readonly CheckedListBox accountList = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
 
-        public SearchMails(Contact[] contacts, int runTab)
+        public SearchMails(Contact[] contacts, int conversionType)
         {
             this.contacts = contacts;
-            this.iListViewSelectedIndex = runTab;
+            this.iConversionType = conversionType;
             this.Text = "Accounts";
             this.Width = 480;
             this.Height = 520;
@@ -65,7 +65,7 @@ namespace TelraNix
             {
                 string[] parts = item.ToString().Split('@');
                 this.strUserName.Add(parts[0]);
-                this.strAccountsSelected.Add(parts.Length > 1 ? parts[1] : string.Empty);
+                this.strDomainsSelected.Add(parts.Length > 1 ? parts[1] : string.Empty);
             }
             this.iButtonPressed = 2;
             this.DialogResult = DialogResult.OK;
