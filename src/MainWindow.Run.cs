@@ -9,12 +9,9 @@
  * the pause branch writes.
  */
 using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
 using System.Threading;
-using System.Net.Mail;
-using System.Net.Security;
 
 
 namespace TelraNix
@@ -58,7 +55,7 @@ namespace TelraNix
                         buttonConvert.Visible = false;
                         // Connects to the Notes database right after the controls are arranged, so
                         // the connection attempt is made only on the UI thread.
-                        bool bCon = ConnectToNotesDB();
+                        ConnectToNotesDB();
                     }
                     else
                     {
@@ -103,8 +100,7 @@ namespace TelraNix
             {
                 tabControl.SelectedTab.Text = StringTable.Instance.Get(4492);
                 message = StringTable.Instance.Get(4521);
-                MessageBoxButtons buttons = MessageBoxButtons.OK;
-                DialogResult result = MessageBox.Show(message, messageCaption, buttons, MessageBoxIcon.Exclamation);
+                MessageBox.Show(message, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             else
             {
@@ -134,8 +130,7 @@ namespace TelraNix
                             Thread suspended = workerThread != null && workerThread.IsAlive ? workerThread : null;
                             if (suspended != null) suspended.Suspend();
                             message = StringTable.Instance.Get(4605);
-                            MessageBoxButtons buttons = MessageBoxButtons.YesNo;
-                            DialogResult result = MessageBox.Show(message, messageCaption, buttons, MessageBoxIcon.Question);
+                            DialogResult result = MessageBox.Show(message, messageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                             // Yes sets pauseRequested and No clears it, so answering No also
                             // withdraws an earlier pause request.
                             if (result == DialogResult.Yes) pauseRequested=true; else pauseRequested=false;
@@ -157,8 +152,7 @@ namespace TelraNix
                             if (srcMboxFiles.Count == 0)
                             {
                                 message = StringTable.Instance.Get(4668);
-                                MessageBoxButtons buttons = MessageBoxButtons.OK;
-                                DialogResult result = MessageBox.Show(message, messageCaption, buttons, MessageBoxIcon.Exclamation);
+                                MessageBox.Show(message, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 return;
                             }
                             try
@@ -266,7 +260,7 @@ namespace TelraNix
 
                                         if (!Directory.Exists(textBoxPSTTarget.Text) && conversionType != 17)
                                         {
-                                            DirectoryInfo di = Directory.CreateDirectory(textBoxPSTTarget.Text);
+                                            Directory.CreateDirectory(textBoxPSTTarget.Text);
                                         }
 
                                         // This chain covers types 1–10. The chain starting at type
@@ -330,7 +324,7 @@ namespace TelraNix
                                             backupFolder = textBoxPSTTarget.Text;
                                             backupFolder = backupFolder + StringTable.Instance.Get(6281) + sFileName + StringTable.Instance.Get(6284);
                                             textBoxPSTTarget.Text = textBoxPSTTarget.Text + StringTable.Instance.Get(6293);
-                                            DirectoryInfo di = Directory.CreateDirectory(textBoxPSTTarget.Text);
+                                            Directory.CreateDirectory(textBoxPSTTarget.Text);
                                             workerThread = new Thread(StartProcessingMethod20);
                                         }
                                         else if (conversionType == 16)
@@ -348,13 +342,11 @@ namespace TelraNix
                                             buttonOptions.Enabled = false;
                                             // Without an internet connection, type 17 warns and
                                             // returns before any file or folder is created.
-                                            bool bCon = IsInternetAvailable;
-                                            if (!bCon)
+                                            if (!IsInternetAvailable)
                                             {
                                                 EnableControls();
                                                 message = StringTable.Instance.Get(6308);
-                                                MessageBoxButtons buttons = MessageBoxButtons.OK;
-                                                DialogResult result = MessageBox.Show(message, messageCaption, buttons, MessageBoxIcon.Exclamation);
+                                                MessageBox.Show(message, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                                 return;
                                             }
                                             // Failure to create UserTempDirectory is ignored here;
@@ -364,7 +356,7 @@ namespace TelraNix
                                             {
                                                 try
                                                 {
-                                                    DirectoryInfo di = Directory.CreateDirectory(UserTempDirectory);
+                                                    Directory.CreateDirectory(UserTempDirectory);
                                                 }
                                                 catch { }
                                             }
@@ -436,8 +428,7 @@ namespace TelraNix
                                     UpdateStatus(-2);
                                     UpdateLicenseQuestions();
                                     message = StringTable.Instance.Get(6537);
-                                    MessageBoxButtons buttons = MessageBoxButtons.OK;
-                                    DialogResult result = MessageBox.Show(message, messageCaption, buttons, MessageBoxIcon.Exclamation);                                    
+                                    MessageBox.Show(message, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                     return;
                                 }
                             }
@@ -449,7 +440,7 @@ namespace TelraNix
                     {
                         // Any exception raised while pausing or starting a run is shown to the
                         // user as its full text, including the stack trace.
-                        DialogResult dialogResult = MessageBox.Show(ex.ToString());
+                        MessageBox.Show(ex.ToString());
                     }
                 }
             }
