@@ -1,10 +1,6 @@
-using Aspose.Email;
 using Aspose.Email.Storage.Pst;
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
-using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace TelraNix
@@ -13,18 +9,18 @@ namespace TelraNix
     {
         public void FillTree()
         {
-            string __ComponentManager__ = System.IO.Path.GetTempPath();
-            __ComponentManager__ += "Telvaren";
+            string tempFolder = System.IO.Path.GetTempPath();
+            tempFolder += "Telvaren";
             try
             {
-                if (System.IO.Directory.Exists(__ComponentManager__) == false)
+                if (System.IO.Directory.Exists(tempFolder) == false)
                 {
-                    DirectoryInfo __OrganizationSettings__ = System.IO.Directory.CreateDirectory(__ComponentManager__);
+                    System.IO.Directory.CreateDirectory(tempFolder);
                 }
                 else
                 {
-                    System.IO.Directory.Delete(__ComponentManager__, true);
-                    System.IO.Directory.CreateDirectory(__ComponentManager__);
+                    System.IO.Directory.Delete(tempFolder, true);
+                    System.IO.Directory.CreateDirectory(tempFolder);
                 }
             }
             catch
@@ -34,111 +30,107 @@ namespace TelraNix
             {
                 if (this.boolSourceFileOrDir == false)
                 {
-                    bool __IsEmpty__ = true;
+                    bool treeIsEmpty = true;
                     try
                     {
                         if (this.treeViewOST != null && this.treeViewOST.Nodes.Count > 0)
-                            __IsEmpty__ = false;
+                            treeIsEmpty = false;
                     }
                     catch
                     {
                     }
-                    TreeNode __TmpKey__ = null;
-                    if (__IsEmpty__ == true)
+                    TreeNode node = null;
+                    if (treeIsEmpty == true)
                     {
                         this.treeViewOST.Invoke(new Add(this.Add1), null, Environment.MachineName, 0, 0);
-                        __TmpKey__ = this.newPstNode;
+                        node = this.newPstNode;
                     }
                     else
                     {
-                        __TmpKey__ = this.treeViewOST.Nodes[0];
+                        node = this.treeViewOST.Nodes[0];
                     }
-                    this.treeViewOST.Invoke(new Add(this.Add1), __TmpKey__, strSourceDirectory, 29, 28);
-                    __TmpKey__ = this.newPstNode;
-                    __TmpKey__.Tag = strSourceDirectory;
-                    MapDir(strSourceDirectory, __TmpKey__);
+                    this.treeViewOST.Invoke(new Add(this.Add1), node, strSourceDirectory, 29, 28);
+                    node = this.newPstNode;
+                    node.Tag = strSourceDirectory;
+                    MapDir(strSourceDirectory, node);
                     FillTree2();
                 }
                 else
                 {
-                    string __SourceDirectory__ = string.Empty;
-                    string[] __SelectedFiles__ = this.fileOpenDialog.FileNames;
-                    int __Count__ = __SelectedFiles__.Length;
-                    if (__SelectedFiles__.Length > 0)
+                    string sourceFile = string.Empty;
+                    string[] selectedFiles = this.fileOpenDialog.FileNames;
+                    if (selectedFiles.Length > 0)
                     {
-                        string __Path__ = string.Empty;
-                        int __LastSlashIndex__ = __SelectedFiles__[0].ToString().LastIndexOfAny(new[] { '\\', '/' });
-                        if (__LastSlashIndex__ != -1)
+                        int lastSlash = selectedFiles[0].LastIndexOfAny(new[] { '\\', '/' });
+                        if (lastSlash != -1)
                         {
-                            __Path__ = __SelectedFiles__[0].ToString().Substring(0, __LastSlashIndex__ + 1);
-                            strSourceDirectory = __SelectedFiles__[0].ToString().Substring(0, __LastSlashIndex__);
-                            bool __IsEmpty__ = true;
+                            strSourceDirectory = selectedFiles[0].Substring(0, lastSlash);
+                            bool treeIsEmpty = true;
                             try
                             {
                                 if (this.treeViewOST != null && this.treeViewOST.Nodes.Count > 0)
-                                    __IsEmpty__ = false;
+                                    treeIsEmpty = false;
                             }
                             catch
                             {
                             }
-                            TreeNode __TmpKey__ = null;
-                            if (__IsEmpty__ == true)
+                            TreeNode node = null;
+                            if (treeIsEmpty == true)
                             {
                                 this.treeViewOST.Invoke(new Add(this.Add1), null, Environment.MachineName, 0, 0);
-                                __TmpKey__ = this.newPstNode;
+                                node = this.newPstNode;
                             }
                             else
                             {
-                                __TmpKey__ = this.treeViewOST.Nodes[0];
+                                node = this.treeViewOST.Nodes[0];
                             }
-                            this.treeViewOST.Invoke(new Add(this.Add1), __TmpKey__, strSourceDirectory, 29, 28);
-                            __TmpKey__ = this.newPstNode;
-                            __TmpKey__.Tag = strSourceDirectory;
-                            foreach (var __FileName__ in __SelectedFiles__)
+                            this.treeViewOST.Invoke(new Add(this.Add1), node, strSourceDirectory, 29, 28);
+                            node = this.newPstNode;
+                            node.Tag = strSourceDirectory;
+                            foreach (var selectedFile in selectedFiles)
                             {
-                                __SourceDirectory__ = __FileName__;
-                                string __Name__ = string.Empty;
-                                int __LastIndex__ = __SourceDirectory__.ToString().LastIndexOfAny(new[] { '\\', '/' });
-                                if (__LastIndex__ != -1)
+                                sourceFile = selectedFile;
+                                string name = string.Empty;
+                                int lastFileSlash = sourceFile.LastIndexOfAny(new[] { '\\', '/' });
+                                if (lastFileSlash != -1)
                                 {
-                                    __Name__ = __SourceDirectory__.ToString().Substring(__LastIndex__ + 1);
+                                    name = sourceFile.Substring(lastFileSlash + 1);
                                 }
-                                if (__Name__.Length > 5)
+                                if (name.Length > 5)
                                 {
-                                    string __check__ = __Name__.Substring(__Name__.Length - 5, 5);
-                                    if (__check__ == ".pstx")
-                                        __Name__ = __Name__.Replace(".pstx", "");
+                                    string extension = name.Substring(name.Length - 5, 5);
+                                    if (extension == ".pstx")
+                                        name = name.Replace(".pstx", "");
                                 }
-                                this.treeViewOST.Invoke(new Add(this.Add1), __TmpKey__, __Name__, 30, 30);
-                                TreeNode __ArchiveNode__ = this.newPstNode;
-                                __ArchiveNode__.Tag = strSourceDirectory;
-                                PersonalStorage __Pst__ = null;
+                                this.treeViewOST.Invoke(new Add(this.Add1), node, name, 30, 30);
+                                TreeNode archiveNode = this.newPstNode;
+                                archiveNode.Tag = strSourceDirectory;
+                                PersonalStorage store = null;
                                 try
                                 {
-                                    __Pst__ = PersonalStorage.FromFile(__SourceDirectory__);
-                                    this.treeViewOST.Invoke(new EventHandler(this.added), __ArchiveNode__, EventArgs.Empty);
-                                    if (__Pst__.RootFolder.DisplayName.Length == 0)
+                                    store = PersonalStorage.FromFile(sourceFile);
+                                    this.treeViewOST.Invoke(new EventHandler(this.added), archiveNode, EventArgs.Empty);
+                                    if (store.RootFolder.DisplayName.Length == 0)
                                         rootDisplayName = "ROOT";
                                     else
-                                        rootDisplayName = __Pst__.RootFolder.DisplayName;
-                                    MakeTreeViewMenu(__Pst__.RootFolder, __Pst__, __ArchiveNode__, 6);
-                                    __Pst__.Dispose();
+                                        rootDisplayName = store.RootFolder.DisplayName;
+                                    MakeTreeViewMenu(store.RootFolder, store, archiveNode, 6);
+                                    store.Dispose();
                                 }
-                                catch (Exception __ex__)
+                                catch (Exception ex)
                                 {
-                                    __Pst__?.Dispose();
-                                    string __message__ = __ex__.Message + " : ";
-                                    DialogResult __result__ = MessageBox.Show(__message__, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                    store?.Dispose();
+                                    MessageBox.Show(ex.Message + " : ", messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 }
                             }
                         }
-                        fileOpenDialog.FileName = __SelectedFiles__[0];
+                        fileOpenDialog.FileName = selectedFiles[0];
                         loadedSourcePath = fileOpenDialog.FileName;
                         FillTree2();
                     }
                 }
             }
-            catch (Exception __processing__)
+            catch
             {
             }
         }
@@ -148,7 +140,7 @@ namespace TelraNix
             {
                 if (this.stopTreeFill == true)
                     return;
-                object[] __FolderName__ =
+                object[] caption =
                 {
                     folderInfo.DisplayName,
                     "     ( ",
@@ -156,8 +148,8 @@ namespace TelraNix
                     _text_items_count_1
                 };
                 if (folderInfo.DisplayName.Length == 0)
-                    __FolderName__ = new object[] { _text_root_folder_name, "     ( ", folderInfo.ContentCount, _text_items_count_1 };
-                MakeTreeViewMenu(string.Concat(__FolderName__), node, folderInfo);
+                    caption = new object[] { _text_root_folder_name, "     ( ", folderInfo.ContentCount, _text_items_count_1 };
+                MakeTreeViewMenu(string.Concat(caption), node, folderInfo);
                 node = this.newPstNode;
                 if (!folderInfo.HasSubFolders)
                 {
@@ -168,7 +160,7 @@ namespace TelraNix
                     rootDisplayName = folderInfo.DisplayName;
                     if (rootDisplayName == rootFolderName)
                         rootDisplayName = string.Empty;
-                    foreach (FolderInfo p_iterator in folderInfo.GetSubFolders())
+                    foreach (FolderInfo subFolder in folderInfo.GetSubFolders())
                     {
                         try
                         {
@@ -176,12 +168,11 @@ namespace TelraNix
                                 break;
                             try
                             {
-                                FolderInfo __fi__ = folderInfo.GetSubFolder(p_iterator.DisplayName);
-                                MakeTreeViewMenu(__fi__, pst, node, nodepos);
+                                MakeTreeViewMenu(folderInfo.GetSubFolder(subFolder.DisplayName), pst, node, nodepos);
                             }
                             catch
                             {
-                                MakeTreeViewMenu(p_iterator, pst, node, nodepos);
+                                MakeTreeViewMenu(subFolder, pst, node, nodepos);
                             }
                         }
                         catch
@@ -245,41 +236,39 @@ namespace TelraNix
         }
         private void btnProc_Click(object sender, EventArgs e)
         {
-            bool __NotSelected__ = true;
+            bool noneSelected = true;
             chosenMailboxes.Clear();
             foreach (DataGridViewRow row in lstAllUserData.Rows)
             {
                 try
                 {
-                    string __FolderName__ = row.Cells[1].Value.ToString();
+                    string mailbox = row.Cells[1].Value.ToString();
 
                     try
                     {
-                        int __Pos__ = __FolderName__.IndexOf("     ( ", 0);
-                        if (__Pos__ != -1)
+                        int pos = mailbox.IndexOf("     ( ", 0);
+                        if (pos != -1)
                         {
-                            __FolderName__ = __FolderName__.Remove(__Pos__);
-                            __FolderName__ = __FolderName__.Replace("  ", "");
-                            __FolderName__ = __FolderName__.Replace(_text_items_count_1, "");
+                            mailbox = mailbox.Remove(pos);
+                            mailbox = mailbox.Replace("  ", "");
+                            mailbox = mailbox.Replace(_text_items_count_1, "");
                         }
                     }
                     catch { }
                     // A menu entry reads "display name,address" (ProgressViaDelegate): the
                     // mailbox is the address.
-                    __FolderName__ = __FolderName__.Substring(__FolderName__.LastIndexOf(',') + 1);
-                    chosenMailboxes.Add(__FolderName__);
-                    if (__FolderName__ != _text_root_folder_name)
+                    mailbox = mailbox.Substring(mailbox.LastIndexOf(',') + 1);
+                    chosenMailboxes.Add(mailbox);
+                    if (mailbox != _text_root_folder_name)
                     {
-                        __NotSelected__ = false;
+                        noneSelected = false;
                     }
                 }
                 catch { }
             }
-            if (__NotSelected__ == true)
+            if (noneSelected == true)
             {
-                string text = _text_info_select_srorage_file;
-                var button = MessageBoxButtons.OK;
-                var result = MessageBox.Show(text, messageCaption, button, MessageBoxIcon.Exclamation);
+                MessageBox.Show(_text_info_select_srorage_file, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             else
             {
@@ -322,8 +311,8 @@ namespace TelraNix
         }
         private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string __tabPageName__ = tabControl.SelectedTab.Text.Trim();
-            if (__tabPageName__ == _tabPage)
+            string tabPageName = tabControl.SelectedTab.Text.Trim();
+            if (tabPageName == _tabPage)
             {
                 buttonConvert.Text = _text_cancel;
                 if (conversionType == 22 ||
@@ -370,15 +359,13 @@ namespace TelraNix
                     }
                     this.sourceIsFolder = false;
                     this.boolSourceFileOrDir = true;
-                    string[] __FileNames__ = fileOpenDialog.FileNames;
-                    int __Count__ = __FileNames__.Length;
-                    if (__FileNames__.Length > 0)
+                    string[] fileNames = fileOpenDialog.FileNames;
+                    if (fileNames.Length > 0)
                     {
-                        int __LastIndex__ = __FileNames__[0].ToString().LastIndexOfAny(new[] { '\\', '/' });
-                        if (__LastIndex__ != -1)
+                        int lastSlash = fileNames[0].LastIndexOfAny(new[] { '\\', '/' });
+                        if (lastSlash != -1)
                         {
-                            string __Path__ = __FileNames__[0].Substring(0, __LastIndex__);
-                            textBoxSourceDir.Text = __Path__;
+                            textBoxSourceDir.Text = fileNames[0].Substring(0, lastSlash);
                         }
                     }
                     wizardStep = 3;
