@@ -15,13 +15,13 @@ namespace TelraNix
         //***********************************************
         private bool PrepareDirecotryLocationsForReading(int iTask)
         {
-            List<string> strFullPathSelectedItem = new List<string>();
-            List<string> strFullPathSelectedItem2 = getAllCheckedLeaf(treeViewOST.Nodes, strFullPathSelectedItem);
+            List<string> strSelectedSourceDirs = new List<string>();
+            List<string> strSelectedPaths = getAllCheckedLeaf(treeViewOST.Nodes, strSelectedSourceDirs);
             string Message;
             MessageBoxButtons buttons;
             DialogResult result;
 
-            if (strFullPathSelectedItem2.Count == 0) // No Selected Files from the source
+            if (strSelectedPaths.Count == 0) // No Selected Files from the source
             {
                 Message = qlist.qlist_list[48250];
                 buttons = MessageBoxButtons.OK;
@@ -41,37 +41,37 @@ namespace TelraNix
 
                 strSourceDirectory = textBoxSourceDir.Text;
 
-                ListSelectedPath = strFullPathSelectedItem2;
+                ListSelectedPath = strSelectedPaths;
                 for (int i = 0; i < ListSelectedPath.Count; i++)
                 {
 
-                    string strFullPathSelectedItem3 = ListSelectedPath[i];
-                    bool HasFileExtension = true;
-                    bool HasDirPath = false;
+                    string strFilePath = ListSelectedPath[i];
+                    bool HasSeparator = true;
+                    bool FileFound = false;
 
-                    while (HasFileExtension)
+                    while (HasSeparator)
                     {
-                        if (File.Exists(strFullPathSelectedItem3))
+                        if (File.Exists(strFilePath))
                         {
-                            HasDirPath = true;
+                            FileFound = true;
                             break;
                         }
 
-                        int iExtLocation = strFullPathSelectedItem3.ToString().LastIndexOf('\\');
-                        if (iExtLocation == -1)
+                        int iSlashLocation = strFilePath.LastIndexOf('\\');
+                        if (iSlashLocation == -1)
                         {
-                            HasFileExtension = false;
+                            HasSeparator = false;
                             continue;
                         }
                         
-                        strFullPathSelectedItem3 = strFullPathSelectedItem3.Substring(0, iExtLocation);
+                        strFilePath = strFilePath.Substring(0, iSlashLocation);
                     }
-                    if (HasDirPath)
+                    if (FileFound)
                     {
                         bool MatchFound = false;
                         for (int j = 0; j < srcMboxFiles.Count; j++)
                         {
-                            if (strFullPathSelectedItem3 == srcMboxFiles[j].ToString())
+                            if (strFilePath == srcMboxFiles[j].ToString())
                             {
                                 MatchFound = true;
                                 break;
@@ -79,8 +79,8 @@ namespace TelraNix
                         }
                         if (!MatchFound)
                         {
-                            srcMboxFiles.Add(strFullPathSelectedItem3);
-                            srcMboxSourceDirPath.Add(strFullPathSelectedItem[i].ToString());
+                            srcMboxFiles.Add(strFilePath);
+                            srcMboxSourceDirPath.Add(strSelectedSourceDirs[i]);
                         }
 
                         try
@@ -88,10 +88,10 @@ namespace TelraNix
 
                             string MboxFileName = string.Empty;
 
-                            int iExtLocation = strFullPathSelectedItem3.LastIndexOf('\\');
-                            if (iExtLocation != -1)
+                            int iSlashLocation = strFilePath.LastIndexOf('\\');
+                            if (iSlashLocation != -1)
                             {
-                                MboxFileName = strFullPathSelectedItem3.Substring(iExtLocation + 1);
+                                MboxFileName = strFilePath.Substring(iSlashLocation + 1);
 
                                 bool MatchFound2 = false;
 
@@ -571,7 +571,7 @@ namespace TelraNix
 
                                 if (UseOriginalFolderStructure.Checked)
                                 {
-                                    int iDirLocation = strSourceDirectory.ToString().LastIndexOf('\\');
+                                    int iDirLocation = strSourceDirectory.LastIndexOf('\\');
                                     if (iDirLocation != -1)
                                         textBoxPSTTarget.Text = strSourceDirectory.Substring(0, iDirLocation);
                                     else
