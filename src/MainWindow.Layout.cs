@@ -2,7 +2,7 @@
  * Sets up the main window's controls on load according to the output type chosen in
  * comboBoxSelFile. MainWindow_Load copies that index into conversionType and resets a common set of
  * controls. It then takes exactly one branch: index 0 or 14, indexes 19 to 28, index 17, or all
- * other types. Each branch shows or hides the destination, password, attachment-name and PDF
+ * other types. Each branch shows or hides the destination, password, server, map-users and PDF
  * controls, and fills textBoxPSTTarget with a time-stamped desktop path, a bare stamp or a
  * located folder. All visible wording comes from the CueCubeDll string table by number. A separate
  * handler records the conversion-type choice in iSelectType.
@@ -21,9 +21,9 @@ namespace TelraNix
             // replace it with a different table entry.
             buttonConvert.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18011);
 
-            // Baseline state shared by every branch: PDF and attachment-name controls are hidden,
-            // the zip option is cleared and the browse button is enabled. Each branch below then
-            // changes only what differs for its type.
+            // Baseline state shared by every branch: PDF, server and map-users controls are hidden,
+            // the keep-folder-structure option is cleared and the browse button is enabled. Each
+            // branch below then changes only what differs for its type.
             labelServer.Visible = false;
             textBoxServer.Visible = false;
             labelMapUsers.Visible = false;
@@ -97,7 +97,7 @@ namespace TelraNix
                 else if (conversionType == 22)
                 {
                     // Types 22, 23 and 24 share the PDF setup: the tab and group are renamed, and
-                    // portrait, page-numbering and margin controls are shown. Their margin
+                    // portrait and map-users controls are shown. Their map-users
                     // captions differ: 22 uses entry 18275, while 23 and 24 use 7726.
                     tabPageOptions.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18150);
                     groupBoxOptions.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18181);
@@ -107,7 +107,7 @@ namespace TelraNix
                     labelMapUsers.Visible = true;
                     labelMapUsers.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(18275);
 
-                    // The button caption changes only if page numbering is already checked at load
+                    // The button caption changes only if map-users is already checked at load
                     // time. This method does not react to later clicks.
                     if (checkBoxMapUsers.Checked == true) buttonConvert.Text = CueCubeDll.Resources.Application.Words.GetStringTableEntry(4475);
                 }
@@ -164,11 +164,11 @@ namespace TelraNix
                 // textBoxPSTTarget is hidden in this branch, but it still receives the bare time
                 // stamp, with no folder, prefix or extension.
                 DateTime currentDate = DateTime.Now;
-                string daPath = currentDate.ToString(@"yyyyMMdd_HH-mm-ss");
-                textBoxPSTTarget.Text = daPath;
+                string strDateTime = currentDate.ToString(@"yyyyMMdd_HH-mm-ss");
+                textBoxPSTTarget.Text = strDateTime;
 
-                // Extra options per type: 22 only enables page numbering. 23 and 24 also show an
-                // attachment-name box. 28 shows both the attachment-name and password boxes, with
+                // Extra options per type: 22 only enables map-users. 23 and 24 also show a
+                // server box. 28 shows both the server and port boxes, with
                 // a different caption. All other types in the range hide both.
                 if (conversionType == 22)
                 {
@@ -234,7 +234,7 @@ namespace TelraNix
             }
 
             // Default layout for every remaining type: the conversion-type selector and the source
-            // path are shown, and the destination and attachment boxes are hidden. The checks
+            // path are shown, and the destination and server boxes are hidden. The checks
             // below narrow this per type.
             labelConvType.Visible = true;
             comboBoxConvType.Visible = true;
@@ -311,8 +311,8 @@ namespace TelraNix
                 return;
             }
 
-            // Types 5, 12 and 15 hide both the conversion-type selector and the zip option. All
-            // other types here show them both.
+            // Types 5, 12 and 15 hide both the conversion-type selector and the
+            // keep-folder-structure option. All other types here show them both.
             if ((conversionType == 5) || (conversionType == 12) || (conversionType == 15) || (conversionType == 17))
             {
                 labelConvType.Visible = false; comboBoxConvType.Visible = false; comboBoxConvType.Enabled = false;
@@ -324,16 +324,16 @@ namespace TelraNix
                 UseOriginalFolderStructure.Visible = true;
             }
 
-            // Type 16 keeps the conversion-type selector but hides the zip option.
+            // Type 16 keeps the conversion-type selector but hides the keep-folder-structure option.
             if (conversionType == 16) UseOriginalFolderStructure.Visible = false;
 
-            // When appending to a zip, the destination becomes the parent folder of
+            // When the folder structure is kept, the destination becomes the parent folder of
             // strSourceDirectory. For example, C:\Mail\Inbox gives C:\Mail, and a value with no
             // backslash is used unchanged. The browse button is disabled so this destination can't
             // be replaced.
             if (UseOriginalFolderStructure.Checked == true)
             {
-                int iPos = strSourceDirectory.ToString().LastIndexOf('\\');
+                int iPos = strSourceDirectory.LastIndexOf('\\');
                 if (iPos != -1)
                 {
                     textBoxPSTTarget.Text = strSourceDirectory.Substring(0, iPos);
