@@ -63,15 +63,15 @@ namespace TelraNix
                         string mailboxName = string.Empty;
 
                         //Get the mailbox name from the file name
-                        int nextSlashIndex = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
+                        int lastSlashIndex = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
 
                         // The mailbox name is the text after the last separator minus its last
                         // four characters: "C:\mail\Inbox.mbx" gives "Inbox". With no separator
                         // the name stays empty. A name shorter than four characters throws, and
                         // that source is skipped.
-                        if (nextSlashIndex != -1)
+                        if (lastSlashIndex != -1)
                         {
-                            mailboxName = srcMboxFiles[i].ToString().Substring(nextSlashIndex + 1);
+                            mailboxName = srcMboxFiles[i].ToString().Substring(lastSlashIndex + 1);
                             mailboxName = mailboxName.Substring(0, mailboxName.Length - 4);
                         }
 
@@ -86,33 +86,33 @@ namespace TelraNix
                                 pst.Dispose();
                             }
 
-                            string otherPath = textBoxPSTTarget.Text.Substring(0, textBoxPSTTarget.Text.Length - 4);
-                            otherPath += Resources._splitReferenceCharacter + mailboxName + Resources._pstExtension;
+                            string mailboxPstPath = textBoxPSTTarget.Text.Substring(0, textBoxPSTTarget.Text.Length - 4);
+                            mailboxPstPath += Resources._splitReferenceCharacter + mailboxName + Resources._pstExtension;
                             //Max number of separate pst files = 100
                             string baseName = mailboxName;
-                            for (int loopcount = 0; loopcount < 100 && File.Exists(otherPath); loopcount++)
+                            for (int loopcount = 0; loopcount < 100 && File.Exists(mailboxPstPath); loopcount++)
                             {
-                                otherPath = textBoxPSTTarget.Text.Substring(0, textBoxPSTTarget.Text.Length - 4);
+                                mailboxPstPath = textBoxPSTTarget.Text.Substring(0, textBoxPSTTarget.Text.Length - 4);
                                 // The clean name is tried first, then with separator S "InboxS0",
                                 // "InboxS1", until no file with that path exists or 100 tries pass.
                                 mailboxName = baseName + Resources._splitReferenceCharacter + loopcount.ToString();
-                                otherPath = otherPath + Resources._splitReferenceCharacter + mailboxName + Resources._pstExtension;
+                                mailboxPstPath = mailboxPstPath + Resources._splitReferenceCharacter + mailboxName + Resources._pstExtension;
                             }
 
                             // The display name joins the dialog file name with the final, suffixed
                             // mailbox name.
-                            string pdn = saveFilePDFDialog.FileName + Resources._splitReferenceCharacter + mailboxName;
+                            string displayName = saveFilePDFDialog.FileName + Resources._splitReferenceCharacter + mailboxName;
 
-                            outputPstPath = otherPath;
+                            outputPstPath = mailboxPstPath;
 
                             currentPstPath = outputPstPath;
 
-                            pstDisplayName = pdn;
+                            pstDisplayName = displayName;
 
-                            pst = PersonalStorage.Create(otherPath.Trim(), FileFormatVersion.Unicode);
-                            splitOutputs.Add(otherPath.Trim());
+                            pst = PersonalStorage.Create(mailboxPstPath.Trim(), FileFormatVersion.Unicode);
+                            splitOutputs.Add(mailboxPstPath.Trim());
 
-                            pst.Store.ChangeDisplayName(pdn);
+                            pst.Store.ChangeDisplayName(displayName);
 
                             dstPstFolder = pst.RootFolder;
                         }
@@ -222,8 +222,8 @@ namespace TelraNix
                     // shown.
                     try
                     {
-                        string urnasd4 = Resources._slash_costel + dstLocationName;
-                        WriteLog(urnasd4);
+                        string logLine = Resources._slash_costel + dstLocationName;
+                        WriteLog(logLine);
                         if (pauseRequested)
                         {
                             WriteLog(Resources.__);
@@ -238,7 +238,7 @@ namespace TelraNix
                         //just go along
                     }
 
-                    string directoryLost = string.Empty;
+                    string outputFolder = string.Empty;
                     int backslashPlace = textBoxPSTTarget.Text.LastIndexOf('\\');
 
                     // Keeps the text up to and including the last backslash: "D:\out\mail.pst"
@@ -246,8 +246,8 @@ namespace TelraNix
                     // returns false, and no window opens.
                     if (backslashPlace != -1)
                     {
-                        directoryLost = textBoxPSTTarget.Text.Substring(0);
-                        directoryLost = directoryLost.Remove(backslashPlace + 1);
+                        outputFolder = textBoxPSTTarget.Text.Substring(0);
+                        outputFolder = outputFolder.Remove(backslashPlace + 1);
                     }
 
                     // Temporary files are removed before the blocking message box appears.
@@ -267,16 +267,16 @@ namespace TelraNix
 
                     // Explorer opens on this path only if it exists as a file. The output's parent
                     // folder is opened separately below.
-                    string bunveg = LogPath + Resources._theLighthousesDaughter;
+                    string logFile = LogPath + Resources._theLighthousesDaughter;
 
-                    if (File.Exists(bunveg))
+                    if (File.Exists(logFile))
                     {
-                        Process p = System.Diagnostics.Process.Start(Resources._explorer_, bunveg);
+                        Process p = System.Diagnostics.Process.Start(Resources._explorer_, logFile);
                     }
 
-                    if (Directory.Exists(directoryLost))
+                    if (Directory.Exists(outputFolder))
                     {
-                        Process p = System.Diagnostics.Process.Start(Resources._explorer_, directoryLost);
+                        Process p = System.Diagnostics.Process.Start(Resources._explorer_, outputFolder);
                     }
                 }
             }
@@ -313,8 +313,8 @@ namespace TelraNix
                     {
                         using (BinaryWriter Writer = new BinaryWriter(FD))
                         {
-                            string footerString = Resources._bcc + contactsWrittenCount + Resources._onCSV_CHAR + Resources._onCSV_CHAR;
-                            Writer.Write(Encoding.UTF8.GetBytes(footerString));
+                            string headerText = Resources._bcc + contactsWrittenCount + Resources._onCSV_CHAR + Resources._onCSV_CHAR;
+                            Writer.Write(Encoding.UTF8.GetBytes(headerText));
                             while (true)
                             {
                                 // A read may return fewer bytes than requested, so only bytesRead
