@@ -140,7 +140,7 @@ namespace TelraNix
                         // can open.
                         try
                         {
-                            ReadFolderStructure(0, srcMboxPst.RootFolder, srcMboxPst, pst == null ? dstPstFolder : dstPstFolder, "", srcMboxFiles[i].ToString(), "", null, null, null, null);
+                            ReadFolderStructure(0, srcMboxPst.RootFolder, srcMboxPst, dstPstFolder, "", srcMboxFiles[i].ToString(), "", null, null, null, null);
                         }
                         finally
                         {
@@ -262,7 +262,7 @@ namespace TelraNix
                     if (itemsFailed)
                     {
                         endMessage = Resources._errSuspect_TXT;
-                        DialogResult drs = TelraNix.MainWindow.TopMostMessageBox.Show(endMessage, messageCaption);
+                        TelraNix.MainWindow.TopMostMessageBox.Show(endMessage, messageCaption);
                     }
 
                     // Explorer opens on this path only if it exists as a file. The output's parent
@@ -271,12 +271,12 @@ namespace TelraNix
 
                     if (File.Exists(logFile))
                     {
-                        Process p = System.Diagnostics.Process.Start(Resources._explorer_, logFile);
+                        System.Diagnostics.Process.Start(Resources._explorer_, logFile);
                     }
 
                     if (Directory.Exists(outputFolder))
                     {
-                        Process p = System.Diagnostics.Process.Start(Resources._explorer_, outputFolder);
+                        System.Diagnostics.Process.Start(Resources._explorer_, outputFolder);
                     }
                 }
             }
@@ -284,7 +284,7 @@ namespace TelraNix
             {
                 // Any exception outside the per-source try ends the pass here, showing its message
                 // and then cleaning up the temporary folder.
-                DialogResult rez = MessageBox.Show(err.Message);
+                MessageBox.Show(err.Message);
                 //clean up temp files if they still exist
                 DeleteTemporaryFolder();
             }
@@ -319,15 +319,14 @@ namespace TelraNix
                             {
                                 // A read may return fewer bytes than requested, so only bytesRead
                                 // bytes are written. A return of 0 marks the end of the source.
-                                int bytesRead = (int)Reader.Read(Buffer, 0, BufferSize);
+                                int bytesRead = Reader.Read(Buffer, 0, BufferSize);
 
                                 if (0 == bytesRead)
                                     break;
 
                                 Writer.Write(Buffer, 0, bytesRead);
                             }
-                            string endOfInput=Resources._realSmall;
-                            Writer.Write(Encoding.UTF8.GetBytes(endOfInput));
+                            Writer.Write(Encoding.UTF8.GetBytes(Resources._realSmall));
                         }
                     }
                 }
