@@ -8,8 +8,8 @@
  * rerunRequested ends the loop after a file and sends control to a retry branch
  * instead of the completion steps. On completion each exporter hands log lines to
  * WriteLog, calls EnableControls, shows messages and
- * starts a process on the log file and on the target folder; the mode-23 exporter first moves,
- * archives and deletes folders.
+ * starts a process on the log file and on the target folder; the mode-23 exporter first moves
+ * a file, archives the target folder and deletes a work folder.
  */
 using System;
 using System.Windows.Forms;
@@ -350,10 +350,9 @@ namespace TelraNix
 
         /// <summary>
         /// Exports with mode 23 into subfolders named from string-table entries, then moves one
-        /// folder, archives the target folder and deletes a work folder before the usual completion
+        /// file, archives the target folder and deletes a work folder before the usual completion
         /// steps. Unlike the other exporters, each file is processed inside its own try, so a
-        /// failing file is skipped and the loop continues. Its retry branch calls
-        /// ExportFilesAsType23 rather than itself.
+        /// failing file is skipped and the loop continues. Its retry branch re-enters this method.
         /// </summary>
         private void ExportFilesAsType23()
         {
@@ -535,8 +534,7 @@ namespace TelraNix
                         catch
                         {
                         }
-                        // Unlike the other exporters, the retry goes to
-                        // ExportFilesAsType23 rather than back into this method.
+                        // As in the other exporters, the retry re-enters this method.
                         ExportFilesAsType23();
                     }
                     catch

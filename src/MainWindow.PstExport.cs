@@ -93,8 +93,8 @@ namespace TelraNix
                             for (int loopcount = 0; loopcount < 100 && File.Exists(mailboxPstPath); loopcount++)
                             {
                                 mailboxPstPath = textBoxPSTTarget.Text.Substring(0, textBoxPSTTarget.Text.Length - 4);
-                                // The clean name is tried first, then with separator S "InboxS0",
-                                // "InboxS1", until no file with that path exists or 100 tries pass.
+                                // The clean name is tried first, then with the separator: "Inbox_0",
+                                // "Inbox_1", until no file with that path exists or 100 tries pass.
                                 mailboxName = baseName + Resources._splitReferenceCharacter + loopcount.ToString();
                                 mailboxPstPath = mailboxPstPath + Resources._splitReferenceCharacter + mailboxName + Resources._pstExtension;
                             }
@@ -121,7 +121,7 @@ namespace TelraNix
                             try
                             {
                                 // If adding the subfolder fails, the index is appended and the add
-                                // is tried once more. A second "Inbox" at i = 3 becomes "InboxS3".
+                                // is tried once more. A second "Inbox" at i = 3 becomes "Inbox_3".
                                 // A second failure skips the source.
                                 dstPstFolder = pst.RootFolder.AddSubFolder(mailboxName);
                             }
