@@ -15,22 +15,6 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 
-using Chilkat;
-using Aspose.Email.Storage.Pst;
-using System.Diagnostics;
-using Aspose.Email.Storage;
-using Aspose.Email;
-using Aspose.Email.Mapi;
-using Aspose.Email.Mime;
-using MailBee.ImapMail;
-
-using SautinSoft;
-
-using System.Net.Mail;
-using System.Net.Security;
-using System.Security.Cryptography.X509Certificates;
-
-
 namespace TelraNix
 {
     public partial class MainWindow : System.Windows.Forms.Form

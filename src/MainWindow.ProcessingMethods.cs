@@ -1,14 +1,8 @@
 using Aspose.Email.Storage.Pst;
-using Chilkat;
-using Microsoft.Win32;
 using SautinSoft;
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Security.AccessControl;
 using System.Windows.Forms;
-using System.Xml.Serialization;
-using MailMessage = Aspose.Email.MailMessage;
 
 namespace TelraNix
 {

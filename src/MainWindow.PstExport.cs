@@ -11,12 +11,10 @@
 using System;
 using TelraNix.Properties;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using System.Text;
 using Aspose.Email.Storage.Pst;
-using Aspose.Email.Storage;
 
 namespace TelraNix
 {
