@@ -33,29 +33,27 @@ namespace TelraNix
 
                     //Reset and create new PST file
                     pst.Dispose();
-                    string n = outputPstPath;
-                    n = n.Remove(n.Length - 4, 4);
+                    string newPstPath = outputPstPath;
+                    newPstPath = newPstPath.Remove(newPstPath.Length - 4, 4);
 
-                    n = n + "_" + pstPartNumber.ToString() + ".pst";
-                    currentPstPath = n;
-                    pst = Aspose.Email.Storage.Pst.PersonalStorage.Create(n, Aspose.Email.Storage.Pst.FileFormatVersion.Unicode);
+                    newPstPath = newPstPath + "_" + pstPartNumber.ToString() + ".pst";
+                    currentPstPath = newPstPath;
+                    pst = Aspose.Email.Storage.Pst.PersonalStorage.Create(newPstPath, Aspose.Email.Storage.Pst.FileFormatVersion.Unicode);
                     // Changing the Display Name of the Store
-                    string DisName = pstDisplayName + "_" + pstPartNumber.ToString();
-                    pst.Store.ChangeDisplayName(DisName);
+                    pst.Store.ChangeDisplayName(pstDisplayName + "_" + pstPartNumber.ToString());
 
                     //creating write folder
-                    string er = String.Empty;
+                    string mailboxName = String.Empty;
                     int lastIndex = currentSourcePath.LastIndexOfAny(new[] { '\\', '/' });
                     if (lastIndex != -1)
                     {
-                        er = currentSourcePath.Substring(lastIndex + 1);
-                        er = er.Substring(0, er.Length - 4);
+                        mailboxName = currentSourcePath.Substring(lastIndex + 1);
+                        mailboxName = mailboxName.Substring(0, mailboxName.Length - 4);
                     }
 
                     try
                     {
-                        Aspose.Email.Storage.Pst.FolderInfo addedSubFolder_write = pst.RootFolder.AddSubFolder(er);
-                        folderInfo_Write = addedSubFolder_write;
+                        folderInfo_Write = pst.RootFolder.AddSubFolder(mailboxName);
                         rolloverTopFolder = folderInfo_Write;
                     }
                     catch
@@ -91,20 +89,17 @@ namespace TelraNix
                                 {
                                     if (folderInfo.ContainerClass.IndexOf("IPF.Note", 0) == 0)
                                     {
-                                        Aspose.Email.Storage.Pst.FolderInfo createdFolder = folderInfo_Write.AddSubFolder(folderTree, "IPF.Note");
-                                        folderInfo_Write = createdFolder;
+                                        folderInfo_Write = folderInfo_Write.AddSubFolder(folderTree, "IPF.Note");
                                     }
                                     else
                                     {
                                         if (folderInfo.ContainerClass == "IPF.Contact")
                                         {
-                                            Aspose.Email.Storage.Pst.FolderInfo createdFolder = folderInfo_Write.AddSubFolder(folderTree, "IPF.Contact");
-                                            folderInfo_Write = createdFolder;
+                                            folderInfo_Write = folderInfo_Write.AddSubFolder(folderTree, "IPF.Contact");
                                         }
                                         else
                                         {
-                                            Aspose.Email.Storage.Pst.FolderInfo createdFolder = folderInfo_Write.AddSubFolder(folderTree);
-                                            folderInfo_Write = createdFolder;
+                                            folderInfo_Write = folderInfo_Write.AddSubFolder(folderTree);
                                         }   
                                     }
                                 }
