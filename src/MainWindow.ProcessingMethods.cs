@@ -36,7 +36,7 @@ namespace TelraNix
                     else
                     {
                         strDestFolder = textBoxPSTTarget.Text + @"\" + folderName; //destination folder is same as source folder name
-                        DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
+                        Directory.CreateDirectory(strDestFolder);
                     }
                     PersonalStorage sourcePst = null;
                     sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
@@ -150,7 +150,7 @@ namespace TelraNix
                     if (returnCode == 4)
                     {
                         String strText = "Failed setting up out 'Convert MSG to PDF' process. Please check to ensure you have a valid MS word setup and it is activated." + Environment.NewLine + Environment.NewLine;
-                        System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
+                        MainWindow.TopMostMessageBox.Show(strText, messageCaption);
                         return;
                     }
                 }
@@ -179,7 +179,7 @@ namespace TelraNix
                     else
                     {
                         strDestFolder = textBoxPSTTarget.Text + @"\" + folderName; //destination folder is same as source folder name
-                        DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
+                        Directory.CreateDirectory(strDestFolder);
                     }
 
                     PersonalStorage sourcePst = null;
@@ -238,7 +238,7 @@ namespace TelraNix
 
                     string sOutputFolder = textBoxPSTTarget.Text;
                     EnableControls();
-                    System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
+                    MainWindow.TopMostMessageBox.Show(strText, messageCaption);
 
                     if (itemsFailed == true)
                     {
@@ -303,7 +303,7 @@ namespace TelraNix
                     if (returnCode == 4)
                     {
                         String strText = "Failed setting up out 'Convert MSG to PDF' process. Please check to ensure you have a valid MS word setup and it is activated." + Environment.NewLine + Environment.NewLine;
-                        System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
+                        MainWindow.TopMostMessageBox.Show(strText, messageCaption);
 
                         return;
                     }
@@ -333,7 +333,7 @@ namespace TelraNix
                     else
                     {
                         strDestFolder = textBoxPSTTarget.Text + @"\" + folderName; //destination folder is same as source folder name
-                        DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
+                        Directory.CreateDirectory(strDestFolder);
                     }
 
                     Aspose.Email.Storage.Pst.PersonalStorage sourcePst = null;
@@ -392,7 +392,7 @@ namespace TelraNix
 
                     string sOutputFolder = textBoxPSTTarget.Text;
                     EnableControls();
-                    System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
+                    MainWindow.TopMostMessageBox.Show(strText, messageCaption);
 
                     if (itemsFailed == true)
                     {
@@ -457,7 +457,7 @@ namespace TelraNix
                     if (returnCode == 4)
                     {
                         String strText = "Failed setting up out 'Convert MSG to PDF' process. Please check to ensure you have a valid MS word setup and it is activated." + Environment.NewLine + Environment.NewLine;
-                        System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
+                        MainWindow.TopMostMessageBox.Show(strText, messageCaption);
                         return;
                     }
                 }
@@ -486,7 +486,7 @@ namespace TelraNix
                     else
                     {
                         strDestFolder = textBoxPSTTarget.Text + @"\" + folderName; //destination folder is same as source folder name
-                        DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
+                        Directory.CreateDirectory(strDestFolder);
                     }
 
                     PersonalStorage sourcePst = null;
@@ -545,7 +545,7 @@ namespace TelraNix
 
                     string sOutputFolder = textBoxPSTTarget.Text;
                     EnableControls();
-                    System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
+                    MainWindow.TopMostMessageBox.Show(strText, messageCaption);
 
                     if (itemsFailed == true)
                     {
@@ -645,7 +645,7 @@ namespace TelraNix
 
                             if (!Directory.Exists(strDestFolder))
                             {
-                                DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
+                                Directory.CreateDirectory(strDestFolder);
                                 perFileOutputFolder = textBoxPSTTarget.Text + @"\" + strFolderName;
                             }
                         }
@@ -713,12 +713,12 @@ namespace TelraNix
 
                     string sOutputFolder = textBoxPSTTarget.Text;
                     EnableControls();
-                    System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
+                    MainWindow.TopMostMessageBox.Show(strText, messageCaption);
 
                     if (itemsFailed == true)
                     {
                         strText = "Error Messages - Note: if you do not know what these are ignore them." + Environment.NewLine + Environment.NewLine;
-                        System.Windows.Forms.DialogResult result2 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
+                        MainWindow.TopMostMessageBox.Show(strText, messageCaption);
                     }
 
                     string sFilePath = LogPath + @"\" + "emailProcErrors.log";
