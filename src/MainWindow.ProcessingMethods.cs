@@ -22,10 +22,10 @@ namespace TelraNix
                         break;
                     }
                     string folderName = string.Empty;
-                    int i1 = srcMboxFiles[i].ToString().LastIndexOf('\\');
-                    if (i1 != -1)
+                    int slashIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                    if (slashIndex != -1)
                     {
-                        folderName = srcMboxFiles[i].ToString().Substring(i1 + 1);
+                        folderName = srcMboxFiles[i].ToString().Substring(slashIndex + 1);
                     }
 
                     string strDestFolder = string.Empty;
@@ -165,10 +165,10 @@ namespace TelraNix
                         break;
                     }
                     string folderName = string.Empty;
-                    int i1 = srcMboxFiles[i].ToString().LastIndexOf('\\');
-                    if (i1 != -1)
+                    int slashIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                    if (slashIndex != -1)
                     {
-                        folderName = srcMboxFiles[i].ToString().Substring(i1 + 1);
+                        folderName = srcMboxFiles[i].ToString().Substring(slashIndex + 1);
                     }
 
                     string strDestFolder = string.Empty;
@@ -319,10 +319,10 @@ namespace TelraNix
                         break;
                     }
                     string folderName = string.Empty;
-                    int i1 = srcMboxFiles[i].ToString().LastIndexOf('\\');
-                    if (i1 != -1)
+                    int slashIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                    if (slashIndex != -1)
                     {
-                        folderName = srcMboxFiles[i].ToString().Substring(i1 + 1);
+                        folderName = srcMboxFiles[i].ToString().Substring(slashIndex + 1);
                     }
 
                     string strDestFolder = string.Empty;
@@ -472,10 +472,10 @@ namespace TelraNix
                         break;
                     }
                     string folderName = string.Empty;
-                    int i1 = srcMboxFiles[i].ToString().LastIndexOf('\\');
-                    if (i1 != -1)
+                    int slashIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                    if (slashIndex != -1)
                     {
-                        folderName = srcMboxFiles[i].ToString().Substring(i1 + 1);
+                        folderName = srcMboxFiles[i].ToString().Substring(slashIndex + 1);
                     }
 
                     string strDestFolder = string.Empty;
@@ -637,10 +637,10 @@ namespace TelraNix
                         string strDestFolder = string.Empty;
                         string strFolderName = string.Empty;
 
-                        int i1 = srcMboxFiles[n1].ToString().LastIndexOf('\\');
-                        if (i1 != -1)
+                        int slashIndex = srcMboxFiles[n1].ToString().LastIndexOf('\\');
+                        if (slashIndex != -1)
                         {
-                            strFolderName = srcMboxFiles[n1].ToString().Substring(i1 + 1);
+                            strFolderName = srcMboxFiles[n1].ToString().Substring(slashIndex + 1);
                             strDestFolder = textBoxPSTTarget.Text + @"\" + strFolderName + @"\";
 
                             if (!Directory.Exists(strDestFolder))
