@@ -1,14 +1,8 @@
 using Aspose.Email.Storage.Pst;
-using Chilkat;
-using Microsoft.Win32;
 using SautinSoft;
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Security.AccessControl;
 using System.Windows.Forms;
-using System.Xml.Serialization;
-using MailMessage = Aspose.Email.MailMessage;
 
 namespace TelraNix
 {
@@ -28,10 +22,10 @@ namespace TelraNix
                         break;
                     }
                     string folderName = string.Empty;
-                    int i1 = srcMboxFiles[i].ToString().LastIndexOf('\\');
-                    if (i1 != -1)
+                    int slashIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                    if (slashIndex != -1)
                     {
-                        folderName = srcMboxFiles[i].ToString().Substring(i1 + 1);
+                        folderName = srcMboxFiles[i].ToString().Substring(slashIndex + 1);
                     }
 
                     string strDestFolder = string.Empty;
@@ -42,7 +36,7 @@ namespace TelraNix
                     else
                     {
                         strDestFolder = textBoxPSTTarget.Text + @"\" + folderName; //destination folder is same as source folder name
-                        DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
+                        Directory.CreateDirectory(strDestFolder);
                     }
                     PersonalStorage sourcePst = null;
                     sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
@@ -156,7 +150,7 @@ namespace TelraNix
                     if (returnCode == 4)
                     {
                         String strText = "Failed setting up out 'Convert MSG to PDF' process. Please check to ensure you have a valid MS word setup and it is activated." + Environment.NewLine + Environment.NewLine;
-                        System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
+                        MainWindow.TopMostMessageBox.Show(strText, messageCaption);
                         return;
                     }
                 }
@@ -171,10 +165,10 @@ namespace TelraNix
                         break;
                     }
                     string folderName = string.Empty;
-                    int i1 = srcMboxFiles[i].ToString().LastIndexOf('\\');
-                    if (i1 != -1)
+                    int slashIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                    if (slashIndex != -1)
                     {
-                        folderName = srcMboxFiles[i].ToString().Substring(i1 + 1);
+                        folderName = srcMboxFiles[i].ToString().Substring(slashIndex + 1);
                     }
 
                     string strDestFolder = string.Empty;
@@ -185,7 +179,7 @@ namespace TelraNix
                     else
                     {
                         strDestFolder = textBoxPSTTarget.Text + @"\" + folderName; //destination folder is same as source folder name
-                        DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
+                        Directory.CreateDirectory(strDestFolder);
                     }
 
                     PersonalStorage sourcePst = null;
@@ -244,7 +238,7 @@ namespace TelraNix
 
                     string sOutputFolder = textBoxPSTTarget.Text;
                     EnableControls();
-                    System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
+                    MainWindow.TopMostMessageBox.Show(strText, messageCaption);
 
                     if (itemsFailed == true)
                     {
@@ -309,7 +303,7 @@ namespace TelraNix
                     if (returnCode == 4)
                     {
                         String strText = "Failed setting up out 'Convert MSG to PDF' process. Please check to ensure you have a valid MS word setup and it is activated." + Environment.NewLine + Environment.NewLine;
-                        System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
+                        MainWindow.TopMostMessageBox.Show(strText, messageCaption);
 
                         return;
                     }
@@ -325,10 +319,10 @@ namespace TelraNix
                         break;
                     }
                     string folderName = string.Empty;
-                    int i1 = srcMboxFiles[i].ToString().LastIndexOf('\\');
-                    if (i1 != -1)
+                    int slashIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                    if (slashIndex != -1)
                     {
-                        folderName = srcMboxFiles[i].ToString().Substring(i1 + 1);
+                        folderName = srcMboxFiles[i].ToString().Substring(slashIndex + 1);
                     }
 
                     string strDestFolder = string.Empty;
@@ -339,7 +333,7 @@ namespace TelraNix
                     else
                     {
                         strDestFolder = textBoxPSTTarget.Text + @"\" + folderName; //destination folder is same as source folder name
-                        DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
+                        Directory.CreateDirectory(strDestFolder);
                     }
 
                     Aspose.Email.Storage.Pst.PersonalStorage sourcePst = null;
@@ -398,7 +392,7 @@ namespace TelraNix
 
                     string sOutputFolder = textBoxPSTTarget.Text;
                     EnableControls();
-                    System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
+                    MainWindow.TopMostMessageBox.Show(strText, messageCaption);
 
                     if (itemsFailed == true)
                     {
@@ -463,7 +457,7 @@ namespace TelraNix
                     if (returnCode == 4)
                     {
                         String strText = "Failed setting up out 'Convert MSG to PDF' process. Please check to ensure you have a valid MS word setup and it is activated." + Environment.NewLine + Environment.NewLine;
-                        System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
+                        MainWindow.TopMostMessageBox.Show(strText, messageCaption);
                         return;
                     }
                 }
@@ -478,10 +472,10 @@ namespace TelraNix
                         break;
                     }
                     string folderName = string.Empty;
-                    int i1 = srcMboxFiles[i].ToString().LastIndexOf('\\');
-                    if (i1 != -1)
+                    int slashIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                    if (slashIndex != -1)
                     {
-                        folderName = srcMboxFiles[i].ToString().Substring(i1 + 1);
+                        folderName = srcMboxFiles[i].ToString().Substring(slashIndex + 1);
                     }
 
                     string strDestFolder = string.Empty;
@@ -492,7 +486,7 @@ namespace TelraNix
                     else
                     {
                         strDestFolder = textBoxPSTTarget.Text + @"\" + folderName; //destination folder is same as source folder name
-                        DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
+                        Directory.CreateDirectory(strDestFolder);
                     }
 
                     PersonalStorage sourcePst = null;
@@ -551,7 +545,7 @@ namespace TelraNix
 
                     string sOutputFolder = textBoxPSTTarget.Text;
                     EnableControls();
-                    System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
+                    MainWindow.TopMostMessageBox.Show(strText, messageCaption);
 
                     if (itemsFailed == true)
                     {
@@ -643,15 +637,15 @@ namespace TelraNix
                         string strDestFolder = string.Empty;
                         string strFolderName = string.Empty;
 
-                        int i1 = srcMboxFiles[n1].ToString().LastIndexOf('\\');
-                        if (i1 != -1)
+                        int slashIndex = srcMboxFiles[n1].ToString().LastIndexOf('\\');
+                        if (slashIndex != -1)
                         {
-                            strFolderName = srcMboxFiles[n1].ToString().Substring(i1 + 1);
+                            strFolderName = srcMboxFiles[n1].ToString().Substring(slashIndex + 1);
                             strDestFolder = textBoxPSTTarget.Text + @"\" + strFolderName + @"\";
 
                             if (!Directory.Exists(strDestFolder))
                             {
-                                DirectoryInfo df = Directory.CreateDirectory(strDestFolder);
+                                Directory.CreateDirectory(strDestFolder);
                                 perFileOutputFolder = textBoxPSTTarget.Text + @"\" + strFolderName;
                             }
                         }
@@ -719,12 +713,12 @@ namespace TelraNix
 
                     string sOutputFolder = textBoxPSTTarget.Text;
                     EnableControls();
-                    System.Windows.Forms.DialogResult result1 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
+                    MainWindow.TopMostMessageBox.Show(strText, messageCaption);
 
                     if (itemsFailed == true)
                     {
                         strText = "Error Messages - Note: if you do not know what these are ignore them." + Environment.NewLine + Environment.NewLine;
-                        System.Windows.Forms.DialogResult result2 = MainWindow.TopMostMessageBox.Show(strText, messageCaption);
+                        MainWindow.TopMostMessageBox.Show(strText, messageCaption);
                     }
 
                     string sFilePath = LogPath + @"\" + "emailProcErrors.log";
