@@ -199,8 +199,7 @@ namespace TelraNix
             {
                 if (textBoxLogin.Text.Trim() != string.Empty && textBoxPassword.Text.Trim() != string.Empty)
                 {
-                    bool flag = textBoxServer.Text.Trim() != string.Empty;
-                    if (flag)
+                    if (textBoxServer.Text.Trim() != string.Empty)
                     {
                         try
                         {
@@ -218,21 +217,21 @@ namespace TelraNix
                             // "corp.example"; "CORP/user1" gives domain "CORP" and username
                             // "user1". With neither separator, the whole text is the username and
                             // the domain stays empty.
-                            int num = textBoxLogin.Text.IndexOf("@");
-                            if (num == -1)
+                            int separatorIndex = textBoxLogin.Text.IndexOf("@");
+                            if (separatorIndex == -1)
                             {
-                                num = textBoxLogin.Text.IndexOf("/");
+                                separatorIndex = textBoxLogin.Text.IndexOf("/");
                             }
                             string username = string.Empty;
                             string domain = string.Empty;
-                            if (num != -1)
+                            if (separatorIndex != -1)
                             {
-                                domain = textBoxLogin.Text.Substring(0, num);
-                                username = textBoxLogin.Text.Substring(num + 1);
-                                if (textBoxLogin.Text[num] == '@')
+                                domain = textBoxLogin.Text.Substring(0, separatorIndex);
+                                username = textBoxLogin.Text.Substring(separatorIndex + 1);
+                                if (textBoxLogin.Text[separatorIndex] == '@')
                                 {
                                     username = domain;
-                                    domain = textBoxLogin.Text.Substring(num + 1);
+                                    domain = textBoxLogin.Text.Substring(separatorIndex + 1);
                                 }
                             }
                             else
@@ -362,8 +361,7 @@ namespace TelraNix
             string text;
             try
             {
-                bool flag = textBoxLogin.Text.Trim() == string.Empty || textBoxPassword.Text.Trim() == string.Empty;
-                if (flag)
+                if (textBoxLogin.Text.Trim() == string.Empty || textBoxPassword.Text.Trim() == string.Empty)
                 {
                     text = string.Empty;
                     // The message for a blank account or password depends on
@@ -421,35 +419,29 @@ namespace TelraNix
                     this.EnableControls();
                     return;
                 }
-                string str = textBoxPSTTarget.Text;
                 try
                 {
                     this.UpdateStatus(-1);
-                    string text2 = string.Empty;
                     // Values 19 and 25 share the same resources and port 993. For a value outside
                     // the listed ones no branch runs, so strHost and
                     // iPort keep whatever they held before.
                     if (conversionType == 19 || conversionType == 25)
                     {
-                        text2 = Resources.ImapGmailServer;
                         strHost = Resources.GmailSMTPServer;
                         iPort = 993;
                     }
                     else if (conversionType == 21)
                     {
-                        text2 = Resources.ImapIcloudServer;
                         strHost = Resources.IcloudSMTPServer;
                         iPort = 993;
                     }
                     else if (conversionType == 26)
                     {
-                        text2 = "";
                         strHost = Resources.LotusSMTPServer;
                         iPort = 993;
                     }
                     else if (conversionType == 27)
                     {
-                        text2 = "";
                         strHost = Resources.ImapGroupWiseSMTP;
                         iPort = 993;
                     }
@@ -459,8 +451,7 @@ namespace TelraNix
                         // filled in. If the host is blank the message is OtherServerSettings, even
                         // when the port is blank too. Only a blank port with a host given shows
                         // OtherServerPortSettings.
-                        bool flag4 = textBoxServer.Text.Trim() != string.Empty && textBoxPort.Text.Trim() != string.Empty;
-                        if (!flag4)
+                        if (textBoxServer.Text.Trim() == string.Empty || textBoxPort.Text.Trim() == string.Empty)
                         {
                             text = string.Empty;
                             if (textBoxServer.Text.Trim() == string.Empty)
@@ -476,7 +467,6 @@ namespace TelraNix
                             this.EnableControls();
                             return;
                         }
-                        text2 = "";
                         strHost = textBoxServer.Text;
                         // TryParse writes 0 to the port when the text is not a whole number, for
                         // example "abc" gives 0. That 0 is then passed to imap.Port.
@@ -490,29 +480,26 @@ namespace TelraNix
                     // The test always uses SSL, on the port chosen above.
                     imap.Ssl = true;
                     imap.Port = iPort;
-                    bool flag3 = imap.Connect(strHost);
-                    // flag5 starts as true so that, when Connect fails, the combined result
-                    // depends on flag3 alone.
-                    bool flag5 = true;
-                    if (flag3)
+                    bool connected = imap.Connect(strHost);
+                    // loggedIn starts as true so that, when Connect fails, the combined result
+                    // depends on connected alone.
+                    bool loggedIn = true;
+                    if (connected)
                     {
-                        flag5 = imap.Login(loginName, strPassword);
+                        loggedIn = imap.Login(loginName, strPassword);
                         // The test session is closed after the login, whether or not it succeeded,
                         // as the fallback attempts below do after any successful connect.
                         imap.Disconnect();
                     }
-                    bool flag7 = flag3 && flag5;
-                    if (!flag7)
+                    if (!(connected && loggedIn))
                     {
                         // Only value 27 gets fallbacks. It retries with
                         // Resources.RespGroupWiseSMTPServer and then with
                         // Resources.GroupWiseImapSMTP, each on port 993 with the same credentials.
                         // The shared fields are overwritten each time, so after a success they
                         // describe the host that worked.
-                        bool flag8 = conversionType == 27;
-                        if (flag8)
+                        if (conversionType == 27)
                         {
-                            text2 = "";
                             strHost = Resources.RespGroupWiseSMTPServer;
                             iPort = 993;
                             strUserName = textBoxLogin.Text;
@@ -520,17 +507,15 @@ namespace TelraNix
                             loginName = strUserName;
                             imap.Ssl = true;
                             imap.Port = iPort;
-                            flag3 = imap.Connect(strHost);
-                            flag5 = true;
-                            if (flag3)
+                            connected = imap.Connect(strHost);
+                            loggedIn = true;
+                            if (connected)
                             {
-                                flag5 = imap.Login(loginName, strPassword);
+                                loggedIn = imap.Login(loginName, strPassword);
                                 _ = imap.Disconnect();
                             }
-                            bool flag6 = flag3 && flag5;
-                            if (!flag6)
+                            if (!(connected && loggedIn))
                             {
-                                text2 = "";
                                 strHost = Resources.GroupWiseImapSMTP;
                                 iPort = 993;
                                 strUserName = textBoxLogin.Text;
@@ -538,17 +523,16 @@ namespace TelraNix
                                 loginName = strUserName;
                                 imap.Ssl = true;
                                 imap.Port = iPort;
-                                flag3 = imap.Connect(strHost);
-                                flag5 = true;
-                                if (flag3)
+                                connected = imap.Connect(strHost);
+                                loggedIn = true;
+                                if (connected)
                                 {
-                                    flag5 = imap.Login(loginName, strPassword);
+                                    loggedIn = imap.Login(loginName, strPassword);
                                     _ = imap.Disconnect();
                                 }
                                 // All three hosts failed. The message is chosen the same way as in
                                 // the non-fallback branch, then the form is reset.
-                                bool flag9 = flag3 && flag5;
-                                if (!flag9)
+                                if (!(connected && loggedIn))
                                 {
                                     MessageBoxButtons buttons = MessageBoxButtons.OK;
                                     if (conversionType == 19 || conversionType == 25)
