@@ -8,20 +8,9 @@
  * workerThread. Each failure shows a message box captioned
  * messageCaption.
  */
-using Aspose.Email.Clients;
-using Aspose.Email.Clients.Exchange;
-using Aspose.Email.Clients.Exchange.WebService;
-using Aspose.Email.Clients.Imap;
-using Aspose.Email.Mapi;
-using Aspose.Email.PersonalInfo;
 using TelraNix.Properties;
-using MailBee;
 using System;
-using System.Diagnostics.CodeAnalysis;
-using System.Drawing.Imaging;
 using System.Net;
-using System.Resources;
-using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using System.Windows.Forms;
 
