@@ -66,24 +66,24 @@ namespace TelraNix {
                 string szFolder = textBoxPSTTarget.Text;
                 try {
                     UpdateStatus(-1);
-                    string _folderName = string.Empty;
+                    string loginSuffix = string.Empty;
                     // Each fixed host uses port 993 in iPort. GMAIL and IMAP share one host and
                     // one login suffix, and MSEXCHANGE uses its own suffix. POP3 and LOTUS use no
                     // suffix, so their login names are sent as typed.
                     if ((iOption == (int)OPTION.GMAIL) || (iOption == (int)OPTION.IMAP)) {
-                        _folderName = CaptionWindow.FOLDER_GMAIL;
+                        loginSuffix = CaptionWindow.FOLDER_GMAIL;
                         strHost = CaptionWindow.BASIC_HOST_GMAIL;
                         this.iPort = 993;
                     } else if (iOption == (int)OPTION.MSEXCHANGE) {
-                        _folderName = CaptionWindow.FOLDER_IMAP;
+                        loginSuffix = CaptionWindow.FOLDER_IMAP;
                         strHost = CaptionWindow.BASIC_HOST_EXCHANGE;
                         this.iPort = 993;
                     } else if (iOption == (int)OPTION.POP3) {
-                        _folderName = string.Empty;
+                        loginSuffix = string.Empty;
                         strHost = CaptionWindow.BASIC_HOST_POP;
                         this.iPort = 993;
                     } else if (iOption == (int)OPTION.LOTUS) {
-                        _folderName = string.Empty;
+                        loginSuffix = string.Empty;
                         strHost = CaptionWindow.BASIC_HOST_LOTUS;
                         this.iPort = 993;
                     } else if (iOption == (int)OPTION.COM_EXCHANGE) {
@@ -99,7 +99,7 @@ namespace TelraNix {
                             EnableControls();
                             return;
                         }
-                        _folderName = string.Empty;
+                        loginSuffix = string.Empty;
                         strHost = textBoxServer.Text;
                         // int.TryParse sets iPort to 0 when the text is not a whole number; for
                         // example "99a" gives port 0 and the connection attempt then goes on with
@@ -108,16 +108,16 @@ namespace TelraNix {
                     }
                     strUserName = textBoxLogin.Text;
                     strPassword = textBoxPassword.Text;
-                    string _folderOutlook = strUserName;
+                    string loginName = strUserName;
                     // The suffix is appended only when the lower-cased, trimmed login does not
-                    // already contain it. For the types whose _folderName is empty, Contains
-                    // returns true, so the login is used unchanged. _folderOutlook keeps the name
+                    // already contain it. For the types whose loginSuffix is empty, Contains
+                    // returns true, so the login is used unchanged. loginName keeps the name
                     // actually used so it can be saved afterwards.
-                    if (strUserName.ToLower().Trim().Contains(_folderName) == true) {
-                        _objImapClient = new ImapClient(strHost, iPort, _folderOutlook, strPassword);
+                    if (strUserName.ToLower().Trim().Contains(loginSuffix)) {
+                        _objImapClient = new ImapClient(strHost, iPort, loginName, strPassword);
                     } else {
-                        _objImapClient = new ImapClient(strHost, iPort, _folderOutlook + _folderName, strPassword);
-                        _folderOutlook = _folderOutlook + _folderName;
+                        _objImapClient = new ImapClient(strHost, iPort, loginName + loginSuffix, strPassword);
+                        loginName = loginName + loginSuffix;
                     }
                     // Both limits are 40000 ms, that is 40 seconds, for the first host; the
                     // fallback attempts below allow only 15 seconds.
@@ -134,9 +134,9 @@ namespace TelraNix {
                         try {
                             _objImapClient.CreateFolder(szFolder);
                         } catch {
-                            szFolder = CaptionWindow.PREFIX_FOLDER + szFolder;//Check folder co dung ten ket xuat ko
+                            szFolder = CaptionWindow.PREFIX_FOLDER + szFolder;//Check that the folder has the export name
                             _objImapClient.CreateFolder(szFolder);
-                            //Doan nay kiem tra va noi chung ten folder
+                            //Puts the joined folder name in the target field
                             setSourceDestfolderPath(szFolder);
                             this.bTempFolderCall = true;
                         }
@@ -147,7 +147,7 @@ namespace TelraNix {
                     _objImapClient.Dispose();
                     // Saved only after success, so strUserName holds the login with any appended
                     // suffix; when this block fails, strUserName keeps the text as typed.
-                    strUserName = _folderOutlook;
+                    strUserName = loginName;
                 } catch (Exception) {
 
                     // The first fallback changes the host only for POP3 and LOTUS. Every other
@@ -246,21 +246,20 @@ namespace TelraNix {
             } catch (Exception) {
                 // Any other exception on this path shows the generic warning and calls EnableControls, so
                 // the thread is not started.
-                string _string = CaptionWindow.HOST_COMMON_LIB;
                 MessageBoxButtons _btnMsgBox = MessageBoxButtons.OK;
-                MessageBox.Show(_string, messageCaption, _btnMsgBox, MessageBoxIcon.Warning);
+                MessageBox.Show(CaptionWindow.HOST_COMMON_LIB, messageCaption, _btnMsgBox, MessageBoxIcon.Warning);
                 EnableControls();
             }
         }
 
         /// <summary>
         /// Returns true when MailBee connected, logged in and found or created the folder on one of
-        /// up to three hosts. Inside, bConnect works the other way round from its name: true means
-        /// the current attempt failed and the next host should be tried.
+        /// up to three hosts. Inside, attemptFailed set to true means the current attempt failed and
+        /// the next host should be tried.
         /// </summary>
         private bool Check_Connect_To_Server() {
             MailBee.ImapMail.Imap imap = null;
-            bool bConnect = false;
+            bool attemptFailed = false;
             // Blank credentials return false at once; GmailOption then checks the same fields and
             // shows the warning.
             if ((this.textBoxLogin.Text.Trim() == string.Empty) || (this.textBoxPassword.Text.Trim() == string.Empty)) {
@@ -269,23 +268,23 @@ namespace TelraNix {
             string szFolder = textBoxPSTTarget.Text;
             try {
                 UpdateStatus(-1);
-                string _folderName = string.Empty;
+                string loginSuffix = string.Empty;
                 // Uses the same host, port and suffix table as the Aspose path in GmailOption, so
                 // a change to one table must be repeated in the other.
                 if ((iOption == (int)OPTION.GMAIL) || (iOption == (int)OPTION.IMAP)) {
-                    _folderName = CaptionWindow.FOLDER_GMAIL;
+                    loginSuffix = CaptionWindow.FOLDER_GMAIL;
                     strHost = CaptionWindow.BASIC_HOST_GMAIL;
                     this.iPort = 993;
                 } else if (iOption == (int)OPTION.MSEXCHANGE) {
-                    _folderName = CaptionWindow.FOLDER_IMAP;
+                    loginSuffix = CaptionWindow.FOLDER_IMAP;
                     strHost = CaptionWindow.BASIC_HOST_EXCHANGE;
                     this.iPort = 993;
                 } else if (iOption == (int)OPTION.POP3) {
-                    _folderName = string.Empty;
+                    loginSuffix = string.Empty;
                     strHost = CaptionWindow.BASIC_HOST_POP;
                     this.iPort = 993;
                 } else if (iOption == (int)OPTION.LOTUS) {
-                    _folderName = string.Empty;
+                    loginSuffix = string.Empty;
                     strHost = CaptionWindow.BASIC_HOST_LOTUS;
                     this.iPort = 993;
                 } else if (iOption == (int)OPTION.COM_EXCHANGE) {
@@ -293,29 +292,29 @@ namespace TelraNix {
                     if ((textBoxServer.Text.Trim() == string.Empty) || (textBoxPort.Text.Trim() == string.Empty)) {
                         return false;
                     }
-                    _folderName = string.Empty;
+                    loginSuffix = string.Empty;
                     strHost = textBoxServer.Text;
                     // As on the Aspose path, text that does not parse gives port 0.
                     int.TryParse(textBoxPort.Text, out this.iPort);
                 }
                 strUserName = textBoxLogin.Text;
                 strPassword = textBoxPassword.Text;
-                string _folderOutlook = strUserName;
+                string loginName = strUserName;
 
                 imap = new MailBee.ImapMail.Imap();
                 // Connect reports failure through its return value, while thrown errors are caught
                 // by the handler around this attempt.
                 if (imap.Connect(strHost, iPort)) {
-                    bool bConnect1 = false;
-                    // Tests the textbox text, which equals _folderOutlook at this point, so the
+                    bool loggedIn = false;
+                    // Tests the textbox text, which equals loginName at this point, so the
                     // suffix rule matches the Aspose path.
-                    if (textBoxLogin.Text.ToLower().Trim().Contains(_folderName) == true) {
-                        bConnect1 = imap.Login(_folderOutlook, strPassword);
+                    if (textBoxLogin.Text.ToLower().Trim().Contains(loginSuffix)) {
+                        loggedIn = imap.Login(loginName, strPassword);
                     } else {
-                        bConnect1 = imap.Login(_folderOutlook + _folderName, strPassword);
-                        _folderOutlook = _folderOutlook + _folderName;
+                        loggedIn = imap.Login(loginName + loginSuffix, strPassword);
+                        loginName = loginName + loginSuffix;
                     }
-                    if (bConnect1) {
+                    if (loggedIn) {
                         bool bSelectFolder = imap.SelectFolder("Inbox");
                         bool bRet = false;
                         // Asks the server for folders matching szFolder; an empty collection is
@@ -325,17 +324,17 @@ namespace TelraNix {
                             bRet = imap.CreateFolder(szFolder);
                             // A failed create marks the attempt as failed, and a second create
                             // with PREFIX_FOLDER in front clears that mark if it succeeds. If both
-                            // creates fail, bConnect stays true and the fallback host below is
+                            // creates fail, attemptFailed stays true and the fallback host below is
                             // tried.
                             if (bRet == false) {
-                                bConnect = true;
+                                attemptFailed = true;
                             }
-                            if (bConnect == true) {
+                            if (attemptFailed) {
                                 szFolder = CaptionWindow.PREFIX_FOLDER + szFolder;
                                 bRet = imap.CreateFolder(szFolder);
                                 if (bRet == true) {
-                                    bConnect = false;
-                                    //Doan nay kiem tra va noi chung ten folder
+                                    attemptFailed = false;
+                                    //Puts the joined folder name in the target field
                                     setSourceDestfolderPath(szFolder);
                                     this.bTempFolderCall = true;
                                 }
@@ -343,23 +342,23 @@ namespace TelraNix {
                         }
                         // Like the Aspose path, the suffixed login is saved only on success, so a
                         // retry logs in with the name as typed.
-                        if (bConnect == false)
-                            strUserName = _folderOutlook;
+                        if (!attemptFailed)
+                            strUserName = loginName;
                     } else
-                        bConnect = true;
+                        attemptFailed = true;
                     imap.Disconnect();
                 } else
-                    bConnect = true;
+                    attemptFailed = true;
 
             } catch (Exception) {
                 // An exception anywhere in the first attempt counts as a failed attempt rather
                 // than leaving the method; a session it opened is closed first.
                 try { imap?.Disconnect(); } catch { }
-                bConnect = true;
+                attemptFailed = true;
             }
             // The second attempt uses the same host change as the Aspose fallback: POP3 and LOTUS
             // switch hosts, and other types retry their first host.
-            if (bConnect == true) {
+            if (attemptFailed) {
                 if (iOption == (int)OPTION.POP3) {
                     strHost = CaptionWindow.BASIC_HOST_IMAP;
                     iPort = 993;
@@ -369,100 +368,100 @@ namespace TelraNix {
                 }
                 // Cleared so that the result of this attempt alone decides whether another host is
                 // tried.
-                bConnect = false;
+                attemptFailed = false;
                 try {
                     szFolder = textBoxPSTTarget.Text;
                     imap = new MailBee.ImapMail.Imap();
                     if (imap.Connect(strHost, iPort)) {
-                        bool bConnect1 = false;
+                        bool loggedIn = false;
                         // Logs in with strUserName, which here still holds textBoxLogin's text
                         // without the suffix, because the first attempt failed before saving the
                         // suffixed name.
-                        bConnect1 = imap.Login(strUserName, strPassword);
-                        if (bConnect1) {
+                        loggedIn = imap.Login(strUserName, strPassword);
+                        if (loggedIn) {
                             bool bSelectFolder = imap.SelectFolder("Inbox");
                             bool bRet = false;
                             FolderCollection fc = imap.DownloadFolders(false, null, szFolder);
                             if (fc.Count == 0) {
                                 bRet = imap.CreateFolder(szFolder);
                                 if (bRet == false) {
-                                    bConnect = true;
+                                    attemptFailed = true;
                                 }
-                                if (bConnect == true) {
+                                if (attemptFailed) {
                                     szFolder = CaptionWindow.PREFIX_FOLDER + szFolder;
                                     bRet = imap.CreateFolder(szFolder);
                                     if (bRet == true) {
-                                        bConnect = false;
-                                        //Doan nay kiem tra va noi chung ten folder
+                                        attemptFailed = false;
+                                        //Puts the joined folder name in the target field
                                         setSourceDestfolderPath(szFolder);
                                         this.bTempFolderCall = true;
                                     }
                                 }
                             }
                         } else
-                            bConnect = true;
+                            attemptFailed = true;
                         imap.Disconnect();
                     } else
-                        bConnect = true;
+                        attemptFailed = true;
                 } catch {
                     try { imap?.Disconnect(); } catch { }
-                    bConnect = true;
+                    attemptFailed = true;
                 }
             }
             // Only LOTUS gets a third host; for other types a second failure ends the method with
             // false.
-            if ((bConnect == true) && (iOption == (int)OPTION.LOTUS)) {
+            if (attemptFailed && (iOption == (int)OPTION.LOTUS)) {
                 if (iOption == (int)OPTION.LOTUS) {
                     strHost = CaptionWindow.ALT_HOST_LOTUS_2;
                     iPort = 993;
                 }
-                bConnect = false;
+                attemptFailed = false;
                 try {
                     szFolder = textBoxPSTTarget.Text;
                     imap = new MailBee.ImapMail.Imap();
                     if (imap.Connect(strHost, iPort)) {
-                        bool bConnect1 = false;
-                        bConnect1 = imap.Login(strUserName, strPassword);
-                        if (bConnect1) {
+                        bool loggedIn = false;
+                        loggedIn = imap.Login(strUserName, strPassword);
+                        if (loggedIn) {
                             bool bSelectFolder = imap.SelectFolder("Inbox");
                             bool bRet = false;
                             FolderCollection fc = imap.DownloadFolders(false, null, szFolder);
                             if (fc.Count == 0) {
                                 bRet = imap.CreateFolder(szFolder);
                                 if (bRet == false) {
-                                    bConnect = true;
+                                    attemptFailed = true;
                                 }
-                                if (bConnect == true) {
+                                if (attemptFailed) {
                                     szFolder = CaptionWindow.PREFIX_FOLDER + szFolder;
                                     bRet = imap.CreateFolder(szFolder);
                                     if (bRet == true) {
-                                        bConnect = false;
-                                        //Doan nay kiem tra va noi chung ten folder
+                                        attemptFailed = false;
+                                        //Puts the joined folder name in the target field
                                         setSourceDestfolderPath(szFolder);
                                         this.bTempFolderCall = true;
                                     }
                                 }
                             }
                         } else
-                            bConnect = true;
+                            attemptFailed = true;
                         imap.Disconnect();
                     } else
-                        bConnect = true;
+                        attemptFailed = true;
                 } catch {
                     try { imap?.Disconnect(); } catch { }
-                    bConnect = true;
+                    attemptFailed = true;
                 }
             }
-            // Inverts bConnect into the result, so true means one attempt fully succeeded and the
-            // caller can start the thread.
-            if (bConnect == true) {
+            // Inverts attemptFailed into the result, so true means one attempt fully succeeded and
+            // the caller can start the thread.
+            if (attemptFailed) {
                 return false;
             } else {
                 return true;
             }
         }
 
-        //------------ Xu ly cac thread ------------------
+        //------------ Thread handling ------------------
         private void StartThreadMain() {
             try {
                 // InvokeRequired tells whether this code runs on the thread that owns the
