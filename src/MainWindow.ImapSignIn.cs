@@ -15,12 +15,7 @@ using System.Threading;
 
 //MailBee.Net dll 
 using MailBee.ImapMail;
-using Aspose.Email.Clients;
 using Aspose.Email.Clients.Imap;
-
-using SautinSoft;
-using Domino;
-using Microsoft.Win32;
 
 namespace TelraNix {
     public partial class MainWindow : Form {
