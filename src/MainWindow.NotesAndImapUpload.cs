@@ -23,7 +23,7 @@ namespace TelraNix
 		{
 			try
 			{				
-				string oldVersion = "";
+				string notesVersion = "";
 				string versionCode = "";
 				int i;
 
@@ -33,9 +33,9 @@ namespace TelraNix
 					UpdateStatus(-1);
 					session = new NotesSessionClass();
 					session.Initialize("");
-					oldVersion = session.NotesVersion;
-					oldVersion = oldVersion.Replace("Release ", "");
-					versionCode = oldVersion.Substring(0, 3);
+					notesVersion = session.NotesVersion;
+					notesVersion = notesVersion.Replace("Release ", "");
+					versionCode = notesVersion.Substring(0, 3);
 					if (versionCode.Length > 0)
 					{
 						switch(versionCode)
@@ -66,11 +66,11 @@ namespace TelraNix
 						}
 						PersonalStorage storage = null;
 						string fileName = "";                        
-						int lineNum;
-						lineNum = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
-						if (lineNum != -1)
+						int separatorIndex;
+						separatorIndex = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
+						if (separatorIndex != -1)
 						{
-							fileName = srcMboxFiles[i].ToString().Substring(lineNum + 1);
+							fileName = srcMboxFiles[i].ToString().Substring(separatorIndex + 1);
 							fileName = fileName.Substring(0, fileName.Length - 4); //Remove the extension & only keep the file name
 						}
 
@@ -82,10 +82,10 @@ namespace TelraNix
                             notesDbPath = textBoxPSTTarget.Text + "\\" + fileName + ".nsf"; //Get the destination storage path for each user with mbox file name
 							string notesFilePath = @"iNotes\Mail\mail" + versionCode + ".ntf"; //Template used to create the mail database
 
-							NotesDatabase objActualDatabase;
-							objActualDatabase = session.GetDatabase("", notesFilePath, true);
+							NotesDatabase templateDatabase;
+							templateDatabase = session.GetDatabase("", notesFilePath, true);
 
-							db = objActualDatabase.CreateFromTemplate("", notesDbPath, true, 0);
+							db = templateDatabase.CreateFromTemplate("", notesDbPath, true, 0);
 							db.GrantAccess("-Default-", ACLLEVEL.ACLLEVEL_NOACCESS); //The default entry gets no access to the personal mail
 							storage = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
 							ReadFolderStructure(10, storage.RootFolder, storage, null, "", srcMboxFiles[i].ToString(), "", null, null,null,null);
@@ -96,7 +96,7 @@ namespace TelraNix
 							}
 							notesDbHandle = null;
 							db = null;
-							objActualDatabase = null;
+							templateDatabase = null;
 						}
 						catch
 						{
@@ -245,15 +245,15 @@ namespace TelraNix
 										break;
 									}
                             		string fileName = "";
-									int lineNum;
-									lineNum = srcMboxFiles[i].ToString().LastIndexOf('\\');
-									if (lineNum != -1)
+									int separatorIndex;
+									separatorIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+									if (separatorIndex != -1)
 									{
-										fileName = srcMboxFiles[i].ToString().Substring(lineNum + 1);
+										fileName = srcMboxFiles[i].ToString().Substring(separatorIndex + 1);
 										fileName = fileName.Substring(0, fileName.Length - 4); //Remove the extension & only keep the file name
 									}
 									//Get the destination folder path
-									string destinationpath = textBoxPSTTarget.Text.ToString(); 
+									string destinationpath = textBoxPSTTarget.Text; 
 									try
 									{
 										if (!checkBoxTopLevel.Checked)
@@ -266,7 +266,7 @@ namespace TelraNix
 												//If root folder is not found
 												if (!success1)
 												{
-													destinationpath = "INBOX" + "/" + textBoxPSTTarget.Text.ToString();
+													destinationpath = "INBOX" + "/" + textBoxPSTTarget.Text;
 													success1 = imap.CreateMailbox(destinationpath);
 													if (success1 == true)
 													{
@@ -291,7 +291,7 @@ namespace TelraNix
 											//If root folder is not found
 											if (!success1)
 											{
-												destinationpath = "INBOX" + "/" + textBoxPSTTarget.Text.ToString();
+												destinationpath = "INBOX" + "/" + textBoxPSTTarget.Text;
 												success1 = imap.CreateMailbox(destinationpath);
 												if (success1 == true)
 												{
@@ -357,19 +357,19 @@ namespace TelraNix
 						}
 						else
 						{
-							string destinationpath = textBoxPSTTarget.Text.ToString(); //Get the destination folder path
-                            Aspose.Email.Clients.Imap.ImapClient imapteststorage = null;
+							string destinationpath = textBoxPSTTarget.Text; //Get the destination folder path
+                            Aspose.Email.Clients.Imap.ImapClient asposeImap = null;
 							MailBee.ImapMail.Imap imapmailbox = null;
 							if (pauseRequested)
 							{
 								break;
 							}
                             string fileName = "";
-                            int lineNum;
-                            lineNum = srcMboxFiles[i].ToString().LastIndexOf('\\');
-                            if (lineNum != -1)
+                            int separatorIndex;
+                            separatorIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            if (separatorIndex != -1)
                             {
-                                fileName = srcMboxFiles[i].ToString().Substring(lineNum + 1);
+                                fileName = srcMboxFiles[i].ToString().Substring(separatorIndex + 1);
                                 fileName = fileName.Substring(0, fileName.Length - 4); //Remove the extension & only keep the file name
                             }
                             if (bTempFolderCall == true)
@@ -378,8 +378,8 @@ namespace TelraNix
                             }
 							if (iImapLibrary == 0) //Aspose IMAP client
 							{
-								imapteststorage = new Aspose.Email.Clients.Imap.ImapClient(strHost, iPort, strUserName, strPassword);
-								imapteststorage.Timeout = 400000; //Set the timeout duration
+								asposeImap = new Aspose.Email.Clients.Imap.ImapClient(strHost, iPort, strUserName, strPassword);
+								asposeImap.Timeout = 400000; //Set the timeout duration
 
 								try
 								{
@@ -397,24 +397,24 @@ namespace TelraNix
 											}
 										}
 										//Check if the folder path exists or not
-										if (!imapteststorage.ExistFolder(destinationpath))
+										if (!asposeImap.ExistFolder(destinationpath))
 										{
 											//Create a new folder
-											imapteststorage.CreateFolder(destinationpath);
+											asposeImap.CreateFolder(destinationpath);
 										}
 									}
 									else
 									{
 										destinationpath += "/" + fileName; //A throw-away folder, as with the Chilkat client: the target folder itself keeps its mail
-										imapteststorage.CreateFolder(destinationpath);
-										imapteststorage.DeleteFolder(destinationpath);
+										asposeImap.CreateFolder(destinationpath);
+										asposeImap.DeleteFolder(destinationpath);
 										destinationpath = ""; //Reset the destination path											
 									}
 								}
 								catch(Exception excep)
 								{
 								}
-								ImapClientIEmailConverter = imapteststorage;
+								ImapClientIEmailConverter = asposeImap;
 							}
 							else //MailBee IMAP client
 							{
@@ -500,7 +500,7 @@ namespace TelraNix
 							}
                             currentSourcePath = srcMboxFiles[i].ToString();
 							PersonalStorage storage = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
-							ReadFolderStructure(21, storage.RootFolder, storage, null, destinationpath, srcMboxFiles[i].ToString(), "", selectedTargetFolder,imapteststorage,null, imapmailbox);
+							ReadFolderStructure(21, storage.RootFolder, storage, null, destinationpath, srcMboxFiles[i].ToString(), "", selectedTargetFolder,asposeImap,null, imapmailbox);
 							storage.Dispose();
 							if (rerunRequested)
 							{
@@ -510,7 +510,7 @@ namespace TelraNix
 							try
 							{
 								if (iImapLibrary == 0) //Aspose IMAP client
-									imapteststorage.Dispose();
+									asposeImap.Dispose();
 								else
 								{
 									bool discstatus = imapmailbox.Disconnect();
