@@ -227,7 +227,7 @@ namespace TelraNix
         // Thread bodies of the online types.
         private void IMAPGmailServerSettings()
         {
-            this.workerThread = new Thread(this.exchangeTransfer);
+            this.workerThread = new Thread(this.ImapTransfer);
             this.workerThread.Start();
         }
 

@@ -1,7 +1,7 @@
 /*
  * Checks the entered credentials, picks an IMAP host and port for the account type in iOption,
  * logs in, makes sure the folder named in textBoxPSTTarget exists on the server, and then starts a worker
- * thread running exchangeTransfer. GmailOption first calls Check_Connect_To_Server, which does
+ * thread running ImapTransfer. GmailOption first calls Check_Connect_To_Server, which does
  * all of this with MailBee's Imap class, and only when that returns false repeats the same steps
  * with Aspose's ImapClient. Both paths write shared form state: strHost, iPort, strUserName,
  * strPassword and bTempFolderCall, with iImapLibrary recording which library path succeeded. Each
@@ -466,7 +466,7 @@ namespace TelraNix {
                     // buttonConvert stays enabled and switches to the CANCEL caption while the
                     // account, password and Exchange fields are locked for the run.
                     this.buttonConvert.Enabled = true;
-                    workerThread = new Thread(new ThreadStart(exchangeTransfer));
+                    workerThread = new Thread(new ThreadStart(ImapTransfer));
                     if (workerThread != null) {
                         this.buttonConvert.Text = CaptionWindow.CANCEL;
                         buttonChooseFormat.Enabled = false;
@@ -502,14 +502,14 @@ namespace TelraNix {
         private delegate void startThreadAppointmentHandler();
 
         /// <summary>
-        /// Does exactly what StartThreadMain does, including running exchangeTransfer on a new
+        /// Does exactly what StartThreadMain does, including running ImapTransfer on a new
         /// thread and applying the same control changes, so the two must be kept in step.
         /// </summary>
         private void startThreadAppointmentDelegate() {
             try {
                 if (!this.InvokeRequired) {
                     buttonConvert.Enabled = true;
-                    workerThread = new Thread(new ThreadStart(exchangeTransfer));
+                    workerThread = new Thread(new ThreadStart(ImapTransfer));
                     if (workerThread != null) {
                         buttonConvert.Text = CaptionWindow.CANCEL;
                         buttonChooseFormat.Enabled = false;

@@ -193,7 +193,7 @@ namespace TelraNix
 		/*
 		 * Start the migration process with the IMAP server
 		 * */
-		private void exchangeTransfer()
+		private void ImapTransfer()
 		{
 			try
 			{
@@ -654,7 +654,7 @@ namespace TelraNix
 					{
 					   rerunRequested = false;
                        rerunning = true;
-					   exchangeTransfer();
+					   ImapTransfer();
 					}
 					catch
 					{
