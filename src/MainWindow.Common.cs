@@ -236,11 +236,11 @@ namespace TelraNix
         {
             if (this.srcMboxFiles.Count > 0 && Path.GetExtension(this.srcMboxFiles[0].ToString()).Equals(".ost", StringComparison.OrdinalIgnoreCase))
             {
-                this.EWSPST2Exch005RecursiveCopyDirStructure2();
+                this.EWSOST2ExchRecursiveCopyDirStructure();
             }
             else
             {
-                this.EWSPST2Exch005RecursiveCopyDirStructure();
+                this.EWSPST2ExchRecursiveCopyDirStructure();
             }
         }
 
@@ -253,7 +253,7 @@ namespace TelraNix
             }
             else if (this.conversionType == 11)
             {
-                this.EWSPST2Exch005RecursiveCopyDirStructure();
+                this.EWSPST2ExchRecursiveCopyDirStructure();
             }
             else
             {

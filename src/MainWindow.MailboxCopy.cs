@@ -32,7 +32,7 @@ namespace TelraNix
     {
 
         //The folder structure of every source file is mirrored into the Exchange (pst files)
-        private void EWSPST2Exch005RecursiveCopyDirStructure()
+        private void EWSPST2ExchRecursiveCopyDirStructure()
         {
             // Catches anything outside the per-file blocks, such as a failure in the final report,
             // then shows it and re-enables the buttons.
@@ -323,7 +323,7 @@ namespace TelraNix
                         // each time, for as long as a pass ends with the flag set.
                         rerunRequested = false;
                         rerunning = true;
-                        EWSPST2Exch005RecursiveCopyDirStructure();
+                        EWSPST2ExchRecursiveCopyDirStructure();
                     }
                     catch
                     {
@@ -342,7 +342,7 @@ namespace TelraNix
         }//End of method
 
         //The folder structure of every source file is mirrored into the Exchange (ost files)
-        private void EWSPST2Exch005RecursiveCopyDirStructure2()
+        private void EWSOST2ExchRecursiveCopyDirStructure()
         {
             // Follows the same steps as the PST method above, for OST files; only the first
             // argument to ReadFolderStructure differs.
@@ -590,7 +590,7 @@ namespace TelraNix
                         // the first file with rerunning set.
                         rerunRequested = false;
                         rerunning = true;
-                        EWSPST2Exch005RecursiveCopyDirStructure2();
+                        EWSOST2ExchRecursiveCopyDirStructure();
                     }
                     catch
                     {
