@@ -55,12 +55,10 @@ namespace TelraNix
                         strSourceDirectory = srcMboxSourceDirPath[i].ToString();
                         if (strSourceDirectory.Length == 0) //substring(start, end-start)
                         {
-                            int iEWSPos = srcMboxFiles[i].ToString().IndexOf(@"\", 3);
-                            if (iEWSPos != -1)
+                            int iSlashPos = srcMboxFiles[i].ToString().IndexOf(@"\", 3);
+                            if (iSlashPos != -1)
                             {
-                                string strEWSURL = srcMboxFiles[i].ToString().Substring(0, iEWSPos);
-
-                                strSourceDirectory = strEWSURL;
+                                strSourceDirectory = srcMboxFiles[i].ToString().Substring(0, iSlashPos);
 
                             }
                             else
@@ -88,11 +86,11 @@ namespace TelraNix
 
                         // The file name is the text after the last backslash. A path without one
                         // leaves strRootFolderName empty, so destFolder then ends in a backslash.
-                        int iFileExt = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                        int iLastSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
 
-                        if (iFileExt != -1)
+                        if (iLastSlash != -1)
                         {
-                            strRootFolderName = srcMboxFiles[i].ToString().Substring(iFileExt + 1);
+                            strRootFolderName = srcMboxFiles[i].ToString().Substring(iLastSlash + 1);
                             // currentSourceFileName keeps the file name with its
                             // extension, taken before the extension is cut off.
                             currentSourceFileName = strRootFolderName;
@@ -123,31 +121,31 @@ namespace TelraNix
                             try
                             {
 
-                                string strMailboxAddress2 = string.Empty;
-                                string destFolder3 = srcMboxFiles[i].ToString();
+                                string strMailboxAddress = string.Empty;
+                                string strUserFolder = srcMboxFiles[i].ToString();
 
-                                destFolder3 = destFolder3.Substring(strSourceDirectory.Length + 1);
+                                strUserFolder = strUserFolder.Substring(strSourceDirectory.Length + 1);
 
-                                int iPos = destFolder3.IndexOfAny(new[] { '\\', '/' });
+                                int iPos = strUserFolder.IndexOfAny(new[] { '\\', '/' });
                                 if (iPos != -1)
                                 {
-                                    destFolder3 = destFolder3.Substring(0, iPos);
+                                    strUserFolder = strUserFolder.Substring(0, iPos);
                                 }
 
                                 // nUserName and
                                 // chosenMailboxes are read by the same index,
                                 // and the first matching entry wins; with no match,
-                                // strMailboxAddress2 stays empty.
+                                // strMailboxAddress stays empty.
                                 for (int i2 = 0; i2 < nUserName.Count; i2++)
                                 {
                                     try
                                     {
                                         // Matches the whole user folder name, ignoring case, so
                                         // "user1" matches "User1" but not "user10".
-                                        if (string.Equals(destFolder3, nUserName[i2], StringComparison.OrdinalIgnoreCase))
+                                        if (string.Equals(strUserFolder, nUserName[i2], StringComparison.OrdinalIgnoreCase))
                                         {
 
-                                            strMailboxAddress2 = chosenMailboxes[i2];
+                                            strMailboxAddress = chosenMailboxes[i2];
                                             break;
                                         }
                                     }
@@ -159,7 +157,7 @@ namespace TelraNix
 
                                 // An entry mapped to "n/a" skips this source file: continue moves
                                 // on to the next file without opening it.
-                                if (strMailboxAddress2 == @"n/a")
+                                if (strMailboxAddress == @"n/a")
                                     continue;
 
                                 try
@@ -169,7 +167,7 @@ namespace TelraNix
 
                                         // A failed impersonation is ignored; only a failure of
                                         // GetMailboxInfo skips the file.
-                                        Client.ImpersonateUser(Aspose.Email.Clients.Exchange.WebService.ItemChoice.SmtpAddress, strMailboxAddress2);
+                                        Client.ImpersonateUser(Aspose.Email.Clients.Exchange.WebService.ItemChoice.SmtpAddress, strMailboxAddress);
                                     }
                                     catch (Exception) { }
 
@@ -177,8 +175,7 @@ namespace TelraNix
                                     // selectedTargetMailbox is a field, so the mailbox
                                     // chosen here stays in effect for later files and for the
                                     // repeated run.
-                                    selectedTargetMailbox = Client.GetMailboxInfo(strMailboxAddress2);
-                                    string strMailboxAddress = strMailboxAddress2;
+                                    selectedTargetMailbox = Client.GetMailboxInfo(strMailboxAddress);
 
                                     // The source folder and target mailbox are logged only when
                                     // the mailbox differs from the previous file's, so consecutive
@@ -191,7 +188,7 @@ namespace TelraNix
                                             try
                                             {
                                                 string tmpMessage = string.Empty;
-                                                tmpMessage = @"[WARN] Source folder" + @": " + destFolder3;
+                                                tmpMessage = @"[WARN] Source folder" + @": " + strUserFolder;
                                                 WriteLog(tmpMessage);
 
                                                 tmpMessage = @"[WARN] Target mailbox" + @": " + strMailboxAddress;
@@ -361,12 +358,10 @@ namespace TelraNix
                         strSourceDirectory = srcMboxSourceDirPath[i].ToString();
                         if (strSourceDirectory.Length == 0) //substring(start, end-start)
                         {
-                            int iEWSPos = srcMboxFiles[i].ToString().IndexOf(@"\", 3);
-                            if (iEWSPos != -1)
+                            int iSlashPos = srcMboxFiles[i].ToString().IndexOf(@"\", 3);
+                            if (iSlashPos != -1)
                             {
-                                string strEWSURL = srcMboxFiles[i].ToString().Substring(0, iEWSPos);
-
-                                strSourceDirectory = strEWSURL;
+                                strSourceDirectory = srcMboxFiles[i].ToString().Substring(0, iSlashPos);
 
                             }
                             else
@@ -391,11 +386,11 @@ namespace TelraNix
                         string strRootFolderName = string.Empty;
                         string destFolder = string.Empty;
 
-                        int iFileExt = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                        int iLastSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
 
-                        if (iFileExt != -1)
+                        if (iLastSlash != -1)
                         {
-                            strRootFolderName = srcMboxFiles[i].ToString().Substring(iFileExt + 1);
+                            strRootFolderName = srcMboxFiles[i].ToString().Substring(iLastSlash + 1);
                             currentSourceFileName = strRootFolderName;
                             // "b.ost" becomes "b", while currentSourceFileName keeps
                             // "b.ost".
@@ -417,17 +412,17 @@ namespace TelraNix
                             try
                             {
 
-                                string strMailboxAddress2 = string.Empty;
-                                string destFolder3 = srcMboxFiles[i].ToString();
+                                string strMailboxAddress = string.Empty;
+                                string strUserFolder = srcMboxFiles[i].ToString();
 
                                 // The first folder below the base picks the mailbox: "user2\b.ost"
                                 // becomes "user2".
-                                destFolder3 = destFolder3.Substring(strSourceDirectory.Length + 1);
+                                strUserFolder = strUserFolder.Substring(strSourceDirectory.Length + 1);
 
-                                int iPos = destFolder3.IndexOfAny(new[] { '\\', '/' });
+                                int iPos = strUserFolder.IndexOfAny(new[] { '\\', '/' });
                                 if (iPos != -1)
                                 {
-                                    destFolder3 = destFolder3.Substring(0, iPos);
+                                    strUserFolder = strUserFolder.Substring(0, iPos);
                                 }
 
                                 for (int i2 = 0; i2 < nUserName.Count; i2++)
@@ -435,10 +430,10 @@ namespace TelraNix
                                     try
                                     {
                                         // The whole user folder name must match, ignoring case.
-                                        if (string.Equals(destFolder3, nUserName[i2], StringComparison.OrdinalIgnoreCase))
+                                        if (string.Equals(strUserFolder, nUserName[i2], StringComparison.OrdinalIgnoreCase))
                                         {
 
-                                            strMailboxAddress2 = chosenMailboxes[i2];
+                                            strMailboxAddress = chosenMailboxes[i2];
                                             break;
                                         }
                                     }
@@ -449,22 +444,21 @@ namespace TelraNix
                                 }
 
                                 // An entry mapped to "n/a" skips the file without opening it.
-                                if (strMailboxAddress2 == @"n/a")
+                                if (strMailboxAddress == @"n/a")
                                     continue;
 
                                 try
                                 {
                                     try
                                     {
-                                        Client.ImpersonateUser(Aspose.Email.Clients.Exchange.WebService.ItemChoice.SmtpAddress, strMailboxAddress2);
+                                        Client.ImpersonateUser(Aspose.Email.Clients.Exchange.WebService.ItemChoice.SmtpAddress, strMailboxAddress);
                                     }
                                     catch (Exception) { }
 
 
                                     // The mailbox stays in the field for later files and for the
                                     // rerun; a failure here skips the file.
-                                    selectedTargetMailbox = Client.GetMailboxInfo(strMailboxAddress2);
-                                    string strMailboxAddress = strMailboxAddress2;
+                                    selectedTargetMailbox = Client.GetMailboxInfo(strMailboxAddress);
 
                                     // The mailbox is logged only when it changes from the previous
                                     // file's.
@@ -475,7 +469,7 @@ namespace TelraNix
                                             try
                                             {
                                                 string tmpMessage = string.Empty;
-                                                tmpMessage = @"[WARN] Source folder" + @": " + destFolder3;
+                                                tmpMessage = @"[WARN] Source folder" + @": " + strUserFolder;
                                                 WriteLog(tmpMessage);
 
                                                 tmpMessage = @"[WARN] Target mailbox" + @": " + strMailboxAddress;
@@ -505,7 +499,7 @@ namespace TelraNix
                                 {
                                     // Looks up destFolder under the mailbox root and creates it
                                     // only when no folder comes back.
-                                    bool blValue = Client.FolderExists(selectedTargetMailbox.RootUri, destFolder, out selectedTargetFolder);
+                                    Client.FolderExists(selectedTargetMailbox.RootUri, destFolder, out selectedTargetFolder);
                                     if (selectedTargetFolder == null)
                                         selectedTargetFolder = Client.CreateFolder(selectedTargetMailbox.RootUri, destFolder);
 
@@ -601,7 +595,7 @@ namespace TelraNix
             catch (Exception x)
             {
                 //Inform user in case of an error
-                System.Windows.Forms.DialogResult TDRV = MessageBox.Show(x.Message);
+                MessageBox.Show(x.Message);
                 // An error outside the per-file handling is shown, and the buttons are re-enabled.
                 EnableControls();
             }
