@@ -12,16 +12,8 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using System.Security.Principal;
-using System.Security.Permissions;
 using System.Diagnostics;
-using System.Net.Mail;
-using Microsoft.Win32;
-using Aspose.Email;
 using Aspose.Email.Storage.Pst;
-using Aspose.Email.Storage;
-using Aspose.Email.Clients.Exchange.WebService;
-using Aspose.Email.Clients.Exchange;
 
 
 

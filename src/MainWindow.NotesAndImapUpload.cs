@@ -5,13 +5,8 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using Domino;
 using Aspose.Email.Storage.Pst;
-using Aspose.Email.Mapi;
-using MailBee;
 using MailBee.ImapMail;
-using Aspose.Email.Clients.Exchange;
-using Aspose.Email.Clients.Exchange.WebService;
 using System.IO;
-using Chilkat;
 
 #endregion
 
