@@ -226,7 +226,7 @@ namespace TelraNix
         // Thread start and thread body of the online types.
         private void StartTransferThread()
         {
-            this.workerThread = new Thread(this.exchangeTransfer);
+            this.workerThread = new Thread(this.ImapTransfer);
             this.workerThread.Start();
         }
 
@@ -235,11 +235,11 @@ namespace TelraNix
         {
             if (this.srcMboxFiles.Count > 0 && Path.GetExtension(this.srcMboxFiles[0].ToString()).Equals(".ost", StringComparison.OrdinalIgnoreCase))
             {
-                this.EWSPST2Exch005RecursiveCopyDirStructure2();
+                this.EWSOST2ExchRecursiveCopyDirStructure();
             }
             else
             {
-                this.EWSPST2Exch005RecursiveCopyDirStructure();
+                this.EWSPST2ExchRecursiveCopyDirStructure();
             }
         }
 
@@ -252,7 +252,7 @@ namespace TelraNix
             }
             else if (this.conversionType == 11)
             {
-                this.EWSPST2Exch005RecursiveCopyDirStructure();
+                this.EWSPST2ExchRecursiveCopyDirStructure();
             }
             else
             {
