@@ -90,8 +90,8 @@ namespace TelraNix
                         {
                             // Every entry gets the same fixed timestamp bytes; the file's own time
                             // is not used.
-                            byte[] sdf = { 35, 62, 167, 76 };
-                            zip.Write(sdf, 0, 4);
+                            byte[] dosDateTime = { 35, 62, 167, 76 };
+                            zip.Write(dosDateTime, 0, 4);
                         }
                         catch (Exception ex)
                         {
@@ -105,19 +105,17 @@ namespace TelraNix
                         //CRC-32
                         //
                         String text = String.Empty;
-                        int legnth = 0;
+                        int length = 0;
                         try
                         {
                             // Reads the whole file into memory for CRC32.Get_CRC32, and the same
-                            // byte count becomes legnth, used for both sizes in the extra field.
-                            // Directories get a zero CRC and keep legnth at zero.
+                            // byte count becomes length, used for both sizes in the extra field.
+                            // Directories get a zero CRC and keep length at zero.
                             if ((fileInfo.Attributes & FileAttributes.Directory) != FileAttributes.Directory)
                             {
-                                string j = filePath;
+                                byte[] fileBytes = File.ReadAllBytes(filePath);
 
-                                byte[] bytess = File.ReadAllBytes(j);
-
-                                UInt32 checksum = CRC32.Get_CRC32(bytess);
+                                UInt32 checksum = CRC32.Get_CRC32(fileBytes);
 
                                 byte[] checksumByteArray = new byte[4];
 
@@ -137,15 +135,15 @@ namespace TelraNix
                                 //
                                 //Compressed File Length & Uncompressed File Length
                                 //
-                                legnth = bytess.Length;
-                                text = System.Text.Encoding.UTF8.GetString (bytess);
+                                length = fileBytes.Length;
+                                text = System.Text.Encoding.UTF8.GetString (fileBytes);
 
                             }
 
                             else
                             {
-                                byte[] d = { 0, 0, 0, 0 };
-                                zip.Write(d, 0, 4);
+                                byte[] zeroCrc = { 0, 0, 0, 0 };
+                                zip.Write(zeroCrc, 0, 4);
                             }
                         }
                         catch
@@ -207,13 +205,13 @@ namespace TelraNix
 
                         byte[] mySecondField = new byte[4];
 
-                        // Each 8-byte size is the four bytes of legnth followed by four zero
+                        // Each 8-byte size is the four bytes of length followed by four zero
                         // bytes, so sizes stay within what an int holds; a 1000-byte file gives
                         // 232, 3, 0, 0, 0, 0, 0, 0.
-                        mySecondField[3] = (byte)(legnth >> 24);
-                        mySecondField[2] = (byte)(legnth >> 16);
-                        mySecondField[1] = (byte)(legnth >> 8);
-                        mySecondField[0] = (byte)(legnth >> 0); 
+                        mySecondField[3] = (byte)(length >> 24);
+                        mySecondField[2] = (byte)(length >> 16);
+                        mySecondField[1] = (byte)(length >> 8);
+                        mySecondField[0] = (byte)(length >> 0); 
 
 
                         zip.Write(mySecondField, 0, 4);
@@ -230,13 +228,11 @@ namespace TelraNix
 
                         if((fileInfo.Attributes & FileAttributes.Directory) != FileAttributes.Directory)
                         {
-                            string j = filePath;
-
                             // The file is read again from disk and its bytes follow the extra
                             // field unchanged.
-                            byte[] bytess2 = File.ReadAllBytes(j);
+                            byte[] fileBytes = File.ReadAllBytes(filePath);
 
-                            zip.Write(bytess2, 0, bytess2.Length);
+                            zip.Write(fileBytes, 0, fileBytes.Length);
 
                         }
 
@@ -294,8 +290,8 @@ namespace TelraNix
                         //
                         try
                         {
-                            byte[] sdf = { 35, 62, 167, 76 };
-                            zip.Write(sdf, 0, 4);
+                            byte[] dosDateTime = { 35, 62, 167, 76 };
+                            zip.Write(dosDateTime, 0, 4);
                         }
                         catch (Exception ex)
                         {
@@ -307,19 +303,17 @@ namespace TelraNix
                         //CRC-32
                         //
                         String text = String.Empty;
-                        int legnth = 0;
+                        int length = 0;
                         try
                         {
                             if ((fileInfo.Attributes & FileAttributes.Directory) != FileAttributes.Directory)
                             {
-                                string j = filePath;
-
-                                byte[] bytess = File.ReadAllBytes(j);
+                                byte[] fileBytes = File.ReadAllBytes(filePath);
 
                                 
                                 // Recomputed from a fresh read; it has to equal the CRC written in
                                 // the local header.
-                                UInt32 checksum = CRC32.Get_CRC32(bytess);
+                                UInt32 checksum = CRC32.Get_CRC32(fileBytes);
 
                                 byte[] checksumByteArray = new byte[4];
 
@@ -335,15 +329,15 @@ namespace TelraNix
                                 //
                                 //Compressed File Length & Uncompressed File Length
                                 //
-                                legnth = bytess.Length;
-                                text = System.Text.Encoding.UTF8.GetString(bytess);
+                                length = fileBytes.Length;
+                                text = System.Text.Encoding.UTF8.GetString(fileBytes);
 
                             }
 
                             else
                             {
-                                byte[] d = { 0, 0, 0, 0 };
-                                zip.Write(d, 0, 4);
+                                byte[] zeroCrc = { 0, 0, 0, 0 };
+                                zip.Write(zeroCrc, 0, 4);
                             }
                         }
                         catch
@@ -417,10 +411,10 @@ namespace TelraNix
 
                         byte[] mySecondField = new byte[4];
 
-                        mySecondField[3] = (byte)(legnth >> 24);
-                        mySecondField[2] = (byte)(legnth >> 16);
-                        mySecondField[1] = (byte)(legnth >> 8);
-                        mySecondField[0] = (byte)(legnth >> 0); 
+                        mySecondField[3] = (byte)(length >> 24);
+                        mySecondField[2] = (byte)(length >> 16);
+                        mySecondField[1] = (byte)(length >> 8);
+                        mySecondField[0] = (byte)(length >> 0); 
 
 
 
