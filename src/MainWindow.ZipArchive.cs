@@ -156,10 +156,10 @@ namespace TelraNix
                         //
                         //Compressed and uncompressed size, kept in the Zip64 extra field
                         //
-                        byte[] localFileHeaderMSDOSDateTime = { 255, 255, 255, 255, 255, 255, 255, 255 };
+                        byte[] sizePlaceholders = { 255, 255, 255, 255, 255, 255, 255, 255 };
                         // Both 32-bit size fields hold 0xFFFFFFFF, which under ZIP64 tells readers
                         // to take the sizes from the Zip64 extra field.
-                        zip.Write(localFileHeaderMSDOSDateTime, 0, 8);
+                        zip.Write(sizePlaceholders, 0, 8);
 
 
                         //
@@ -180,10 +180,10 @@ namespace TelraNix
                         //
                         //Extra field length
                         //
-                        byte[] beginOfCentralDirectoryRecord = { 20, 0 };
+                        byte[] extraFieldLength = { 20, 0 };
                         // Extra field length 20 covers the 4-byte extra header plus two 8-byte
                         // sizes.
-                        zip.Write(beginOfCentralDirectoryRecord, 0, 2);
+                        zip.Write(extraFieldLength, 0, 2);
 
 
 
@@ -203,26 +203,26 @@ namespace TelraNix
                         zip.Write(extraField1, 0, 4);
 
 
-                        byte[] mySecondField = new byte[4];
+                        byte[] lengthBytes = new byte[4];
 
                         // Each 8-byte size is the four bytes of length followed by four zero
                         // bytes, so sizes stay within what an int holds; a 1000-byte file gives
                         // 232, 3, 0, 0, 0, 0, 0, 0.
-                        mySecondField[3] = (byte)(length >> 24);
-                        mySecondField[2] = (byte)(length >> 16);
-                        mySecondField[1] = (byte)(length >> 8);
-                        mySecondField[0] = (byte)(length >> 0); 
+                        lengthBytes[3] = (byte)(length >> 24);
+                        lengthBytes[2] = (byte)(length >> 16);
+                        lengthBytes[1] = (byte)(length >> 8);
+                        lengthBytes[0] = (byte)(length >> 0); 
 
 
-                        zip.Write(mySecondField, 0, 4);
+                        zip.Write(lengthBytes, 0, 4);
 
 
-                        byte[] myThirdField = new byte[4];
-                        zip.Write(myThirdField, 0, 4);
+                        byte[] highBytes = new byte[4];
+                        zip.Write(highBytes, 0, 4);
                         // Written a second time because stored data has equal compressed and
                         // uncompressed sizes.
-                        zip.Write(mySecondField, 0, 4);
-                        zip.Write(myThirdField, 0, 4);
+                        zip.Write(lengthBytes, 0, 4);
+                        zip.Write(highBytes, 0, 4);
 
 
 
@@ -349,8 +349,8 @@ namespace TelraNix
                         //
                         //Compressed and uncompressed size, kept in the Zip64 extra field
                         //
-                        byte[] localFileHeaderMSDOSDateTime = { 255, 255, 255, 255, 255, 255, 255, 255 };
-                        zip.Write(localFileHeaderMSDOSDateTime, 0, 8);
+                        byte[] sizePlaceholders = { 255, 255, 255, 255, 255, 255, 255, 255 };
+                        zip.Write(sizePlaceholders, 0, 8);
 
                         //
                         //The file name length
@@ -369,11 +369,11 @@ namespace TelraNix
                         //
                         //Extra field length
                         //
-                        byte[] beginOfCentralDirectoryRecord = { 28, 0 };
+                        byte[] extraFieldLength = { 28, 0 };
 
                         // Extra field length 28: the 4-byte extra header, two 8-byte sizes and the
                         // 8-byte local header offset.
-                        zip.Write(beginOfCentralDirectoryRecord, 0, 2);
+                        zip.Write(extraFieldLength, 0, 2);
 
 
                         //
@@ -384,11 +384,11 @@ namespace TelraNix
                         // each, plus the first two bytes of the external attributes.
                         zip.Write(commentDiskAndAttributes, 0, 8);
 
-                        byte[] bytes6 = { 237, 65, 255, 255, 255, 255 };
+                        byte[] attributesAndOffset = { 237, 65, 255, 255, 255, 255 };
                         // The next two bytes finish the external attributes, and the four 0xFF
                         // bytes set the local header offset to 0xFFFFFFFF so readers take it from
                         // the Zip64 extra field.
-                        zip.Write(bytes6, 0, bytes6.Length);
+                        zip.Write(attributesAndOffset, 0, attributesAndOffset.Length);
 
 
 
@@ -409,22 +409,22 @@ namespace TelraNix
                         zip.Write(extraField1, 0, 4);
 
 
-                        byte[] mySecondField = new byte[4];
+                        byte[] lengthBytes = new byte[4];
 
-                        mySecondField[3] = (byte)(length >> 24);
-                        mySecondField[2] = (byte)(length >> 16);
-                        mySecondField[1] = (byte)(length >> 8);
-                        mySecondField[0] = (byte)(length >> 0); 
-
-
-
-                        zip.Write(mySecondField, 0, 4);
+                        lengthBytes[3] = (byte)(length >> 24);
+                        lengthBytes[2] = (byte)(length >> 16);
+                        lengthBytes[1] = (byte)(length >> 8);
+                        lengthBytes[0] = (byte)(length >> 0); 
 
 
-                        byte[] myThirdField = new byte[4];
-                        zip.Write(myThirdField, 0, 4);
-                        zip.Write(mySecondField, 0, 4);
-                        zip.Write(myThirdField, 0, 4);
+
+                        zip.Write(lengthBytes, 0, 4);
+
+
+                        byte[] highBytes = new byte[4];
+                        zip.Write(highBytes, 0, 4);
+                        zip.Write(lengthBytes, 0, 4);
+                        zip.Write(highBytes, 0, 4);
 
 
 
@@ -481,80 +481,80 @@ namespace TelraNix
                 //
                 //Disk number
                 //
-                byte[] centralDirectoryHeaderUnknown = { 0, 0, 0, 0, 0, 0, 0, 0 };
+                byte[] zeroBytes = { 0, 0, 0, 0, 0, 0, 0, 0 };
                 // This disk's number and the disk holding the central directory, four zero bytes
                 // each.
-                zip.Write(centralDirectoryHeaderUnknown, 0, 8);
+                zip.Write(zeroBytes, 0, 8);
 
                 //
-                //Number if items on this disk
+                //Number of items on this disk
                 //
-                byte[] centralDirectoryHeaderUnknown2 = new byte[4];
+                byte[] entryCountBytes = new byte[4];
                 // Entry count comes from offsets, so it counts every item whose local header was
                 // started.
-                centralDirectoryHeaderUnknown2[3] = (byte)(offsets.Count >> 24);
-                centralDirectoryHeaderUnknown2[2] = (byte)(offsets.Count >> 16);
-                centralDirectoryHeaderUnknown2[1] = (byte)(offsets.Count >> 8);
-                centralDirectoryHeaderUnknown2[0] = (byte)(offsets.Count >> 0);
+                entryCountBytes[3] = (byte)(offsets.Count >> 24);
+                entryCountBytes[2] = (byte)(offsets.Count >> 16);
+                entryCountBytes[1] = (byte)(offsets.Count >> 8);
+                entryCountBytes[0] = (byte)(offsets.Count >> 0);
 
 
                 // Each 8-byte count is the 4-byte count followed by four zeros, written once for
                 // this disk and once for the whole archive.
-                zip.Write(centralDirectoryHeaderUnknown2, 0, 4);
+                zip.Write(entryCountBytes, 0, 4);
 
                 //
                 //Items in this archive
                 //
-                zip.Write(centralDirectoryHeaderUnknown, 0, 4);
-                zip.Write(centralDirectoryHeaderUnknown2, 0, 4);
-                zip.Write(centralDirectoryHeaderUnknown, 0, 4);
+                zip.Write(zeroBytes, 0, 4);
+                zip.Write(entryCountBytes, 0, 4);
+                zip.Write(zeroBytes, 0, 4);
 
 
                 //
                 //Size of the central directory
                 //
-                byte[] bytes2 = new byte[8];
+                byte[] directorySizeBytes = new byte[8];
                 // Size is the distance from the central directory's start to the Zip64 end record;
                 // with offset 5000 and cdOffset 5600 the field holds 600.
-                bytes2[7] = (byte)((cdOffset - offset) >> 56);
-                bytes2[6] = (byte)((cdOffset - offset) >> 48);
-                bytes2[5] = (byte)((cdOffset - offset) >> 40);
-                bytes2[4] = (byte)((cdOffset - offset) >> 32);
-                bytes2[3] = (byte)((cdOffset - offset) >> 24);
-                bytes2[2] = (byte)((cdOffset - offset) >> 16);
-                bytes2[1] = (byte)((cdOffset - offset) >> 8);
-                bytes2[0] = (byte)((cdOffset - offset) >> 0);
+                directorySizeBytes[7] = (byte)((cdOffset - offset) >> 56);
+                directorySizeBytes[6] = (byte)((cdOffset - offset) >> 48);
+                directorySizeBytes[5] = (byte)((cdOffset - offset) >> 40);
+                directorySizeBytes[4] = (byte)((cdOffset - offset) >> 32);
+                directorySizeBytes[3] = (byte)((cdOffset - offset) >> 24);
+                directorySizeBytes[2] = (byte)((cdOffset - offset) >> 16);
+                directorySizeBytes[1] = (byte)((cdOffset - offset) >> 8);
+                directorySizeBytes[0] = (byte)((cdOffset - offset) >> 0);
 
-                zip.Write(bytes2, 0, 8);
+                zip.Write(directorySizeBytes, 0, 8);
 
 
                 //
                 //Offset of the central directory
                 //
-                byte[] bytes3 = new byte[8];
+                byte[] offsetBytes = new byte[8];
                 // Points readers back to the first central header.
-                bytes3[7] = (byte)(offset >> 56);
-                bytes3[6] = (byte)(offset >> 48);
-                bytes3[5] = (byte)(offset >> 40);
-                bytes3[4] = (byte)(offset >> 32);
-                bytes3[3] = (byte)(offset >> 24);
-                bytes3[2] = (byte)(offset >> 16);
-                bytes3[1] = (byte)(offset >> 8);
-                bytes3[0] = (byte)(offset >> 0);
+                offsetBytes[7] = (byte)(offset >> 56);
+                offsetBytes[6] = (byte)(offset >> 48);
+                offsetBytes[5] = (byte)(offset >> 40);
+                offsetBytes[4] = (byte)(offset >> 32);
+                offsetBytes[3] = (byte)(offset >> 24);
+                offsetBytes[2] = (byte)(offset >> 16);
+                offsetBytes[1] = (byte)(offset >> 8);
+                offsetBytes[0] = (byte)(offset >> 0);
 
-                zip.Write(bytes3, 0, 8);
+                zip.Write(offsetBytes, 0, 8);
 
 
                 //
                 //Zip64 end of central directory locator
                 //
-                byte[] bytes4 = { 80, 75, 6, 7 };
+                byte[] locatorSignature = { 80, 75, 6, 7 };
 
                 // Locator layout: signature, 4-byte number of the disk holding the Zip64 end
                 // record, that record's 8-byte offset, then the total disk count.
                 try
                 {
-                    zip.Write(bytes4, 0, bytes4.Length);
+                    zip.Write(locatorSignature, 0, locatorSignature.Length);
                 }
                 catch
                 {
@@ -562,20 +562,20 @@ namespace TelraNix
                 }
 
 
-                zip.Write(centralDirectoryHeaderUnknown, 0, 4);
+                zip.Write(zeroBytes, 0, 4);
 
-                // bytes3 is reused; its earlier contents were already written, and all eight bytes
+                // offsetBytes is reused; its earlier contents were already written, and all eight bytes
                 // are overwritten here.
-                bytes3[7] = (byte)(cdOffset >> 56);
-                bytes3[6] = (byte)(cdOffset >> 48);
-                bytes3[5] = (byte)(cdOffset >> 40);
-                bytes3[4] = (byte)(cdOffset >> 32);
-                bytes3[3] = (byte)(cdOffset >> 24);
-                bytes3[2] = (byte)(cdOffset >> 16);
-                bytes3[1] = (byte)(cdOffset >> 8);
-                bytes3[0] = (byte)(cdOffset >> 0);
+                offsetBytes[7] = (byte)(cdOffset >> 56);
+                offsetBytes[6] = (byte)(cdOffset >> 48);
+                offsetBytes[5] = (byte)(cdOffset >> 40);
+                offsetBytes[4] = (byte)(cdOffset >> 32);
+                offsetBytes[3] = (byte)(cdOffset >> 24);
+                offsetBytes[2] = (byte)(cdOffset >> 16);
+                offsetBytes[1] = (byte)(cdOffset >> 8);
+                offsetBytes[0] = (byte)(cdOffset >> 0);
 
-                zip.Write(bytes3, 0, 8);
+                zip.Write(offsetBytes, 0, 8);
 
 
                 // Total disk count 1, as a 4-byte value finished by three zeros from the zero
@@ -583,15 +583,15 @@ namespace TelraNix
                 zip.WriteByte((byte)(1));
 
 
-                zip.Write(centralDirectoryHeaderUnknown, 0, 3);
+                zip.Write(zeroBytes, 0, 3);
 
 
-                byte[] bytes5 = { 80, 75, 5, 6 };
+                byte[] endRecordSignature = { 80, 75, 5, 6 };
                 // The classic end record goes last because readers search for it backward from the
                 // end of the file.
                 try
                 {
-                    zip.Write(bytes5, 0, bytes5.Length);
+                    zip.Write(endRecordSignature, 0, endRecordSignature.Length);
                 }
                 catch
                 {
