@@ -9,7 +9,6 @@
  */
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -580,7 +579,7 @@ namespace TelraNix
 
                 // Total disk count 1, as a 4-byte value finished by three zeros from the zero
                 // array.
-                zip.WriteByte((byte)(1));
+                zip.WriteByte(1);
 
 
                 zip.Write(zeroBytes, 0, 3);
