@@ -61,7 +61,7 @@ namespace TelraNix
                         else
                         {
                             p_PathStore = textBoxPSTTarget.Text + "\\" + Fname;
-                            DirectoryInfo ddd = Directory.CreateDirectory(p_PathStore);
+                            Directory.CreateDirectory(p_PathStore);
                         }
 
                         PersonalStorage pstNew = null;
@@ -128,7 +128,7 @@ namespace TelraNix
                     if (itemsFailed)
                     {
                         szMessageBox = "日志结果是否有错误?";
-                        DialogResult res = TopMostMessageBox.Show(szMessageBox, messageCaption);
+                        TopMostMessageBox.Show(szMessageBox, messageCaption);
                     }
 
                     // The detail log lives under LogPath in an Excel subfolder, and each xdg-open
@@ -216,7 +216,7 @@ namespace TelraNix
                 szDSTPath += "\\Meta";
                 if (!Directory.Exists(szDSTPath))
                 {
-                    DirectoryInfo dddMeta = Directory.CreateDirectory(szDSTPath);
+                    Directory.CreateDirectory(szDSTPath);
                     RGE.WriteOPIM(szDSTPath, OPIMType.Directory);
                 }
 
@@ -242,7 +242,7 @@ namespace TelraNix
                 string PSIFilePath = textBoxPSTTarget.Text + "\\InfoStore";
                 if (!Directory.Exists(PSIFilePath))
                 {
-                    DirectoryInfo ddd = Directory.CreateDirectory(PSIFilePath);
+                    Directory.CreateDirectory(PSIFilePath);
                     RGE.WriteOPIM(PSIFilePath, OPIMType.Directory);
                 }
 
@@ -273,7 +273,7 @@ namespace TelraNix
                                 p_PathStore = PSIFilePath + "\\" + Fname;
                                 if (!Directory.Exists(p_PathStore))
                                 {
-                                    DirectoryInfo ddd = Directory.CreateDirectory(p_PathStore);
+                                    Directory.CreateDirectory(p_PathStore);
                                     RGE.WriteOPIM(p_PathStore, OPIMType.Directory);
                                 }
                             }
@@ -369,7 +369,7 @@ namespace TelraNix
                         // Any exception from the zip steps shows this message. Execution then
                         // continues to the completion steps with LSuccess as it stood when the
                         // exception occurred.
-                        DialogResult dlResult = MessageBox.Show("Could not Delete chosen PST please check if your PST is opened at this moment, and then try again.");
+                        MessageBox.Show("Could not Delete chosen PST please check if your PST is opened at this moment, and then try again.");
                     }
 
                     string szMessageBox;
@@ -428,11 +428,11 @@ namespace TelraNix
                     // local variables.
                     EnableControls();
 
-                    DialogResult dlResultF = TopMostMessageBox.Show(szMessageBox, messageCaption);
+                    TopMostMessageBox.Show(szMessageBox, messageCaption);
                     if (itemsFailed)
                     {
                         szMessageBox = "日志结果是否有错误?";
-                        DialogResult res = TopMostMessageBox.Show(szMessageBox, messageCaption);
+                        TopMostMessageBox.Show(szMessageBox, messageCaption);
                     }
 
                     // Same finish as the other conversions, except that the folder check uses the
@@ -511,7 +511,7 @@ namespace TelraNix
                         else
                         {
                             p_PathStore = textBoxPSTTarget.Text + "\\" + Fname;
-                            DirectoryInfo ddd = Directory.CreateDirectory(p_PathStore);
+                            Directory.CreateDirectory(p_PathStore);
                         }
 
                         PersonalStorage pstNew = null;
@@ -569,7 +569,7 @@ namespace TelraNix
                     if (itemsFailed)
                     {
                         szMessageBox = "日志结果是否有错误?";
-                        DialogResult res = TopMostMessageBox.Show(szMessageBox, messageCaption);
+                        TopMostMessageBox.Show(szMessageBox, messageCaption);
                     }
 
                     string LogPathE = LogPath + "\\Excel\\Log_Detail.xls";
@@ -644,7 +644,7 @@ namespace TelraNix
                         else
                         {
                             p_PathStore = textBoxPSTTarget.Text + "\\" + Fname;
-                            DirectoryInfo ddd = Directory.CreateDirectory(p_PathStore);
+                            Directory.CreateDirectory(p_PathStore);
                         }
 
                         PersonalStorage pstNew = null;
@@ -698,7 +698,7 @@ namespace TelraNix
                     // dialogs.
                     string DSTPathTemp = textBoxPSTTarget.Text;
                     EnableControls();
-                    DialogResult dlResultF = TopMostMessageBox.Show(szMessageBox, messageCaption);
+                    TopMostMessageBox.Show(szMessageBox, messageCaption);
                     if (itemsFailed)
                     {
                         szMessageBox = "日志结果是否有错误?";
@@ -746,7 +746,7 @@ namespace TelraNix
                 // Exceptions that escape both the loop and the finish steps end up here and are
                 // shown as a plain message.
                 EnableControls();
-                DialogResult dlResultE = MessageBox.Show(Ex.Message);
+                MessageBox.Show(Ex.Message);
             }
         }
     }
