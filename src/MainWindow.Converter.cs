@@ -105,13 +105,11 @@ namespace TelraNix
                         WriteLog(ExitStatisticsLog);
                         if (pauseRequested)
                         {
-                            string[] LINES = new string[] { "+SUCCESS : " };
-                            WriteLog(String.Concat(LINES));
+                            WriteLog("+SUCCESS : ");
                         }
                         else
                         {
-                            string[] LINES = new string[] { "+SUCCESS : " };
-                            WriteLog(String.Concat(LINES));
+                            WriteLog("+SUCCESS : ");
                         }
                     }
                     catch
@@ -411,13 +409,11 @@ namespace TelraNix
 
                         if (pauseRequested)
                         {
-                            string[] LINES = new string[] { "+SUCCESS : " };
-                            WriteLog(String.Concat(LINES));
+                            WriteLog("+SUCCESS : ");
                         }
                         else
                         {
-                            string[] LINES = new string[] { "+SUCCESS : " };
-                            WriteLog(String.Concat(LINES));
+                            WriteLog("+SUCCESS : ");
                         }
                     }
                     catch
@@ -548,13 +544,11 @@ namespace TelraNix
                         WriteLog(ExitStatisticsLog);
                         if (pauseRequested)
                         {
-                            string[] LINES = new string[] { "+SUCCESS : " };
-                            WriteLog(String.Concat(LINES));
+                            WriteLog("+SUCCESS : ");
                         }
                         else
                         {
-                            string[] LINES = new string[] { "+SUCCESS : " };
-                            WriteLog(String.Concat(LINES));
+                            WriteLog("+SUCCESS : ");
                         }
                     }
                     catch
@@ -681,13 +675,11 @@ namespace TelraNix
                         WriteLog(ExitStatisticsLog);
                         if (pauseRequested)
                         {
-                            string[] LINES = new string[] { "+SUCCESS : " };
-                            WriteLog(String.Concat(LINES));
+                            WriteLog("+SUCCESS : ");
                         }
                         else
                         {
-                            string[] LINES = new string[] { "+SUCCESS : " };
-                            WriteLog(String.Concat(LINES));
+                            WriteLog("+SUCCESS : ");
                         }
                     }
                     catch
