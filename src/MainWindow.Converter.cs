@@ -64,18 +64,17 @@ namespace TelraNix
                             Directory.CreateDirectory(p_PathStore);
                         }
 
-                        PersonalStorage pstNew = null;
                         // The store stays open only for one file. ReadFolderStructure receives its
                         // root folder, the store itself, the target folder and the source path,
                         // and Dispose releases the file before the next one is opened.
-                        pstNew = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                        PersonalStorage sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
                         try
                         {
-                            ReadFolderStructure(2, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                            ReadFolderStructure(2, sourcePst.RootFolder, sourcePst, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
                         }
                         finally
                         {
-                            pstNew.Dispose();
+                            sourcePst.Dispose();
                         }
                         // rerunRequested is checked only between files, so an abort raised during
                         // ReadFolderStructure still lets the current store be disposed first.
@@ -276,15 +275,14 @@ namespace TelraNix
                                 }
                             }
 
-                            PersonalStorage pstNew = null;
-                            pstNew = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                            PersonalStorage sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
                             try
                             {
-                                ReadFolderStructure(22, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                                ReadFolderStructure(22, sourcePst.RootFolder, sourcePst, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
                             }
                             finally
                             {
-                                pstNew.Dispose();
+                                sourcePst.Dispose();
                             }
                             if (rerunRequested)
                                 break;
@@ -510,17 +508,16 @@ namespace TelraNix
                             Directory.CreateDirectory(p_PathStore);
                         }
 
-                        PersonalStorage pstNew = null;
-                        pstNew = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                        PersonalStorage sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
                         // Only this mode argument differs from the other direct conversion; output
                         // placement follows combineFilesCheckBox exactly as it does there.
                         try
                         {
-                            ReadFolderStructure(16, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                            ReadFolderStructure(16, sourcePst.RootFolder, sourcePst, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
                         }
                         finally
                         {
-                            pstNew.Dispose();
+                            sourcePst.Dispose();
                         }
                         if (rerunRequested)
                             break;
@@ -641,17 +638,16 @@ namespace TelraNix
                             Directory.CreateDirectory(p_PathStore);
                         }
 
-                        PersonalStorage pstNew = null;
-                        pstNew = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                        PersonalStorage sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
                         // Mode 17 is the only input that differs from the other direct
                         // conversions; the store is disposed before the abort check as elsewhere.
                         try
                         {
-                            ReadFolderStructure(17, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                            ReadFolderStructure(17, sourcePst.RootFolder, sourcePst, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
                         }
                         finally
                         {
-                            pstNew.Dispose();
+                            sourcePst.Dispose();
                         }
                         if (rerunRequested)
                             break;
