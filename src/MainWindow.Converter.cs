@@ -12,7 +12,6 @@
  */
 using System;
 using System.IO;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows.Forms;
 using Chilkat;
@@ -236,11 +235,11 @@ namespace TelraNix
                 }
 
                 // InfoStore is the folder handed to the conversion loop as its output root.
-                string PSIFilePath = textBoxPSTTarget.Text + "\\InfoStore";
-                if (!Directory.Exists(PSIFilePath))
+                string infoStorePath = textBoxPSTTarget.Text + "\\InfoStore";
+                if (!Directory.Exists(infoStorePath))
                 {
-                    Directory.CreateDirectory(PSIFilePath);
-                    RGE.WriteOPIM(PSIFilePath, OPIMType.Directory);
+                    Directory.CreateDirectory(infoStorePath);
+                    RGE.WriteOPIM(infoStorePath, OPIMType.Directory);
                 }
 
                 for (int i = 0; i < srcMboxFiles.Count; i++)
@@ -264,10 +263,10 @@ namespace TelraNix
                             // InfoStore. A per-file folder is created and registered with
                             // RGE.WriteOPIM only when it does not exist yet.
                             if (combineFilesCheckBox.Checked)
-                                p_PathStore = PSIFilePath;
+                                p_PathStore = infoStorePath;
                             else
                             {
-                                p_PathStore = PSIFilePath + "\\" + Fname;
+                                p_PathStore = infoStorePath + "\\" + Fname;
                                 if (!Directory.Exists(p_PathStore))
                                 {
                                     Directory.CreateDirectory(p_PathStore);
