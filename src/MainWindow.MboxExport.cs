@@ -1,14 +1,8 @@
 using System;
 using System.IO;
-using System.Net.Mail;
-using System.Linq;
-using System.Xml.Serialization;
 using System.Diagnostics;
-using System.ComponentModel;
 using System.Windows.Forms;
-using Aspose.Email;
 using Aspose.Email.Storage.Pst;
-using Aspose.Email.Mapi;
 
 namespace TelraNix
 {
