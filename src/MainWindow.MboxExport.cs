@@ -40,13 +40,11 @@ namespace TelraNix
                     else
                     {
                         strTargetDirectory = textBoxPSTTarget.Text + "\\" + strFolder;
-                        DirectoryInfo targetDirInfo = Directory.CreateDirectory(strTargetDirectory);
+                        Directory.CreateDirectory(strTargetDirectory);
                     }
 
                     Aspose.Email.Storage.Pst.PersonalStorage p = null;
                     p = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(srcMboxFiles[i].ToString());
-
-                    string logFile = strTargetDirectory + "\\" + strFolder + "log" + ".htm";
 
                     try
                     {
@@ -101,19 +99,19 @@ namespace TelraNix
                     {
                         msg = "Note: All mails are combined in one .mbox file in each folder level. You can view the log file at the target directory.";
 
-                        DialogResult result2 = MainWindow.TopMostMessageBox.Show(msg, messageCaption);
+                        MainWindow.TopMostMessageBox.Show(msg, messageCaption);
                     }
 
                     string readmeFile = LogPath + @"\help.chm";
 
                     if (File.Exists(readmeFile))
                     {
-                        Process s = Process.Start(Properties.Resources._explorer_, readmeFile);
+                        Process.Start(Properties.Resources._explorer_, readmeFile);
                     }
 
                     if (Directory.Exists(comp))
                     {
-                        Process s = Process.Start(Properties.Resources._explorer_, comp);
+                        Process.Start(Properties.Resources._explorer_, comp);
                     }
                 }
                 else
@@ -152,7 +150,7 @@ namespace TelraNix
             catch (Exception ex)
             {
                 EnableControls();
-                DialogResult result2 = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -183,7 +181,7 @@ namespace TelraNix
                     string strTargetDirectory = string.Empty;
 
                     strTargetDirectory = textBoxPSTTarget.Text + "\\" + strFolder;
-                    DirectoryInfo targetDirInfo = Directory.CreateDirectory(strTargetDirectory);
+                    Directory.CreateDirectory(strTargetDirectory);
 
                     Aspose.Email.Storage.Pst.PersonalStorage p = null;
                     p = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(srcMboxFiles[i].ToString());
@@ -235,7 +233,7 @@ namespace TelraNix
 
                     EnableControls();
 
-                    DialogResult result = MainWindow.TopMostMessageBox.Show(msg, messageCaption);
+                    MainWindow.TopMostMessageBox.Show(msg, messageCaption);
 
                     if (itemsFailed)
                     {
@@ -248,7 +246,7 @@ namespace TelraNix
 
                     if (File.Exists(readmeFile))
                     {
-                        Process s = Process.Start(Properties.Resources._explorer_, readmeFile);
+                        Process.Start(Properties.Resources._explorer_, readmeFile);
                     }
 
                     if (Directory.Exists(comp))
@@ -290,7 +288,7 @@ namespace TelraNix
             catch (Exception ex)
             {
                 EnableControls();
-                DialogResult result2 = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -466,7 +464,7 @@ namespace TelraNix
 
                     setLanguage();
 
-                    bool bStatus = ResetSettings();
+                    ResetSettings();
                 }
             }
             catch
@@ -561,9 +559,6 @@ namespace TelraNix
         {
             try
             {
-                string searchExt = System.IO.Path.GetTempPath();
-                searchExt = searchExt + @"\dir.txt";
-
                 string s = string.Empty;
 
                 string[] a = Directory.GetFiles(strDir, "*.*", SearchOption.TopDirectoryOnly);
@@ -615,7 +610,7 @@ namespace TelraNix
 
                             string msg = ex.Message + "\n The file might be in-use or invalid one - please try again to cleanout the folder!";
 
-                            DialogResult result = System.Windows.Forms.MessageBox.Show(msg, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            System.Windows.Forms.MessageBox.Show(msg, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
                     }
                 }
