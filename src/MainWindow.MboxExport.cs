@@ -89,7 +89,7 @@ namespace TelraNix
                     {
                     }
 
-                    string comp = textBoxPSTTarget.Text;
+                    string targetPath = textBoxPSTTarget.Text;
 
                     EnableControls();
 
@@ -109,9 +109,9 @@ namespace TelraNix
                         Process.Start(Properties.Resources._explorer_, readmeFile);
                     }
 
-                    if (Directory.Exists(comp))
+                    if (Directory.Exists(targetPath))
                     {
-                        Process.Start(Properties.Resources._explorer_, comp);
+                        Process.Start(Properties.Resources._explorer_, targetPath);
                     }
                 }
                 else
@@ -229,7 +229,7 @@ namespace TelraNix
                     {
                     }
 
-                    string comp = textBoxPSTTarget.Text;
+                    string targetPath = textBoxPSTTarget.Text;
 
                     EnableControls();
 
@@ -249,8 +249,8 @@ namespace TelraNix
                         Process.Start(Properties.Resources._explorer_, readmeFile);
                     }
 
-                    if (Directory.Exists(comp))
-                        Process.Start(Properties.Resources._explorer_, comp);
+                    if (Directory.Exists(targetPath))
+                        Process.Start(Properties.Resources._explorer_, targetPath);
                 }
                 else
                 {
@@ -293,20 +293,20 @@ namespace TelraNix
         }
 
         /// <summary>
-        /// Shoosing the convert folder path
+        /// Gives the folder part of a file path, or the whole path when it has no backslash
         /// </summary>
         private string GetFolderPath(string expPstFile)
         {
-            string sname;
+            string folderPath;
 
             int pos = expPstFile.LastIndexOf("\\");
 
             if (pos != -1)
-                sname = expPstFile.Substring(0, pos);
+                folderPath = expPstFile.Substring(0, pos);
             else
-                sname = expPstFile;
+                folderPath = expPstFile;
 
-            return sname;
+            return folderPath;
         }
 
         /// <summary>
@@ -317,7 +317,7 @@ namespace TelraNix
             try
             {
                 string strMsg;
-                MessageBoxButtons strBtn;
+                MessageBoxButtons buttons;
 
                 try
                 {
@@ -330,9 +330,9 @@ namespace TelraNix
 
                             strMsg = "Conversion is under process - cannot close the window at this time";
 
-                            strBtn = MessageBoxButtons.OK;
+                            buttons = MessageBoxButtons.OK;
 
-                            MessageBox.Show(strMsg, messageCaption, strBtn, MessageBoxIcon.Warning);
+                            MessageBox.Show(strMsg, messageCaption, buttons, MessageBoxIcon.Warning);
 
                             if (workerThread != null)
                                 workerThread.Resume();
@@ -349,17 +349,17 @@ namespace TelraNix
 
                 strMsg = "Confirm termination of active conversion process?";
 
-                strBtn = MessageBoxButtons.YesNo;
+                buttons = MessageBoxButtons.YesNo;
 
-                DialogResult result = MessageBox.Show(strMsg, messageCaption, strBtn, MessageBoxIcon.Question);
+                DialogResult result = MessageBox.Show(strMsg, messageCaption, buttons, MessageBoxIcon.Question);
 
                 if (result == DialogResult.Yes)
                 {
-                    Process[] P = System.Diagnostics.Process.GetProcesses();
+                    Process[] processes = System.Diagnostics.Process.GetProcesses();
 
-                    for (int i = 0; i < P.Length; i++)
+                    for (int i = 0; i < processes.Length; i++)
                     {
-                        Process p = P[i];
+                        Process p = processes[i];
 
                         string name = p.ProcessName.ToLower();
 
@@ -513,12 +513,12 @@ namespace TelraNix
         private void messageBoxYesorNo(object sender, EventArgs e)
         {
             string strMsg;
-            MessageBoxButtons strButtons = MessageBoxButtons.YesNo;
+            MessageBoxButtons buttons = MessageBoxButtons.YesNo;
             DialogResult result;
 
             strMsg = "Selecting the attachment option activates the standalone tool. Do you want to enable the export attachment option?";
 
-            result = MessageBox.Show(strMsg, messageCaption, strButtons, MessageBoxIcon.Question);
+            result = MessageBox.Show(strMsg, messageCaption, buttons, MessageBoxIcon.Question);
 
             if (result == DialogResult.Yes)
                 ExpAttchExtFuncDomino = true;
