@@ -526,13 +526,13 @@ namespace TelraNix
                 ExpAttchExtFuncDomino = false;
         }
 
-        public void Add1(TreeNode treeNodes, string strSource, int iImage, int yImage)
+        public void Add1(TreeNode parentNode, string strSource, int imageIndex, int selectedImageIndex)
         {
             lbl1.Text = strSource + " - Processing";
 
             if (treeViewOST.Nodes.Count == 0)
             {
-                newPstNode = treeViewOST.Nodes.Add(strSource, strSource, iImage, yImage);
+                newPstNode = treeViewOST.Nodes.Add(strSource, strSource, imageIndex, selectedImageIndex);
 
                 treeViewOST.SelectedNode = treeViewOST.Nodes[0];
 
@@ -540,15 +540,15 @@ namespace TelraNix
             }
             else
             {
-                if (!(treeNodes.Nodes.ContainsKey(strSource)))
+                if (!(parentNode.Nodes.ContainsKey(strSource)))
                 {
-                    newPstNode = treeNodes.Nodes.Add(strSource, strSource, iImage, yImage);
+                    newPstNode = parentNode.Nodes.Add(strSource, strSource, imageIndex, selectedImageIndex);
 
                     newPstNode.Checked = true;
                 }
                 else
                 {
-                    newPstNode = treeNodes.Nodes[strSource];
+                    newPstNode = parentNode.Nodes[strSource];
                 }
             }
 
@@ -561,52 +561,52 @@ namespace TelraNix
             {
                 string s = string.Empty;
 
-                string[] a = Directory.GetFiles(strDir, "*.*", SearchOption.TopDirectoryOnly);
+                string[] files = Directory.GetFiles(strDir, "*.*", SearchOption.TopDirectoryOnly);
 
-                for (int i = 0; i < a.Length; i++)
+                for (int i = 0; i < files.Length; i++)
                 {
                     if (stopTreeFill)
                         break;
 
-                    s = a[i];
+                    s = files[i];
 
                     if (s.ToLower().EndsWith(".pst") || s.ToLower().EndsWith(".ost"))
                     {
-                        string folderName = string.Empty;
+                        string fileName = string.Empty;
 
-                        int fch = s.ToString().LastIndexOfAny(new[] { '\\', '/' });
+                        int fch = s.LastIndexOfAny(new[] { '\\', '/' });
 
                         if (fch != (-1))
                         {
-                            folderName = s.ToString().Substring(fch + 1);
+                            fileName = s.Substring(fch + 1);
                         }
 
-                        treeViewOST.Invoke(new Add(Add1), rootNode, folderName, 30, 30);
+                        treeViewOST.Invoke(new Add(Add1), rootNode, fileName, 30, 30);
 
                         newPstNode.Tag = strSourceDirectory;
 
-                        PersonalStorage srcPst1 = null;
+                        PersonalStorage pst = null;
 
                         try
                         {
-                            srcPst1 = PersonalStorage.FromFile(s);
+                            pst = PersonalStorage.FromFile(s);
 
                             treeViewOST.Invoke(new EventHandler(added), newPstNode, EventArgs.Empty);
 
-                            if (srcPst1.RootFolder.DisplayName.Length == 0)
+                            if (pst.RootFolder.DisplayName.Length == 0)
                                 rootDisplayName = "Outlook Data File";
                             else
-                                rootDisplayName = srcPst1.RootFolder.DisplayName;
+                                rootDisplayName = pst.RootFolder.DisplayName;
 
-                            MakeTreeViewMenu(srcPst1.RootFolder, srcPst1, newPstNode, 22);
+                            MakeTreeViewMenu(pst.RootFolder, pst, newPstNode, 22);
 
-                            srcPst1.Dispose();
+                            pst.Dispose();
 
                         }
                         catch (Exception ex)
                         {
-                            if (srcPst1 != null)
-                                srcPst1.Dispose();
+                            if (pst != null)
+                                pst.Dispose();
 
                             string msg = ex.Message + "\n The file might be in-use or invalid one - please try again to cleanout the folder!";
 
@@ -617,39 +617,39 @@ namespace TelraNix
 
                 s = string.Empty;
 
-                string[] sArr = Directory.GetDirectories(strDir, "*.*", SearchOption.TopDirectoryOnly);
+                string[] folders = Directory.GetDirectories(strDir, "*.*", SearchOption.TopDirectoryOnly);
 
-                for (int i = 0; i < sArr.Length; i++)
+                for (int i = 0; i < folders.Length; i++)
                 {
-                    s = sArr[i];
+                    s = folders[i];
 
                     string folderName = string.Empty;
 
-                    int fch = s.ToString().LastIndexOfAny(new[] { '\\', '/' });
+                    int fch = s.LastIndexOfAny(new[] { '\\', '/' });
 
                     if (fch != (-1))
                     {
-                        folderName = s.ToString().Substring(fch + 1);
+                        folderName = s.Substring(fch + 1);
                     }
 
-                    string[] a1 = Directory.GetFiles(s, "*.*", SearchOption.AllDirectories);
+                    string[] allFiles = Directory.GetFiles(s, "*.*", SearchOption.AllDirectories);
 
-                    if (a1.Length > 0)
+                    if (allFiles.Length > 0)
                     {
-                        bool bSearchVal = false;
+                        bool hasStore = false;
 
-                        for (int j = 0; j < a1.Length; j++)
+                        for (int j = 0; j < allFiles.Length; j++)
                         {
-                            string strTmp = a1[j];
+                            string strTmp = allFiles[j];
 
                             if (strTmp.ToLower().EndsWith(".pst") || strTmp.ToLower().EndsWith(".ost"))
                             {
-                                bSearchVal = true;
+                                hasStore = true;
                                 break;
                             }
                         }
 
-                        if (bSearchVal == true)
+                        if (hasStore)
                         {
                             treeViewOST.Invoke(new Add(Add1), rootNode, folderName, 29, 28);
 
