@@ -420,7 +420,7 @@ namespace TelraNix
 
             if (this.radioButtonSingleMBOX.Checked == true)
             {
-                int sch = strSourceDirectory.ToString().LastIndexOf('\\');
+                int sch = strSourceDirectory.LastIndexOf('\\');
 
                 if (sch != (-1))
                 {
@@ -452,7 +452,7 @@ namespace TelraNix
         /// <summary>
         /// Opens the help file and reloads the language settings afterwards
         /// </summary>
-        private void radioButtonSinglePST_CheckedChanged1(object sender, EventArgs e)
+        private void ShowHelpFile(object sender, EventArgs e)
         {
             try
             {
@@ -493,7 +493,7 @@ namespace TelraNix
 
                     if (iTot > 0)
                     {
-                        int sch = files[0].ToString().LastIndexOf('\\');
+                        int sch = files[0].LastIndexOf('\\');
 
                         if (sch != (-1))
                         {
@@ -674,11 +674,11 @@ namespace TelraNix
         /// <summary>
         /// Adds a folder node with a matching icon to the Source/Folder window
         /// </summary>
-        private void MakeTreeViewMenu(string sPstFile, TreeNode rootNode, FolderInfo rootFInfo)
+        private void MakeTreeViewMenu(string folderPath, TreeNode rootNode, FolderInfo rootFInfo)
         {
             try
             {
-                string exceptionFolder = string.Empty;
+                string folderName = string.Empty;
 
                 bool bStatus = true;
 
@@ -688,9 +688,9 @@ namespace TelraNix
 
                     bStatus = false;
 
-                    exceptionFolder = sPstFile;
+                    folderName = folderPath;
 
-                    string s = exceptionFolder;
+                    string s = folderName;
 
                     int foldImageno = 22;
 
@@ -730,11 +730,11 @@ namespace TelraNix
 
                     if (bStatus == true)
                     {
-                        exceptionFolder = sPstFile.Remove(0, sch + 1);
+                        folderName = folderPath.Remove(0, sch + 1);
 
-                        if (exceptionFolder.Length > 0)
+                        if (folderName.Length > 0)
                         {
-                            MakeTreeViewMenu(exceptionFolder, newChild, rootFInfo);
+                            MakeTreeViewMenu(folderName, newChild, rootFInfo);
 
                             return;
                         }
