@@ -12,7 +12,7 @@ namespace TelraNix
     public partial class MainWindow : System.Windows.Forms.Form
     {
         /// <summary>
-        /// Function for converting PST into MBOX files on windows based system operating system
+        /// Function for converting PST into MBOX files on windows based system
         /// </summary>
         private void ExportPSTtoMBOX()
         {
@@ -43,16 +43,15 @@ namespace TelraNix
                         Directory.CreateDirectory(strTargetDirectory);
                     }
 
-                    Aspose.Email.Storage.Pst.PersonalStorage p = null;
-                    p = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                    PersonalStorage sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
 
                     try
                     {
-                        ReadFolderStructure(4, p.RootFolder, p, null, strTargetDirectory, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                        ReadFolderStructure(4, sourcePst.RootFolder, sourcePst, null, strTargetDirectory, srcMboxFiles[i].ToString(), "", null, null, null, null);
                     }
                     finally
                     {
-                        p.Dispose();
+                        sourcePst.Dispose();
                     }
 
                     if (rerunRequested)
@@ -183,16 +182,15 @@ namespace TelraNix
                     strTargetDirectory = textBoxPSTTarget.Text + "\\" + strFolder;
                     Directory.CreateDirectory(strTargetDirectory);
 
-                    Aspose.Email.Storage.Pst.PersonalStorage p = null;
-                    p = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                    PersonalStorage sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
 
                     try
                     {
-                        ReadFolderStructure(3, p.RootFolder, p, null, strTargetDirectory, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                        ReadFolderStructure(3, sourcePst.RootFolder, sourcePst, null, strTargetDirectory, srcMboxFiles[i].ToString(), "", null, null, null, null);
                     }
                     finally
                     {
-                        p.Dispose();
+                        sourcePst.Dispose();
                     }
 
                     if (rerunRequested)
