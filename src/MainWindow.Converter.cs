@@ -12,7 +12,6 @@
  */
 using System;
 using System.IO;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows.Forms;
 using Chilkat;
@@ -61,21 +60,20 @@ namespace TelraNix
                         else
                         {
                             p_PathStore = textBoxPSTTarget.Text + "\\" + Fname;
-                            DirectoryInfo ddd = Directory.CreateDirectory(p_PathStore);
+                            Directory.CreateDirectory(p_PathStore);
                         }
 
-                        PersonalStorage pstNew = null;
                         // The store stays open only for one file. ReadFolderStructure receives its
                         // root folder, the store itself, the target folder and the source path,
                         // and Dispose releases the file before the next one is opened.
-                        pstNew = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                        PersonalStorage sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
                         try
                         {
-                            ReadFolderStructure(2, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                            ReadFolderStructure(2, sourcePst.RootFolder, sourcePst, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
                         }
                         finally
                         {
-                            pstNew.Dispose();
+                            sourcePst.Dispose();
                         }
                         // rerunRequested is checked only between files, so an abort raised during
                         // ReadFolderStructure still lets the current store be disposed first.
@@ -105,13 +103,11 @@ namespace TelraNix
                         WriteLog(ExitStatisticsLog);
                         if (pauseRequested)
                         {
-                            string[] LINES = new string[] { "+SUCCESS : " };
-                            WriteLog(String.Concat(LINES));
+                            WriteLog("+SUCCESS : ");
                         }
                         else
                         {
-                            string[] LINES = new string[] { "+SUCCESS : " };
-                            WriteLog(String.Concat(LINES));
+                            WriteLog("+SUCCESS : ");
                         }
                     }
                     catch
@@ -128,7 +124,7 @@ namespace TelraNix
                     if (itemsFailed)
                     {
                         szMessageBox = "日志结果是否有错误?";
-                        DialogResult res = TopMostMessageBox.Show(szMessageBox, messageCaption);
+                        TopMostMessageBox.Show(szMessageBox, messageCaption);
                     }
 
                     // The detail log lives under LogPath in an Excel subfolder, and each xdg-open
@@ -216,7 +212,7 @@ namespace TelraNix
                 szDSTPath += "\\Meta";
                 if (!Directory.Exists(szDSTPath))
                 {
-                    DirectoryInfo dddMeta = Directory.CreateDirectory(szDSTPath);
+                    Directory.CreateDirectory(szDSTPath);
                     RGE.WriteOPIM(szDSTPath, OPIMType.Directory);
                 }
 
@@ -239,11 +235,11 @@ namespace TelraNix
                 }
 
                 // InfoStore is the folder handed to the conversion loop as its output root.
-                string PSIFilePath = textBoxPSTTarget.Text + "\\InfoStore";
-                if (!Directory.Exists(PSIFilePath))
+                string infoStorePath = textBoxPSTTarget.Text + "\\InfoStore";
+                if (!Directory.Exists(infoStorePath))
                 {
-                    DirectoryInfo ddd = Directory.CreateDirectory(PSIFilePath);
-                    RGE.WriteOPIM(PSIFilePath, OPIMType.Directory);
+                    Directory.CreateDirectory(infoStorePath);
+                    RGE.WriteOPIM(infoStorePath, OPIMType.Directory);
                 }
 
                 for (int i = 0; i < srcMboxFiles.Count; i++)
@@ -267,26 +263,25 @@ namespace TelraNix
                             // InfoStore. A per-file folder is created and registered with
                             // RGE.WriteOPIM only when it does not exist yet.
                             if (combineFilesCheckBox.Checked)
-                                p_PathStore = PSIFilePath;
+                                p_PathStore = infoStorePath;
                             else
                             {
-                                p_PathStore = PSIFilePath + "\\" + Fname;
+                                p_PathStore = infoStorePath + "\\" + Fname;
                                 if (!Directory.Exists(p_PathStore))
                                 {
-                                    DirectoryInfo ddd = Directory.CreateDirectory(p_PathStore);
+                                    Directory.CreateDirectory(p_PathStore);
                                     RGE.WriteOPIM(p_PathStore, OPIMType.Directory);
                                 }
                             }
 
-                            PersonalStorage pstNew = null;
-                            pstNew = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                            PersonalStorage sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
                             try
                             {
-                                ReadFolderStructure(22, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                                ReadFolderStructure(22, sourcePst.RootFolder, sourcePst, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
                             }
                             finally
                             {
-                                pstNew.Dispose();
+                                sourcePst.Dispose();
                             }
                             if (rerunRequested)
                                 break;
@@ -369,7 +364,7 @@ namespace TelraNix
                         // Any exception from the zip steps shows this message. Execution then
                         // continues to the completion steps with LSuccess as it stood when the
                         // exception occurred.
-                        DialogResult dlResult = MessageBox.Show("Could not Delete chosen PST please check if your PST is opened at this moment, and then try again.");
+                        MessageBox.Show("Could not Delete chosen PST please check if your PST is opened at this moment, and then try again.");
                     }
 
                     string szMessageBox;
@@ -411,13 +406,11 @@ namespace TelraNix
 
                         if (pauseRequested)
                         {
-                            string[] LINES = new string[] { "+SUCCESS : " };
-                            WriteLog(String.Concat(LINES));
+                            WriteLog("+SUCCESS : ");
                         }
                         else
                         {
-                            string[] LINES = new string[] { "+SUCCESS : " };
-                            WriteLog(String.Concat(LINES));
+                            WriteLog("+SUCCESS : ");
                         }
                     }
                     catch
@@ -428,11 +421,11 @@ namespace TelraNix
                     // local variables.
                     EnableControls();
 
-                    DialogResult dlResultF = TopMostMessageBox.Show(szMessageBox, messageCaption);
+                    TopMostMessageBox.Show(szMessageBox, messageCaption);
                     if (itemsFailed)
                     {
                         szMessageBox = "日志结果是否有错误?";
-                        DialogResult res = TopMostMessageBox.Show(szMessageBox, messageCaption);
+                        TopMostMessageBox.Show(szMessageBox, messageCaption);
                     }
 
                     // Same finish as the other conversions, except that the folder check uses the
@@ -511,20 +504,19 @@ namespace TelraNix
                         else
                         {
                             p_PathStore = textBoxPSTTarget.Text + "\\" + Fname;
-                            DirectoryInfo ddd = Directory.CreateDirectory(p_PathStore);
+                            Directory.CreateDirectory(p_PathStore);
                         }
 
-                        PersonalStorage pstNew = null;
-                        pstNew = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                        PersonalStorage sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
                         // Only this mode argument differs from the other direct conversion; output
                         // placement follows combineFilesCheckBox exactly as it does there.
                         try
                         {
-                            ReadFolderStructure(16, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                            ReadFolderStructure(16, sourcePst.RootFolder, sourcePst, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
                         }
                         finally
                         {
-                            pstNew.Dispose();
+                            sourcePst.Dispose();
                         }
                         if (rerunRequested)
                             break;
@@ -548,13 +540,11 @@ namespace TelraNix
                         WriteLog(ExitStatisticsLog);
                         if (pauseRequested)
                         {
-                            string[] LINES = new string[] { "+SUCCESS : " };
-                            WriteLog(String.Concat(LINES));
+                            WriteLog("+SUCCESS : ");
                         }
                         else
                         {
-                            string[] LINES = new string[] { "+SUCCESS : " };
-                            WriteLog(String.Concat(LINES));
+                            WriteLog("+SUCCESS : ");
                         }
                     }
                     catch
@@ -569,7 +559,7 @@ namespace TelraNix
                     if (itemsFailed)
                     {
                         szMessageBox = "日志结果是否有错误?";
-                        DialogResult res = TopMostMessageBox.Show(szMessageBox, messageCaption);
+                        TopMostMessageBox.Show(szMessageBox, messageCaption);
                     }
 
                     string LogPathE = LogPath + "\\Excel\\Log_Detail.xls";
@@ -644,20 +634,19 @@ namespace TelraNix
                         else
                         {
                             p_PathStore = textBoxPSTTarget.Text + "\\" + Fname;
-                            DirectoryInfo ddd = Directory.CreateDirectory(p_PathStore);
+                            Directory.CreateDirectory(p_PathStore);
                         }
 
-                        PersonalStorage pstNew = null;
-                        pstNew = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                        PersonalStorage sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
                         // Mode 17 is the only input that differs from the other direct
                         // conversions; the store is disposed before the abort check as elsewhere.
                         try
                         {
-                            ReadFolderStructure(17, pstNew.RootFolder, pstNew, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                            ReadFolderStructure(17, sourcePst.RootFolder, sourcePst, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
                         }
                         finally
                         {
-                            pstNew.Dispose();
+                            sourcePst.Dispose();
                         }
                         if (rerunRequested)
                             break;
@@ -681,13 +670,11 @@ namespace TelraNix
                         WriteLog(ExitStatisticsLog);
                         if (pauseRequested)
                         {
-                            string[] LINES = new string[] { "+SUCCESS : " };
-                            WriteLog(String.Concat(LINES));
+                            WriteLog("+SUCCESS : ");
                         }
                         else
                         {
-                            string[] LINES = new string[] { "+SUCCESS : " };
-                            WriteLog(String.Concat(LINES));
+                            WriteLog("+SUCCESS : ");
                         }
                     }
                     catch
@@ -698,7 +685,7 @@ namespace TelraNix
                     // dialogs.
                     string DSTPathTemp = textBoxPSTTarget.Text;
                     EnableControls();
-                    DialogResult dlResultF = TopMostMessageBox.Show(szMessageBox, messageCaption);
+                    TopMostMessageBox.Show(szMessageBox, messageCaption);
                     if (itemsFailed)
                     {
                         szMessageBox = "日志结果是否有错误?";
@@ -746,7 +733,7 @@ namespace TelraNix
                 // Exceptions that escape both the loop and the finish steps end up here and are
                 // shown as a plain message.
                 EnableControls();
-                DialogResult dlResultE = MessageBox.Show(Ex.Message);
+                MessageBox.Show(Ex.Message);
             }
         }
     }

@@ -1,14 +1,8 @@
 using System;
 using System.IO;
-using System.Net.Mail;
-using System.Linq;
-using System.Xml.Serialization;
 using System.Diagnostics;
-using System.ComponentModel;
 using System.Windows.Forms;
-using Aspose.Email;
 using Aspose.Email.Storage.Pst;
-using Aspose.Email.Mapi;
 
 namespace TelraNix
 {
@@ -18,7 +12,7 @@ namespace TelraNix
     public partial class MainWindow : System.Windows.Forms.Form
     {
         /// <summary>
-        /// Function for converting PST into MBOX files on windows based system operating system
+        /// Function for converting PST into MBOX files on windows based system
         /// </summary>
         private void ExportPSTtoMBOX()
         {
@@ -46,21 +40,18 @@ namespace TelraNix
                     else
                     {
                         strTargetDirectory = textBoxPSTTarget.Text + "\\" + strFolder;
-                        DirectoryInfo targetDirInfo = Directory.CreateDirectory(strTargetDirectory);
+                        Directory.CreateDirectory(strTargetDirectory);
                     }
 
-                    Aspose.Email.Storage.Pst.PersonalStorage p = null;
-                    p = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(srcMboxFiles[i].ToString());
-
-                    string logFile = strTargetDirectory + "\\" + strFolder + "log" + ".htm";
+                    PersonalStorage sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
 
                     try
                     {
-                        ReadFolderStructure(4, p.RootFolder, p, null, strTargetDirectory, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                        ReadFolderStructure(4, sourcePst.RootFolder, sourcePst, null, strTargetDirectory, srcMboxFiles[i].ToString(), "", null, null, null, null);
                     }
                     finally
                     {
-                        p.Dispose();
+                        sourcePst.Dispose();
                     }
 
                     if (rerunRequested)
@@ -97,7 +88,7 @@ namespace TelraNix
                     {
                     }
 
-                    string comp = textBoxPSTTarget.Text;
+                    string targetPath = textBoxPSTTarget.Text;
 
                     EnableControls();
 
@@ -107,19 +98,19 @@ namespace TelraNix
                     {
                         msg = "Note: All mails are combined in one .mbox file in each folder level. You can view the log file at the target directory.";
 
-                        DialogResult result2 = MainWindow.TopMostMessageBox.Show(msg, messageCaption);
+                        MainWindow.TopMostMessageBox.Show(msg, messageCaption);
                     }
 
                     string readmeFile = LogPath + @"\help.chm";
 
                     if (File.Exists(readmeFile))
                     {
-                        Process s = Process.Start(Properties.Resources._explorer_, readmeFile);
+                        Process.Start(Properties.Resources._explorer_, readmeFile);
                     }
 
-                    if (Directory.Exists(comp))
+                    if (Directory.Exists(targetPath))
                     {
-                        Process s = Process.Start(Properties.Resources._explorer_, comp);
+                        Process.Start(Properties.Resources._explorer_, targetPath);
                     }
                 }
                 else
@@ -158,7 +149,7 @@ namespace TelraNix
             catch (Exception ex)
             {
                 EnableControls();
-                DialogResult result2 = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -189,18 +180,17 @@ namespace TelraNix
                     string strTargetDirectory = string.Empty;
 
                     strTargetDirectory = textBoxPSTTarget.Text + "\\" + strFolder;
-                    DirectoryInfo targetDirInfo = Directory.CreateDirectory(strTargetDirectory);
+                    Directory.CreateDirectory(strTargetDirectory);
 
-                    Aspose.Email.Storage.Pst.PersonalStorage p = null;
-                    p = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                    PersonalStorage sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
 
                     try
                     {
-                        ReadFolderStructure(3, p.RootFolder, p, null, strTargetDirectory, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                        ReadFolderStructure(3, sourcePst.RootFolder, sourcePst, null, strTargetDirectory, srcMboxFiles[i].ToString(), "", null, null, null, null);
                     }
                     finally
                     {
-                        p.Dispose();
+                        sourcePst.Dispose();
                     }
 
                     if (rerunRequested)
@@ -237,11 +227,11 @@ namespace TelraNix
                     {
                     }
 
-                    string comp = textBoxPSTTarget.Text;
+                    string targetPath = textBoxPSTTarget.Text;
 
                     EnableControls();
 
-                    DialogResult result = MainWindow.TopMostMessageBox.Show(msg, messageCaption);
+                    MainWindow.TopMostMessageBox.Show(msg, messageCaption);
 
                     if (itemsFailed)
                     {
@@ -254,11 +244,11 @@ namespace TelraNix
 
                     if (File.Exists(readmeFile))
                     {
-                        Process s = Process.Start(Properties.Resources._explorer_, readmeFile);
+                        Process.Start(Properties.Resources._explorer_, readmeFile);
                     }
 
-                    if (Directory.Exists(comp))
-                        Process.Start(Properties.Resources._explorer_, comp);
+                    if (Directory.Exists(targetPath))
+                        Process.Start(Properties.Resources._explorer_, targetPath);
                 }
                 else
                 {
@@ -296,25 +286,25 @@ namespace TelraNix
             catch (Exception ex)
             {
                 EnableControls();
-                DialogResult result2 = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
         /// <summary>
-        /// Shoosing the convert folder path
+        /// Gives the folder part of a file path, or the whole path when it has no backslash
         /// </summary>
         private string GetFolderPath(string expPstFile)
         {
-            string sname;
+            string folderPath;
 
             int pos = expPstFile.LastIndexOf("\\");
 
             if (pos != -1)
-                sname = expPstFile.Substring(0, pos);
+                folderPath = expPstFile.Substring(0, pos);
             else
-                sname = expPstFile;
+                folderPath = expPstFile;
 
-            return sname;
+            return folderPath;
         }
 
         /// <summary>
@@ -325,7 +315,7 @@ namespace TelraNix
             try
             {
                 string strMsg;
-                MessageBoxButtons strBtn;
+                MessageBoxButtons buttons;
 
                 try
                 {
@@ -338,9 +328,9 @@ namespace TelraNix
 
                             strMsg = "Conversion is under process - cannot close the window at this time";
 
-                            strBtn = MessageBoxButtons.OK;
+                            buttons = MessageBoxButtons.OK;
 
-                            MessageBox.Show(strMsg, messageCaption, strBtn, MessageBoxIcon.Warning);
+                            MessageBox.Show(strMsg, messageCaption, buttons, MessageBoxIcon.Warning);
 
                             if (workerThread != null)
                                 workerThread.Resume();
@@ -357,17 +347,17 @@ namespace TelraNix
 
                 strMsg = "Confirm termination of active conversion process?";
 
-                strBtn = MessageBoxButtons.YesNo;
+                buttons = MessageBoxButtons.YesNo;
 
-                DialogResult result = MessageBox.Show(strMsg, messageCaption, strBtn, MessageBoxIcon.Question);
+                DialogResult result = MessageBox.Show(strMsg, messageCaption, buttons, MessageBoxIcon.Question);
 
                 if (result == DialogResult.Yes)
                 {
-                    Process[] P = System.Diagnostics.Process.GetProcesses();
+                    Process[] processes = System.Diagnostics.Process.GetProcesses();
 
-                    for (int i = 0; i < P.Length; i++)
+                    for (int i = 0; i < processes.Length; i++)
                     {
-                        Process p = P[i];
+                        Process p = processes[i];
 
                         string name = p.ProcessName.ToLower();
 
@@ -428,7 +418,7 @@ namespace TelraNix
 
             if (this.radioButtonSingleMBOX.Checked == true)
             {
-                int sch = strSourceDirectory.ToString().LastIndexOf('\\');
+                int sch = strSourceDirectory.LastIndexOf('\\');
 
                 if (sch != (-1))
                 {
@@ -460,7 +450,7 @@ namespace TelraNix
         /// <summary>
         /// Opens the help file and reloads the language settings afterwards
         /// </summary>
-        private void radioButtonSinglePST_CheckedChanged1(object sender, EventArgs e)
+        private void ShowHelpFile(object sender, EventArgs e)
         {
             try
             {
@@ -472,7 +462,7 @@ namespace TelraNix
 
                     setLanguage();
 
-                    bool bStatus = ResetSettings();
+                    ResetSettings();
                 }
             }
             catch
@@ -501,7 +491,7 @@ namespace TelraNix
 
                     if (iTot > 0)
                     {
-                        int sch = files[0].ToString().LastIndexOf('\\');
+                        int sch = files[0].LastIndexOf('\\');
 
                         if (sch != (-1))
                         {
@@ -521,12 +511,12 @@ namespace TelraNix
         private void messageBoxYesorNo(object sender, EventArgs e)
         {
             string strMsg;
-            MessageBoxButtons strButtons = MessageBoxButtons.YesNo;
+            MessageBoxButtons buttons = MessageBoxButtons.YesNo;
             DialogResult result;
 
             strMsg = "Selecting the attachment option activates the standalone tool. Do you want to enable the export attachment option?";
 
-            result = MessageBox.Show(strMsg, messageCaption, strButtons, MessageBoxIcon.Question);
+            result = MessageBox.Show(strMsg, messageCaption, buttons, MessageBoxIcon.Question);
 
             if (result == DialogResult.Yes)
                 ExpAttchExtFuncDomino = true;
@@ -534,13 +524,13 @@ namespace TelraNix
                 ExpAttchExtFuncDomino = false;
         }
 
-        public void Add1(TreeNode treeNodes, string strSource, int iImage, int yImage)
+        public void Add1(TreeNode parentNode, string strSource, int imageIndex, int selectedImageIndex)
         {
             lbl1.Text = strSource + " - Processing";
 
             if (treeViewOST.Nodes.Count == 0)
             {
-                newPstNode = treeViewOST.Nodes.Add(strSource, strSource, iImage, yImage);
+                newPstNode = treeViewOST.Nodes.Add(strSource, strSource, imageIndex, selectedImageIndex);
 
                 treeViewOST.SelectedNode = treeViewOST.Nodes[0];
 
@@ -548,15 +538,15 @@ namespace TelraNix
             }
             else
             {
-                if (!(treeNodes.Nodes.ContainsKey(strSource)))
+                if (!(parentNode.Nodes.ContainsKey(strSource)))
                 {
-                    newPstNode = treeNodes.Nodes.Add(strSource, strSource, iImage, yImage);
+                    newPstNode = parentNode.Nodes.Add(strSource, strSource, imageIndex, selectedImageIndex);
 
                     newPstNode.Checked = true;
                 }
                 else
                 {
-                    newPstNode = treeNodes.Nodes[strSource];
+                    newPstNode = parentNode.Nodes[strSource];
                 }
             }
 
@@ -567,100 +557,97 @@ namespace TelraNix
         {
             try
             {
-                string searchExt = System.IO.Path.GetTempPath();
-                searchExt = searchExt + @"\dir.txt";
-
                 string s = string.Empty;
 
-                string[] a = Directory.GetFiles(strDir, "*.*", SearchOption.TopDirectoryOnly);
+                string[] files = Directory.GetFiles(strDir, "*.*", SearchOption.TopDirectoryOnly);
 
-                for (int i = 0; i < a.Length; i++)
+                for (int i = 0; i < files.Length; i++)
                 {
                     if (stopTreeFill)
                         break;
 
-                    s = a[i];
+                    s = files[i];
 
                     if (s.ToLower().EndsWith(".pst") || s.ToLower().EndsWith(".ost"))
                     {
-                        string folderName = string.Empty;
+                        string fileName = string.Empty;
 
-                        int fch = s.ToString().LastIndexOfAny(new[] { '\\', '/' });
+                        int fch = s.LastIndexOfAny(new[] { '\\', '/' });
 
                         if (fch != (-1))
                         {
-                            folderName = s.ToString().Substring(fch + 1);
+                            fileName = s.Substring(fch + 1);
                         }
 
-                        treeViewOST.Invoke(new Add(Add1), rootNode, folderName, 30, 30);
+                        treeViewOST.Invoke(new Add(Add1), rootNode, fileName, 30, 30);
 
                         newPstNode.Tag = strSourceDirectory;
 
-                        PersonalStorage srcPst1 = null;
+                        PersonalStorage pst = null;
 
                         try
                         {
-                            srcPst1 = PersonalStorage.FromFile(s);
+                            pst = PersonalStorage.FromFile(s);
 
                             treeViewOST.Invoke(new EventHandler(added), newPstNode, EventArgs.Empty);
 
-                            if (srcPst1.RootFolder.DisplayName.Length == 0)
+                            if (pst.RootFolder.DisplayName.Length == 0)
                                 rootDisplayName = "Outlook Data File";
                             else
-                                rootDisplayName = srcPst1.RootFolder.DisplayName;
+                                rootDisplayName = pst.RootFolder.DisplayName;
 
-                            MakeTreeViewMenu(srcPst1.RootFolder, srcPst1, newPstNode, 22);
+                            MakeTreeViewMenu(pst.RootFolder, pst, newPstNode, 22);
 
-                            srcPst1.Dispose();
+                            pst.Dispose();
 
                         }
                         catch (Exception ex)
                         {
-                            if (srcPst1 != null)
-                                srcPst1.Dispose();
+                            if (pst != null)
+                                pst.Dispose();
 
                             string msg = ex.Message + "\n The file might be in-use or invalid one - please try again to cleanout the folder!";
 
-                            DialogResult result = System.Windows.Forms.MessageBox.Show(msg, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            System.Windows.Forms.MessageBox.Show(msg, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
                     }
                 }
 
                 s = string.Empty;
 
-                string[] sArr = Directory.GetDirectories(strDir, "*.*", SearchOption.TopDirectoryOnly);
+                string[] folders = Directory.GetDirectories(strDir, "*.*", SearchOption.TopDirectoryOnly);
 
-                for (int i = 0; i < sArr.Length; i++)
+                for (int i = 0; i < folders.Length; i++)
                 {
-                    s = sArr[i];
+                    s = folders[i];
 
                     string folderName = string.Empty;
 
-                    int fch = s.ToString().LastIndexOfAny(new[] { '\\', '/' });
+                    int fch = s.LastIndexOfAny(new[] { '\\', '/' });
 
                     if (fch != (-1))
                     {
-                        folderName = s.ToString().Substring(fch + 1);
+                        folderName = s.Substring(fch + 1);
                     }
 
-                    string[] a1 = Directory.GetFiles(s, "*.*", SearchOption.AllDirectories);
+                    string[] allFiles = Directory.GetFiles(s, "*.*", SearchOption.AllDirectories);
 
-                    if (a1.Length > 0)
+                    if (allFiles.Length > 0)
                     {
-                        bool bSearchVal = false;
+                        bool hasStore = false;
 
-                        for (int j = 0; j < a1.Length; j++)
+                        for (int j = 0; j < allFiles.Length; j++)
                         {
-                            string strTmp = a1[j];
+                            string strTmp = allFiles[j];
 
                             if (strTmp.ToLower().EndsWith(".pst") || strTmp.ToLower().EndsWith(".ost"))
                             {
-                                bSearchVal = true;
+                                hasStore = true;
                                 break;
                             }
                         }
 
-                        if (bSearchVal == true)
+                        if (hasStore)
                         {
                             treeViewOST.Invoke(new Add(Add1), rootNode, folderName, 29, 28);
 
@@ -685,11 +672,11 @@ namespace TelraNix
         /// <summary>
         /// Adds a folder node with a matching icon to the Source/Folder window
         /// </summary>
-        private void MakeTreeViewMenu(string sPstFile, TreeNode rootNode, FolderInfo rootFInfo)
+        private void MakeTreeViewMenu(string folderPath, TreeNode rootNode, FolderInfo rootFInfo)
         {
             try
             {
-                string exceptionFolder = string.Empty;
+                string folderName = string.Empty;
 
                 bool bStatus = true;
 
@@ -699,9 +686,9 @@ namespace TelraNix
 
                     bStatus = false;
 
-                    exceptionFolder = sPstFile;
+                    folderName = folderPath;
 
-                    string s = exceptionFolder;
+                    string s = folderName;
 
                     int foldImageno = 22;
 
@@ -741,11 +728,11 @@ namespace TelraNix
 
                     if (bStatus == true)
                     {
-                        exceptionFolder = sPstFile.Remove(0, sch + 1);
+                        folderName = folderPath.Remove(0, sch + 1);
 
-                        if (exceptionFolder.Length > 0)
+                        if (folderName.Length > 0)
                         {
-                            MakeTreeViewMenu(exceptionFolder, newChild, rootFInfo);
+                            MakeTreeViewMenu(folderName, newChild, rootFInfo);
 
                             return;
                         }
