@@ -36,8 +36,8 @@ namespace TelraNix
             else
             {
                 strSrcFiles_EMLNSF_From.Clear();
-                srcMboxFiles.Clear();
-                srcMboxSourceDirPath.Clear();
+                sourceFiles.Clear();
+                sourceDirPaths.Clear();
 
                 strSourceDirectory = textBoxSourceDir.Text;
 
@@ -69,9 +69,9 @@ namespace TelraNix
                     if (FileFound)
                     {
                         bool MatchFound = false;
-                        for (int j = 0; j < srcMboxFiles.Count; j++)
+                        for (int j = 0; j < sourceFiles.Count; j++)
                         {
-                            if (strFilePath == srcMboxFiles[j].ToString())
+                            if (strFilePath == sourceFiles[j].ToString())
                             {
                                 MatchFound = true;
                                 break;
@@ -79,8 +79,8 @@ namespace TelraNix
                         }
                         if (!MatchFound)
                         {
-                            srcMboxFiles.Add(strFilePath);
-                            srcMboxSourceDirPath.Add(strSelectedSourceDirs[i]);
+                            sourceFiles.Add(strFilePath);
+                            sourceDirPaths.Add(strSelectedSourceDirs[i]);
                         }
 
                         try

@@ -233,7 +233,7 @@ namespace TelraNix
         // PST sources take mode 11, OST sources mode 24.
         private void CopyStoresToMailbox()
         {
-            if (this.srcMboxFiles.Count > 0 && Path.GetExtension(this.srcMboxFiles[0].ToString()).Equals(".ost", StringComparison.OrdinalIgnoreCase))
+            if (this.sourceFiles.Count > 0 && Path.GetExtension(this.sourceFiles[0].ToString()).Equals(".ost", StringComparison.OrdinalIgnoreCase))
             {
                 this.EWSOST2ExchRecursiveCopyDirStructure();
             }

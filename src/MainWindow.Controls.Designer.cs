@@ -162,13 +162,13 @@ namespace TelraNix
             this.comboBoxConvSubType = Make<ComboBox>("comboBoxConvSubType", "");
             this.comboBoxConvSubType.Items.AddRange(new object[] { "0", "1" });
             this.checkBoxFileNaming = Make<CheckBox>("checkBoxFileNaming", "Naming");
-            this.checkBoxFileNaming.CheckedChanged += new EventHandler(this.checkBoxArchive_CheckedChanged);
+            this.checkBoxFileNaming.CheckedChanged += new EventHandler(this.checkBoxFileNaming_CheckedChanged);
             this.comboBoxFileNamePattern = Make<ComboBox>("comboBoxFileNamePattern", "");
             for (int pattern = 0; pattern <= 9; pattern++)
             {
                 this.comboBoxFileNamePattern.Items.Add(pattern.ToString());
             }
-            this.comboBoxFileNamePattern.SelectedIndexChanged += new EventHandler(this.comboBoxSelectType_SelectedIndexChanged);
+            this.comboBoxFileNamePattern.SelectedIndexChanged += new EventHandler(this.comboBoxFileNamePattern_SelectedIndexChanged);
             this.cbUseFromList_FWdMsg = Make<CheckBox>("cbUseFromList_FWdMsg", "Use sender list");
             this.chkEncrypt = Make<CheckBox>("chkEncrypt", "Encrypt");
             this.lnkPassword = Make<LinkLabel>("lnkPassword", "Password");
@@ -277,14 +277,14 @@ namespace TelraNix
             this.cc48a1fa61377c0737e1be06a5b8952a6 = new ToolStripMenuItem();
 
             this.comboBoxSelFile.SelectedIndexChanged += new EventHandler(this.comboBoxSelFile_SelectedIndexChanged);
-            this.comboBoxConvType.SelectedIndexChanged += new EventHandler(this.comboBoxEMLPwd_SelectedIndexChanged);
+            this.comboBoxConvType.SelectedIndexChanged += new EventHandler(this.comboBoxConvType_SelectedIndexChanged);
             this.buttonBrowse.Click += new EventHandler(this.cmdBrowse_Click);
-            this.checkBoxMapUsers.CheckedChanged += new EventHandler(this.checkBoxExportFullName_CheckedChanged);
-            this.radioButtonSingleMBOX.CheckedChanged += new EventHandler(this.radioButtonSinglePST_CheckedChanged);
+            this.checkBoxMapUsers.CheckedChanged += new EventHandler(this.checkBoxMapUsers_CheckedChanged);
+            this.radioButtonSingleMBOX.CheckedChanged += new EventHandler(this.radioButtonSingleMBOX_CheckedChanged);
             this.buttonAddFiles.Click += new EventHandler(this.SelectArchive);
             this.btnSelectFolder.Click += new EventHandler(this.btnSelectFolder_Click);
-            this.btnCompare.Click += new EventHandler(this.btnProc_Click);
-            this.lstAllUserData.CellClick += new DataGridViewCellEventHandler(this.dgvProf_CellMouseDown);
+            this.btnCompare.Click += new EventHandler(this.btnCompare_Click);
+            this.lstAllUserData.CellClick += new DataGridViewCellEventHandler(this.lstAllUserData_CellClick);
             this.DragEnter += new DragEventHandler(this.MainWindow_DragEnter);
             this.DragDrop += new DragEventHandler(this.MainWindow_DragDrop);
             ToolStripMenuItem exitItem = new ToolStripMenuItem { Name = "exitToolStripMenuItem", Text = "Exit" };

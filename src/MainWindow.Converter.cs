@@ -1,5 +1,5 @@
 /*
- * Runs the batch conversions started from the main window. Each entry point walks srcMboxFiles,
+ * Runs the batch conversions started from the main window. Each entry point walks sourceFiles,
  * opens every entry with Aspose.Email's PersonalStorage and hands its root folder to
  * ReadFolderStructure along with a numeric mode and an output folder. Start_EML_to_PST also first
  * lays down a packaged skeleton (Archive, Meta\Info, Meta\PkgInfo, InfoStore) and afterwards zips
@@ -23,7 +23,7 @@ namespace TelraNix
     public partial class MainWindow : System.Windows.Forms.Form
     {
         /// <summary>
-        /// Converts every file in srcMboxFiles with ReadFolderStructure mode 2 into textBoxPSTTarget,
+        /// Converts every file in sourceFiles with ReadFolderStructure mode 2 into textBoxPSTTarget,
         /// then runs either the finish or the restart steps; any exception that escapes to the
         /// outer catch is shown in a plain message box.
         /// </summary>
@@ -34,9 +34,9 @@ namespace TelraNix
                 // Files are handled in list order. The loop stops early when pauseRequested is set,
                 // before the current file is converted, so with it set no file is converted at
                 // all. It also stops when rerunRequested is raised after a file.
-                for (int i = 0; i < srcMboxFiles.Count; i++)
+                for (int i = 0; i < sourceFiles.Count; i++)
                 {
-                    WriteLog("开始进行MBOX到PST的转换: " + srcMboxFiles[i]);
+                    WriteLog("开始进行MBOX到PST的转换: " + sourceFiles[i]);
                     if (!pauseRequested)
                     {
                         string Fname = "";
@@ -44,10 +44,10 @@ namespace TelraNix
                         // "D:\Mail\box.pst" gives "box.pst". With no backslash Fname stays empty,
                         // so the per-file folder below becomes the destination path plus a
                         // trailing backslash.
-                        int idx = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
+                        int idx = sourceFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
                         if (idx != -1)
                         {
-                            Fname = srcMboxFiles[i].ToString().Substring(idx + 1);
+                            Fname = sourceFiles[i].ToString().Substring(idx + 1);
                         }
 
                         string p_PathStore = "";
@@ -66,10 +66,10 @@ namespace TelraNix
                         // The store stays open only for one file. ReadFolderStructure receives its
                         // root folder, the store itself, the target folder and the source path,
                         // and Dispose releases the file before the next one is opened.
-                        PersonalStorage sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                        PersonalStorage sourcePst = PersonalStorage.FromFile(sourceFiles[i].ToString());
                         try
                         {
-                            ReadFolderStructure(2, sourcePst.RootFolder, sourcePst, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                            ReadFolderStructure(2, sourcePst.RootFolder, sourcePst, null, p_PathStore, sourceFiles[i].ToString(), "", null, null, null, null);
                         }
                         finally
                         {
@@ -163,7 +163,7 @@ namespace TelraNix
                         catch
                         {
                         }
-                        // The restart begins again from the first file in srcMboxFiles. If it
+                        // The restart begins again from the first file in sourceFiles. If it
                         // throws, EnableControls runs instead of the outer message box.
                         Start_Mbox_to_PST();
                         rerunning = false;
@@ -195,7 +195,7 @@ namespace TelraNix
 
                 // Every skeleton item is created only when it is missing, so a restarted run
                 // reuses whatever the first attempt left behind. Each newly created item is passed
-                // to RGE.WriteOPIM with the OPIMType that matches it.
+                // to PackageTags.Write with the PackageItemKind that matches it.
                 if (!File.Exists(szDSTPath + "\\Archive"))
                 {
                     // The Archive resource is written as text through a StreamWriter, whereas Info
@@ -204,7 +204,7 @@ namespace TelraNix
                     swArchive.Write(Properties.Resources.Archive);
                     swArchive.Flush();
                     swArchive.Close();
-                    RGE.WriteOPIM(szDSTPath + "\\Archive", OPIMType.Text);
+                    PackageTags.Write(szDSTPath + "\\Archive", PackageItemKind.Text);
                 }
 
                 // From here on szDSTPath points at the Meta folder, so Info and PkgInfo land in
@@ -213,7 +213,7 @@ namespace TelraNix
                 if (!Directory.Exists(szDSTPath))
                 {
                     Directory.CreateDirectory(szDSTPath);
-                    RGE.WriteOPIM(szDSTPath, OPIMType.Directory);
+                    PackageTags.Write(szDSTPath, PackageItemKind.Directory);
                 }
 
                 string szInfoPath = szDSTPath + "\\" + "Info";
@@ -222,7 +222,7 @@ namespace TelraNix
                     FileStream fsInfo = new FileStream(szDSTPath + "\\Info", FileMode.Create, FileAccess.Write);
                     fsInfo.Write(Properties.Resources.Info, 0, Properties.Resources.Info.Length);
                     fsInfo.Close();
-                    RGE.WriteOPIM(szDSTPath + "\\Info", OPIMType.Info);
+                    PackageTags.Write(szDSTPath + "\\Info", PackageItemKind.Info);
                 }
 
                 szInfoPath = szDSTPath + "\\" + "PkgInfo";
@@ -231,7 +231,7 @@ namespace TelraNix
                     FileStream fsPkgInfo = new FileStream(szDSTPath + "\\PkgInfo", FileMode.Create, FileAccess.Write);
                     fsPkgInfo.Write(Properties.Resources.PkgInfo, 0, Properties.Resources.PkgInfo.Length);
                     fsPkgInfo.Close();
-                    RGE.WriteOPIM(szDSTPath + "\\PkgInfo", OPIMType.PkgInfo);
+                    PackageTags.Write(szDSTPath + "\\PkgInfo", PackageItemKind.PkgInfo);
                 }
 
                 // InfoStore is the folder handed to the conversion loop as its output root.
@@ -239,29 +239,29 @@ namespace TelraNix
                 if (!Directory.Exists(infoStorePath))
                 {
                     Directory.CreateDirectory(infoStorePath);
-                    RGE.WriteOPIM(infoStorePath, OPIMType.Directory);
+                    PackageTags.Write(infoStorePath, PackageItemKind.Directory);
                 }
 
-                for (int i = 0; i < srcMboxFiles.Count; i++)
+                for (int i = 0; i < sourceFiles.Count; i++)
                 {
                     // Each file runs in its own try block, so an exception on one source is
                     // logged and the loop moves on to the next file.
                     try
                     {
-                        WriteLog("开始进行MBOX到PST的转换: " + srcMboxFiles[i]);
+                        WriteLog("开始进行MBOX到PST的转换: " + sourceFiles[i]);
                         if (!pauseRequested)
                         {
                             string Fname = "";
-                            int idx = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
+                            int idx = sourceFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
                             if (idx != -1)
                             {
-                                Fname = srcMboxFiles[i].ToString().Substring(idx + 1);
+                                Fname = sourceFiles[i].ToString().Substring(idx + 1);
                             }
 
                             string p_PathStore = "";
                             // Uses the same placement rule as the plain conversion, but rooted at
                             // InfoStore. A per-file folder is created and registered with
-                            // RGE.WriteOPIM only when it does not exist yet.
+                            // PackageTags.Write only when it does not exist yet.
                             if (combineFilesCheckBox.Checked)
                                 p_PathStore = infoStorePath;
                             else
@@ -270,14 +270,14 @@ namespace TelraNix
                                 if (!Directory.Exists(p_PathStore))
                                 {
                                     Directory.CreateDirectory(p_PathStore);
-                                    RGE.WriteOPIM(p_PathStore, OPIMType.Directory);
+                                    PackageTags.Write(p_PathStore, PackageItemKind.Directory);
                                 }
                             }
 
-                            PersonalStorage sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                            PersonalStorage sourcePst = PersonalStorage.FromFile(sourceFiles[i].ToString());
                             try
                             {
-                                ReadFolderStructure(22, sourcePst.RootFolder, sourcePst, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                                ReadFolderStructure(22, sourcePst.RootFolder, sourcePst, null, p_PathStore, sourceFiles[i].ToString(), "", null, null, null, null);
                             }
                             finally
                             {
@@ -295,7 +295,7 @@ namespace TelraNix
                     {
                         // The source is left out: its failure is logged and raises the second notice.
                         itemsFailed = true;
-                        WriteLog(srcMboxFiles[i] + ": " + Ex.Message);
+                        WriteLog(sourceFiles[i] + ": " + Ex.Message);
                     }
                 }
 
@@ -486,16 +486,16 @@ namespace TelraNix
         {
             try
             {
-                for (int i = 0; i < srcMboxFiles.Count; i++)
+                for (int i = 0; i < sourceFiles.Count; i++)
                 {
-                    WriteLog("开始进行MBOX到PST的转换: " + srcMboxFiles[i]);
+                    WriteLog("开始进行MBOX到PST的转换: " + sourceFiles[i]);
                     if (!pauseRequested)
                     {
                         string Fname = "";
-                        int idx = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
+                        int idx = sourceFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
                         if (idx != -1)
                         {
-                            Fname = srcMboxFiles[i].ToString().Substring(idx + 1);
+                            Fname = sourceFiles[i].ToString().Substring(idx + 1);
                         }
 
                         string p_PathStore = "";
@@ -507,12 +507,12 @@ namespace TelraNix
                             Directory.CreateDirectory(p_PathStore);
                         }
 
-                        PersonalStorage sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                        PersonalStorage sourcePst = PersonalStorage.FromFile(sourceFiles[i].ToString());
                         // Only this mode argument differs from the other direct conversion; output
                         // placement follows combineFilesCheckBox exactly as it does there.
                         try
                         {
-                            ReadFolderStructure(16, sourcePst.RootFolder, sourcePst, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                            ReadFolderStructure(16, sourcePst.RootFolder, sourcePst, null, p_PathStore, sourceFiles[i].ToString(), "", null, null, null, null);
                         }
                         finally
                         {
@@ -616,16 +616,16 @@ namespace TelraNix
         {
             try
             {
-                for (int i = 0; i < srcMboxFiles.Count; i++)
+                for (int i = 0; i < sourceFiles.Count; i++)
                 {
-                    WriteLog("开始进行MBOX到PST的转换: " + srcMboxFiles[i]);
+                    WriteLog("开始进行MBOX到PST的转换: " + sourceFiles[i]);
                     if (!pauseRequested)
                     {
                         string Fname = "";
-                        int idx = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
+                        int idx = sourceFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
                         if (idx != -1)
                         {
-                            Fname = srcMboxFiles[i].ToString().Substring(idx + 1);
+                            Fname = sourceFiles[i].ToString().Substring(idx + 1);
                         }
 
                         string p_PathStore = "";
@@ -637,12 +637,12 @@ namespace TelraNix
                             Directory.CreateDirectory(p_PathStore);
                         }
 
-                        PersonalStorage sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                        PersonalStorage sourcePst = PersonalStorage.FromFile(sourceFiles[i].ToString());
                         // Mode 17 is the only input that differs from the other direct
                         // conversions; the store is disposed before the abort check as elsewhere.
                         try
                         {
-                            ReadFolderStructure(17, sourcePst.RootFolder, sourcePst, null, p_PathStore, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                            ReadFolderStructure(17, sourcePst.RootFolder, sourcePst, null, p_PathStore, sourceFiles[i].ToString(), "", null, null, null, null);
                         }
                         finally
                         {

@@ -394,7 +394,7 @@ namespace TelraNix
         }
     }
 
-    internal enum OPIMType
+    internal enum PackageItemKind
     {
         Text,
         Directory,
@@ -407,14 +407,14 @@ namespace TelraNix
     /// user.mime_type and user.creator. A file system without user attributes (or Windows) leaves
     /// the item untagged: the package is the same without them.
     /// </summary>
-    internal static class RGE
+    internal static class PackageTags
     {
         [DllImport("libc", SetLastError = true)]
         private static extern int setxattr(string path, string name, byte[] value, UIntPtr size, int flags);
 
-        public static void WriteOPIM(string path, OPIMType kind)
+        public static void Write(string path, PackageItemKind kind)
         {
-            string type = kind == OPIMType.Text ? "text/plain" : kind == OPIMType.Directory ? "inode/directory" : "application/octet-stream";
+            string type = kind == PackageItemKind.Text ? "text/plain" : kind == PackageItemKind.Directory ? "inode/directory" : "application/octet-stream";
             try
             {
                 path = path.Replace('\\', Path.DirectorySeparatorChar);

@@ -1,7 +1,7 @@
 /*
  * Runs batch exports that open each selected mailbox storage file with Aspose.Email's
  * PersonalStorage and hand its root folder to ReadFolderStructure with an integer mode: 1, 5, 18,
- * 19 or 23. Every exporter walks srcMboxFiles in order, writes either into the target folder or
+ * 19 or 23. Every exporter walks sourceFiles in order, writes either into the target folder or
  * into a subfolder per file depending on combineFilesCheckBox, and disposes the
  * storage before opening the next file. Two shared flags steer control:
  * pauseRequested ends the loop before a file and picks the final message, while
@@ -20,7 +20,7 @@ namespace TelraNix
     public partial class MainWindow : System.Windows.Forms.Form
     {
         /// <summary>
-        /// Exports every file in srcMboxFiles with mode 18. The method can re-enter itself through
+        /// Exports every file in sourceFiles with mode 18. The method can re-enter itself through
         /// its retry branch: when rerunRequested is set after a file, it clears
         /// that flag and calls itself, so the whole list is processed again from index 0 rather
         /// than from the file that set the flag.
@@ -29,14 +29,14 @@ namespace TelraNix
         {
             try
             {
-                // With an empty srcMboxFiles the body never runs, and control falls to the check
+                // With an empty sourceFiles the body never runs, and control falls to the check
                 // of rerunRequested below with whatever value that field
                 // already holds.
-                for (int fileIndex = 0; fileIndex < srcMboxFiles.Count; fileIndex++)
+                for (int fileIndex = 0; fileIndex < sourceFiles.Count; fileIndex++)
                 {
                     // The line for each file is handed to WriteLog before
                     // the stop check, so the file at which the loop stops still gets its line.
-                    WriteLog(string.Concat(Strings.Get(26011), srcMboxFiles[fileIndex]));
+                    WriteLog(string.Concat(Strings.Get(26011), sourceFiles[fileIndex]));
                     // Checked before the file is opened: once pauseRequested is
                     // true no later file is touched, and the same flag later chooses between the
                     // two completion messages.
@@ -45,7 +45,7 @@ namespace TelraNix
                         break;
                     }
 
-                    string sourcePath = srcMboxFiles[fileIndex].ToString();
+                    string sourcePath = sourceFiles[fileIndex].ToString();
                     string fileName = string.Empty;
                     // The file name is the text after the last backslash. For C:\Mail\archive.pst,
                     // LastIndexOf gives 7 and Substring(8) gives archive.pst. A path with no
@@ -176,7 +176,7 @@ namespace TelraNix
                         catch
                         {
                         }
-                        // The rerun starts again at the first entry of srcMboxFiles. Each retry
+                        // The rerun starts again at the first entry of sourceFiles. Each retry
                         // adds a stack frame, and an exception inside it is handled by that call's
                         // own outer catch.
                         ExportFilesAsType18();
@@ -207,9 +207,9 @@ namespace TelraNix
         {
             try
             {
-                for (int fileIndex = 0; fileIndex < srcMboxFiles.Count; fileIndex++)
+                for (int fileIndex = 0; fileIndex < sourceFiles.Count; fileIndex++)
                 {
-                    WriteLog(string.Concat(Strings.Get(26011), srcMboxFiles[fileIndex]));
+                    WriteLog(string.Concat(Strings.Get(26011), sourceFiles[fileIndex]));
                     // As in the other exporters, a stop request is honoured only between files,
                     // never in the middle of one.
                     if (pauseRequested)
@@ -217,7 +217,7 @@ namespace TelraNix
                         break;
                     }
 
-                    string sourcePath = srcMboxFiles[fileIndex].ToString();
+                    string sourcePath = sourceFiles[fileIndex].ToString();
                     string fileName = string.Empty;
                     int slashIndex = sourcePath.LastIndexOf('\\');
                     if (slashIndex != -1)
@@ -342,9 +342,9 @@ namespace TelraNix
         {
             try
             {
-                for (int fileIndex = 0; fileIndex < srcMboxFiles.Count; fileIndex++)
+                for (int fileIndex = 0; fileIndex < sourceFiles.Count; fileIndex++)
                 {
-                    WriteLog(string.Concat(Strings.Get(26011), srcMboxFiles[fileIndex]));
+                    WriteLog(string.Concat(Strings.Get(26011), sourceFiles[fileIndex]));
                     // A break inside this try still leaves the for loop. Any exception is logged
                     // and raises the error notice in the catch below, and the loop moves on to the
                     // next file.
@@ -355,7 +355,7 @@ namespace TelraNix
                             break;
                         }
 
-                        string sourcePath = srcMboxFiles[fileIndex].ToString();
+                        string sourcePath = sourceFiles[fileIndex].ToString();
                         string fileName = string.Empty;
                         int slashIndex = sourcePath.LastIndexOf('\\');
                         if (slashIndex != -1)
@@ -409,7 +409,7 @@ namespace TelraNix
                     catch (System.Exception ex)
                     {
                         itemsFailed = true;
-                        WriteLog(srcMboxFiles[fileIndex] + ": " + ex.Message);
+                        WriteLog(sourceFiles[fileIndex] + ": " + ex.Message);
                     }
                 }
 
@@ -544,15 +544,15 @@ namespace TelraNix
         {
             try
             {
-                for (int fileIndex = 0; fileIndex < srcMboxFiles.Count; fileIndex++)
+                for (int fileIndex = 0; fileIndex < sourceFiles.Count; fileIndex++)
                 {
-                    WriteLog(string.Concat(Strings.Get(26011), srcMboxFiles[fileIndex]));
+                    WriteLog(string.Concat(Strings.Get(26011), sourceFiles[fileIndex]));
                     if (pauseRequested)
                     {
                         break;
                     }
 
-                    string sourcePath = srcMboxFiles[fileIndex].ToString();
+                    string sourcePath = sourceFiles[fileIndex].ToString();
                     string fileName = string.Empty;
                     int slashIndex = sourcePath.LastIndexOf('\\');
                     if (slashIndex != -1)
@@ -573,7 +573,7 @@ namespace TelraNix
                         System.IO.Directory.CreateDirectory(outputFolder);
                     }
 
-                    // The storage is opened from the full path stored in srcMboxFiles, not from
+                    // The storage is opened from the full path stored in sourceFiles, not from
                     // the trimmed name.
                     Aspose.Email.Storage.Pst.PersonalStorage storage = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(sourcePath);
                     try
@@ -689,9 +689,9 @@ namespace TelraNix
                 {
                 }
 
-                for (int fileIndex = 0; fileIndex < srcMboxFiles.Count; fileIndex++)
+                for (int fileIndex = 0; fileIndex < sourceFiles.Count; fileIndex++)
                 {
-                    WriteLog(string.Concat(Strings.Get(26011), srcMboxFiles[fileIndex]));
+                    WriteLog(string.Concat(Strings.Get(26011), sourceFiles[fileIndex]));
                     // A stop request is honoured here only between files, as in the other
                     // exporters.
                     if (pauseRequested)
@@ -699,7 +699,7 @@ namespace TelraNix
                         break;
                     }
 
-                    string sourcePath = srcMboxFiles[fileIndex].ToString();
+                    string sourcePath = sourceFiles[fileIndex].ToString();
                     string fileName = string.Empty;
                     int slashIndex = sourcePath.LastIndexOf('\\');
                     if (slashIndex != -1)

@@ -25,8 +25,8 @@ namespace TelraNix
         /// <summary>Empties the source list, the grid and the tree.</summary>
         private void buttonClearFile_Click(object sender, EventArgs e)
         {
-            this.srcMboxFiles.Clear();
-            this.srcMboxSourceDirPath.Clear();
+            this.sourceFiles.Clear();
+            this.sourceDirPaths.Clear();
             this.dataGridViewCubeFileDetails.Rows.Clear();
             this.treeViewOST.Nodes.Clear();
         }
@@ -39,11 +39,11 @@ namespace TelraNix
                 return;
             }
             object path = this.dataGridViewCubeFileDetails.Rows[e.RowIndex].Cells[this.FullPath.Index].Value;
-            int index = this.srcMboxFiles.IndexOf(path);
+            int index = this.sourceFiles.IndexOf(path);
             if (index >= 0)
             {
-                this.srcMboxFiles.RemoveAt(index);
-                this.srcMboxSourceDirPath.RemoveAt(index);
+                this.sourceFiles.RemoveAt(index);
+                this.sourceDirPaths.RemoveAt(index);
             }
             (this.dataGridViewCubeFileDetails.Rows[e.RowIndex].Tag as TreeNode)?.Remove();
             this.dataGridViewCubeFileDetails.Rows.RemoveAt(e.RowIndex);

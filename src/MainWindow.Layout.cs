@@ -360,7 +360,7 @@ namespace TelraNix
         /// Only records the conversion-type selector's index in iSelectType. No controls are
         /// changed here.
         /// </summary>
-        private void comboBoxEMLPwd_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBoxConvType_SelectedIndexChanged(object sender, EventArgs e)
         {
             iSelectType = comboBoxConvType.SelectedIndex;
         }

@@ -35,27 +35,27 @@ namespace TelraNix
                 string currentMailbox = string.Empty;
 
 
-                for (int i = 0; i < srcMboxFiles.Count; i++)
+                for (int i = 0; i < sourceFiles.Count; i++)
                 {
                     // Failures while deriving the base directory are swallowed. strSourceDirectory
                     // is not local, so it then keeps the value from the previous file or run.
                     try
                     {
 
-                        WriteLog(@"      serverDest: " + srcMboxFiles[i]);
+                        WriteLog(@"      serverDest: " + sourceFiles[i]);
 
-                        strSourceDirectory = srcMboxSourceDirPath[i].ToString();
+                        strSourceDirectory = sourceDirPaths[i].ToString();
                         if (strSourceDirectory.Length == 0) //substring(start, end-start)
                         {
-                            int iSlashPos = srcMboxFiles[i].ToString().IndexOf(@"\", 3);
+                            int iSlashPos = sourceFiles[i].ToString().IndexOf(@"\", 3);
                             if (iSlashPos != -1)
                             {
-                                strSourceDirectory = srcMboxFiles[i].ToString().Substring(0, iSlashPos);
+                                strSourceDirectory = sourceFiles[i].ToString().Substring(0, iSlashPos);
 
                             }
                             else
                             {
-                                strSourceDirectory = srcMboxFiles[i].ToString().Substring(0, 3);
+                                strSourceDirectory = sourceFiles[i].ToString().Substring(0, 3);
 
                             }
 
@@ -78,11 +78,11 @@ namespace TelraNix
 
                         // The file name is the text after the last backslash. A path without one
                         // leaves strRootFolderName empty, so destFolder then ends in a backslash.
-                        int iLastSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                        int iLastSlash = sourceFiles[i].ToString().LastIndexOf('\\');
 
                         if (iLastSlash != -1)
                         {
-                            strRootFolderName = srcMboxFiles[i].ToString().Substring(iLastSlash + 1);
+                            strRootFolderName = sourceFiles[i].ToString().Substring(iLastSlash + 1);
                             // currentSourceFileName keeps the file name with its
                             // extension, taken before the extension is cut off.
                             currentSourceFileName = strRootFolderName;
@@ -114,7 +114,7 @@ namespace TelraNix
                             {
 
                                 string strMailboxAddress = string.Empty;
-                                string strUserFolder = srcMboxFiles[i].ToString();
+                                string strUserFolder = sourceFiles[i].ToString();
 
                                 strUserFolder = strUserFolder.Substring(strSourceDirectory.Length + 1);
 
@@ -221,12 +221,12 @@ namespace TelraNix
 
                         // Records the path of the file being read in
                         // currentSourcePath before the file is opened.
-                        currentSourcePath = srcMboxFiles[i].ToString();
-                        srcStore = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                        currentSourcePath = sourceFiles[i].ToString();
+                        srcStore = PersonalStorage.FromFile(sourceFiles[i].ToString());
                         // Walks the source store from its root, passing 11 and the resolved parent
                         // folder. The store is disposed right after, or by the catch below when
                         // the walk throws.
-                        ReadFolderStructure(11, srcStore.RootFolder, srcStore, null, "", srcMboxFiles[i].ToString(), "", selectedTargetFolder, null, null, null);
+                        ReadFolderStructure(11, srcStore.RootFolder, srcStore, null, "", sourceFiles[i].ToString(), "", selectedTargetFolder, null, null, null);
 
                         srcStore.Dispose();
 
@@ -340,25 +340,25 @@ namespace TelraNix
                 string currentMailbox = string.Empty;
 
 
-                for (int i = 0; i < srcMboxFiles.Count; i++)
+                for (int i = 0; i < sourceFiles.Count; i++)
                 {
                     try
                     {
 
-                        WriteLog(@"      serverDest: " + srcMboxFiles[i]);
+                        WriteLog(@"      serverDest: " + sourceFiles[i]);
 
-                        strSourceDirectory = srcMboxSourceDirPath[i].ToString();
+                        strSourceDirectory = sourceDirPaths[i].ToString();
                         if (strSourceDirectory.Length == 0) //substring(start, end-start)
                         {
-                            int iSlashPos = srcMboxFiles[i].ToString().IndexOf(@"\", 3);
+                            int iSlashPos = sourceFiles[i].ToString().IndexOf(@"\", 3);
                             if (iSlashPos != -1)
                             {
-                                strSourceDirectory = srcMboxFiles[i].ToString().Substring(0, iSlashPos);
+                                strSourceDirectory = sourceFiles[i].ToString().Substring(0, iSlashPos);
 
                             }
                             else
                             {
-                                strSourceDirectory = srcMboxFiles[i].ToString().Substring(0, 3);
+                                strSourceDirectory = sourceFiles[i].ToString().Substring(0, 3);
 
                             }
 
@@ -378,11 +378,11 @@ namespace TelraNix
                         string strRootFolderName = string.Empty;
                         string destFolder = string.Empty;
 
-                        int iLastSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                        int iLastSlash = sourceFiles[i].ToString().LastIndexOf('\\');
 
                         if (iLastSlash != -1)
                         {
-                            strRootFolderName = srcMboxFiles[i].ToString().Substring(iLastSlash + 1);
+                            strRootFolderName = sourceFiles[i].ToString().Substring(iLastSlash + 1);
                             currentSourceFileName = strRootFolderName;
                             // "b.ost" becomes "b", while currentSourceFileName keeps
                             // "b.ost".
@@ -405,7 +405,7 @@ namespace TelraNix
                             {
 
                                 string strMailboxAddress = string.Empty;
-                                string strUserFolder = srcMboxFiles[i].ToString();
+                                string strUserFolder = sourceFiles[i].ToString();
 
                                 // The first folder below the base picks the mailbox: "user2\b.ost"
                                 // becomes "user2".
@@ -502,9 +502,9 @@ namespace TelraNix
                         }
 
                         // Runs the same walk as the PST method, but with 24 as the first argument.
-                        currentSourcePath = srcMboxFiles[i].ToString();
-                        srcStore = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
-                        ReadFolderStructure(24, srcStore.RootFolder, srcStore, null, "", srcMboxFiles[i].ToString(), "", selectedTargetFolder, null, null, null);
+                        currentSourcePath = sourceFiles[i].ToString();
+                        srcStore = PersonalStorage.FromFile(sourceFiles[i].ToString());
+                        ReadFolderStructure(24, srcStore.RootFolder, srcStore, null, "", sourceFiles[i].ToString(), "", selectedTargetFolder, null, null, null);
                         srcStore.Dispose();
 
 

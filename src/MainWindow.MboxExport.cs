@@ -18,20 +18,20 @@ namespace TelraNix
         {
             try
             {
-                for (int i = 0; i < srcMboxFiles.Count; i++)
+                for (int i = 0; i < sourceFiles.Count; i++)
                 {
-                    WriteLog("Loading MBOX File - " + srcMboxFiles[i]);
+                    WriteLog("Loading MBOX File - " + sourceFiles[i]);
 
                     if (pauseRequested)
                         break;
 
                     string strFolder = string.Empty;
 
-                    int sourceCh = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
+                    int sourceCh = sourceFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
 
                     if (sourceCh != (-1))
                     {
-                        strFolder = srcMboxFiles[i].ToString().Substring(sourceCh + 1);
+                        strFolder = sourceFiles[i].ToString().Substring(sourceCh + 1);
                     }
 
                     string strTargetDirectory = string.Empty;
@@ -43,11 +43,11 @@ namespace TelraNix
                         Directory.CreateDirectory(strTargetDirectory);
                     }
 
-                    PersonalStorage sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                    PersonalStorage sourcePst = PersonalStorage.FromFile(sourceFiles[i].ToString());
 
                     try
                     {
-                        ReadFolderStructure(4, sourcePst.RootFolder, sourcePst, null, strTargetDirectory, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                        ReadFolderStructure(4, sourcePst.RootFolder, sourcePst, null, strTargetDirectory, sourceFiles[i].ToString(), "", null, null, null, null);
                     }
                     finally
                     {
@@ -160,20 +160,20 @@ namespace TelraNix
         {
             try
             {
-                for (int i = 0; i < srcMboxFiles.Count; i++)
+                for (int i = 0; i < sourceFiles.Count; i++)
                 {
-                    WriteLog("Loading MBOX File - " + srcMboxFiles[i]);
+                    WriteLog("Loading MBOX File - " + sourceFiles[i]);
 
                     if (pauseRequested)
                         break;
 
                     string strFolder = string.Empty;
 
-                    int sourceCh = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
+                    int sourceCh = sourceFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
 
                     if (sourceCh != (-1))
                     {
-                        strFolder = srcMboxFiles[i].ToString().Substring(sourceCh + 1);
+                        strFolder = sourceFiles[i].ToString().Substring(sourceCh + 1);
                         sourceFileName = strFolder;
                     }
 
@@ -182,11 +182,11 @@ namespace TelraNix
                     strTargetDirectory = textBoxPSTTarget.Text + "\\" + strFolder;
                     Directory.CreateDirectory(strTargetDirectory);
 
-                    PersonalStorage sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                    PersonalStorage sourcePst = PersonalStorage.FromFile(sourceFiles[i].ToString());
 
                     try
                     {
-                        ReadFolderStructure(3, sourcePst.RootFolder, sourcePst, null, strTargetDirectory, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                        ReadFolderStructure(3, sourcePst.RootFolder, sourcePst, null, strTargetDirectory, sourceFiles[i].ToString(), "", null, null, null, null);
                     }
                     finally
                     {
@@ -379,7 +379,7 @@ namespace TelraNix
 
         /// <summary>
         /// Lists a store that opened in the tree (sender: its node) as a source: its path, as the
-        /// tree spells it, in srcMboxFiles and a row of the selected-files grid
+        /// tree spells it, in sourceFiles and a row of the selected-files grid
         /// </summary>
         private void added(object sender, EventArgs e)
         {
@@ -387,10 +387,10 @@ namespace TelraNix
 
             string path = store.FullPath.Replace(Environment.MachineName + ApplicationStrings.BackSlash, "");
 
-            if (!srcMboxFiles.Contains(path))
+            if (!sourceFiles.Contains(path))
             {
-                srcMboxFiles.Add(path);
-                srcMboxSourceDirPath.Add(strSourceDirectory);
+                sourceFiles.Add(path);
+                sourceDirPaths.Add(strSourceDirectory);
 
                 dataGridViewCubeFileDetails.Rows[dataGridViewCubeFileDetails.Rows.Add(store.Text, path)].Tag = store;
 
@@ -411,7 +411,7 @@ namespace TelraNix
         /// <summary>
         /// Sets the target directory for the selected source mode
         /// </summary>
-        private void radioButtonSinglePST_CheckedChanged(object sender, EventArgs e)
+        private void radioButtonSingleMBOX_CheckedChanged(object sender, EventArgs e)
         {
             if (this.radioButtonSingleMBOX.Visible == false)
                 return;
@@ -524,13 +524,13 @@ namespace TelraNix
                 ExpAttchExtFuncDomino = false;
         }
 
-        public void Add1(TreeNode parentNode, string strSource, int imageIndex, int selectedImageIndex)
+        public void AddTreeNode(TreeNode parentNode, string strSource, int imageIndex, int selectedImageIndex)
         {
             lbl1.Text = strSource + " - Processing";
 
             if (treeViewOST.Nodes.Count == 0)
             {
-                newPstNode = treeViewOST.Nodes.Add(strSource, strSource, imageIndex, selectedImageIndex);
+                lastAddedNode = treeViewOST.Nodes.Add(strSource, strSource, imageIndex, selectedImageIndex);
 
                 treeViewOST.SelectedNode = treeViewOST.Nodes[0];
 
@@ -540,13 +540,13 @@ namespace TelraNix
             {
                 if (!(parentNode.Nodes.ContainsKey(strSource)))
                 {
-                    newPstNode = parentNode.Nodes.Add(strSource, strSource, imageIndex, selectedImageIndex);
+                    lastAddedNode = parentNode.Nodes.Add(strSource, strSource, imageIndex, selectedImageIndex);
 
-                    newPstNode.Checked = true;
+                    lastAddedNode.Checked = true;
                 }
                 else
                 {
-                    newPstNode = parentNode.Nodes[strSource];
+                    lastAddedNode = parentNode.Nodes[strSource];
                 }
             }
 
@@ -579,9 +579,9 @@ namespace TelraNix
                             fileName = s.Substring(fch + 1);
                         }
 
-                        treeViewOST.Invoke(new Add(Add1), rootNode, fileName, 30, 30);
+                        treeViewOST.Invoke(new Add(AddTreeNode), rootNode, fileName, 30, 30);
 
-                        newPstNode.Tag = strSourceDirectory;
+                        lastAddedNode.Tag = strSourceDirectory;
 
                         PersonalStorage pst = null;
 
@@ -589,14 +589,14 @@ namespace TelraNix
                         {
                             pst = PersonalStorage.FromFile(s);
 
-                            treeViewOST.Invoke(new EventHandler(added), newPstNode, EventArgs.Empty);
+                            treeViewOST.Invoke(new EventHandler(added), lastAddedNode, EventArgs.Empty);
 
                             if (pst.RootFolder.DisplayName.Length == 0)
                                 rootDisplayName = "Outlook Data File";
                             else
                                 rootDisplayName = pst.RootFolder.DisplayName;
 
-                            MakeTreeViewMenu(pst.RootFolder, pst, newPstNode, 22);
+                            MakeTreeViewMenu(pst.RootFolder, pst, lastAddedNode, 22);
 
                             pst.Dispose();
 
@@ -649,16 +649,16 @@ namespace TelraNix
 
                         if (hasStore)
                         {
-                            treeViewOST.Invoke(new Add(Add1), rootNode, folderName, 29, 28);
+                            treeViewOST.Invoke(new Add(AddTreeNode), rootNode, folderName, 29, 28);
 
-                            newPstNode.Tag = strSourceDirectory;
+                            lastAddedNode.Tag = strSourceDirectory;
 
                             // A folder right below the source folder is a user's: its name is
                             // matched to a mailbox (ProgressViaDelegate, mailbox mapping).
                             if (strDir == strSourceDirectory)
                                 nUserName.Add(folderName);
 
-                            MapDir(s, newPstNode);
+                            MapDir(s, lastAddedNode);
                         }
                     }
                 }
@@ -717,14 +717,14 @@ namespace TelraNix
 
                     if (!(rootNode.Nodes.ContainsKey(s)))
                     {
-                        treeViewOST.Invoke(new Add(Add1), rootNode, s, foldImageno, foldImageno);
+                        treeViewOST.Invoke(new Add(AddTreeNode), rootNode, s, foldImageno, foldImageno);
 
-                        newChild = newPstNode;
+                        newChild = lastAddedNode;
 
                         newChild.Tag = strSourceDirectory;
                     }
                     else
-                        newChild = newPstNode = rootNode.Nodes[s];
+                        newChild = lastAddedNode = rootNode.Nodes[s];
 
                     if (bStatus == true)
                     {

@@ -50,11 +50,11 @@ namespace TelraNix
 					return;
 				}						
 				
-				for (i = 0;i < srcMboxFiles.Count;i++)
+				for (i = 0;i < sourceFiles.Count;i++)
 				{
 					try
 					{
-						WriteLog("Migrating mbox file : " + srcMboxFiles[i]);
+						WriteLog("Migrating mbox file : " + sourceFiles[i]);
 						if (pauseRequested)
 						{
 							break;
@@ -62,10 +62,10 @@ namespace TelraNix
 						PersonalStorage storage = null;
 						string fileName = "";                        
 						int separatorIndex;
-						separatorIndex = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
+						separatorIndex = sourceFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
 						if (separatorIndex != -1)
 						{
-							fileName = srcMboxFiles[i].ToString().Substring(separatorIndex + 1);
+							fileName = sourceFiles[i].ToString().Substring(separatorIndex + 1);
 							fileName = fileName.Substring(0, fileName.Length - 4); //Remove the extension & only keep the file name
 						}
 
@@ -82,8 +82,8 @@ namespace TelraNix
 
 							db = templateDatabase.CreateFromTemplate("", notesDbPath, true, 0);
 							db.GrantAccess("-Default-", ACLLEVEL.ACLLEVEL_NOACCESS); //The default entry gets no access to the personal mail
-							storage = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
-							ReadFolderStructure(10, storage.RootFolder, storage, null, "", srcMboxFiles[i].ToString(), "", null, null,null,null);
+							storage = PersonalStorage.FromFile(sourceFiles[i].ToString());
+							ReadFolderStructure(10, storage.RootFolder, storage, null, "", sourceFiles[i].ToString(), "", null, null,null,null);
 							storage.Dispose();
 							if (rerunRequested)
 							{
@@ -193,11 +193,11 @@ namespace TelraNix
 			try
 			{
 				int i;
-				for (i = 0;i < srcMboxFiles.Count;i++)
+				for (i = 0;i < sourceFiles.Count;i++)
 				{
 					try
 					{
-						WriteLog("Migrating mbox file : " + srcMboxFiles[i]);
+						WriteLog("Migrating mbox file : " + sourceFiles[i]);
 						if (checkBoxChilkatImap.Checked)
 						{
 							Chilkat.Imap imap;
@@ -241,10 +241,10 @@ namespace TelraNix
 									}
                             		string fileName = "";
 									int separatorIndex;
-									separatorIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+									separatorIndex = sourceFiles[i].ToString().LastIndexOf('\\');
 									if (separatorIndex != -1)
 									{
-										fileName = srcMboxFiles[i].ToString().Substring(separatorIndex + 1);
+										fileName = sourceFiles[i].ToString().Substring(separatorIndex + 1);
 										fileName = fileName.Substring(0, fileName.Length - 4); //Remove the extension & only keep the file name
 									}
 									//Get the destination folder path
@@ -305,10 +305,10 @@ namespace TelraNix
 									catch{}
 									if (success1 == true)
 									{
-                                        ImapClient = imap;
-                                        currentSourcePath = srcMboxFiles[i].ToString();
-										storage = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
-										ReadFolderStructure(21, storage.RootFolder, storage, null, destinationpath, srcMboxFiles[i].ToString(), "", selectedTargetFolder, null, imap, null);
+                                        chilkatImapClient = imap;
+                                        currentSourcePath = sourceFiles[i].ToString();
+										storage = PersonalStorage.FromFile(sourceFiles[i].ToString());
+										ReadFolderStructure(21, storage.RootFolder, storage, null, destinationpath, sourceFiles[i].ToString(), "", selectedTargetFolder, null, imap, null);
 										storage.Dispose();  
 										if (rerunRequested)
 										{
@@ -361,10 +361,10 @@ namespace TelraNix
 							}
                             string fileName = "";
                             int separatorIndex;
-                            separatorIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            separatorIndex = sourceFiles[i].ToString().LastIndexOf('\\');
                             if (separatorIndex != -1)
                             {
-                                fileName = srcMboxFiles[i].ToString().Substring(separatorIndex + 1);
+                                fileName = sourceFiles[i].ToString().Substring(separatorIndex + 1);
                                 fileName = fileName.Substring(0, fileName.Length - 4); //Remove the extension & only keep the file name
                             }
                             if (bTempFolderCall == true)
@@ -409,7 +409,7 @@ namespace TelraNix
 								catch(Exception excep)
 								{
 								}
-								ImapClientIEmailConverter = asposeImap;
+								asposeImapClient = asposeImap;
 							}
 							else //MailBee IMAP client
 							{
@@ -472,7 +472,7 @@ namespace TelraNix
 												imapmailbox.DeleteFolder(destinationpath);
 												destinationpath = ""; //Reset the destination folder path
 											}
-											ImapClientMBEEMailConverter = imapmailbox; //Global mailBee object
+											mailBeeImapClient = imapmailbox; //Global mailBee object
 											try
 											{
                                     			if (imapLogEnabled)
@@ -493,9 +493,9 @@ namespace TelraNix
 								{
 								}
 							}
-                            currentSourcePath = srcMboxFiles[i].ToString();
-							PersonalStorage storage = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
-							ReadFolderStructure(21, storage.RootFolder, storage, null, destinationpath, srcMboxFiles[i].ToString(), "", selectedTargetFolder,asposeImap,null, imapmailbox);
+                            currentSourcePath = sourceFiles[i].ToString();
+							PersonalStorage storage = PersonalStorage.FromFile(sourceFiles[i].ToString());
+							ReadFolderStructure(21, storage.RootFolder, storage, null, destinationpath, sourceFiles[i].ToString(), "", selectedTargetFolder,asposeImap,null, imapmailbox);
 							storage.Dispose();
 							if (rerunRequested)
 							{

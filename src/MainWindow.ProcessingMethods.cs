@@ -13,19 +13,19 @@ namespace TelraNix
         {
             try
             {
-                for (int i = 0; i < srcMboxFiles.Count; i++)
+                for (int i = 0; i < sourceFiles.Count; i++)
                 {
-                    WriteLog("Method 4 - Source: " + srcMboxFiles[i]);
+                    WriteLog("Method 4 - Source: " + sourceFiles[i]);
 
                     if (pauseRequested)
                     {
                         break;
                     }
                     string folderName = string.Empty;
-                    int slashIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                    int slashIndex = sourceFiles[i].ToString().LastIndexOf('\\');
                     if (slashIndex != -1)
                     {
-                        folderName = srcMboxFiles[i].ToString().Substring(slashIndex + 1);
+                        folderName = sourceFiles[i].ToString().Substring(slashIndex + 1);
                     }
 
                     string strDestFolder = string.Empty;
@@ -39,10 +39,10 @@ namespace TelraNix
                         Directory.CreateDirectory(strDestFolder);
                     }
                     PersonalStorage sourcePst = null;
-                    sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                    sourcePst = PersonalStorage.FromFile(sourceFiles[i].ToString());
                     try
                     {
-                        ReadFolderStructure(6, sourcePst.RootFolder, sourcePst, null, strDestFolder, srcMboxFiles[i].ToString(), string.Empty, null, null, null, null);
+                        ReadFolderStructure(6, sourcePst.RootFolder, sourcePst, null, strDestFolder, sourceFiles[i].ToString(), string.Empty, null, null, null, null);
                     }
                     finally
                     {
@@ -156,19 +156,19 @@ namespace TelraNix
                 }
                 catch { }
 
-                for (int i = 0; i < srcMboxFiles.Count; i++)
+                for (int i = 0; i < sourceFiles.Count; i++)
                 {
-                    WriteLog("Method 7 - Source: " + srcMboxFiles[i]);
+                    WriteLog("Method 7 - Source: " + sourceFiles[i]);
 
                     if (pauseRequested)
                     {
                         break;
                     }
                     string folderName = string.Empty;
-                    int slashIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                    int slashIndex = sourceFiles[i].ToString().LastIndexOf('\\');
                     if (slashIndex != -1)
                     {
-                        folderName = srcMboxFiles[i].ToString().Substring(slashIndex + 1);
+                        folderName = sourceFiles[i].ToString().Substring(slashIndex + 1);
                     }
 
                     string strDestFolder = string.Empty;
@@ -183,10 +183,10 @@ namespace TelraNix
                     }
 
                     PersonalStorage sourcePst = null;
-                    sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                    sourcePst = PersonalStorage.FromFile(sourceFiles[i].ToString());
                     try
                     {
-                        ReadFolderStructure(7, sourcePst.RootFolder, sourcePst, null, strDestFolder, srcMboxFiles[i].ToString(), string.Empty, null, null, null, null);
+                        ReadFolderStructure(7, sourcePst.RootFolder, sourcePst, null, strDestFolder, sourceFiles[i].ToString(), string.Empty, null, null, null, null);
                     }
                     finally
                     {
@@ -310,19 +310,19 @@ namespace TelraNix
                 }
                 catch { }
 
-                for (int i = 0; i < srcMboxFiles.Count; i++)
+                for (int i = 0; i < sourceFiles.Count; i++)
                 {
-                    WriteLog("Method 8 - Source: " + srcMboxFiles[i]);
+                    WriteLog("Method 8 - Source: " + sourceFiles[i]);
 
                     if (pauseRequested)
                     {
                         break;
                     }
                     string folderName = string.Empty;
-                    int slashIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                    int slashIndex = sourceFiles[i].ToString().LastIndexOf('\\');
                     if (slashIndex != -1)
                     {
-                        folderName = srcMboxFiles[i].ToString().Substring(slashIndex + 1);
+                        folderName = sourceFiles[i].ToString().Substring(slashIndex + 1);
                     }
 
                     string strDestFolder = string.Empty;
@@ -337,10 +337,10 @@ namespace TelraNix
                     }
 
                     Aspose.Email.Storage.Pst.PersonalStorage sourcePst = null;
-                    sourcePst = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                    sourcePst = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(sourceFiles[i].ToString());
                     try
                     {
-                        ReadFolderStructure(8, sourcePst.RootFolder, sourcePst, null, strDestFolder, srcMboxFiles[i].ToString(), string.Empty, null, null, null, null);
+                        ReadFolderStructure(8, sourcePst.RootFolder, sourcePst, null, strDestFolder, sourceFiles[i].ToString(), string.Empty, null, null, null, null);
                     }
                     finally
                     {
@@ -463,19 +463,19 @@ namespace TelraNix
                 }
                 catch { }
 
-                for (int i = 0; i < srcMboxFiles.Count; i++)
+                for (int i = 0; i < sourceFiles.Count; i++)
                 {
-                    WriteLog("Method 20 - Source: " + srcMboxFiles[i]);
+                    WriteLog("Method 20 - Source: " + sourceFiles[i]);
 
                     if (pauseRequested)
                     {
                         break;
                     }
                     string folderName = string.Empty;
-                    int slashIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                    int slashIndex = sourceFiles[i].ToString().LastIndexOf('\\');
                     if (slashIndex != -1)
                     {
-                        folderName = srcMboxFiles[i].ToString().Substring(slashIndex + 1);
+                        folderName = sourceFiles[i].ToString().Substring(slashIndex + 1);
                     }
 
                     string strDestFolder = string.Empty;
@@ -490,10 +490,10 @@ namespace TelraNix
                     }
 
                     PersonalStorage sourcePst = null;
-                    sourcePst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                    sourcePst = PersonalStorage.FromFile(sourceFiles[i].ToString());
                     try
                     {
-                        ReadFolderStructure(20, sourcePst.RootFolder, sourcePst, null, strDestFolder, srcMboxFiles[i].ToString(), string.Empty, null, null, null, null);
+                        ReadFolderStructure(20, sourcePst.RootFolder, sourcePst, null, strDestFolder, sourceFiles[i].ToString(), string.Empty, null, null, null, null);
                     }
                     finally
                     {
@@ -599,27 +599,27 @@ namespace TelraNix
                 int nLength = strSourceDirectory.Length;
                 string strSource = string.Empty;
 
-                for (int n1 = 0; n1 < srcMboxFiles.Count; ++n1)
+                for (int n1 = 0; n1 < sourceFiles.Count; ++n1)
                 {
-                    WriteLog("Method 12 - Source: " + srcMboxFiles[n1]);
+                    WriteLog("Method 12 - Source: " + sourceFiles[n1]);
 
                     try
                     {
-                        strSourceDirectory = srcMboxSourceDirPath[n1].ToString();
+                        strSourceDirectory = sourceDirPaths[n1].ToString();
                         nLength = strSourceDirectory.Length;
 
                         if (strSourceDirectory.Length == 0)
                         {
-                            int idx = srcMboxFiles[n1].ToString().IndexOf(@"\", 3);
+                            int idx = sourceFiles[n1].ToString().IndexOf(@"\", 3);
                             if (idx != -1)
                             {
-                                strSource = srcMboxFiles[n1].ToString().Substring(0, idx);
+                                strSource = sourceFiles[n1].ToString().Substring(0, idx);
                                 strSourceDirectory = strSource;
                                 nLength = strSourceDirectory.Length;
                             }
                             else
                             {
-                                strSourceDirectory = srcMboxFiles[n1].ToString().Substring(0, 3);
+                                strSourceDirectory = sourceFiles[n1].ToString().Substring(0, 3);
                                 nLength = strSourceDirectory.Length;
                             }
                         }
@@ -637,10 +637,10 @@ namespace TelraNix
                         string strDestFolder = string.Empty;
                         string strFolderName = string.Empty;
 
-                        int slashIndex = srcMboxFiles[n1].ToString().LastIndexOf('\\');
+                        int slashIndex = sourceFiles[n1].ToString().LastIndexOf('\\');
                         if (slashIndex != -1)
                         {
-                            strFolderName = srcMboxFiles[n1].ToString().Substring(slashIndex + 1);
+                            strFolderName = sourceFiles[n1].ToString().Substring(slashIndex + 1);
                             strDestFolder = textBoxPSTTarget.Text + @"\" + strFolderName + @"\";
 
                             if (!Directory.Exists(strDestFolder))
@@ -651,10 +651,10 @@ namespace TelraNix
                         }
 
                         PersonalStorage sourcePst = null;
-                        sourcePst = PersonalStorage.FromFile(srcMboxFiles[n1].ToString());
+                        sourcePst = PersonalStorage.FromFile(sourceFiles[n1].ToString());
                         try
                         {
-                            ReadFolderStructure(12, sourcePst.RootFolder, sourcePst, null, strDestFolder, srcMboxFiles[n1].ToString(), string.Empty, null, null, null, null);
+                            ReadFolderStructure(12, sourcePst.RootFolder, sourcePst, null, strDestFolder, sourceFiles[n1].ToString(), string.Empty, null, null, null, null);
                         }
                         finally
                         {
@@ -669,7 +669,7 @@ namespace TelraNix
                     catch (System.Exception ex)
                     {
                         itemsFailed = true;
-                        WriteLog("Method 12 - Failed: " + srcMboxFiles[n1] + ": " + ex.Message);
+                        WriteLog("Method 12 - Failed: " + sourceFiles[n1] + ": " + ex.Message);
                     }
                 }
 

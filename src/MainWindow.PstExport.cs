@@ -1,5 +1,5 @@
 /*
- * Converts each mailbox file in srcMboxFiles into the output data file named by
+ * Converts each mailbox file in sourceFiles into the output data file named by
  * textBoxPSTTarget, and copies files with leading and trailing bytes added. When
  * checkBoxPstPerSource is unchecked, actionStart creates one combined output and
  * gives each source its own subfolder. When it is checked, each source gets a new output with a
@@ -45,11 +45,11 @@ namespace TelraNix
 
                 // Each source has its own try block. An exception skips that source: it is logged,
                 // the error notice follows the final message, and the loop moves on to the next one.
-                for (int i = 0; i < srcMboxFiles.Count; i++)
+                for (int i = 0; i < sourceFiles.Count; i++)
                 {
                     try
                     {
-                        this.WriteLog(LogTexts.ItemsOfPrefix + srcMboxFiles[i]);
+                        this.WriteLog(LogTexts.ItemsOfPrefix + sourceFiles[i]);
 
                         if (pauseRequested)
                         {
@@ -61,7 +61,7 @@ namespace TelraNix
                         string mailboxName = string.Empty;
 
                         //Get the mailbox name from the file name
-                        int lastSlashIndex = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
+                        int lastSlashIndex = sourceFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
 
                         // The mailbox name is the text after the last separator minus its last
                         // four characters: "C:\mail\Inbox.mbx" gives "Inbox". With no separator
@@ -69,7 +69,7 @@ namespace TelraNix
                         // that source is skipped.
                         if (lastSlashIndex != -1)
                         {
-                            mailboxName = srcMboxFiles[i].ToString().Substring(lastSlashIndex + 1);
+                            mailboxName = sourceFiles[i].ToString().Substring(lastSlashIndex + 1);
                             mailboxName = mailboxName.Substring(0, mailboxName.Length - 4);
                         }
 
@@ -130,15 +130,15 @@ namespace TelraNix
                             }
                         }
 
-                        currentSourcePath = srcMboxFiles[i].ToString();
-                        srcMboxPst = PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                        currentSourcePath = sourceFiles[i].ToString();
+                        srcMboxPst = PersonalStorage.FromFile(sourceFiles[i].ToString());
 
                         // Copies the source tree from depth 0, starting at its root, into
                         // dstPstFolder. Each entry must be a file that PersonalStorage.FromFile
                         // can open.
                         try
                         {
-                            ReadFolderStructure(0, srcMboxPst.RootFolder, srcMboxPst, dstPstFolder, "", srcMboxFiles[i].ToString(), "", null, null, null, null);
+                            ReadFolderStructure(0, srcMboxPst.RootFolder, srcMboxPst, dstPstFolder, "", sourceFiles[i].ToString(), "", null, null, null, null);
                         }
                         finally
                         {
@@ -156,7 +156,7 @@ namespace TelraNix
                     catch (System.Exception err)
                     {
                         itemsFailed = true;
-                        WriteLog(srcMboxFiles[i] + ": " + err.Message);
+                        WriteLog(sourceFiles[i] + ": " + err.Message);
                     }
                 }
 

@@ -146,10 +146,10 @@ namespace TelraNix
                             // The progress bar counts one step per source file, so its maximum
                             // equals the number of files selected. It is assigned before the zero
                             // check, which leaves the maximum at 0 if the run is refused.
-                            progressBar1.Maximum = srcMboxFiles.Count;
+                            progressBar1.Maximum = sourceFiles.Count;
                             // With no source files, the user is warned and no log entry, worker or
                             // UI lock is created.
-                            if (srcMboxFiles.Count == 0)
+                            if (sourceFiles.Count == 0)
                             {
                                 message = StringTable.Instance.Get(4668);
                                 MessageBox.Show(message, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

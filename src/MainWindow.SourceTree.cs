@@ -42,15 +42,15 @@ namespace TelraNix
                     TreeNode node = null;
                     if (treeIsEmpty == true)
                     {
-                        this.treeViewOST.Invoke(new Add(this.Add1), null, Environment.MachineName, 0, 0);
-                        node = this.newPstNode;
+                        this.treeViewOST.Invoke(new Add(this.AddTreeNode), null, Environment.MachineName, 0, 0);
+                        node = this.lastAddedNode;
                     }
                     else
                     {
                         node = this.treeViewOST.Nodes[0];
                     }
-                    this.treeViewOST.Invoke(new Add(this.Add1), node, strSourceDirectory, 29, 28);
-                    node = this.newPstNode;
+                    this.treeViewOST.Invoke(new Add(this.AddTreeNode), node, strSourceDirectory, 29, 28);
+                    node = this.lastAddedNode;
                     node.Tag = strSourceDirectory;
                     MapDir(strSourceDirectory, node);
                     FillTree2();
@@ -77,15 +77,15 @@ namespace TelraNix
                             TreeNode node = null;
                             if (treeIsEmpty == true)
                             {
-                                this.treeViewOST.Invoke(new Add(this.Add1), null, Environment.MachineName, 0, 0);
-                                node = this.newPstNode;
+                                this.treeViewOST.Invoke(new Add(this.AddTreeNode), null, Environment.MachineName, 0, 0);
+                                node = this.lastAddedNode;
                             }
                             else
                             {
                                 node = this.treeViewOST.Nodes[0];
                             }
-                            this.treeViewOST.Invoke(new Add(this.Add1), node, strSourceDirectory, 29, 28);
-                            node = this.newPstNode;
+                            this.treeViewOST.Invoke(new Add(this.AddTreeNode), node, strSourceDirectory, 29, 28);
+                            node = this.lastAddedNode;
                             node.Tag = strSourceDirectory;
                             foreach (var selectedFile in selectedFiles)
                             {
@@ -102,8 +102,8 @@ namespace TelraNix
                                     if (extension == ".pstx")
                                         name = name.Replace(".pstx", "");
                                 }
-                                this.treeViewOST.Invoke(new Add(this.Add1), node, name, 30, 30);
-                                TreeNode archiveNode = this.newPstNode;
+                                this.treeViewOST.Invoke(new Add(this.AddTreeNode), node, name, 30, 30);
+                                TreeNode archiveNode = this.lastAddedNode;
                                 archiveNode.Tag = strSourceDirectory;
                                 PersonalStorage store = null;
                                 try
@@ -150,7 +150,7 @@ namespace TelraNix
                 if (folderInfo.DisplayName.Length == 0)
                     caption = new object[] { _text_root_folder_name, "     ( ", folderInfo.ContentCount, _text_items_count_1 };
                 MakeTreeViewMenu(string.Concat(caption), node, folderInfo);
-                node = this.newPstNode;
+                node = this.lastAddedNode;
                 if (!folderInfo.HasSubFolders)
                 {
                     rootDisplayName = string.Empty;
@@ -226,7 +226,7 @@ namespace TelraNix
             }
             catch { }
         }
-        private void dgvProf_CellMouseDown(object sender, DataGridViewCellEventArgs e)
+        private void lstAllUserData_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex >= 0 && e.ColumnIndex == 2)
             {
@@ -234,7 +234,7 @@ namespace TelraNix
                 contextMenuMailboxes.Show(Cursor.Position);
             }
         }
-        private void btnProc_Click(object sender, EventArgs e)
+        private void btnCompare_Click(object sender, EventArgs e)
         {
             bool noneSelected = true;
             chosenMailboxes.Clear();
@@ -326,21 +326,21 @@ namespace TelraNix
                 }
             }
         }
-        private void checkBoxExportFullName_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxMapUsers_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBoxMapUsers.Checked)
                 buttonConvert.Text = _text_close;
             else
                 buttonConvert.Text = _text_cancel;
         }
-        private void checkBoxArchive_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxFileNaming_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBoxFileNaming.Checked)
                 comboBoxFileNamePattern.Enabled = true;
             else
                 comboBoxFileNamePattern.Enabled = false;
         }
-        private void comboBoxSelectType_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBoxFileNamePattern_SelectedIndexChanged(object sender, EventArgs e)
         {
             fileNamePattern = comboBoxFileNamePattern.SelectedIndex;
         }

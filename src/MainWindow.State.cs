@@ -40,8 +40,8 @@ namespace TelraNix
         // Kind of target: a folder or a data file.
         private string targetKind;
 
-        // Last node added to the source tree by Add1.
-        private TreeNode newPstNode;
+        // Last node added to the source tree by AddTreeNode.
+        private TreeNode lastAddedNode;
 
         private string rootDisplayName;
 

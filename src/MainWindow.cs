@@ -35,11 +35,11 @@ namespace TelraNix
 
 		private Aspose.Email.PersonalInfo.Contact[] allContacts;
 
-		private Imap ImapClient;
+		private Imap chilkatImapClient;
 
-		private ImapClient ImapClientIEmailConverter;
+		private ImapClient asposeImapClient;
 
-		private MailBee.ImapMail.Imap ImapClientMBEEMailConverter;
+		private MailBee.ImapMail.Imap mailBeeImapClient;
 
 		private int imapConvertType;
 
@@ -439,7 +439,7 @@ namespace TelraNix
 		/// <summary>
 		/// 993 is the standard port for IMAP over TLS and serves as the default here.
 		/// </summary>
-		private int EmalPort = 993;
+		private int EmailPort = 993;
 
 		private string Email = "";
 
@@ -459,9 +459,9 @@ namespace TelraNix
 
 		private string strExchServer = string.Empty;
 
-		public ArrayList srcMboxFiles = new ArrayList();
+		public ArrayList sourceFiles = new ArrayList();
 
-		public ArrayList srcMboxSourceDirPath = new ArrayList();
+		public ArrayList sourceDirPaths = new ArrayList();
 
 		private bool onlyIMap = false;
 

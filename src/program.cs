@@ -2,7 +2,7 @@
  * Runs the export steps behind the main window. The worker handler calls the webmail, IMAP, Office
  * 365 or Exchange routine picked by the value in conversionType. The browse
  * handler and ResetSettings write the output path into textBoxPSTTarget, and the
- * later steps read it back. For each file in srcMboxFiles, StartConversion makes a folder under
+ * later steps read it back. For each file in sourceFiles, StartConversion makes a folder under
  * that path, passes the mailbox root to ReadFolderStructure, packs the folder into a .tgz with
  * Chilkat and removes it. BuildMessageFileName builds a file name from a message's subject,
  * sender and time, using the pattern held in fileNamePattern. Shared flags stop or restart the
@@ -360,11 +360,11 @@ namespace TelraNix
         {
             try
             {
-                // The loop reads srcMboxFiles.Count again on every pass and handles files in list
+                // The loop reads sourceFiles.Count again on every pass and handles files in list
                 // order.
-                for (int i = 0; i < srcMboxFiles.Count; i++)
+                for (int i = 0; i < sourceFiles.Count; i++)
                 {
-                    WriteLog(@"Processing Mailbox File : " + srcMboxFiles[i]);
+                    WriteLog(@"Processing Mailbox File : " + sourceFiles[i]);
                     // The stop flag is checked after the file is logged but before any work, so a
                     // stop request still logs the next file name.
                     if (pauseRequested == true)
@@ -375,8 +375,8 @@ namespace TelraNix
                     string outputDir = string.Empty;
                     // The mailbox file name is the text after the last separator, or the whole
                     // path when it has none.
-                    int separatorIndex = srcMboxFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
-                    outputDir = srcMboxFiles[i].ToString().Substring(separatorIndex + 1);
+                    int separatorIndex = sourceFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
+                    outputDir = sourceFiles[i].ToString().Substring(separatorIndex + 1);
                     string workFolder = textBoxPSTTarget.Text + @"\" + outputDir;
                     System.IO.Directory.CreateDirectory(workFolder);
 
@@ -384,10 +384,10 @@ namespace TelraNix
                     Aspose.Email.Storage.Pst.PersonalStorage personalStorage = null;
                     // The storage is disposed on every path. If ReadFolderStructure throws,
                     // control then jumps to the outer catch and the remaining files are skipped.
-                    personalStorage = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(srcMboxFiles[i].ToString());
+                    personalStorage = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(sourceFiles[i].ToString());
                     try
                     {
-                        ReadFolderStructure(9, personalStorage.RootFolder, personalStorage, null, workFolder, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                        ReadFolderStructure(9, personalStorage.RootFolder, personalStorage, null, workFolder, sourceFiles[i].ToString(), "", null, null, null, null);
                     }
                     finally
                     {
@@ -527,7 +527,7 @@ namespace TelraNix
                         catch
                         {
                         }
-                        // The restart processes every file in srcMboxFiles again from the first
+                        // The restart processes every file in sourceFiles again from the first
                         // one.
                         StartConversion();
                     }

@@ -41,7 +41,7 @@ namespace TelraNix.Tests
                 Assert.Equal(1, window.BoxesAnswered);
                 Assert.Null(window.Get<Thread>("workerThread"));
 
-                window.Get<ArrayList>("srcMboxFiles").Add("/nowhere/a.pst");
+                window.Get<ArrayList>("sourceFiles").Add("/nowhere/a.pst");
                 window.Get<TextBox>("textBoxPSTTarget").Text = " ";
                 window.Call("buttonConvert_Click", window.Form, System.EventArgs.Empty);
                 Assert.Equal(2, window.BoxesAnswered);
@@ -120,7 +120,7 @@ namespace TelraNix.Tests
 
                 window.Process();
                 Assert.Equal(4, window.Get<int>("wizardStep"));
-                Assert.Single(window.Get<ArrayList>("srcMboxFiles"));
+                Assert.Single(window.Get<ArrayList>("sourceFiles"));
 
                 window.Get<TextBox>("textBoxPSTTarget").Text = target;
                 window.Call("buttonConvert_Click", window.Form, System.EventArgs.Empty);

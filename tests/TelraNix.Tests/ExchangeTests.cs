@@ -142,13 +142,13 @@ namespace TelraNix.Tests
                 Assert.Equal("alice,alice@example.com", rows["alice"].Cells[1].Value);
                 Assert.NotEqual("robert,robert@example.com", rows["bob"].Cells[1].Value);
 
-                window.Call("dgvProf_CellMouseDown", grid, new DataGridViewCellEventArgs(2, rows["bob"].Index));
+                window.Call("lstAllUserData_CellClick", grid, new DataGridViewCellEventArgs(2, rows["bob"].Index));
                 var menu = window.Get<ContextMenuStrip>("contextMenuMailboxes");
                 menu.Items.Cast<ToolStripItem>().First(i => i.Text == "robert,robert@example.com").PerformClick();
                 menu.Close();
                 Assert.Equal("robert,robert@example.com", rows["bob"].Cells[1].Value);
 
-                window.Call("btnProc_Click", window.Get<Button>("btnCompare"), EventArgs.Empty);
+                window.Call("btnCompare_Click", window.Get<Button>("btnCompare"), EventArgs.Empty);
                 WaitForCopy(window);
 
                 string target = window.Get<TextBox>("textBoxPSTTarget").Text;
@@ -183,7 +183,7 @@ namespace TelraNix.Tests
                     grid.Rows[row].Cells[0].Value = users[row];
                     grid.Rows[row].Cells[1].Value = users[row] + "," + users[row] + "@example.com";
                 }
-                window.Call("btnProc_Click", window.Get<Button>("btnCompare"), EventArgs.Empty);
+                window.Call("btnCompare_Click", window.Get<Button>("btnCompare"), EventArgs.Empty);
                 WaitForCopy(window);
 
                 string target = window.Get<TextBox>("textBoxPSTTarget").Text;

@@ -26,7 +26,7 @@ namespace TelraNix.Tests
             var window = new Window();
             window.Set("conversionType", type);
             window.Get<TextBox>("textBoxPSTTarget").Text = target;
-            window.Get<ArrayList>("srcMboxFiles").AddRange(sources);
+            window.Get<ArrayList>("sourceFiles").AddRange(sources);
             return window;
         }
 
@@ -105,7 +105,7 @@ namespace TelraNix.Tests
 
                 File.WriteAllText(Path.Combine(folder, "all_a.pst"), "mine");
                 File.WriteAllText(Path.Combine(folder, "all_a_0.pst"), "mine");
-                window.Get<ArrayList>("srcMboxFiles").Add(Source(folder, "c.pst"));
+                window.Get<ArrayList>("sourceFiles").Add(Source(folder, "c.pst"));
                 window.Get<CheckBox>("checkBoxPstPerSource").Checked = true;
                 window.Call("actionStart");
             }
@@ -208,7 +208,7 @@ namespace TelraNix.Tests
             using (Window window = Prepare(2, target, Source(folder)))
             {
                 window.Call("Start_Mbox_to_PST");
-                window.Get<ArrayList>("srcMboxFiles")[0] = notAStore;
+                window.Get<ArrayList>("sourceFiles")[0] = notAStore;
                 window.Call("Start_Mbox_to_PST");
                 Assert.Equal(2, window.BoxesAnswered);
             }

@@ -75,7 +75,7 @@ namespace TelraNix.Tests
             {
                 window.Set("conversionType", 10);
                 window.Get<TextBox>("textBoxPSTTarget").Text = folder;
-                window.Get<ArrayList>("srcMboxFiles").Add(Stores.Make(folder, "in.pst", "Inbox/a.eml", Stores.Message("One")));
+                window.Get<ArrayList>("sourceFiles").Add(Stores.Make(folder, "in.pst", "Inbox/a.eml", Stores.Message("One")));
                 window.Get<Button>("buttonConvert").Text = "4596";
                 window.Call("DominoTransfer");
 

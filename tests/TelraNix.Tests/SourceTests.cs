@@ -9,7 +9,7 @@ using Xunit;
 namespace TelraNix.Tests
 {
     /// <summary>
-    /// Choosing the source stores: files, folders and drops fill the tree, srcMboxFiles and the grid.
+    /// Choosing the source stores: files, folders and drops fill the tree, sourceFiles and the grid.
     /// The dialogs cannot be clicked here, so the file and folder jobs start at FillTree with what
     /// the dialog's handler sets; a drop runs the folder handler and its worker as a user's does.
     /// </summary>
@@ -64,7 +64,7 @@ namespace TelraNix.Tests
                 Assert.Equal(folder, dir.Text);
                 TreeNode root = dir.Nodes["a.pst"].Nodes.Cast<TreeNode>().Single();
                 Assert.Equal(new[] { "Inbox     ( 2 )", "Sent     ( 1 )" }, Texts(root));
-                Assert.Equal(new object[] { folder + "\\a.pst" }, window.Get<ArrayList>("srcMboxFiles").ToArray());
+                Assert.Equal(new object[] { folder + "\\a.pst" }, window.Get<ArrayList>("sourceFiles").ToArray());
                 DataGridView grid = window.Get<DataGridView>("dataGridViewCubeFileDetails");
                 Assert.Equal("a.pst", grid.Rows.Cast<DataGridViewRow>().Single().Cells[0].Value);
             }
@@ -87,7 +87,7 @@ namespace TelraNix.Tests
 
                 Assert.Equal(new[] { "a.pst", "sub" }, Texts(FolderNode(window)));
                 Assert.Equal(new[] { "b.ost" }, Texts(FolderNode(window).Nodes["sub"]));
-                Assert.Equal(new object[] { folder + "\\a.pst", folder + "\\sub\\b.ost" }, window.Get<ArrayList>("srcMboxFiles").ToArray());
+                Assert.Equal(new object[] { folder + "\\a.pst", folder + "\\sub\\b.ost" }, window.Get<ArrayList>("sourceFiles").ToArray());
                 Assert.Equal(2, window.Get<DataGridView>("dataGridViewCubeFileDetails").Rows.Count);
             }
         }
@@ -107,8 +107,8 @@ namespace TelraNix.Tests
                 window.Call("treeViewOST_AfterCheck", window.Get<TreeView>("treeViewOST"), new TreeViewEventArgs(b, TreeViewAction.ByMouse));
 
                 Assert.True((bool)window.Call("PrepareDirecotryLocationsForReading", 4));
-                Assert.Equal(new object[] { folder + "\\a.pst" }, window.Get<ArrayList>("srcMboxFiles").ToArray());
-                Assert.Equal(new object[] { folder }, window.Get<ArrayList>("srcMboxSourceDirPath").ToArray());
+                Assert.Equal(new object[] { folder + "\\a.pst" }, window.Get<ArrayList>("sourceFiles").ToArray());
+                Assert.Equal(new object[] { folder }, window.Get<ArrayList>("sourceDirPaths").ToArray());
             }
         }
 
@@ -126,15 +126,15 @@ namespace TelraNix.Tests
 
                 window.Call("dataGridViewCubeFileDetails_CellContentClick", grid, new DataGridViewCellEventArgs(remove, 0));
 
-                Assert.Equal(new object[] { folder + "\\b.pst" }, window.Get<ArrayList>("srcMboxFiles").ToArray());
-                Assert.Single(window.Get<ArrayList>("srcMboxSourceDirPath"));
+                Assert.Equal(new object[] { folder + "\\b.pst" }, window.Get<ArrayList>("sourceFiles").ToArray());
+                Assert.Single(window.Get<ArrayList>("sourceDirPaths"));
                 Assert.Equal(new[] { "b.pst" }, Texts(FolderNode(window)));
                 Assert.Equal("b.pst", grid.Rows.Cast<DataGridViewRow>().Single().Cells[0].Value);
 
                 Assert.True(window.Get<Button>("buttonClearFile").Enabled);
                 window.Call("buttonClearFile_Click", window.Form, System.EventArgs.Empty);
 
-                Assert.Empty(window.Get<ArrayList>("srcMboxFiles"));
+                Assert.Empty(window.Get<ArrayList>("sourceFiles"));
                 Assert.Empty(grid.Rows);
                 Assert.Empty(window.Get<TreeView>("treeViewOST").Nodes);
             }
@@ -167,7 +167,7 @@ namespace TelraNix.Tests
                 Assert.Equal(folder, window.Get<FolderBrowserDialog>("folderSelect").SelectedPath);
                 Assert.Equal(folder, window.Get<TextBox>("textBoxSourceDir").Text);
                 Assert.Equal(new[] { "a.pst" }, Texts(FolderNode(window)));
-                Assert.Equal(new object[] { folder + "\\a.pst" }, window.Get<ArrayList>("srcMboxFiles").ToArray());
+                Assert.Equal(new object[] { folder + "\\a.pst" }, window.Get<ArrayList>("sourceFiles").ToArray());
             }
         }
 
@@ -183,7 +183,7 @@ namespace TelraNix.Tests
 
                 Assert.Equal(1, window.BoxesAnswered);
                 Assert.Empty(FolderNode(window).Nodes["bad.pst"].Nodes);
-                Assert.Empty(window.Get<ArrayList>("srcMboxFiles"));
+                Assert.Empty(window.Get<ArrayList>("sourceFiles"));
                 Assert.Empty(window.Get<DataGridView>("dataGridViewCubeFileDetails").Rows);
             }
         }
