@@ -1,17 +1,12 @@
-using MailBee;
-using Microsoft.Win32;
-using System.Media;
-using System.Timers;
 using System.Windows.Forms;
 
 namespace TelraNix
 {
 	public partial class MainWindow : Form
 	{
-		private void SelectModeTexts(ref string firstText, ref string secondText, ref string thirdText, ref string fourthText, ref string fifthText, ref string sixthText, ref string seventhText)
+		private void GetDefaultFolderNames(ref string firstText, ref string secondText, ref string thirdText, ref string fourthText, ref string fifthText, ref string sixthText, ref string seventhText)
 		{
-			bool flag = this.languageIndex == 0;
-			if (flag) 
+			if (this.languageIndex == 0)
 			{
 				firstText = EncodedStrings.Decode(29989);
 				secondText = EncodedStrings.Decode(30024);
@@ -23,8 +18,7 @@ namespace TelraNix
 			}
 			else
 			{
-				flag = this.languageIndex == 1;
-				if (flag) 
+				if (this.languageIndex == 1)
 				{
 					firstText = EncodedStrings.Decode(30162);
 					secondText = EncodedStrings.Decode(30199);
@@ -35,8 +29,7 @@ namespace TelraNix
 				}
 				else
 				{
-					flag = this.languageIndex == 2;
-					if (flag) 
+					if (this.languageIndex == 2)
 					{
 						firstText = EncodedStrings.Decode(30322);
 						secondText = EncodedStrings.Decode(30357);
@@ -47,8 +40,7 @@ namespace TelraNix
 					}
 					else
 					{
-						flag = this.languageIndex == 3;
-						if (flag) 
+						if (this.languageIndex == 3)
 						{
 							firstText = EncodedStrings.Decode(30454);
 							secondText = EncodedStrings.Decode(30495);
@@ -59,8 +51,7 @@ namespace TelraNix
 						}
 						else
 						{
-							flag = this.languageIndex == 4;
-							if (flag) 
+							if (this.languageIndex == 4)
 							{
 								firstText = EncodedStrings.Decode(30624);
 								secondText = EncodedStrings.Decode(30647);
@@ -71,8 +62,7 @@ namespace TelraNix
 							}
 							else
 							{
-								flag = this.languageIndex == 5;
-								if (flag) 
+								if (this.languageIndex == 5)
 								{
 									firstText = EncodedStrings.Decode(30705);
 									secondText = EncodedStrings.Decode(30742);
@@ -83,8 +73,7 @@ namespace TelraNix
 								}
 								else
 								{
-									flag = this.languageIndex == 6;
-									if (flag) 
+									if (this.languageIndex == 6)
 									{
 										firstText = EncodedStrings.Decode(30781);
 										secondText = EncodedStrings.Decode(30796);

@@ -10,14 +10,6 @@
  */
 using System;
 using System.Windows.Forms;
-using Aspose.Email;
-using Aspose.Email.Mime;
-using System.IO.Compression;
-using Label = System.Windows.Forms.Label;
-using Application = System.Windows.Forms.Application;
-using System.Net.Mail;
-using System.Net.Security;
-using System.Security.Cryptography.X509Certificates;
 namespace TelraNix
 {
     public partial class MainWindow : Form
@@ -37,7 +29,7 @@ namespace TelraNix
       {
          // Stays empty unless the second pass of the selected language branch finds a
          // standard-name suffix, so an empty string is the "no match" result callers receive.
-         string a = string.Empty;
+         string localizedName = string.Empty;
          // Each languageIndex value from 0 to 6 has its own branch with the same nine-entry
          // layout. Only the localized ids change, while the standard ids 30886, 25961, 30913,
          // 30926, 30939, 30960, 30977, 31005 and 31033 stay in the same order.
@@ -96,42 +88,42 @@ namespace TelraNix
                // Strings.Get(30886) in the first pass. If that value passes this lowered suffix
                // test, the method returns Strings.Get(29989), the same localized id it started
                // from.
-               a = Strings.Get(29989);
+               localizedName = Strings.Get(29989);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(25961)))
             {
-               a = Strings.Get(30024);
+               localizedName = Strings.Get(30024);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30913)))
             {
-               a = Strings.Get(30045);
+               localizedName = Strings.Get(30045);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30926)))
             {
-               a = Strings.Get(30068);
+               localizedName = Strings.Get(30068);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30939)) || folderName.ToLower().EndsWith(Strings.Get(31044)))
             {
                // This fifth entry is the only one that accepts two standard-side suffixes, id
                // 30939 or id 31044, and both map to the same localized name. The first pass never
                // writes 31044, so only a name that already ended with it reaches this alternative.
-               a = Strings.Get(30087);
+               localizedName = Strings.Get(30087);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30960)))
             {
-               a = Strings.Get(30131);
+               localizedName = Strings.Get(30131);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30977)))
             {
-               a = Strings.Get(30118);
+               localizedName = Strings.Get(30118);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(31005)))
             {
-               a = Strings.Get(30994);
+               localizedName = Strings.Get(30994);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(31033)))
             {
-               a = Strings.Get(31016);
+               localizedName = Strings.Get(31016);
             }
          }
          else if (languageIndex == 1)
@@ -178,41 +170,41 @@ namespace TelraNix
             // following the same order of standard ids as every other branch.
             if (folderName.ToLower().EndsWith(Strings.Get(30886)))
             {
-               a = Strings.Get(30162);
+               localizedName = Strings.Get(30162);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(25961)))
             {
-               a = Strings.Get(30199);
+               localizedName = Strings.Get(30199);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30913)))
             {
-               a = Strings.Get(30236);
+               localizedName = Strings.Get(30236);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30926)))
             {
-               a = Strings.Get(30263);
+               localizedName = Strings.Get(30263);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30939)) || folderName.ToLower().EndsWith(Strings.Get(31044)))
             {
                // Returns id 31053, the same id the first pass checked for the fifth entry, which
                // keeps both directions consistent for this language.
-               a = Strings.Get(31053);
+               localizedName = Strings.Get(31053);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30960)))
             {
-               a = Strings.Get(30305);
+               localizedName = Strings.Get(30305);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30977)))
             {
-               a = Strings.Get(30284);
+               localizedName = Strings.Get(30284);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(31005)))
             {
-               a = Strings.Get(31086);
+               localizedName = Strings.Get(31086);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(31033)))
             {
-               a = Strings.Get(31099);
+               localizedName = Strings.Get(31099);
             }
          }
          else if (languageIndex == 2)
@@ -260,39 +252,39 @@ namespace TelraNix
             // this branch's first pass, so a round trip gives back the original localized name.
             if (folderName.ToLower().EndsWith(Strings.Get(30886)))
             {
-               a = Strings.Get(31110);
+               localizedName = Strings.Get(31110);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(25961)))
             {
-               a = Strings.Get(30357);
+               localizedName = Strings.Get(30357);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30913)))
             {
-               a = Strings.Get(30380);
+               localizedName = Strings.Get(30380);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30926)))
             {
-               a = Strings.Get(30403);
+               localizedName = Strings.Get(30403);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30939)) || folderName.ToLower().EndsWith(Strings.Get(31044)))
             {
-               a = Strings.Get(31147);
+               localizedName = Strings.Get(31147);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30960)))
             {
-               a = Strings.Get(30437);
+               localizedName = Strings.Get(30437);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30977)))
             {
-               a = Strings.Get(30420);
+               localizedName = Strings.Get(30420);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(31005)))
             {
-               a = Strings.Get(31184);
+               localizedName = Strings.Get(31184);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(31033)))
             {
-               a = Strings.Get(31201);
+               localizedName = Strings.Get(31201);
             }
          }
          else if (languageIndex == 3)
@@ -340,39 +332,39 @@ namespace TelraNix
             // standard one.
             if (folderName.ToLower().EndsWith(Strings.Get(30886)))
             {
-               a = Strings.Get(30454);
+               localizedName = Strings.Get(30454);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(25961)))
             {
-               a = Strings.Get(30495);
+               localizedName = Strings.Get(30495);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30913)))
             {
-               a = Strings.Get(30532);
+               localizedName = Strings.Get(30532);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30926)))
             {
-               a = Strings.Get(30567);
+               localizedName = Strings.Get(30567);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30939)) || folderName.ToLower().EndsWith(Strings.Get(31044)))
             {
-               a = Strings.Get(31216);
+               localizedName = Strings.Get(31216);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30960)))
             {
-               a = Strings.Get(30605);
+               localizedName = Strings.Get(30605);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30977)))
             {
-               a = Strings.Get(30584);
+               localizedName = Strings.Get(30584);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(31005)))
             {
-               a = Strings.Get(31253);
+               localizedName = Strings.Get(31253);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(31033)))
             {
-               a = Strings.Get(31266);
+               localizedName = Strings.Get(31266);
             }
          }
          else if (languageIndex == 4)
@@ -421,41 +413,41 @@ namespace TelraNix
             // every other branch.
             if (folderName.ToLower().EndsWith(Strings.Get(30886)))
             {
-               a = Strings.Get(30624);
+               localizedName = Strings.Get(30624);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(25961)))
             {
-               a = Strings.Get(30647);
+               localizedName = Strings.Get(30647);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30913)))
             {
-               a = Strings.Get(30660);
+               localizedName = Strings.Get(30660);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30926)))
             {
-               a = Strings.Get(30673);
+               localizedName = Strings.Get(30673);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30939)) || folderName.ToLower().EndsWith(Strings.Get(31044)))
             {
-               a = Strings.Get(31277);
+               localizedName = Strings.Get(31277);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30960)))
             {
-               a = Strings.Get(30686);
+               localizedName = Strings.Get(30686);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30977)))
             {
                // Gives back 30420, the shared localized id, so branches 2, 4 and 5 all return the
                // same string for standard id 30977.
-               a = Strings.Get(30420);
+               localizedName = Strings.Get(30420);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(31005)))
             {
-               a = Strings.Get(31292);
+               localizedName = Strings.Get(31292);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(31033)))
             {
-               a = Strings.Get(31311);
+               localizedName = Strings.Get(31311);
             }
          }
          else if (languageIndex == 5)
@@ -504,39 +496,39 @@ namespace TelraNix
             // suffixes, the result stays empty.
             if (folderName.ToLower().EndsWith(Strings.Get(30886)))
             {
-               a = Strings.Get(30705);
+               localizedName = Strings.Get(30705);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(25961)))
             {
-               a = Strings.Get(30742);
+               localizedName = Strings.Get(30742);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30913)))
             {
-               a = Strings.Get(30757);
+               localizedName = Strings.Get(30757);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30926)))
             {
-               a = Strings.Get(30770);
+               localizedName = Strings.Get(30770);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30939)) || folderName.ToLower().EndsWith(Strings.Get(31044)))
             {
-               a = Strings.Get(31336);
+               localizedName = Strings.Get(31336);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30960)))
             {
-               a = Strings.Get(30686);
+               localizedName = Strings.Get(30686);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30977)))
             {
-               a = Strings.Get(30420);
+               localizedName = Strings.Get(30420);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(31005)))
             {
-               a = Strings.Get(31369);
+               localizedName = Strings.Get(31369);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(31033)))
             {
-               a = Strings.Get(31386);
+               localizedName = Strings.Get(31386);
             }
          }
          else if (languageIndex == 6)
@@ -585,45 +577,45 @@ namespace TelraNix
             // as the alternative for the fifth entry.
             if (folderName.ToLower().EndsWith(Strings.Get(30886)))
             {
-               a = Strings.Get(30781);
+               localizedName = Strings.Get(30781);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(25961)))
             {
-               a = Strings.Get(30796);
+               localizedName = Strings.Get(30796);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30913)))
             {
-               a = Strings.Get(30827);
+               localizedName = Strings.Get(30827);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30926)))
             {
-               a = Strings.Get(30858);
+               localizedName = Strings.Get(30858);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30939)) || folderName.ToLower().EndsWith(Strings.Get(31044)))
             {
-               a = Strings.Get(31401);
+               localizedName = Strings.Get(31401);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30960)))
             {
-               a = Strings.Get(30869);
+               localizedName = Strings.Get(30869);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(30977)))
             {
-               a = Strings.Get(30584);
+               localizedName = Strings.Get(30584);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(31005)))
             {
-               a = Strings.Get(31428);
+               localizedName = Strings.Get(31428);
             }
             else if (folderName.ToLower().EndsWith(Strings.Get(31033)))
             {
-               a = Strings.Get(31445);
+               localizedName = Strings.Get(31445);
             }
          }
          // Empty when languageIndex is outside 0 to 6 or the final folder name ends with no
          // standard suffix; otherwise it is the localized name of the first matching entry for the
          // current language.
-         return a;
+         return localizedName;
       }
     }
 }
