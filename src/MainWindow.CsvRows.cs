@@ -10,12 +10,9 @@
  */
 using Aspose.Email.Mapi;
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using System.Security.Cryptography;
 
 
 namespace TelraNix
@@ -166,10 +163,10 @@ namespace TelraNix
                 }
                 try
                 {
-                    bool IsAllDay1 = calendar.IsAllDay;
+                    bool isAllDay = calendar.IsAllDay;
                     // A bool concatenates as True or False, unlike the reminder column below,
                     // which is written as Yes or No.
-                    result += quote + IsAllDay1 + quote + separator;
+                    result += quote + isAllDay + quote + separator;
                 }
                 catch
                 {

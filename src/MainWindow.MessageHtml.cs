@@ -124,7 +124,7 @@ namespace TelraNix {
                                     var relativePath = string.Empty;
                                     var fullPath = savedPath;
                                     relativePath =
-                                        fullPath.Remove(0, textBoxPSTTarget.Text.ToString().Length + 1);
+                                        fullPath.Remove(0, textBoxPSTTarget.Text.Length + 1);
                                     relativePath =
                                         relativePath.Replace(
                                             Resources.MainWindow__cb4671091625c41c29b4412127711b5d2_,
@@ -185,7 +185,7 @@ namespace TelraNix {
                                 var relativePath = string.Empty;
                                 var fullPath = savedPath;
                                 relativePath =
-                                    fullPath.Remove(0, textBoxPSTTarget.Text.ToString().Length + 1);
+                                    fullPath.Remove(0, textBoxPSTTarget.Text.Length + 1);
                                 relativePath =
                                     relativePath.Replace(
                                         Resources.MainWindow__cb4671091625c41c29b4412127711b5d2_,
