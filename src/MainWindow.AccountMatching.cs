@@ -16,7 +16,7 @@ namespace TelraNix
 {
     public partial class MainWindow : System.Windows.Forms.Form
     {
-        #region delegate void MainThreadsa
+        #region Account search progress
         /// <summary>
         /// Handles one progress code from the account search. A value of 0 resets the screen, 1
         /// builds and matches the account list, -1 asks for a search term, and other positive
@@ -277,8 +277,8 @@ namespace TelraNix
             {
             }
         }
-        #endregion delegate void
-        #region delegate void setText
+        #endregion
+        #region Context label
 
         /// <summary>
         /// showContextLabel
@@ -314,7 +314,7 @@ namespace TelraNix
         }
         #endregion
       
-        #region delegate void Label differentWord
+        #region Progress labels and counters
         /// <summary>
         /// Shows the name of the item being processed in lbl1, wrapped in the progress prefix and
         /// "and more" suffix resources. The two try blocks are independent, so a failure while
@@ -584,7 +584,7 @@ namespace TelraNix
             }
         }
         #endregion
-        #region delegate void Labels
+        #region Progress label
         /// <summary>
         /// Writes the given text into the caption control, marshalling to the UI thread if needed.
         /// </summary>
@@ -609,7 +609,7 @@ namespace TelraNix
         }
         #endregion
 
-        #region RefreshMUlti
+        #region ResetCompare
         /// <summary>
         /// Restores the compare screen after a run or a cancel. Each later block can override an
         /// earlier one, so their order matters.
