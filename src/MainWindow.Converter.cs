@@ -4,7 +4,7 @@
  * ReadFolderStructure along with a numeric mode and an output folder. Start_EML_to_PST also first
  * lays down a packaged skeleton (Archive, Meta\Info, Meta\PkgInfo, InfoStore) and afterwards zips
  * the destination with Chilkat. All of them share form state: textBoxPSTTarget and combineFilesCheckBox
- * decide where output goes, pauseRequested and rerunRequested steer the loop, and rerunning,
+ * decide where output goes, stopRequested and rerunRequested steer the loop, and rerunning,
  * itemsFailed and LogPath drive the finish. A normal finish logs success, calls EnableControls, shows
  * a top-most message and opens the detail log and the output path (xdg-open), while an abort
  * clears rerunRequested, sets rerunning, tries to remove the destination and calls the same
@@ -31,13 +31,13 @@ namespace TelraNix
         {
             try
             {
-                // Files are handled in list order. The loop stops early when pauseRequested is set,
+                // Files are handled in list order. The loop stops early when stopRequested is set,
                 // before the current file is converted, so with it set no file is converted at
                 // all. It also stops when rerunRequested is raised after a file.
                 for (int i = 0; i < sourceFiles.Count; i++)
                 {
                     WriteLog("开始进行MBOX到PST的转换: " + sourceFiles[i]);
-                    if (!pauseRequested)
+                    if (!stopRequested)
                     {
                         string Fname = "";
                         // Takes the source file name after the last backslash; for example
@@ -88,9 +88,9 @@ namespace TelraNix
                 if (!rerunRequested)
                 {
                     string szMessageBox;
-                    // The completion text starts with one of two phrasings picked by pauseRequested
+                    // The completion text starts with one of two phrasings picked by stopRequested
                     // and always ends with the trimmed destination path.
-                    if (pauseRequested)
+                    if (stopRequested)
                         szMessageBox = "Message(s) Parsed Into";
                     else
                         szMessageBox = "邮件已经转换为PST格式";
@@ -101,7 +101,7 @@ namespace TelraNix
                     {
                         string ExitStatisticsLog = "Successfully Completed " + textBoxPSTTarget.Text.Trim();
                         WriteLog(ExitStatisticsLog);
-                        if (pauseRequested)
+                        if (stopRequested)
                         {
                             WriteLog("+SUCCESS : ");
                         }
@@ -249,7 +249,7 @@ namespace TelraNix
                     try
                     {
                         WriteLog("开始进行MBOX到PST的转换: " + sourceFiles[i]);
-                        if (!pauseRequested)
+                        if (!stopRequested)
                         {
                             string Fname = "";
                             int idx = sourceFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
@@ -368,7 +368,7 @@ namespace TelraNix
                     }
 
                     string szMessageBox;
-                    if (pauseRequested)
+                    if (stopRequested)
                         szMessageBox = "Message(s) Parsed Into";
                     else
                         szMessageBox = "邮件已经转换为PST格式";
@@ -404,7 +404,7 @@ namespace TelraNix
                         string szLog = "Successfully Completed " + DSTPathTemp;
                         WriteLog(szLog);
 
-                        if (pauseRequested)
+                        if (stopRequested)
                         {
                             WriteLog("+SUCCESS : ");
                         }
@@ -489,7 +489,7 @@ namespace TelraNix
                 for (int i = 0; i < sourceFiles.Count; i++)
                 {
                     WriteLog("开始进行MBOX到PST的转换: " + sourceFiles[i]);
-                    if (!pauseRequested)
+                    if (!stopRequested)
                     {
                         string Fname = "";
                         int idx = sourceFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
@@ -529,7 +529,7 @@ namespace TelraNix
                 if (!rerunRequested)
                 {
                     string szMessageBox;
-                    if (pauseRequested)
+                    if (stopRequested)
                         szMessageBox = "Message(s) Parsed Into";
                     else
                         szMessageBox = "邮件已经转换为PST格式";
@@ -538,7 +538,7 @@ namespace TelraNix
                     {
                         string ExitStatisticsLog = "Successfully Completed " + textBoxPSTTarget.Text.Trim();
                         WriteLog(ExitStatisticsLog);
-                        if (pauseRequested)
+                        if (stopRequested)
                         {
                             WriteLog("+SUCCESS : ");
                         }
@@ -619,7 +619,7 @@ namespace TelraNix
                 for (int i = 0; i < sourceFiles.Count; i++)
                 {
                     WriteLog("开始进行MBOX到PST的转换: " + sourceFiles[i]);
-                    if (!pauseRequested)
+                    if (!stopRequested)
                     {
                         string Fname = "";
                         int idx = sourceFiles[i].ToString().LastIndexOfAny(new[] { '\\', '/' });
@@ -659,7 +659,7 @@ namespace TelraNix
                 if (!rerunRequested)
                 {
                     string szMessageBox;
-                    if (pauseRequested)
+                    if (stopRequested)
                         szMessageBox = "Message(s) Parsed Into";
                     else
                         szMessageBox = "邮件已经转换为PST格式";
@@ -668,7 +668,7 @@ namespace TelraNix
                     {
                         string ExitStatisticsLog = "Successfully Completed " + textBoxPSTTarget.Text.Trim();
                         WriteLog(ExitStatisticsLog);
-                        if (pauseRequested)
+                        if (stopRequested)
                         {
                             WriteLog("+SUCCESS : ");
                         }

@@ -101,7 +101,7 @@ namespace TelraNix
             {
                 foreach (MessageInfo info in (this.engineCheckedFolders == null || this.engineCheckedFolders.Contains(sourceFolder)) ? source.GetContents() : new MessageInfoCollection())
                 {
-                    if (this.pauseRequested)
+                    if (this.stopRequested)
                     {
                         return;
                     }
@@ -160,7 +160,7 @@ namespace TelraNix
 
             foreach (FolderInfo sub in source.GetSubFolders())
             {
-                if (this.pauseRequested)
+                if (this.stopRequested)
                 {
                     return;
                 }

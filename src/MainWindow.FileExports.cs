@@ -4,7 +4,7 @@
  * 19 or 23. Every exporter walks sourceFiles in order, writes either into the target folder or
  * into a subfolder per file depending on combineFilesCheckBox, and disposes the
  * storage before opening the next file. Two shared flags steer control:
- * pauseRequested ends the loop before a file and picks the final message, while
+ * stopRequested ends the loop before a file and picks the final message, while
  * rerunRequested ends the loop after a file and sends control to a retry branch
  * instead of the completion steps. On completion each exporter hands log lines to
  * WriteLog, calls EnableControls, shows messages and
@@ -37,10 +37,10 @@ namespace TelraNix
                     // The line for each file is handed to WriteLog before
                     // the stop check, so the file at which the loop stops still gets its line.
                     WriteLog(string.Concat(Strings.Get(26011), sourceFiles[fileIndex]));
-                    // Checked before the file is opened: once pauseRequested is
+                    // Checked before the file is opened: once stopRequested is
                     // true no later file is touched, and the same flag later chooses between the
                     // two completion messages.
-                    if (pauseRequested)
+                    if (stopRequested)
                     {
                         break;
                     }
@@ -99,14 +99,14 @@ namespace TelraNix
                 }
 
                 // The completion path, taken when the loop ran to the end or was stopped by
-                // pauseRequested.
+                // stopRequested.
                 if (!rerunRequested)
                 {
                     string message;
-                    // One of two texts is chosen by whether pauseRequested
+                    // One of two texts is chosen by whether stopRequested
                     // stopped the loop. Either way, the text for 26457 and the trimmed target
                     // folder are appended next.
-                    if (pauseRequested)
+                    if (stopRequested)
                         message = Strings.Get(26349);
                     else
                         message = Strings.Get(26388);
@@ -118,7 +118,7 @@ namespace TelraNix
                     {
                         string logLine = Strings.Get(26524) + textBoxPSTTarget.Text.Trim();
                         WriteLog(logLine);
-                        if (pauseRequested)
+                        if (stopRequested)
                             WriteLog(Strings.Get(26563));
                         else
                             WriteLog(Strings.Get(26618));
@@ -212,7 +212,7 @@ namespace TelraNix
                     WriteLog(string.Concat(Strings.Get(26011), sourceFiles[fileIndex]));
                     // As in the other exporters, a stop request is honoured only between files,
                     // never in the middle of one.
-                    if (pauseRequested)
+                    if (stopRequested)
                     {
                         break;
                     }
@@ -261,7 +261,7 @@ namespace TelraNix
                 if (!rerunRequested)
                 {
                     string message;
-                    if (pauseRequested)
+                    if (stopRequested)
                         message = Strings.Get(26349);
                     else
                         message = Strings.Get(26388);
@@ -271,7 +271,7 @@ namespace TelraNix
                     {
                         string logLine = Strings.Get(26524) + textBoxPSTTarget.Text.Trim();
                         WriteLog(logLine);
-                        if (pauseRequested)
+                        if (stopRequested)
                             WriteLog(Strings.Get(26563));
                         else
                             WriteLog(Strings.Get(26618));
@@ -350,7 +350,7 @@ namespace TelraNix
                     // next file.
                     try
                     {
-                        if (pauseRequested)
+                        if (stopRequested)
                         {
                             break;
                         }
@@ -465,7 +465,7 @@ namespace TelraNix
                     // call EnableControls, show the message, then open the log
                     // and the target folder.
                     string message;
-                    if (pauseRequested)
+                    if (stopRequested)
                         message = Strings.Get(26349);
                     else
                         message = Strings.Get(26388);
@@ -475,7 +475,7 @@ namespace TelraNix
                     {
                         string logLine = Strings.Get(26524) + textBoxPSTTarget.Text.Trim();
                         WriteLog(logLine);
-                        if (pauseRequested)
+                        if (stopRequested)
                             WriteLog(Strings.Get(26563));
                         else
                             WriteLog(Strings.Get(26618));
@@ -547,7 +547,7 @@ namespace TelraNix
                 for (int fileIndex = 0; fileIndex < sourceFiles.Count; fileIndex++)
                 {
                     WriteLog(string.Concat(Strings.Get(26011), sourceFiles[fileIndex]));
-                    if (pauseRequested)
+                    if (stopRequested)
                     {
                         break;
                     }
@@ -592,11 +592,11 @@ namespace TelraNix
                 }
 
                 // Reached with the flag false, either after the last file or after a break caused
-                // by pauseRequested.
+                // by stopRequested.
                 if (!rerunRequested)
                 {
                     string message;
-                    if (pauseRequested)
+                    if (stopRequested)
                         message = Strings.Get(26349);
                     else
                         message = Strings.Get(26388);
@@ -606,7 +606,7 @@ namespace TelraNix
                     {
                         string logLine = Strings.Get(26524) + textBoxPSTTarget.Text.Trim();
                         WriteLog(logLine);
-                        if (pauseRequested)
+                        if (stopRequested)
                             WriteLog(Strings.Get(26563));
                         else
                             WriteLog(Strings.Get(26618));
@@ -694,7 +694,7 @@ namespace TelraNix
                     WriteLog(string.Concat(Strings.Get(26011), sourceFiles[fileIndex]));
                     // A stop request is honoured here only between files, as in the other
                     // exporters.
-                    if (pauseRequested)
+                    if (stopRequested)
                     {
                         break;
                     }
@@ -742,7 +742,7 @@ namespace TelraNix
                 if (!rerunRequested)
                 {
                     string message;
-                    if (pauseRequested)
+                    if (stopRequested)
                         message = Strings.Get(26349);
                     else
                         message = Strings.Get(26388);
@@ -752,7 +752,7 @@ namespace TelraNix
                     {
                         string logLine = Strings.Get(26524) + textBoxPSTTarget.Text.Trim();
                         WriteLog(logLine);
-                        if (pauseRequested)
+                        if (stopRequested)
                             WriteLog(Strings.Get(26563));
                         else
                             WriteLog(Strings.Get(26618));

@@ -67,10 +67,10 @@ namespace TelraNix
                     try
                     {
 
-                        // When pauseRequested is set, the loop ends before
+                        // When stopRequested is set, the loop ends before
                         // another file is opened; the same flag later selects the "successful" and
                         // single-file messages.
-                        if (pauseRequested)
+                        if (stopRequested)
                             break;
 
                         string strRootFolderName = string.Empty;
@@ -259,7 +259,7 @@ namespace TelraNix
                 {
                     string strMessage = string.Empty;
 
-                    if (pauseRequested)
+                    if (stopRequested)
                         strMessage = "The conversion was successful!";
                     else
                         strMessage = "The conversion has finished!";
@@ -276,7 +276,7 @@ namespace TelraNix
                     {
                         WriteLog("Target folder: " + strTarget);
 
-                        if (pauseRequested)
+                        if (stopRequested)
                             WriteLog("Single file conversion finished.");
                         else
                             WriteLog("Conversion of all files finished.");
@@ -370,9 +370,9 @@ namespace TelraNix
                     try
                     {
 
-                        // pauseRequested ends the loop before another file is
+                        // stopRequested ends the loop before another file is
                         // opened.
-                        if (pauseRequested)
+                        if (stopRequested)
                             break;
 
                         string strRootFolderName = string.Empty;
@@ -532,7 +532,7 @@ namespace TelraNix
                 {
                     string strMessage = string.Empty;
 
-                    if (pauseRequested)
+                    if (stopRequested)
                         strMessage = "The conversion was successful!";
                     else
                         strMessage = "The conversion has finished!";
@@ -547,7 +547,7 @@ namespace TelraNix
                     {
                         WriteLog("Target folder: " + strTarget);
 
-                        if (pauseRequested)
+                        if (stopRequested)
                             WriteLog("Single file conversion finished.");
                         else
                             WriteLog("Conversion of all files finished.");

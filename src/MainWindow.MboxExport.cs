@@ -22,7 +22,7 @@ namespace TelraNix
                 {
                     WriteLog("Loading MBOX File - " + sourceFiles[i]);
 
-                    if (pauseRequested)
+                    if (stopRequested)
                         break;
 
                     string strFolder = string.Empty;
@@ -62,7 +62,7 @@ namespace TelraNix
                 {
                     string msg = string.Empty;
 
-                    if (pauseRequested == true)
+                    if (stopRequested == true)
                         msg = "Conversion done! Total conversion of Mbox/Pst files...";
                     else
                         msg = "Conversion done! Total conversion of Mbox/Pst files...";
@@ -75,7 +75,7 @@ namespace TelraNix
 
                         WriteLog(filename);
 
-                        if (pauseRequested == true)
+                        if (stopRequested == true)
                         {
                             WriteLog("Log File Path: \\Conversion_Log.htm");
                         }
@@ -164,7 +164,7 @@ namespace TelraNix
                 {
                     WriteLog("Loading MBOX File - " + sourceFiles[i]);
 
-                    if (pauseRequested)
+                    if (stopRequested)
                         break;
 
                     string strFolder = string.Empty;
@@ -201,7 +201,7 @@ namespace TelraNix
                 {
                     string msg = string.Empty;
 
-                    if (pauseRequested == true)
+                    if (stopRequested == true)
                         msg = "Conversion done! Total conversion of Mbox/Pst files...";
                     else
                         msg = "Conversion done! Total conversion of Mbox/Pst files...";
@@ -214,7 +214,7 @@ namespace TelraNix
 
                         WriteLog(filename);
 
-                        if (pauseRequested == true)
+                        if (stopRequested == true)
                         {
                             WriteLog("Log File Path: \\Conversion_Log.htm");
                         }

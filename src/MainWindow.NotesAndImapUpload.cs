@@ -55,7 +55,7 @@ namespace TelraNix
 					try
 					{
 						WriteLog("Migrating mbox file : " + sourceFiles[i]);
-						if (pauseRequested)
+						if (stopRequested)
 						{
 							break;
 						}
@@ -116,7 +116,7 @@ namespace TelraNix
 				if (!rerunRequested)
 				{
 					string strLog = "";
-					if (pauseRequested)
+					if (stopRequested)
 					{
 						strLog = "Migration has been successfully completed." + "\n" + "Destination Directory : " + textBoxPSTTarget.Text.Trim();
 
@@ -129,7 +129,7 @@ namespace TelraNix
 					try
 					{
 						WriteLog("Destination Directory : " + textBoxPSTTarget.Text.Trim());
-						if (pauseRequested)
+						if (stopRequested)
 						{
 							WriteLog("Migration process ended.");
 						}
@@ -235,7 +235,7 @@ namespace TelraNix
 								if (success1 == true)
 								{ //Authentication is success
 									PersonalStorage storage = null;
-									if (pauseRequested)
+									if (stopRequested)
 									{
 										break;
 									}
@@ -355,7 +355,7 @@ namespace TelraNix
 							string destinationpath = textBoxPSTTarget.Text; //Get the destination folder path
                             Aspose.Email.Clients.Imap.ImapClient asposeImap = null;
 							MailBee.ImapMail.Imap imapmailbox = null;
-							if (pauseRequested)
+							if (stopRequested)
 							{
 								break;
 							}
@@ -525,7 +525,7 @@ namespace TelraNix
 				if (!rerunRequested)
 				{
 					string strLog = "";
-					if (pauseRequested)
+					if (stopRequested)
 					{
 						strLog = "Migration process ended.";
 					}
@@ -619,7 +619,7 @@ namespace TelraNix
 							logLine = "Destination Folder : " + destinationDirectory;
 						}
 						WriteLog(logLine);
-						if (pauseRequested)
+						if (stopRequested)
 						{
 							WriteLog("Migration process ended.");
 						}

@@ -17,7 +17,7 @@ namespace TelraNix
                 {
                     WriteLog("Method 4 - Source: " + sourceFiles[i]);
 
-                    if (pauseRequested)
+                    if (stopRequested)
                     {
                         break;
                     }
@@ -57,7 +57,7 @@ namespace TelraNix
                 {
                     string strText;
 
-                    if (pauseRequested == true)
+                    if (stopRequested == true)
                     {
                         strText = "Processing Complete - Note: selected 'set output folder' had no impact and source folder path" + Environment.NewLine + Environment.NewLine;
                     }
@@ -71,7 +71,7 @@ namespace TelraNix
                     {
                         string sLogText = "Output folder: " + textBoxPSTTarget.Text.Trim();
                         WriteLog(sLogText);
-                        if (pauseRequested == true)
+                        if (stopRequested == true)
                         {
                             WriteLog("Processing stopped");
                         }
@@ -160,7 +160,7 @@ namespace TelraNix
                 {
                     WriteLog("Method 7 - Source: " + sourceFiles[i]);
 
-                    if (pauseRequested)
+                    if (stopRequested)
                     {
                         break;
                     }
@@ -211,7 +211,7 @@ namespace TelraNix
                 {
                     string strText;
 
-                    if (pauseRequested)
+                    if (stopRequested)
                     {
                         strText = "Processing Complete - Note: selected 'set output folder' had no impact and source folder path" + Environment.NewLine + Environment.NewLine;
                     }
@@ -225,7 +225,7 @@ namespace TelraNix
                     {
                         string sLogText = "Output folder: " + textBoxPSTTarget.Text.Trim();
                         WriteLog(sLogText);
-                        if (pauseRequested == true)
+                        if (stopRequested == true)
                         {
                             WriteLog("Processing stopped");
                         }
@@ -314,7 +314,7 @@ namespace TelraNix
                 {
                     WriteLog("Method 8 - Source: " + sourceFiles[i]);
 
-                    if (pauseRequested)
+                    if (stopRequested)
                     {
                         break;
                     }
@@ -365,7 +365,7 @@ namespace TelraNix
                 {
                     string strText;
 
-                    if (pauseRequested == true)
+                    if (stopRequested == true)
                     {
                         strText = "Processing Complete - Note: selected 'set output folder' had no impact and source folder path" + Environment.NewLine + Environment.NewLine;
                     }
@@ -379,7 +379,7 @@ namespace TelraNix
                     {
                         string sLogText = "Output folder: " + textBoxPSTTarget.Text.Trim();
                         WriteLog(sLogText);
-                        if (pauseRequested == true)
+                        if (stopRequested == true)
                         {
                             WriteLog("Processing stopped");
                         }
@@ -467,7 +467,7 @@ namespace TelraNix
                 {
                     WriteLog("Method 20 - Source: " + sourceFiles[i]);
 
-                    if (pauseRequested)
+                    if (stopRequested)
                     {
                         break;
                     }
@@ -518,7 +518,7 @@ namespace TelraNix
                 {
                     string strText;
 
-                    if (pauseRequested == true)
+                    if (stopRequested == true)
                     {
                         strText = "Processing Complete - Note: selected 'set output folder' had no impact and source folder path" + Environment.NewLine + Environment.NewLine;
                     }
@@ -532,7 +532,7 @@ namespace TelraNix
                     {
                         string sLogText = "Output folder: " + textBoxPSTTarget.Text.Trim();
                         WriteLog(sLogText);
-                        if (pauseRequested == true)
+                        if (stopRequested == true)
                         {
                             WriteLog("Processing stopped");
                         }
@@ -629,7 +629,7 @@ namespace TelraNix
                     }
                     try
                     {
-                        if (pauseRequested)
+                        if (stopRequested)
                         {
                             break;
                         }
@@ -677,7 +677,7 @@ namespace TelraNix
                 {
                     string strText;
 
-                    if (pauseRequested == true)
+                    if (stopRequested == true)
                     {
                         strText = "Processing Complete - Note: selected 'set output folder' had no impact and source folder path" + Environment.NewLine + Environment.NewLine;
                     }
@@ -700,7 +700,7 @@ namespace TelraNix
                     {
                         string sLogText = "Output folder: " + textBoxPSTTarget.Text.Trim();
                         WriteLog(sLogText);
-                        if (pauseRequested == true)
+                        if (stopRequested == true)
                         {
                             WriteLog("Processing stopped");
                         }

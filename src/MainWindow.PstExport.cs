@@ -51,7 +51,7 @@ namespace TelraNix
                     {
                         this.WriteLog(LogTexts.ItemsOfPrefix + sourceFiles[i]);
 
-                        if (pauseRequested)
+                        if (stopRequested)
                         {
                             break;
                         }
@@ -191,7 +191,7 @@ namespace TelraNix
                 else
                 {
                     string endMessage;
-                    if (pauseRequested)
+                    if (stopRequested)
                     {
                         endMessage = Resources._outputH_TXT;
                     }
@@ -222,7 +222,7 @@ namespace TelraNix
                     {
                         string logLine = Resources._slash_costel + dstLocationName;
                         WriteLog(logLine);
-                        if (pauseRequested)
+                        if (stopRequested)
                         {
                             WriteLog(Resources.__);
                         }

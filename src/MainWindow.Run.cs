@@ -5,7 +5,7 @@
  * itself on the UI thread before touching controls. buttonConvert_Click does double duty: once a
  * run starts, its text is set to a specific string-table entry, and later clicks compare against
  * that text to offer a pause instead of a new start. Types 19–28 run on backgroundWorkerUpload, while
- * the other types run on a dedicated workerThread. The worker reads the pauseRequested flag that
+ * the other types run on a dedicated workerThread. The worker reads the stopRequested flag that
  * the pause branch writes.
  */
 using System;
@@ -131,9 +131,9 @@ namespace TelraNix
                             if (suspended != null) suspended.Suspend();
                             message = StringTable.Instance.Get(4605);
                             DialogResult result = MessageBox.Show(message, messageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                            // Yes sets pauseRequested and No clears it, so answering No also
+                            // Yes sets stopRequested and No clears it, so answering No also
                             // withdraws an earlier pause request.
-                            if (result == DialogResult.Yes) pauseRequested=true; else pauseRequested=false;
+                            if (result == DialogResult.Yes) stopRequested=true; else stopRequested=false;
                             if (suspended != null) suspended.Resume();
                         }
 
@@ -141,7 +141,7 @@ namespace TelraNix
                         else
                         {
                             statusText = string.Empty;
-                            pauseRequested = false;
+                            stopRequested = false;
                             itemsFailed = false;
                             // The progress bar counts one step per source file, so its maximum
                             // equals the number of files selected. It is assigned before the zero

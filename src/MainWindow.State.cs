@@ -17,7 +17,7 @@ namespace TelraNix
         private int wizardStep;
 
         // Stop after the current source file.
-        private bool pauseRequested;
+        private bool stopRequested;
 
         // Whole run to be repeated.
         private bool rerunRequested;

@@ -367,7 +367,7 @@ namespace TelraNix
                     WriteLog(@"Processing Mailbox File : " + sourceFiles[i]);
                     // The stop flag is checked after the file is logged but before any work, so a
                     // stop request still logs the next file name.
-                    if (pauseRequested == true)
+                    if (stopRequested == true)
                     {
                         break;
                     }
@@ -456,7 +456,7 @@ namespace TelraNix
                 if (rerunRequested == false)
                 {
                     string strOut;
-                    if (pauseRequested == true)
+                    if (stopRequested == true)
                         strOut = "Conversion process has been stopped.";
                     else
                         strOut = "Conversion process completed successfully.";
@@ -474,7 +474,7 @@ namespace TelraNix
                     try
                     {
                         WriteLog(@"Application results have been stored in the designated location: " + parentFolder);
-                        if (pauseRequested == true)
+                        if (stopRequested == true)
                             WriteLog(@"Process stopped by user.");
                         else
                             WriteLog(@"Process completed.");

@@ -65,7 +65,7 @@ namespace TelraNix.Tests
                 hold.Set();
                 worker.Join();
 
-                Assert.True(window.Get<bool>("pauseRequested"));
+                Assert.True(window.Get<bool>("stopRequested"));
             }
         }
 
@@ -83,7 +83,7 @@ namespace TelraNix.Tests
 
                 window.Call("buttonConvert_Click", window.Form, System.EventArgs.Empty);
 
-                Assert.True(window.Get<bool>("pauseRequested"));
+                Assert.True(window.Get<bool>("stopRequested"));
                 Assert.Equal(1, window.BoxesAnswered);
             }
         }

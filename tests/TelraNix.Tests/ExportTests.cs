@@ -63,7 +63,7 @@ namespace TelraNix.Tests
             string target = NewTarget(folder);
             using (Window window = Prepare(9, target, Source(folder)))
             {
-                window.Set("pauseRequested", true);
+                window.Set("stopRequested", true);
                 window.Call("StartConversion");
 
                 Assert.Empty(Directory.GetFileSystemEntries(target));
