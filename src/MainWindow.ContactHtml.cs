@@ -180,19 +180,17 @@ namespace TelraNix
                 }
                 try
                 {
-                    // Despite its name, countryCode holds the work address's Country value,
-                    // inserted as it stands.
-                    string countryCode = contact.PhysicalAddresses.WorkAddress.Country;
-                    if (countryCode.Length > 0)
+                    string country = contact.PhysicalAddresses.WorkAddress.Country;
+                    if (country.Length > 0)
                     {
-                        countryCode = countryCode.Replace(Strings.Get(0x7b80), Strings.Get(0x7b83));
+                        country = country.Replace(Strings.Get(0x7b80), Strings.Get(0x7b83));
                         string startMarker = Strings.Get(0x7d80);
                         string endMarker = Strings.Get(0x7dbd);
                         int startIndex = text.IndexOf(startMarker, 0);
                         int endIndex = text.IndexOf(endMarker, startIndex);
                         endIndex += endMarker.Length;
                         text = text.Remove(startIndex, endIndex - startIndex);
-                        string block = startMarker + Strings.Get(0x7bf9) + countryCode + endMarker;
+                        string block = startMarker + Strings.Get(0x7bf9) + country + endMarker;
                         text = text.Insert(startIndex, block);
                     }
                 }
@@ -243,7 +241,6 @@ namespace TelraNix
                 }
                 try
                 {
-                    // The variable businessTelephone holds BusinessTelephoneNumber.
                     string businessTelephone = contact.Telephones.BusinessTelephoneNumber;
                     if (businessTelephone.Length > 0)
                     {
@@ -284,7 +281,6 @@ namespace TelraNix
                 }
                 try
                 {
-                    // street holds the work address's Street value.
                     string street = contact.PhysicalAddresses.WorkAddress.Street;
                     if (street.Length > 0)
                     {
